@@ -1,0 +1,9 @@
+using System;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Design;
+
+namespace Elrevia.Delphi
+{
+	/// <summary>Delegate for receiving a free notification for an instance</summary>
+	public delegate void TVCLFreeNotify(object AInstance);
+}

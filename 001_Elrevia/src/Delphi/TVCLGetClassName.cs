@@ -1,0 +1,10 @@
+using System;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Design;
+
+namespace Elrevia.Delphi
+{
+	/// <summary>Delegate that returns a class name for a type</summary>
+	public delegate string TVCLGetClassName(Type AType, 
+		string ASuggestedName);
+}

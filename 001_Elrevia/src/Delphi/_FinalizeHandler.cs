@@ -1,0 +1,8 @@
+using Elrevia.Vcl;
+using Elrevia.Vcl.Design;
+
+namespace Elrevia.Delphi
+{
+	/// <summary>Finalization callback</summary>
+	public delegate void _FinalizeHandler();
+}

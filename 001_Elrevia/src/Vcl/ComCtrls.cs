@@ -1,0 +1,148 @@
+using Elrevia.Delphi;
+using Elrevia.Delphi.System;
+using Elrevia.Vcl.Forms;
+using Elrevia.Vcl.ImgList;
+using Elrevia.Vcl.Menus;
+using Elrevia.Vcl.Types;
+using System;
+using System.Runtime.InteropServices;
+
+namespace Elrevia.Vcl
+{
+	[StructLayout(LayoutKind.Auto)]
+	public struct TConversionFormat
+	{
+		public TConversion.sl ConversionClass;
+		public string Extension;
+
+		/// <summary>
+		/// Forces the ComCtrls unit initializer to run before any format record is used.
+		/// </summary>
+		static TConversionFormat()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.ComCtrls).TypeHandle);
+		}
+	}
+
+	[TUnitName("Elrevia.Vcl.ComCtrls")]
+	public class TConversion
+	{
+		public TConversion() {}
+
+		static TConversion()
+		{
+			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.ComCtrls).TypeHandle);
+		}
+
+		#region --sl--
+
+		[ComVisible(false), CLSCompliant(false)]
+		public class sl : h
+			{
+			public static sl awo;
+			public sl()
+				{
+				// Ties this metaclass instance to TConversion, which the class-level helpers below
+				// rely on to answer ClassName, ClassParent and InheritsFrom.
+				FInstanceTypeHandle = typeof(TConversion).TypeHandle;
+				}
+			static sl()
+				{
+				// The shared awo instance is created before forcing the TConversion static
+				// constructor, so the unit initializer it triggers can already see awo.
+				awo = new sl();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConversion).TypeHandle);
+				}
+			public virtual object __n44d8890f883820620ec58307()
+				{
+				object __result=new TConversion();
+				return __result;
+				}
+			}
+
+		#endregion
+
+		/// <summary>
+		/// Returns the count Stream.Read reports, which can be less than BufSize; callers must loop
+		/// until it reports zero rather than assume a full buffer.
+		/// </summary>
+		public virtual int ConvertReadStream(TStream Stream, byte[] Buffer, int BufSize)
+		{
+			// Stream.Read takes the buffer by ref, so the callee may replace the array; the
+			// caller's Buffer parameter still points at the original array afterwards.
+			var __result=Stream.Read(ref Buffer, BufSize);
+			return __result;
+		}
+
+		public virtual int ConvertWriteStream(TStream Stream, byte[] Buffer, int BufSize)
+		{
+			// Passes the write count straight through, so a short write is visible to the caller
+			// as a value below BufSize.
+			var __result=Stream.Write(Buffer, BufSize);
+			return __result;
+		}
+
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+
+		[return: TAliasType(typeof(h))]
+		public h ClassType()
+		{
+			return TObjectHelper.ClassType(this);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		public static string ClassName(sl Self)
+		{
+			return TObjectHelper.ClassName(Self);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		public static bool ClassNameIs(sl Self, [In] string Name)
+		{
+			return TObjectHelper.ClassNameIs(Self, Name);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		[return: TAliasType(typeof(h))]
+		public static h ClassParent(sl Self)
+		{
+			return TObjectHelper.ClassParent(Self);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		public static System.Type ClassInfo(sl Self)
+		{
+			return TObjectHelper.ClassInfo(Self);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		public static bool InheritsFrom(sl Self, h AClass)
+		{
+			return TObjectHelper.InheritsFrom(Self, AClass);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		public static System.Reflection.MemberInfo MethodAddress(sl Self, [In] string AName)
+		{
+			return TObjectHelper.MethodAddress(Self, AName);
+		}
+
+		[TMethod(TMethodKind.mkClass)]
+		public static string MethodName(sl Self, System.Reflection.MemberInfo ACode)
+		{
+			return TObjectHelper.MethodName(Self, ACode);
+		}
+		public object FieldAddress([In] string AName)
+		{
+			return TObjectHelper.FieldAddress(this, AName);
+		}
+
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+	}
+}

@@ -1,0 +1,1070 @@
+namespace Elrevia.Vcl
+{
+    using System;
+    using System.ComponentModel;
+    using Elrevia.Delphi;
+
+    public enum TOperation : byte
+    {
+        opInsert = (byte) 0,
+        opRemove = (byte) 1,
+    }
+
+    public enum TOrdType : byte
+    {
+        otSByte = (byte) 0,
+        otUByte = (byte) 1,
+        otSWord = (byte) 2,
+        otUWord = (byte) 3,
+        otSLong = (byte) 4,
+        otULong = (byte) 5,
+    }
+
+    /// <summary>
+    /// Subrange of 0..3 carried as a byte. MinValue and MaxValue only mark the bounds, so values in
+    /// between are valid even though they have no names.
+    /// </summary>
+    [TSubrange(), TUInt32Subrange(0, 3, typeof(byte))]
+    public enum TOverlay : byte
+    {
+        MinValue = (byte) 0,
+        MaxValue = (byte) 3,
+    }
+    /// <summary>
+    /// Flag set over TOwnerDrawStateElement, one bit per element. odComboBoxEdit is 4096 (1
+    /// &lt;&lt; 12), so the set needs the ushort base because it will not fit in a byte.
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TOwnerDrawStateElement))]
+    public enum TOwnerDrawState : ushort
+    {
+        odSelected = 1,
+        odGrayed = 2,
+        odDisabled = 4,
+        odChecked = 8,
+        odFocused = 16,
+        odDefault = 32,
+        odHotLight = 64,
+        odInactive = 128,
+        odNoAccel = 256,
+        odNoFocusRect = 512,
+        odReserved1 = 1024,
+        odReserved2 = 2048,
+        odComboBoxEdit = 4096,
+    }
+
+    /// <summary>
+    /// Ordinal form of TParamFlags: ordinal n corresponds to bit 1 &lt;&lt; n. For example pfOut is
+    /// ordinal 5 and bit 32.
+    /// </summary>
+    public enum TParamFlag : byte
+    {
+        pfVar = (byte) 0,
+        pfConst = (byte) 1,
+        pfArray = (byte) 2,
+        pfAddress = (byte) 3,
+        pfReference = (byte) 4,
+        pfOut = (byte) 5,
+    }
+
+    /// <summary>
+    /// Bit values must stay 1 &lt;&lt; ordinal of the matching TParamFlag member. The six flags use
+    /// bits up to 32, so a byte base is enough.
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TParamFlag))]
+    public enum TParamFlags : byte
+    {
+        pfVar = 1,
+        pfConst = 2,
+        pfArray = 4,
+        pfAddress = 8,
+        pfReference = 16,
+        pfOut = 32,
+    }
+
+    /// <summary>
+    /// Ordinals 0..15 list the sixteen pen mixing modes. Code that maps them to raster operations
+    /// relies on this order, so do not reorder or insert members.
+    /// </summary>
+    public enum TPenMode : byte
+    {
+        pmBlack = (byte) 0,
+        pmWhite = (byte) 1,
+        pmNop = (byte) 2,
+        pmNot = (byte) 3,
+        pmCopy = (byte) 4,
+        pmNotCopy = (byte) 5,
+        pmMergePenNot = (byte) 6,
+        pmMaskPenNot = (byte) 7,
+        pmMergeNotPen = (byte) 8,
+        pmMaskNotPen = (byte) 9,
+        pmMerge = (byte) 10,
+        pmNotMerge = (byte) 11,
+        pmMask = (byte) 12,
+        pmNotMask = (byte) 13,
+        pmXor = (byte) 14,
+        pmNotXor = (byte) 15,
+    }
+
+    public enum TPenStyle : byte
+    {
+        psSolid = (byte) 0,
+        psDash = (byte) 1,
+        psDot = (byte) 2,
+        psDashDot = (byte) 3,
+        psDashDotDot = (byte) 4,
+        psClear = (byte) 5,
+        psInsideFrame = (byte) 6,
+        psUserStyle = (byte) 7,
+        psAlternate = (byte) 8,
+    }
+
+    public enum TPixelFormat : byte
+    {
+        pfDevice = (byte) 0,
+        pf1bit = (byte) 1,
+        pf4bit = (byte) 2,
+        pf8bit = (byte) 3,
+        pf15bit = (byte) 4,
+        pf16bit = (byte) 5,
+        pf24bit = (byte) 6,
+        pf32bit = (byte) 7,
+        pfCustom = (byte) 8,
+    }
+
+    public enum TPopupAlignment : byte
+    {
+        paLeft = (byte) 0,
+        paRight = (byte) 1,
+        paCenter = (byte) 2,
+    }
+
+    public enum TPopupMode : byte
+    {
+        pmNone = (byte) 0,
+        pmAuto = (byte) 1,
+        pmExplicit = (byte) 2,
+    }
+
+    public enum TPosition : byte
+    {
+        poDesigned = (byte) 0,
+        poDefault = (byte) 1,
+        poDefaultPosOnly = (byte) 2,
+        poDefaultSizeOnly = (byte) 3,
+        poScreenCenter = (byte) 4,
+        poDesktopCenter = (byte) 5,
+        poMainFormCenter = (byte) 6,
+        poOwnerFormCenter = (byte) 7,
+    }
+
+    /// <summary>
+    /// Shares the po prefix with TPosition and TPrinterOrientation, so qualify these members with
+    /// the enum name where names might clash.
+    /// </summary>
+    public enum TPrintScale : byte
+    {
+        poNone = (byte) 0,
+        poProportional = (byte) 1,
+        poPrintToFit = (byte) 2,
+    }
+
+    /// <summary>
+    /// Bits are 1 &lt;&lt; ordinal of TPrinterCapability. For example pcCollation is ordinal 2 and
+    /// bit 4.
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TPrinterCapability))]
+    public enum TPrinterCapabilities : byte
+    {
+        pcCopies = 1,
+        pcOrientation = 2,
+        pcCollation = 4,
+    }
+
+    /// <summary>
+    /// Ordinal form of TPrinterCapabilities.
+    /// </summary>
+    public enum TPrinterCapability : byte
+    {
+        pcCopies = (byte) 0,
+        pcOrientation = (byte) 1,
+        pcCollation = (byte) 2,
+    }
+
+    public enum TPrinterOrientation : byte
+    {
+        poPortrait = (byte) 0,
+        poLandscape = (byte) 1,
+    }
+
+    /// <summary>
+    /// psNoHandle is ordinal 0, so a zero-initialised value starts with no handle. The other two
+    /// values distinguish an information context from a device context.
+    /// </summary>
+    public enum TPrinterState : byte
+    {
+        psNoHandle = (byte) 0,
+        psHandleIC = (byte) 1,
+        psHandleDC = (byte) 2,
+    }
+
+    /// <summary>
+    /// PercentDone is a byte, so it can hold at most 255. Stage says whether this is the first
+    /// call, a progress call or the last call.
+    /// </summary>
+    public delegate void TProgressEvent(object Sender, Elrevia.Vcl.TProgressStage Stage, byte PercentDone, bool RedrawNow, Elrevia.Vcl.TRect R, string Msg);
+
+    public enum TProgressStage : byte
+    {
+        psStarting = (byte) 0,
+        psRunning = (byte) 1,
+        psEnding = (byte) 2,
+    }
+
+    public delegate void TReadComponentsProc(Component Component);
+
+    /// <summary>
+    /// The handler sets Handled to tell the reader whether the error has been dealt with.
+    /// </summary>
+    public delegate void TReaderError(Elrevia.Vcl.TReader Reader, string Message, ref bool Handled);
+
+    public delegate void TReaderProc(Elrevia.Vcl.TReader Reader);
+
+    /// <summary>
+    /// Name is passed by ref, so the handler can replace the referenced name before it is resolved.
+    /// </summary>
+    public delegate void TReferenceNameEvent(Elrevia.Vcl.TReader Reader, ref string Name);
+
+    public enum TResType : byte
+    {
+        rtBitmap = (byte) 0,
+        rtCursor = (byte) 1,
+        rtIcon = (byte) 2,
+    }
+
+    public enum TResizeStyle : byte
+    {
+        rsNone = (byte) 0,
+        rsLine = (byte) 1,
+        rsUpdate = (byte) 2,
+        rsPattern = (byte) 3,
+    }
+
+    /// <summary>
+    /// Flag set over TScalingFlagsElement. sfDesignSize is 32, so the set uses six bits of the
+    /// byte.
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TScalingFlagsElement))]
+    public enum TScalingFlags : byte
+    {
+        sfLeft = 1,
+        sfTop = 2,
+        sfWidth = 4,
+        sfHeight = 8,
+        sfFont = 16,
+        sfDesignSize = 32,
+    }
+    /// <summary>
+    /// Subrange 1..32767 in a ushort. Zero is below MinValue, and the upper bound is the largest
+    /// positive 16-bit signed value.
+    /// </summary>
+    [TUInt32Subrange(1, 32767, typeof(ushort)), TSubrange()]
+    public enum TScrollBarInc : ushort
+    {
+        MinValue = (ushort) 1,
+        MaxValue = (ushort) 32767,
+    }
+
+    public enum TScrollBarKind : byte
+    {
+        sbHorizontal = (byte) 0,
+        sbVertical = (byte) 1,
+    }
+
+    public enum TScrollBarStyle : byte
+    {
+        ssRegular = (byte) 0,
+        ssFlat = (byte) 1,
+        ssHotTrack = (byte) 2,
+    }
+
+    public enum TScrollDirection : byte
+    {
+        sdLeft = (byte) 0,
+        sdRight = (byte) 1,
+        sdUp = (byte) 2,
+        sdDown = (byte) 3,
+    }
+
+    public enum TSeekOrigin : byte
+    {
+        soBeginning = (byte) 0,
+        soCurrent = (byte) 1,
+        soEnd = (byte) 2,
+    }
+
+    /// <summary>
+    /// Name is by ref so the handler can rename Component while it is being read.
+    /// </summary>
+    public delegate void TSetNameEvent(Elrevia.Vcl.TReader Reader, Component Component, ref string Name);
+
+    /// <summary>
+    /// Result is passed by ref, so the handler can overwrite the value that is returned for the
+    /// setting change.
+    /// </summary>
+    public delegate void TSettingChangeEvent(object Sender, int Flag, string Section, ref int Result);
+
+    /// <summary>
+    /// ssShift, ssAlt and ssCtrl are keyboard modifiers; ssLeft, ssRight and ssMiddle are mouse
+    /// buttons; ssDouble marks a double click. All of them share one byte set.
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TShiftStateElement))]
+    public enum TShiftState : byte
+    {
+        ssShift = 1,
+        ssAlt = 2,
+        ssCtrl = 4,
+        ssLeft = 8,
+        ssRight = 16,
+        ssMiddle = 32,
+        ssDouble = 64,
+    }
+
+    public delegate void TShortCutEvent(ref Elrevia.Vcl.TWMKey Msg, ref bool Handled);
+
+    public enum TShowAction : byte
+    {
+        saIgnore = (byte) 0,
+        saRestore = (byte) 1,
+        saMinimize = (byte) 2,
+        saMaximize = (byte) 3,
+    }
+
+    /// <summary>
+    /// All three parameters are by ref: the handler can change the hint text, cancel it through
+    /// CanShow, or adjust HintInfo.
+    /// </summary>
+    public delegate void TShowHintEvent(ref string HintStr, ref bool CanShow, ref Elrevia.Vcl.THintInfo HintInfo);
+
+    public enum TSimpleType : byte
+    {
+        stErr = (byte) 0,
+        stEmp = (byte) 1,
+        stNul = (byte) 2,
+        stBoo = (byte) 3,
+        stI32 = (byte) 4,
+        stU32 = (byte) 5,
+        stI64 = (byte) 6,
+        stU64 = (byte) 7,
+        stDec = (byte) 8,
+        stDtm = (byte) 9,
+        stDbl = (byte) 10,
+        stStr = (byte) 11,
+        stObj = (byte) 12,
+    }
+
+    public enum TSizingOrientation : byte
+    {
+        soNone = (byte) 0,
+        soHorizontal = (byte) 1,
+        soVertical = (byte) 2,
+    }
+
+    public enum TSortType : byte
+    {
+        stNone = (byte) 0,
+        stData = (byte) 1,
+        stText = (byte) 2,
+        stBoth = (byte) 3,
+    }
+    /// <summary>
+    /// Subrange 1..2147483647 in a uint, so the upper bound is int.MaxValue and zero is excluded.
+    /// </summary>
+    [TUInt32Subrange(1, 2147483647, typeof(uint)), TSubrange()]
+    public enum TSoundexLength : uint
+    {
+        MinValue = 1,
+        MaxValue = 2147483647,
+    }
+
+    /// <summary>
+    /// The handler may change NewSize or set Accept to false to refuse the resize.
+    /// </summary>
+    public delegate void TSplitterCanResizeEvent(object Sender, ref int NewSize, ref bool Accept);
+
+    public delegate void TStartDockEvent(object Sender, ref Elrevia.Vcl.TDragDockObject DragObject);
+
+    public delegate void TStartDragEvent(object Sender, ref Elrevia.Vcl.TDragObject DragObject);
+
+    /// <summary>
+    /// soOwned means the holder of the stream is responsible for freeing it; soReference means it
+    /// is not.
+    /// </summary>
+    public enum TStreamOwnership : byte
+    {
+        soReference = (byte) 0,
+        soOwned = (byte) 1,
+    }
+
+    public delegate void TStreamProc(Elrevia.Vcl.TStream Stream);
+
+    /// <summary>
+    /// Compares the items at Index1 and Index2 of List and returns an int that the sort uses to
+    /// order them.
+    /// </summary>
+    public delegate int TStringListSortCompare(Elrevia.Vcl.TStringList List, int Index1, int Index2);
+
+    /// <summary>
+    /// Each bit records that the matching TStrings property was set explicitly. sdStrictDelimiter
+    /// is 16, bit 4.
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TStringsDefinedElement))]
+    public enum TStringsDefined : byte
+    {
+        sdDelimiter = 1,
+        sdQuoteChar = 2,
+        sdNameValueSeparator = 4,
+        sdLineBreak = 8,
+        sdStrictDelimiter = 16,
+    }
+
+    /// <summary>
+    /// Flags and DefaultDraw are by ref: the handler can change how the default drawing is done, or
+    /// clear DefaultDraw to skip it.
+    /// </summary>
+    public delegate void TTBAdvancedCustomDrawBtnEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TToolButton Button, Elrevia.Vcl.TCustomDrawState State, Elrevia.Vcl.TCustomDrawStage Stage, ref Elrevia.Vcl.TTBCustomDrawFlags Flags, ref bool DefaultDraw);
+
+    public delegate void TTBAdvancedCustomDrawEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TRect ARect, Elrevia.Vcl.TCustomDrawStage Stage, ref bool DefaultDraw);
+
+    public delegate void TTBButtonEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TToolButton Button);
+
+    public delegate void TTBCustomDrawBtnEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TToolButton Button, Elrevia.Vcl.TCustomDrawState State, ref bool DefaultDraw);
+
+    public delegate void TTBCustomDrawEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TRect ARect, ref bool DefaultDraw);
+
+    /// <summary>
+    /// Flag set over TTBCustomDrawFlagsElement, five bits wide, from 1 (tbNoEdges) to 16
+    /// (tbNoEtchedEffect).
+    /// </summary>
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TTBCustomDrawFlagsElement))]
+    public enum TTBCustomDrawFlags : byte
+    {
+        tbNoEdges = 1,
+        tbHiliteHotTrack = 2,
+        tbNoOffset = 4,
+        tbNoMark = 8,
+        tbNoEtchedEffect = 16,
+    }
+
+    public delegate void TTBCustomizeQueryEvent(Elrevia.Vcl.TToolBar Sender, int Index, ref bool Allow);
+
+    public enum TTBDrawingStyle : byte
+    {
+        dsNormal = (byte) 0,
+        dsGradient = (byte) 1,
+    }
+    [TSetElementType(typeof(Elrevia.Vcl.TTBGradientDrawingOptionsElement)), Serializable(), Flags()]
+    public enum TTBGradientDrawingOptions : byte
+    {
+        gdoHotTrack = 1,
+        gdoGradient = 2,
+    }
+
+    /// <summary>
+    /// Button is by ref, so the handler can supply the button that gets inserted at Index.
+    /// </summary>
+    public delegate void TTBNewButtonEvent(Elrevia.Vcl.TToolBar Sender, int Index, ref Elrevia.Vcl.TToolButton Button);
+
+    public delegate void TTVAdvancedCustomDrawEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TRect ARect, Elrevia.Vcl.TCustomDrawStage Stage, ref bool DefaultDraw);
+
+    public delegate void TTVAdvancedCustomDrawItemEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TTreeNode Node, Elrevia.Vcl.TCustomDrawState State, Elrevia.Vcl.TCustomDrawStage Stage, ref bool PaintImages, ref bool DefaultDraw);
+
+    public delegate void TTVChangedEvent(object Sender, Elrevia.Vcl.TTreeNode Node);
+
+    public delegate void TTVChangingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowChange);
+
+    public delegate void TTVCollapsingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowCollapse);
+
+    /// <summary>
+    /// The handler writes the comparison result of Node1 against Node2 into Compare. Data is passed
+    /// through from the caller.
+    /// </summary>
+    public delegate void TTVCompareEvent(object Sender, Elrevia.Vcl.TTreeNode Node1, Elrevia.Vcl.TTreeNode Node2, [Variant()] object Data, ref int Compare);
+
+    /// <summary>
+    /// lParamSort is passed unchanged from the caller. The int result orders lParam1 against
+    /// lParam2.
+    /// </summary>
+    public delegate int TTVCompareProc(Elrevia.Vcl.TTreeNode lParam1, Elrevia.Vcl.TTreeNode lParam2, [Variant()] object lParamSort);
+
+    /// <summary>
+    /// NodeClass is by ref, so the handler can substitute the node class that the tree view will
+    /// create.
+    /// </summary>
+    public delegate void TTVCreateNodeClassEvent(Elrevia.Vcl.TCustomTreeView Sender, [TAliasType(typeof(Elrevia.Vcl.TTreeNode.MetaClass))] ref Elrevia.Vcl.TTreeNode.MetaClass NodeClass);
+
+    public delegate void TTVCustomDrawEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TRect ARect, ref bool DefaultDraw);
+
+    public delegate void TTVCustomDrawItemEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TTreeNode Node, Elrevia.Vcl.TCustomDrawState State, ref bool DefaultDraw);
+
+    /// <summary>
+    /// S is by ref, so the handler can change the edited text before it is stored.
+    /// </summary>
+    public delegate void TTVEditedEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref string S);
+
+    public delegate void TTVEditingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowEdit);
+
+    public delegate void TTVExpandedEvent(object Sender, Elrevia.Vcl.TTreeNode Node);
+
+    public delegate void TTVExpandingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowExpansion);
+
+    public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
+
+    public delegate void TTabGetImageEvent(object Sender, int TabIndex, ref int ImageIndex);
+
+    /// <summary>
+    /// Subrange -1..32767 in a short. -1 is the lower bound, so short rather than an unsigned type
+    /// is needed.
+    /// </summary>
+    [TSubrange(), TInt32Subrange(-1, 32767, typeof(short))]
+    public enum TTabOrder : short
+    {
+        MinValue = (short) -1,
+        MaxValue = (short) 32767,
+    }
+
+    public enum TTabPosition : byte
+    {
+        tpTop = (byte) 0,
+        tpBottom = (byte) 1,
+        tpLeft = (byte) 2,
+        tpRight = (byte) 3,
+    }
+
+    public enum TTabStyle : byte
+    {
+        tsTabs = (byte) 0,
+        tsButtons = (byte) 1,
+        tsFlatButtons = (byte) 2,
+    }
+
+    /// <summary>
+    /// Each flag is 1 &lt;&lt; the ordinal of the TTextFormats member with the same name, so
+    /// tfWordBreak (ordinal 17) is 131072. The uint base is needed because 18 bits do not fit in a
+    /// ushort.
+    /// </summary>
+    [Serializable, Flags(), TSetElementType(typeof(Elrevia.Vcl.TTextFormats))]
+    public enum TTextFormat : uint
+    {
+        tfBottom = 1,
+        tfCalcRect = 2,
+        tfCenter = 4,
+        tfEditControl = 8,
+        tfEndEllipsis = 16,
+        tfPathEllipsis = 32,
+        tfExpandTabs = 64,
+        tfExternalLeading = 128,
+        tfLeft = 256,
+        tfModifyString = 512,
+        tfNoClip = 1024,
+        tfNoPrefix = 2048,
+        tfRight = 4096,
+        tfRtlReading = 8192,
+        tfSingleLine = 16384,
+        tfTop = 32768,
+        tfVerticalCenter = 65536,
+        tfWordBreak = 131072,
+    }
+
+    /// <summary>
+    /// Ordinal form of TTextFormat. Despite the plural name, this is the single-element enum, and
+    /// TTextFormat is the set.
+    /// </summary>
+    public enum TTextFormats : byte
+    {
+        tfBottom = (byte) 0,
+        tfCalcRect = (byte) 1,
+        tfCenter = (byte) 2,
+        tfEditControl = (byte) 3,
+        tfEndEllipsis = (byte) 4,
+        tfPathEllipsis = (byte) 5,
+        tfExpandTabs = (byte) 6,
+        tfExternalLeading = (byte) 7,
+        tfLeft = (byte) 8,
+        tfModifyString = (byte) 9,
+        tfNoClip = (byte) 10,
+        tfNoPrefix = (byte) 11,
+        tfRight = (byte) 12,
+        tfRtlReading = (byte) 13,
+        tfSingleLine = (byte) 14,
+        tfTop = (byte) 15,
+        tfVerticalCenter = (byte) 16,
+        tfWordBreak = (byte) 17,
+    }
+
+    public enum TTextLayout : byte
+    {
+        tlTop = (byte) 0,
+        tlCenter = (byte) 1,
+        tlBottom = (byte) 2,
+    }
+
+    /// <summary>
+    /// In each TThemed* enum, ordinal 0 is the DontCare value and ordinal 1 is the Root value; the
+    /// drawable parts and states follow. Keep that layout if you add members.
+    /// </summary>
+    public enum TThemedButton : byte
+    {
+        tbButtonDontCare = (byte) 0,
+        tbButtonRoot = (byte) 1,
+        tbPushButtonNormal = (byte) 2,
+        tbPushButtonHot = (byte) 3,
+        tbPushButtonPressed = (byte) 4,
+        tbPushButtonDisabled = (byte) 5,
+        tbPushButtonDefaulted = (byte) 6,
+        tbRadioButtonUncheckedNormal = (byte) 7,
+        tbRadioButtonUncheckedHot = (byte) 8,
+        tbRadioButtonUncheckedPressed = (byte) 9,
+        tbRadioButtonUncheckedDisabled = (byte) 10,
+        tbRadioButtonCheckedNormal = (byte) 11,
+        tbRadioButtonCheckedHot = (byte) 12,
+        tbRadioButtonCheckedPressed = (byte) 13,
+        tbRadioButtonCheckedDisabled = (byte) 14,
+        tbCheckBoxUncheckedNormal = (byte) 15,
+        tbCheckBoxUncheckedHot = (byte) 16,
+        tbCheckBoxUncheckedPressed = (byte) 17,
+        tbCheckBoxUncheckedDisabled = (byte) 18,
+        tbCheckBoxCheckedNormal = (byte) 19,
+        tbCheckBoxCheckedHot = (byte) 20,
+        tbCheckBoxCheckedPressed = (byte) 21,
+        tbCheckBoxCheckedDisabled = (byte) 22,
+        tbCheckBoxMixedNormal = (byte) 23,
+        tbCheckBoxMixedHot = (byte) 24,
+        tbCheckBoxMixedPressed = (byte) 25,
+        tbCheckBoxMixedDisabled = (byte) 26,
+        tbGroupBoxNormal = (byte) 27,
+        tbGroupBoxDisabled = (byte) 28,
+        tbUserButton = (byte) 29,
+    }
+
+    public enum TThemedClock : byte
+    {
+        tcClockDontCare = (byte) 0,
+        tcClockRoot = (byte) 1,
+        tcTimeNormal = (byte) 2,
+    }
+
+    public enum TThemedComboBox : byte
+    {
+        tcComboBoxDontCare = (byte) 0,
+        tcComboBoxRoot = (byte) 1,
+        tcDropDownButtonNormal = (byte) 2,
+        tcDropDownButtonHot = (byte) 3,
+        tcDropDownButtonPressed = (byte) 4,
+        tcDropDownButtonDisabled = (byte) 5,
+    }
+
+    public enum TThemedEdit : byte
+    {
+        teEditDontCare = (byte) 0,
+        teEditRoot = (byte) 1,
+        teEditTextNormal = (byte) 2,
+        teEditTextHot = (byte) 3,
+        teEditTextSelected = (byte) 4,
+        teEditTextDisabled = (byte) 5,
+        teEditTextFocused = (byte) 6,
+        teEditTextReadOnly = (byte) 7,
+        teEditTextAssist = (byte) 8,
+        teEditCaret = (byte) 9,
+    }
+
+    /// <summary>
+    /// One member per themed control family. Each member has a matching TThemed* part enum in this
+    /// file, so keep the two sets in step.
+    /// </summary>
+    public enum TThemedElement : byte
+    {
+        teButton = (byte) 0,
+        teClock = (byte) 1,
+        teComboBox = (byte) 2,
+        teEdit = (byte) 3,
+        teExplorerBar = (byte) 4,
+        teHeader = (byte) 5,
+        teListView = (byte) 6,
+        teMenu = (byte) 7,
+        tePage = (byte) 8,
+        teProgress = (byte) 9,
+        teRebar = (byte) 10,
+        teScrollBar = (byte) 11,
+        teSpin = (byte) 12,
+        teStartPanel = (byte) 13,
+        teStatus = (byte) 14,
+        teTab = (byte) 15,
+        teTaskBand = (byte) 16,
+        teTaskBar = (byte) 17,
+        teToolBar = (byte) 18,
+        teToolTip = (byte) 19,
+        teTrackBar = (byte) 20,
+        teTrayNotify = (byte) 21,
+        teTreeview = (byte) 22,
+        teWindow = (byte) 23,
+    }
+
+    public enum TThemedExplorerBar : byte
+    {
+        tebExplorerBarDontCare = (byte) 0,
+        tebExplorerBarRoot = (byte) 1,
+        tebHeaderBackgroundNormal = (byte) 2,
+        tebHeaderBackgroundHot = (byte) 3,
+        tebHeaderBackgroundPressed = (byte) 4,
+        tebHeaderCloseNormal = (byte) 5,
+        tebHeaderCloseHot = (byte) 6,
+        tebHeaderClosePressed = (byte) 7,
+        tebHeaderPinNormal = (byte) 8,
+        tebHeaderPinHot = (byte) 9,
+        tebHeaderPinPressed = (byte) 10,
+        tebHeaderPinSelectedNormal = (byte) 11,
+        tebHeaderPinSelectedHot = (byte) 12,
+        tebHeaderPinSelectedPressed = (byte) 13,
+        tebIEBarMenuNormal = (byte) 14,
+        tebIEBarMenuHot = (byte) 15,
+        tebIEBarMenuPressed = (byte) 16,
+        tebNormalGroupBackground = (byte) 17,
+        tebNormalGroupCollapseNormal = (byte) 18,
+        tebNormalGroupCollapseHot = (byte) 19,
+        tebNormalGroupCollapsePressed = (byte) 20,
+        tebNormalGroupExpandNormal = (byte) 21,
+        tebNormalGroupExpandHot = (byte) 22,
+        tebNormalGroupExpandPressed = (byte) 23,
+        tebNormalGroupHead = (byte) 24,
+        tebSpecialGroupBackground = (byte) 25,
+        tebSpecialGroupCollapseSpecial = (byte) 26,
+        tebSpecialGroupCollapseHot = (byte) 27,
+        tebSpecialGroupCollapsePressed = (byte) 28,
+        tebSpecialGroupExpandSpecial = (byte) 29,
+        tebSpecialGroupExpandHot = (byte) 30,
+        tebSpecialGroupExpandPressed = (byte) 31,
+        tebSpecialGroupHead = (byte) 32,
+    }
+
+    public enum TThemedHeader : byte
+    {
+        thHeaderDontCare = (byte) 0,
+        thHeaderRoot = (byte) 1,
+        thHeaderItemNormal = (byte) 2,
+        thHeaderItemHot = (byte) 3,
+        thHeaderItemPressed = (byte) 4,
+        thHeaderItemLeftNormal = (byte) 5,
+        thHeaderItemLeftHot = (byte) 6,
+        thHeaderItemLeftPressed = (byte) 7,
+        thHeaderItemRightNormal = (byte) 8,
+        thHeaderItemRightHot = (byte) 9,
+        thHeaderItemRightPressed = (byte) 10,
+        thHeaderSortArrowSortedUp = (byte) 11,
+        thHeaderSortArrowSortedDown = (byte) 12,
+    }
+
+    public enum TThemedListview : byte
+    {
+        tlListviewDontCare = (byte) 0,
+        tlListviewRoot = (byte) 1,
+        tlListItemNormal = (byte) 2,
+        tlListItemHot = (byte) 3,
+        tlListItemSelected = (byte) 4,
+        tlListItemDisabled = (byte) 5,
+        tlListItemSelectedNotFocus = (byte) 6,
+        tlListGroup = (byte) 7,
+        tlListDetail = (byte) 8,
+        tlListSortDetail = (byte) 9,
+        tlEmptyText = (byte) 10,
+    }
+
+    public enum TThemedMenu : byte
+    {
+        tmMenuDontCare = (byte) 0,
+        tmMenuRoot = (byte) 1,
+        tmMenuItemNormal = (byte) 2,
+        tmMenuItemSelected = (byte) 3,
+        tmMenuItemDemoted = (byte) 4,
+        tmMenuDropDown = (byte) 5,
+        tmMenuBarItem = (byte) 6,
+        tmMenuBarDropDown = (byte) 7,
+        tmChevron = (byte) 8,
+        tmSeparator = (byte) 9,
+    }
+
+    public enum TThemedPage : byte
+    {
+        tpPageDontCare = (byte) 0,
+        tpPageRoot = (byte) 1,
+        tpUpNormal = (byte) 2,
+        tpUpHot = (byte) 3,
+        tpUpPressed = (byte) 4,
+        tpUpDisabled = (byte) 5,
+        tpDownNormal = (byte) 6,
+        tpDownHot = (byte) 7,
+        tpDownPressed = (byte) 8,
+        tpDownDisabled = (byte) 9,
+        tpUpHorzNormal = (byte) 10,
+        tpUpHorzHot = (byte) 11,
+        tpUpHorzPressed = (byte) 12,
+        tpUpHorzDisabled = (byte) 13,
+        tpDownHorzNormal = (byte) 14,
+        tpDownHorzHot = (byte) 15,
+        tpDownHorzPressed = (byte) 16,
+        tpDownHorzDisabled = (byte) 17,
+    }
+
+    public enum TThemedProgress : byte
+    {
+        tpProgressDontCare = (byte) 0,
+        tpProgressRoot = (byte) 1,
+        tpBar = (byte) 2,
+        tpBarVert = (byte) 3,
+        tpChunk = (byte) 4,
+        tpChunkVert = (byte) 5,
+    }
+
+    public enum TThemedRebar : byte
+    {
+        trRebarDontCare = (byte) 0,
+        trRebarRoot = (byte) 1,
+        trGripper = (byte) 2,
+        trGripperVert = (byte) 3,
+        trBandNormal = (byte) 4,
+        trBandHot = (byte) 5,
+        trBandPressed = (byte) 6,
+        trBandDisabled = (byte) 7,
+        trBandChecked = (byte) 8,
+        trBandHotChecked = (byte) 9,
+        trChevronNormal = (byte) 10,
+        trChevronHot = (byte) 11,
+        trChevronPressed = (byte) 12,
+        trChevronDisabled = (byte) 13,
+        trChevronVertNormal = (byte) 14,
+        trChevronVertHot = (byte) 15,
+        trChevronVertPressed = (byte) 16,
+        trChevronVertDisabled = (byte) 17,
+    }
+
+    public enum TThemedScrollBar : byte
+    {
+        tsScrollBarDontCare = (byte) 0,
+        tsScrollBarRoot = (byte) 1,
+        tsArrowBtnUpNormal = (byte) 2,
+        tsArrowBtnUpHot = (byte) 3,
+        tsArrowBtnUpPressed = (byte) 4,
+        tsArrowBtnUpDisabled = (byte) 5,
+        tsArrowBtnDownNormal = (byte) 6,
+        tsArrowBtnDownHot = (byte) 7,
+        tsArrowBtnDownPressed = (byte) 8,
+        tsArrowBtnDownDisabled = (byte) 9,
+        tsArrowBtnLeftNormal = (byte) 10,
+        tsArrowBtnLeftHot = (byte) 11,
+        tsArrowBtnLeftPressed = (byte) 12,
+        tsArrowBtnLeftDisabled = (byte) 13,
+        tsArrowBtnRightNormal = (byte) 14,
+        tsArrowBtnRightHot = (byte) 15,
+        tsArrowBtnRightPressed = (byte) 16,
+        tsArrowBtnRightDisabled = (byte) 17,
+        tsThumbBtnHorzNormal = (byte) 18,
+        tsThumbBtnHorzHot = (byte) 19,
+        tsThumbBtnHorzPressed = (byte) 20,
+        tsThumbBtnHorzDisabled = (byte) 21,
+        tsThumbBtnVertNormal = (byte) 22,
+        tsThumbBtnVertHot = (byte) 23,
+        tsThumbBtnVertPressed = (byte) 24,
+        tsThumbBtnVertDisabled = (byte) 25,
+        tsLowerTrackHorzNormal = (byte) 26,
+        tsLowerTrackHorzHot = (byte) 27,
+        tsLowerTrackHorzPressed = (byte) 28,
+        tsLowerTrackHorzDisabled = (byte) 29,
+        tsUpperTrackHorzNormal = (byte) 30,
+        tsUpperTrackHorzHot = (byte) 31,
+        tsUpperTrackHorzPressed = (byte) 32,
+        tsUpperTrackHorzDisabled = (byte) 33,
+        tsLowerTrackVertNormal = (byte) 34,
+        tsLowerTrackVertHot = (byte) 35,
+        tsLowerTrackVertPressed = (byte) 36,
+        tsLowerTrackVertDisabled = (byte) 37,
+        tsUpperTrackVertNormal = (byte) 38,
+        tsUpperTrackVertHot = (byte) 39,
+        tsUpperTrackVertPressed = (byte) 40,
+        tsUpperTrackVertDisabled = (byte) 41,
+        tsGripperHorzNormal = (byte) 42,
+        tsGripperHorzHot = (byte) 43,
+        tsGripperHorzPressed = (byte) 44,
+        tsGripperHorzDisabled = (byte) 45,
+        tsGripperVertNormal = (byte) 46,
+        tsGripperVertHot = (byte) 47,
+        tsGripperVertPressed = (byte) 48,
+        tsGripperVertDisabled = (byte) 49,
+        tsSizeBoxRightAlign = (byte) 50,
+        tsSizeBoxLeftAlign = (byte) 51,
+    }
+
+    public enum TThemedSpin : byte
+    {
+        tsSpinDontCare = (byte) 0,
+        tsSpinRoot = (byte) 1,
+        tsUpNormal = (byte) 2,
+        tsUpHot = (byte) 3,
+        tsUpPressed = (byte) 4,
+        tsUpDisabled = (byte) 5,
+        tsDownNormal = (byte) 6,
+        tsDownHot = (byte) 7,
+        tsDownPressed = (byte) 8,
+        tsDownDisabled = (byte) 9,
+        tsUpHorzNormal = (byte) 10,
+        tsUpHorzHot = (byte) 11,
+        tsUpHorzPressed = (byte) 12,
+        tsUpHorzDisabled = (byte) 13,
+        tsDownHorzNormal = (byte) 14,
+        tsDownHorzHot = (byte) 15,
+        tsDownHorzPressed = (byte) 16,
+        tsDownHorzDisabled = (byte) 17,
+    }
+
+    public enum TThemedStartPanel : byte
+    {
+        tspStartPanelDontCare = (byte) 0,
+        tspStartPanelRoot = (byte) 1,
+        tspUserPane = (byte) 2,
+        tspMorePrograms = (byte) 3,
+        tspMoreProgramsArrowNormal = (byte) 4,
+        tspMoreProgramsArrowHot = (byte) 5,
+        tspMoreProgramsArrowPressed = (byte) 6,
+        tspProgList = (byte) 7,
+        tspProgListSeparator = (byte) 8,
+        tspPlacesList = (byte) 9,
+        tspPlacesListSeparator = (byte) 10,
+        tspLogOff = (byte) 11,
+        tspLogOffButtonsNormal = (byte) 12,
+        tspLogOffButtonsHot = (byte) 13,
+        tspLogOffButtonsPressed = (byte) 14,
+        tspUserPicture = (byte) 15,
+        tspPreview = (byte) 16,
+    }
+
+    public enum TThemedStatus : byte
+    {
+        tsStatusDontCare = (byte) 0,
+        tsStatusRoot = (byte) 1,
+        tsPane = (byte) 2,
+        tsGripperPane = (byte) 3,
+        tsGripper = (byte) 4,
+    }
+
+    public enum TThemedTab : byte
+    {
+        ttTabDontCare = (byte) 0,
+        ttTabRoot = (byte) 1,
+        ttTabItemNormal = (byte) 2,
+        ttTabItemHot = (byte) 3,
+        ttTabItemSelected = (byte) 4,
+        ttTabItemDisabled = (byte) 5,
+        ttTabItemFocused = (byte) 6,
+        ttTabItemLeftEdgeNormal = (byte) 7,
+        ttTabItemLeftEdgeHot = (byte) 8,
+        ttTabItemLeftEdgeSelected = (byte) 9,
+        ttTabItemLeftEdgeDisabled = (byte) 10,
+        ttTabItemLeftEdgeFocused = (byte) 11,
+        ttTabItemRightEdgeNormal = (byte) 12,
+        ttTabItemRightEdgeHot = (byte) 13,
+        ttTabItemRightEdgeSelected = (byte) 14,
+        ttTabItemRightEdgeDisabled = (byte) 15,
+        ttTabItemRightEdgeFocused = (byte) 16,
+        ttTabItemBothEdgeNormal = (byte) 17,
+        ttTabItemBothEdgeHot = (byte) 18,
+        ttTabItemBothEdgeSelected = (byte) 19,
+        ttTabItemBothEdgeDisabled = (byte) 20,
+        ttTabItemBothEdgeFocused = (byte) 21,
+        ttTopTabItemNormal = (byte) 22,
+        ttTopTabItemHot = (byte) 23,
+        ttTopTabItemSelected = (byte) 24,
+        ttTopTabItemDisabled = (byte) 25,
+        ttTopTabItemFocused = (byte) 26,
+        ttTopTabItemLeftEdgeNormal = (byte) 27,
+        ttTopTabItemLeftEdgeHot = (byte) 28,
+        ttTopTabItemLeftEdgeSelected = (byte) 29,
+        ttTopTabItemLeftEdgeDisabled = (byte) 30,
+        ttTopTabItemLeftEdgeFocused = (byte) 31,
+        ttTopTabItemRightEdgeNormal = (byte) 32,
+        ttTopTabItemRightEdgeHot = (byte) 33,
+        ttTopTabItemRightEdgeSelected = (byte) 34,
+        ttTopTabItemRightEdgeDisabled = (byte) 35,
+        ttTopTabItemRightEdgeFocused = (byte) 36,
+        ttTopTabItemBothEdgeNormal = (byte) 37,
+        ttTopTabItemBothEdgeHot = (byte) 38,
+        ttTopTabItemBothEdgeSelected = (byte) 39,
+        ttTopTabItemBothEdgeDisabled = (byte) 40,
+        ttTopTabItemBothEdgeFocused = (byte) 41,
+        ttPane = (byte) 42,
+        ttBody = (byte) 43,
+    }
+
+    public enum TThemedTaskBand : byte
+    {
+        ttbTaskBandDontCare = (byte) 0,
+        ttbTaskBandRoot = (byte) 1,
+        ttbGroupCount = (byte) 2,
+        ttbFlashButton = (byte) 3,
+        /// <summary>
+        /// This member uses the ttp prefix while its siblings use ttb. Keep the name as it is,
+        /// because callers refer to it by this spelling.
+        /// </summary>
+        ttpFlashButtonGroupMenu = (byte) 4,
+    }
+
+    public enum TThemedTaskBar : byte
+    {
+        ttTaskBarDontCare = (byte) 0,
+        ttTaskBarRoot = (byte) 1,
+        /// <summary>
+        /// The ttb prefix here clashes with TThemedTaskBand and TThemedToolBar members, so qualify
+        /// it with the enum name.
+        /// </summary>
+        ttbTimeNormal = (byte) 2,
+    }
+
+    public enum TThemedToolBar : byte
+    {
+        ttbToolBarDontCare = (byte) 0,
+        ttbToolBarRoot = (byte) 1,
+        ttbButtonNormal = (byte) 2,
+        ttbButtonHot = (byte) 3,
+        ttbButtonPressed = (byte) 4,
+        ttbButtonDisabled = (byte) 5,
+        ttbButtonChecked = (byte) 6,
+        ttbButtonCheckedHot = (byte) 7,
+        ttbDropDownButtonNormal = (byte) 8,
+        ttbDropDownButtonHot = (byte) 9,
+        ttbDropDownButtonPressed = (byte) 10,
+        ttbDropDownButtonDisabled = (byte) 11,
+        ttbDropDownButtonChecked = (byte) 12,
+        ttbDropDownButtonCheckedHot = (byte) 13,
+        ttbSplitButtonNormal = (byte) 14,
+        ttbSplitButtonHot = (byte) 15,
+        ttbSplitButtonPressed = (byte) 16,
+        ttbSplitButtonDisabled = (byte) 17,
+        ttbSplitButtonChecked = (byte) 18,
+        ttbSplitButtonCheckedHot = (byte) 19,
+        ttbSplitButtonDropDownNormal = (byte) 20,
+        ttbSplitButtonDropDownHot = (byte) 21,
+        ttbSplitButtonDropDownPressed = (byte) 22,
+        ttbSplitButtonDropDownDisabled = (byte) 23,
+        ttbSplitButtonDropDownChecked = (byte) 24,
+        ttbSplitButtonDropDownCheckedHot = (byte) 25,
+        ttbSeparatorNormal = (byte) 26,
+        ttbSeparatorHot = (byte) 27,
+        ttbSeparatorPressed = (byte) 28,
+        ttbSeparatorDisabled = (byte) 29,
+        ttbSeparatorChecked = (byte) 30,
+        ttbSeparatorCheckedHot = (byte) 31,
+        ttbSeparatorVertNormal = (byte) 32,
+        ttbSeparatorVertHot = (byte) 33,
+        ttbSeparatorVertPressed = (byte) 34,
+        ttbSeparatorVertDisabled = (byte) 35,
+        ttbSeparatorVertChecked = (byte) 36,
+        ttbSeparatorVertCheckedHot = (byte) 37,
+    }
+}

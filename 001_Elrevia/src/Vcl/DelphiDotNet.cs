@@ -1,0 +1,258 @@
+#pragma warning disable 109
+#pragma warning disable 618
+#pragma warning disable 628
+#pragma warning disable 1030
+#pragma warning disable 1634
+#pragma warning disable 1635
+#pragma warning disable 1701
+#pragma warning disable 1702
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+    /// <summary>
+    /// Sequential layout with Pack=1 keeps the fields in declaration order with no padding, so the
+    /// struct can be marshalled as one block. CharSet.Auto picks the width of the embedded
+    /// tagLOGFONT font names per platform.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
+    public struct tagNONCLIENTMETRICS
+    {
+        /// <summary>
+        /// Holds the byte size of the whole struct, so it has to be set before the struct is passed
+        /// to native code; a wrong size depends on how the native side checks it.
+        /// </summary>
+        public uint cbSize;
+        public int iBorderWidth;
+        public int iScrollWidth;
+        public int iScrollHeight;
+        public int iCaptionWidth;
+        public int iCaptionHeight;
+        public tagLOGFONT lfCaptionFont;
+        public int iSmCaptionWidth;
+        public int iSmCaptionHeight;
+        public tagLOGFONT lfSmCaptionFont;
+        public int iMenuWidth;
+        public int iMenuHeight;
+        public tagLOGFONT lfMenuFont;
+        public tagLOGFONT lfStatusFont;
+        public tagLOGFONT lfMessageFont;
+        /// <summary>
+        /// Running the Windows unit's class constructor first makes sure that unit's static setup
+        /// exists before this type is used.
+        /// </summary>
+        static tagNONCLIENTMETRICS()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Windows).TypeHandle);
+        }
+    }
+    [TUnitName("Elrevia.Vcl.Controls")]
+    public class TCMHintInfo : TCMObjectMsg
+    {
+        internal THintInfo GetHintInfo()
+        {
+            // The hint info is kept as the message's generic object payload, so this cast only
+            // succeeds if that payload is a THintInfo or null.
+            THintInfo Result = ((THintInfo)(GetLObject()));
+            return Result;
+        }
+        internal void SetHintInfo(THintInfo Value)
+        {
+            SetLObject(Value);
+        }
+        [Browsable(true)]
+        public THintInfo HintInfo
+        {
+            get
+            {
+                THintInfo Result = GetHintInfo();
+                return Result;
+            }
+            set
+            {
+                SetHintInfo(value);
+            }
+        }
+        static TCMHintInfo()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle);
+        }
+        public TCMHintInfo()
+        {
+        }
+        public TCMHintInfo(TMessage Message) : base(Message)
+        {
+        }
+        [CLSCompliant(false)]
+        [ComVisible(false)]
+        public class TCMHintInfoClass : TCMObjectMsg.no
+        {
+            public static TCMHintInfo.TCMHintInfoClass Instance;
+            public TCMHintInfoClass()
+            {
+                FInstanceTypeHandle = typeof(TCMHintInfo).TypeHandle;
+                // Links this metaclass to the parent message metaclass so class-level lookups can
+                // walk up the hierarchy.
+                FClassParent = TCMObjectMsg.no.arw;
+            }
+            static TCMHintInfoClass()
+            {
+                // The shared Instance is created before the outer type's static setup runs, so it
+                // already exists when that setup executes.
+                Instance = new TCMHintInfo.TCMHintInfoClass();
+                RuntimeHelpers.RunClassConstructor(typeof(TCMHintInfo).TypeHandle);
+            }
+            public virtual object CreateInstance()
+            {
+                object Result = new TCMHintInfo();
+                return Result;
+            }
+            public virtual object CreateInstance(TMessage Message)
+            {
+                object Result = new TCMHintInfo(Message);
+                return Result;
+            }
+        }
+    }
+    internal class TaskWindowSearch
+    {
+        public uint FocusWnd;
+        public bool Found;
+        /// <summary>
+        /// Callback run once for each window during a window search. Data is not read.
+        /// </summary>
+        public LongBool CheckTaskWindow([HWND] uint Window, int Data)
+        {
+            // A nonzero result (-1, all bits set) tells the window enumeration to go on to the
+            // next window.
+            LongBool Result = ((LongBool)(-1));
+            // Only the window that matches FocusWnd ends the search; every other window is passed
+            // over.
+            if (FocusWnd == Window)
+            {
+                // Zero stops the enumeration, and Found records that the focused window was
+                // reached. If nothing matches, Found keeps its earlier value, which is false for a
+                // new instance.
+                Result = ((LongBool)(0));
+                Found = true;
+            }
+            return Result;
+        }
+        public void Free()
+        {
+            TObjectHelper.Free(this);
+        }
+        [return: TAliasType(typeof(h))]
+        public h ClassType()
+        {
+            h Result = TObjectHelper.ClassType(this);
+            return Result;
+        }
+        [TMethod(4)]
+        public static string ClassName(TaskWindowSearch.TaskWindowSearchClass Self)
+        {
+            string Result = TObjectHelper.ClassName(Self);
+            return Result;
+        }
+        [TMethod(4)]
+        public static bool ClassNameIs(TaskWindowSearch.TaskWindowSearchClass Self, [In] string Name)
+        {
+            bool Result = TObjectHelper.ClassNameIs(Self, Name);
+            return Result;
+        }
+        [TMethod(4)]
+        [return: TAliasType(typeof(h))]
+        public static h ClassParent(TaskWindowSearch.TaskWindowSearchClass Self)
+        {
+            h Result = TObjectHelper.ClassParent(Self);
+            return Result;
+        }
+        [TMethod(4)]
+        public static Type ClassInfo(TaskWindowSearch.TaskWindowSearchClass Self)
+        {
+            Type Result = TObjectHelper.ClassInfo(Self);
+            return Result;
+        }
+        [TMethod(4)]
+        public static bool InheritsFrom(TaskWindowSearch.TaskWindowSearchClass Self, h AClass)
+        {
+            bool Result = TObjectHelper.InheritsFrom(Self, AClass);
+            return Result;
+        }
+        [TMethod(4)]
+        public static System.Reflection.MemberInfo MethodAddress(TaskWindowSearch.TaskWindowSearchClass Self, [In] string AName)
+        {
+            System.Reflection.MemberInfo Result = TObjectHelper.MethodAddress(Self, AName);
+            return Result;
+        }
+        [TMethod(4)]
+        public static string MethodName(TaskWindowSearch.TaskWindowSearchClass Self, System.Reflection.MemberInfo ACode)
+        {
+            string Result = TObjectHelper.MethodName(Self, ACode);
+            return Result;
+        }
+        public System.Object FieldAddress([In] string AName)
+        {
+            System.Object Result = TObjectHelper.FieldAddress(this, AName);
+            return Result;
+        }
+        public void Dispatch(ref System.Object Message)
+        {
+            TObjectHelper.Dispatch(this, ref Message);
+        }
+        static TaskWindowSearch()
+        {
+            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+        }
+        public TaskWindowSearch()
+        {
+        }
+        [CLSCompliant(false)]
+        [ComVisible(false)]
+        public class TaskWindowSearchClass : h
+        {
+            public static TaskWindowSearch.TaskWindowSearchClass Instance;
+            public TaskWindowSearchClass()
+            {
+                FInstanceTypeHandle = typeof(TaskWindowSearch).TypeHandle;
+            }
+            static TaskWindowSearchClass()
+            {
+                // The single shared metaclass is created the first time this nested type is
+                // touched.
+                Instance = new TaskWindowSearch.TaskWindowSearchClass();
+                RuntimeHelpers.RunClassConstructor(typeof(TaskWindowSearch).TypeHandle);
+            }
+            public virtual object CreateInstance()
+            {
+                object Result = new TaskWindowSearch();
+                return Result;
+            }
+        }
+    }
+    /// <summary>
+    /// Marks HHOOK as an alias of uint. Hook handles move as plain 32-bit unsigned values, and this
+    /// type carries only the type identity.
+    /// </summary>
+    [TAlias(typeof(uint))]
+    public class HHOOK : TUniqueTypeModifier
+    {
+        /// <summary>
+        /// Declared with new, so it hides the base member rather than overriding it, and it reports
+        /// uint as the underlying type.
+        /// </summary>
+        public new static Type GetImplType()
+        {
+            Type Result = typeof(uint);
+            return Result;
+        }
+        public HHOOK()
+        {
+        }
+    }
+}
+#pragma warning restore 1701, 1702

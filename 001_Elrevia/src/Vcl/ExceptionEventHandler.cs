@@ -1,0 +1,12 @@
+using System;
+using Elrevia.Vcl;
+using Elrevia.Vcl.Design;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+	/// <summary>
+	/// Exception handler method pointer
+	/// </summary>
+	public delegate void ExceptionEventHandler(Exception E);
+}

@@ -1,0 +1,9 @@
+using System;
+using Elrevia.Vcl;
+using Elrevia.Delphi;
+
+namespace Elrevia.Vcl
+{
+	/// <summary>Internal exception handler method pointer</summary>
+	internal delegate void InternalExceptionHandler(Exception E);
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using Elrevia.Delphi;
+using Elrevia.Delphi.Units;
+using Elrevia.Vcl.Units;
+namespace Elrevia.Vcl
+{
+	[TUnitName("Elrevia.Vcl.StdCtrls")]
+	public class TComboChildren
+	{
+		[System.CLSCompliantAttribute(false),System.Runtime.InteropServices.ComVisibleAttribute(false)]
+		public class uo : Elrevia.Delphi.h
+		{
+			public static TComboChildren.uo ayr;
+			public uo()
+			{
+				FInstanceTypeHandle = typeof(TComboChildren).TypeHandle;
+			}
+			static uo() 
+			{
+				TComboChildren.uo.ayr = new TComboChildren.uo();
+				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComboChildren).TypeHandle);
+			}
+			public virtual object __n44d8890f883820620ec58307()
+			{
+				object result = new TComboChildren();
+				return result;
+			}
+		}
+		public void Free()
+		{
+			TObjectHelper.Free(this);
+		}
+		[return: TAliasType(typeof(h))]
+		public h ClassType()
+		{
+			h result = TObjectHelper.ClassType(this);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		public static string ClassName(TComboChildren.uo Self)
+		{
+			string result = TObjectHelper.ClassName(Self);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		public static bool ClassNameIs(TComboChildren.uo Self, [In]string Name)
+		{
+			bool result = TObjectHelper.ClassNameIs(Self, Name);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		[return: TAliasType(typeof(h))]
+		public static h ClassParent(TComboChildren.uo Self)
+		{
+			h result = TObjectHelper.ClassParent(Self);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		public static Type ClassInfo(TComboChildren.uo Self)
+		{
+			Type result = TObjectHelper.ClassInfo(Self);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		public static bool InheritsFrom(TComboChildren.uo Self, h AClass)
+		{
+			bool result = TObjectHelper.InheritsFrom(Self, AClass);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		public static MemberInfo MethodAddress(TComboChildren.uo Self, [In]string AName)
+		{
+			MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
+			return result;
+		}
+		[TMethodAttribute(4)]
+		public static string MethodName(TComboChildren.uo Self, MemberInfo ACode)
+		{
+			string result = TObjectHelper.MethodName(Self, ACode);
+			return result;
+		}
+		public object FieldAddress([In]string AName)
+		{
+			object result = TObjectHelper.FieldAddress(this, AName);
+			return result;
+		}
+		public void Dispatch(ref object Message)
+		{
+			TObjectHelper.Dispatch(this, ref Message);
+		}
+		static TComboChildren() 
+		{
+			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle);
+		}
+		public TComboChildren()
+		{
+		}
+        /// <summary>
+        /// Each thunk is set to null after it is freed, so it is never freed twice.
+        /// </summary>
+        internal TFNWndProc FEditInstance;
+        internal TFNWndProc FListInstance;
+	}
+}

@@ -1,0 +1,1265 @@
+namespace Elrevia.Vcl;
+
+/// <summary>
+/// COM binding by GUID to the system stream interface; method order must match the native vtable
+/// exactly, so members must not be reordered, inserted or removed.
+/// </summary>
+[System.Runtime.InteropServices.ComImport]
+[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
+[System.Runtime.InteropServices.Guid("0000000C-0000-0000-C000-000000000046")]
+public interface IStream
+{
+	/// <summary>
+	/// PreserveSig keeps the HRESULT as the return value instead of turning failures into
+	/// exceptions, so callers must check the result themselves. SizeParamIndex = 1 ties the
+	/// marshalled array length to cb, so cb must not exceed pv.Length.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Read([System.Runtime.InteropServices.Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] pv, int cb, nint pcbRead);
+	/// <summary>
+	/// Only cb bytes of pv are sent; pcbWritten receives the count actually written, and the
+	/// pointer may be zero when the caller does not need it.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Write([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] pv, int cb, nint pcbWritten);
+	/// <summary>
+	/// dlibMove is signed, so a negative offset moves backwards from the origin. libNewPosition is
+	/// a raw pointer that receives the resulting 64-bit position.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Seek(long dlibMove, int dwOrigin, nint libNewPosition);
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int SetSize(long libNewSize);
+	/// <summary>
+	/// cbRead and cbWritten are raw pointers to 64-bit counters filled by the callee; they can
+	/// differ when the target accepts fewer bytes than were read.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int CopyTo(Elrevia.Vcl.IStream stm, long cb, nint cbRead, nint cbWritten);
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Commit(int grfCommitFlags);
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Revert();
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int LockRegion(long libOffset, long cb, int dwLockType);
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int UnlockRegion(long libOffset, long cb, int dwLockType);
+	/// <summary>
+	/// The stat structure is filled by the callee; grfStatFlag controls whether a name is returned
+	/// in it.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Stat(out Elrevia.Vcl.tagSTATSTG statstg, int grfStatFlag);
+	/// <summary>
+	/// The returned clone has its own seek pointer over the same underlying data.
+	/// </summary>
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+	[return: HRESULT]
+	int Clone(out Elrevia.Vcl.IStream stm);
+}
+
+/// <summary>
+/// The GUID lets this interface be found through interface queries; LoadFromStream and SaveToStream
+/// are expected to be symmetric.
+/// </summary>
+[System.Runtime.InteropServices.Guid("B8CD12A3-267A-11D4-83DA-00C04F60B2DD")]
+public interface IStreamPersist
+{
+	void LoadFromStream(Elrevia.Vcl.TStream Stream);
+	void SaveToStream(Elrevia.Vcl.TStream Stream);
+}
+
+public interface IWinControl
+{
+	/// <summary>
+	/// CheckTabStop limits the search to controls that are tab stops; GoForward chooses between
+	/// forward and backward tab order.
+	/// </summary>
+	void SelectNext(TWinControl CurControl, bool GoForward, bool CheckTabStop);
+	/// <summary>
+	/// Params is passed by reference so implementers can change the window creation settings in
+	/// place before the handle is created.
+	/// </summary>
+	void CreateParams(ref TCreateParams Params);
+	void FocusChanged(TWinControl NewFocusControl);
+}
+
+/// <summary>
+/// The subrange attribute limits values to 1..2147483647, so zero is out of range even though the
+/// underlying type is uint.
+/// </summary>
+[Elrevia.Delphi.TUInt32Subrange(1, 2147483647, typeof(uint))]
+[Elrevia.Delphi.TSubrange]
+public enum NaturalNumber : uint
+{
+	MinValue = 1,
+	MaxValue = 2147483647
+}
+
+/// <summary>
+/// The return sign orders the two items: negative puts lParam1 first, positive puts lParam2 first,
+/// and zero means they are equal.
+/// </summary>
+public delegate int PFNTVCOMPARE(int lParam1, int lParam2, int lParamSort);
+
+/// <summary>
+/// Setting Handled to true stops further processing of the action.
+/// </summary>
+public delegate void TActionEvent(TBasicAction Action, ref bool Handled);
+
+public enum TActionListState : byte
+{
+	asNormal = 0,
+	asSuspended = 1,
+	asSuspendedEnabled = 2
+}
+
+public enum TAddMode : byte
+{
+	taAddFirst = 0,
+	taAdd = 1,
+	taInsert = 2
+}
+
+public delegate void TAdvancedMenuDrawItemEvent(object Sender, TCanvas ACanvas, TRect ARect, TOwnerDrawState State);
+
+public enum TAlign : byte
+{
+	alNone = 0,
+	alTop = 1,
+	alBottom = 2,
+	alLeft = 3,
+	alRight = 4,
+	alClient = 5,
+	alCustom = 6
+}
+
+public delegate bool TAlignInsertBeforeEvent(TWinControl Sender, TControl C1, TControl C2);
+
+public delegate void TAlignPositionEvent(TWinControl Sender, TControl Control, ref int NewLeft, ref int NewTop, ref int NewWidth, ref int NewHeight, ref TRect AlignRect, TAlignInfo AlignInfo);
+
+public enum TAlignment : byte
+{
+	taLeftJustify = 0,
+	taRightJustify = 1,
+	taCenter = 2
+}
+
+public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h ComponentClass, ref System.ComponentModel.Component Component);
+
+public enum TAnchorKind : byte
+{
+	akLeft = 0,
+	akTop = 1,
+	akRight = 2,
+	akBottom = 3
+}
+
+/// <summary>
+/// Flag i is 1 &lt;&lt; (ordinal of the matching TAnchorKind), e.g. akRight has ordinal 2 and value
+/// 0x4. Keep both enums in the same order.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TAnchorKind))]
+public enum TAnchors : byte
+{
+	akLeft = 0x1,
+	akTop = 0x2,
+	akRight = 0x4,
+	akBottom = 0x8
+}
+
+public enum TBalloonFlags : byte
+{
+	bfNone = 0,
+	bfInfo = 1,
+	bfWarning = 2,
+	bfError = 3
+}
+
+public enum TBevelCut : byte
+{
+	bvNone = 0,
+	bvLowered = 1,
+	bvRaised = 2,
+	bvSpace = 3
+}
+
+public enum TBevelEdge : byte
+{
+	beLeft = 0,
+	beTop = 1,
+	beRight = 2,
+	beBottom = 3
+}
+
+/// <summary>
+/// Same rule as the other set types: each flag equals 1 &lt;&lt; ordinal of its TBevelEdge member.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TBevelEdge))]
+public enum TBevelEdges : byte
+{
+	beLeft = 0x1,
+	beTop = 0x2,
+	beRight = 0x4,
+	beBottom = 0x8
+}
+
+public enum TBevelKind : byte
+{
+	bkNone = 0,
+	bkTile = 1,
+	bkSoft = 2,
+	bkFlat = 3
+}
+
+/// <summary>
+/// A bevel width has a minimum of 1, unlike TBorderWidth, which allows 0.
+/// </summary>
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TUInt32Subrange(1, 2147483647, typeof(uint))]
+public enum TBevelWidth : uint
+{
+	MinValue = 1,
+	MaxValue = 2147483647
+}
+
+public enum TBiDiMode : byte
+{
+	bdLeftToRight = 0,
+	bdRightToLeft = 1,
+	bdRightToLeftNoAlign = 2,
+	bdRightToLeftReadingOnly = 3
+}
+
+public enum TBitBtnKind : byte
+{
+	bkCustom = 0,
+	bkOK = 1,
+	bkCancel = 2,
+	bkHelp = 3,
+	bkYes = 4,
+	bkNo = 5,
+	bkClose = 6,
+	bkAbort = 7,
+	bkRetry = 8,
+	bkIgnore = 9,
+	bkAll = 10
+}
+
+public enum TBitmapHandleType : byte
+{
+	bmDIB = 0,
+	bmDDB = 1
+}
+
+public enum TBooleanToStringRule : byte
+{
+	bsrAsIs = 0,
+	bsrLower = 1,
+	bsrUpper = 2
+}
+
+public enum TBorderIcon : byte
+{
+	biSystemMenu = 0,
+	biMinimize = 1,
+	biMaximize = 2,
+	biHelp = 3
+}
+
+/// <summary>
+/// Each flag equals 1 &lt;&lt; ordinal of its TBorderIcon member, e.g. biHelp has ordinal 3 and
+/// value 0x8.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TBorderIcon))]
+public enum TBorderIcons : byte
+{
+	biSystemMenu = 0x1,
+	biMinimize = 0x2,
+	biMaximize = 0x4,
+	biHelp = 0x8
+}
+
+/// <summary>
+/// A subrange over the first two TFormBorderStyle values, so these ordinals must stay equal to
+/// bsNone and bsSingle there.
+/// </summary>
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TUInt32Subrange(0, 1, typeof(Elrevia.Vcl.TFormBorderStyle))]
+public enum TBorderStyle : byte
+{
+	bsNone = 0,
+	bsSingle = 1
+}
+
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TUInt32Subrange(0, 2147483647, typeof(uint))]
+public enum TBorderWidth : uint
+{
+	MinValue = 0,
+	MaxValue = 2147483647
+}
+
+public enum TBrushStyle : byte
+{
+	bsSolid = 0,
+	bsClear = 1,
+	bsHorizontal = 2,
+	bsVertical = 3,
+	bsFDiagonal = 4,
+	bsBDiagonal = 5,
+	bsCross = 6,
+	bsDiagCross = 7
+}
+
+public enum TButtonLayout : byte
+{
+	blGlyphLeft = 0,
+	blGlyphRight = 1,
+	blGlyphTop = 2,
+	blGlyphBottom = 3
+}
+
+public enum TButtonState : byte
+{
+	bsUp = 0,
+	bsDisabled = 1,
+	bsDown = 2,
+	bsExclusive = 3
+}
+
+public enum TButtonStyle : byte
+{
+	bsAutoDetect = 0,
+	bsWin31 = 1,
+	bsNew = 2
+}
+
+public enum TCachedDataBit : byte
+{
+	ciMinValue = 0,
+	ciMaxValue = 1,
+	ciParams = 2
+}
+
+/// <summary>
+/// Each flag equals 1 &lt;&lt; ordinal of its TCachedDataBit member.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TCachedDataBit))]
+public enum TCachedDataBits : byte
+{
+	ciMinValue = 0x1,
+	ciMaxValue = 0x2,
+	ciParams = 0x4
+}
+
+/// <summary>
+/// Handlers can change the new size, or set Resize to false to reject it.
+/// </summary>
+public delegate void TCanResizeEvent(object Sender, ref int NewWidth, ref int NewHeight, ref bool Resize);
+
+public enum TCanvasOrientation : byte
+{
+	coLeftToRight = 0,
+	coRightToLeft = 1
+}
+
+/// <summary>
+/// Here the flags type takes the singular name and the ordinal enum takes the plural name;
+/// TCanvasStates supplies the ordinals that give the bit positions.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TCanvasStates))]
+public enum TCanvasState : byte
+{
+	csHandleValid = 0x1,
+	csFontValid = 0x2,
+	csPenValid = 0x4,
+	csBrushValid = 0x8
+}
+
+public enum TCanvasStates : byte
+{
+	csHandleValid = 0,
+	csFontValid = 1,
+	csPenValid = 2,
+	csBrushValid = 3
+}
+
+public enum TCheckBoxState : byte
+{
+	cbUnchecked = 0,
+	cbChecked = 1,
+	cbGrayed = 2
+}
+
+public enum TCloseAction : byte
+{
+	caNone = 0,
+	caHide = 1,
+	caFree = 2,
+	caMinimize = 3
+}
+
+/// <summary>
+/// The handler sets Action to choose what happens to the form after it closes.
+/// </summary>
+public delegate void TCloseEvent(object Sender, ref Elrevia.Vcl.TCloseAction Action);
+
+/// <summary>
+/// Setting CanClose to false cancels the close.
+/// </summary>
+public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
+
+public enum TCollectionNotification : byte
+{
+	cnAdded = 0,
+	cnExtracting = 1,
+	cnDeleting = 2
+}
+
+public enum TComboBoxStyle : byte
+{
+	csDropDown = 0,
+	csSimple = 1,
+	csDropDownList = 2,
+	csOwnerDrawFixed = 3,
+	csOwnerDrawVariable = 4
+}
+
+public delegate bool TCompareTextProc(string AText, string AOther);
+
+/// <summary>
+/// A ushort is used because twelve flags need more than 8 bits; the highest, csNotificationSent, is
+/// 0x800.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vf))]
+public enum TComponentState : ushort
+{
+	csLoading = 0x1,
+	csReading = 0x2,
+	csWriting = 0x4,
+	csDestroying = 0x8,
+	csDesigning = 0x10,
+	csAncestor = 0x20,
+	csUpdating = 0x40,
+	csFixups = 0x80,
+	csFreeNotification = 0x100,
+	csInline = 0x200,
+	csDesignInstance = 0x400,
+	csNotificationSent = 0x800
+}
+
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ve))]
+public enum TComponentStyle : byte
+{
+	csInheritable = 0x1,
+	csCheckPropAvail = 0x2,
+	csSubComponent = 0x4,
+	csTransient = 0x8
+}
+
+/// <summary>
+/// All four limits are passed by reference, so a handler can tighten or relax them before they are
+/// applied.
+/// </summary>
+public delegate void TConstrainedResizeEvent(object Sender, ref int MinWidth, ref int MinHeight, ref int MaxWidth, ref int MaxHeight);
+
+/// <summary>
+/// Unlike TBevelWidth, zero is in range here.
+/// </summary>
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TUInt32Subrange(0, 2147483647, typeof(uint))]
+public enum TConstraintSize : uint
+{
+	MinValue = 0,
+	MaxValue = 2147483647
+}
+
+public delegate void TContextPopupEvent(object Sender, Elrevia.Vcl.TPoint MousePos, ref bool Handled);
+
+/// <summary>
+/// Fifteen flags need 16 bits; csAligning is bit 14 (0x4000).
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vh))]
+public enum TControlState : ushort
+{
+	csLButtonDown = 0x1,
+	csClicked = 0x2,
+	csPalette = 0x4,
+	csReadingState = 0x8,
+	csAlignmentNeeded = 0x10,
+	csFocusing = 0x20,
+	csCreating = 0x40,
+	csPaintCopy = 0x80,
+	csCustomPaint = 0x100,
+	csDestroyingHandle = 0x200,
+	csDocking = 0x400,
+	csDesignerHide = 0x800,
+	csPanning = 0x1000,
+	csRecreating = 0x2000,
+	csAligning = 0x4000
+}
+
+/// <summary>
+/// Twenty-one flags need more than 16 bits, hence uint; csAlignWithMargins is bit 20 (0x100000).
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vg))]
+public enum TControlStyle : uint
+{
+	csAcceptsControls = 0x1,
+	csCaptureMouse = 0x2,
+	csDesignInteractive = 0x4,
+	csClickEvents = 0x8,
+	csFramed = 0x10,
+	csSetCaption = 0x20,
+	csOpaque = 0x40,
+	csDoubleClicks = 0x80,
+	csFixedWidth = 0x100,
+	csFixedHeight = 0x200,
+	csNoDesignVisible = 0x400,
+	csReplicatable = 0x800,
+	csNoStdEvents = 0x1000,
+	csDisplayDragImage = 0x2000,
+	csReflector = 0x4000,
+	csActionClient = 0x8000,
+	csMenuEvents = 0x10000,
+	csNeedsBorderPaint = 0x20000,
+	csParentBackground = 0x40000,
+	csPannable = 0x80000,
+	csAlignWithMargins = 0x100000
+}
+
+public delegate void TCreateComponentEvent(TReader Reader, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h ComponentClass, ref System.ComponentModel.Component Component);
+
+public enum TCustomDrawStage : byte
+{
+	cdPrePaint = 0,
+	cdPostPaint = 1,
+	cdPreErase = 2,
+	cdPostErase = 3
+}
+
+/// <summary>
+/// Nine flags need more than 8 bits, so the type is ushort; cdsIndeterminate is 0x100.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vx))]
+public enum TCustomDrawState : ushort
+{
+	cdsSelected = 0x1,
+	cdsGrayed = 0x2,
+	cdsDisabled = 0x4,
+	cdsChecked = 0x8,
+	cdsFocused = 0x10,
+	cdsDefault = 0x20,
+	cdsHot = 0x40,
+	cdsMarked = 0x80,
+	cdsIndeterminate = 0x100
+}
+
+public enum TCustomDrawTarget : byte
+{
+	dtControl = 0,
+	dtItem = 1,
+	dtSubItem = 2
+}
+
+public enum TDefaultMonitor : byte
+{
+	dmDesktop = 0,
+	dmPrimary = 1,
+	dmMainForm = 2,
+	dmActiveForm = 3
+}
+
+public delegate void TDockDropEvent(object Sender, Elrevia.Vcl.TDragDockObject Source, int X, int Y);
+
+public enum TDockOrientation : byte
+{
+	doNoOrient = 0,
+	doHorizontal = 1,
+	doVertical = 2
+}
+
+public delegate void TDockOverEvent(object Sender, Elrevia.Vcl.TDragDockObject Source, int X, int Y, Elrevia.Vcl.TDragState State, ref bool Accept);
+
+public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
+
+public enum TDragKind : byte
+{
+	dkDrag = 0,
+	dkDock = 1
+}
+
+public enum TDragMessage : byte
+{
+	dmDragEnter = 0,
+	dmDragLeave = 1,
+	dmDragMove = 2,
+	dmDragDrop = 3,
+	dmDragCancel = 4,
+	dmFindTarget = 5
+}
+
+public enum TDragMode : byte
+{
+	dmManual = 0,
+	dmAutomatic = 1
+}
+
+internal enum TDragOperation : byte
+{
+	dopNone = 0,
+	dopDrag = 1,
+	dopDock = 2
+}
+
+public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, Elrevia.Vcl.TDragState State, ref bool Accept);
+
+public enum TDragState : byte
+{
+	dsDragEnter = 0,
+	dsDragLeave = 1,
+	dsDragMove = 2
+}
+
+public delegate void TDrawItemEvent(TWinControl Control, int Index, Elrevia.Vcl.TRect Rect, Elrevia.Vcl.TOwnerDrawState State);
+
+public delegate void TDrawTabEvent(TCustomTabControl Control, int TabIndex, Elrevia.Vcl.TRect Rect, bool Active);
+
+public enum TDrawingStyle : byte
+{
+	dsFocus = 0,
+	dsSelected = 1,
+	dsNormal = 2,
+	dsTransparent = 3
+}
+
+public enum TDuplicates : byte
+{
+	dupIgnore = 0,
+	dupAccept = 1,
+	dupError = 2
+}
+
+public enum TEdgeBorder : byte
+{
+	ebLeft = 0,
+	ebTop = 1,
+	ebRight = 2,
+	ebBottom = 3
+}
+
+/// <summary>
+/// Each flag equals 1 &lt;&lt; ordinal of its TEdgeBorder member.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TEdgeBorder))]
+public enum TEdgeBorders : byte
+{
+	ebLeft = 0x1,
+	ebTop = 0x2,
+	ebRight = 0x4,
+	ebBottom = 0x8
+}
+
+public enum TEdgeStyle : byte
+{
+	esNone = 0,
+	esRaised = 1,
+	esLowered = 2
+}
+
+public enum TEditCharCase : byte
+{
+	ecNormal = 0,
+	ecUpperCase = 1,
+	ecLowerCase = 2
+}
+
+public enum TEllipsisPosition : byte
+{
+	epNone = 0,
+	epPathEllipsis = 1,
+	epEndEllipsis = 2,
+	epWordEllipsis = 3
+}
+
+public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
+
+public delegate void TExceptionEvent(object Sender, System.Exception E);
+
+/// <summary>
+/// The delegate signatures match native callbacks; [HDC] and [HWND] mark uint parameters that carry
+/// native handles.
+/// </summary>
+public delegate Elrevia.Delphi.LongBool TFNAbortProc([HDC] uint DC, int p2);
+
+public delegate uint TFNCommDlgHook([HWND] uint Wnd, uint Message, int wParam, int lParam);
+
+public delegate int TFNHookProc(int code, int wparam, int lparam);
+
+/// <summary>
+/// Unlike TFNHookProc, lparam here is pointer-sized.
+/// </summary>
+public delegate int TFNMsgHookProc(int code, int wparam, nint lparam);
+
+public delegate int TFNOldFontEnumProc(ref Elrevia.Vcl.tagLOGFONT logfont, ref Elrevia.Vcl.tagTEXTMETRIC textmetric, uint dword, int lparam);
+
+public delegate uint TFNThreadStartRoutine(nint lpThreadParameter);
+
+public delegate void TFNTimerProc([HWND] uint p1, uint p2, uint p3, uint p4);
+
+public delegate Elrevia.Delphi.LongBool TFNWndEnumProc([HWND] uint p1, int p2);
+
+public delegate int TFNWndProc([HWND] uint p1, uint p2, int p3, int p4);
+
+public enum TFileEditStyle : byte
+{
+	fsEdit = 0,
+	fsComboBox = 1
+}
+
+public enum TFilerFlag : byte
+{
+	ffInherited = 0,
+	ffChildPos = 1,
+	ffInline = 2
+}
+
+/// <summary>
+/// Each flag equals 1 &lt;&lt; ordinal of its TFilerFlag member.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TFilerFlag))]
+public enum TFilerFlags : byte
+{
+	ffInherited = 0x1,
+	ffChildPos = 0x2,
+	ffInline = 0x4
+}
+
+public enum TFillStyle : byte
+{
+	fsSurface = 0,
+	fsBorder = 1
+}
+
+public delegate void TFinalizeHWNDNotify([HWND] uint Handle);
+
+public delegate void TFindAncestorEvent(TWriter Writer, System.ComponentModel.Component Component, string Name, ref System.ComponentModel.Component Ancestor, ref System.ComponentModel.Component RootAncestor);
+
+public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] ref Elrevia.Delphi.h ComponentClass);
+
+public delegate void TFindComponentInstanceEvent(TReader Reader, string Name, ref object Instance);
+
+public delegate System.ComponentModel.Component TFindGlobalComponent(string Name);
+
+public enum TFindItemKind : byte
+{
+	fkCommand = 0,
+	fkHandle = 1,
+	fkShortCut = 2
+}
+
+/// <summary>
+/// Setting Error to false tells the reader to keep going when a method name cannot be resolved.
+/// </summary>
+public delegate void TFindMethodEvent(TReader Reader, string MethodName, ref System.Reflection.MemberInfo Address, ref bool Error);
+
+public delegate void TFindMethodInstanceEvent(TReader Reader, string MethodName, ref Elrevia.Delphi.TMethod Method, ref bool Error);
+
+public delegate void TFindMethodNameEvent(TWriter Writer, Elrevia.Delphi.TMethod Method, ref string MethodName);
+
+public enum TFloatFormat : byte
+{
+	ffGeneral = 0,
+	ffExponent = 1,
+	ffFixed = 2,
+	ffNumber = 3,
+	ffCurrency = 4
+}
+
+public enum TFloatType : byte
+{
+	ftSingle = 0,
+	ftDouble = 1,
+	ftExtended = 2,
+	ftComp = 3,
+	ftCurr = 4
+}
+
+public enum TFontPitch : byte
+{
+	fpDefault = 0,
+	fpVariable = 1,
+	fpFixed = 2
+}
+
+public enum TFontStyle : byte
+{
+	fsBold = 0,
+	fsItalic = 1,
+	fsUnderline = 2,
+	fsStrikeOut = 3
+}
+
+/// <summary>
+/// Each flag equals 1 &lt;&lt; ordinal of its TFontStyle member, e.g. fsStrikeOut has ordinal 3 and
+/// value 0x8.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TFontStyle))]
+public enum TFontStyles : byte
+{
+	fsBold = 0x1,
+	fsItalic = 0x2,
+	fsUnderline = 0x4,
+	fsStrikeOut = 0x8
+}
+
+public delegate void TForEachZoneProc(TDockZone Zone);
+
+public enum TFormBorderStyle : byte
+{
+	bsNone = 0,
+	bsSingle = 1,
+	bsSizeable = 2,
+	bsDialog = 3,
+	bsToolWindow = 4,
+	bsSizeToolWin = 5
+}
+
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vp))]
+public enum TFormState : byte
+{
+	fsCreating = 0x1,
+	fsVisible = 0x2,
+	fsShowing = 0x4,
+	fsModal = 0x8,
+	fsCreatedMDIChild = 0x10,
+	fsActivated = 0x20
+}
+
+public enum TFormStyle : byte
+{
+	fsNormal = 0,
+	fsMDIChild = 1,
+	fsMDIForm = 2,
+	fsStayOnTop = 3
+}
+
+public delegate void TGetChildProc(System.ComponentModel.Component Child);
+
+public delegate void TGetClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h AClass);
+
+public delegate void TGetHandleEvent([HWND] ref uint Handle);
+
+public delegate void TGetLookupInfoEvent(ref System.MarshalByRefObject Ancestor, ref System.ComponentModel.Component Root, ref System.ComponentModel.Component LookupRoot, ref System.ComponentModel.Component RootAncestor);
+
+public delegate void TGetSiteInfoEvent(object Sender, TControl DockClient, ref Elrevia.Vcl.TRect InfluenceRect, Elrevia.Vcl.TPoint MousePos, ref bool CanDock);
+
+public enum TGradientDirection : byte
+{
+	gdHorizontal = 0,
+	gdVertical = 1
+}
+
+/// <summary>
+/// The range starts at -2147483647, not int.MinValue, so -2147483648 lies outside it.
+/// </summary>
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TInt32Subrange(-2147483647, 2147483647, typeof(int))]
+public enum THelpContext
+{
+	MinValue = -2147483647,
+	MaxValue = 2147483647
+}
+
+public delegate bool THelpEvent(ushort Command, object Data, ref bool CallHelp);
+
+public enum THelpType : byte
+{
+	htKeyword = 0,
+	htContext = 1
+}
+
+public delegate void THintEvent(ref string HintStr, ref bool CanShow);
+
+public enum THitTest : byte
+{
+	htAbove = 0,
+	htBelow = 1,
+	htNowhere = 2,
+	htOnItem = 3,
+	htOnButton = 4,
+	htOnIcon = 5,
+	htOnIndent = 6,
+	htOnLabel = 7,
+	htOnRight = 8,
+	htOnStateIcon = 9,
+	htToLeft = 10,
+	htToRight = 11
+}
+
+/// <summary>
+/// Written in decimal but still 1 &lt;&lt; ordinal of THitTest; twelve members need 16 bits, so the
+/// largest value is 2048.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.THitTest))]
+public enum THitTests : ushort
+{
+	htAbove = 1,
+	htBelow = 2,
+	htNowhere = 4,
+	htOnItem = 8,
+	htOnButton = 16,
+	htOnIcon = 32,
+	htOnIndent = 64,
+	htOnLabel = 128,
+	htOnRight = 256,
+	htOnStateIcon = 512,
+	htToLeft = 1024,
+	htToRight = 2048
+}
+
+public delegate bool TIdentToInt(string Ident, ref int Int);
+
+public delegate void TIdleEvent(object Sender, ref bool Done);
+
+public enum TImageType : byte
+{
+	itImage = 0,
+	itMask = 1
+}
+
+public enum TImeMode : byte
+{
+	imDisable = 0,
+	imClose = 1,
+	imOpen = 2,
+	imDontCare = 3,
+	imSAlpha = 4,
+	imAlpha = 5,
+	imHira = 6,
+	imSKata = 7,
+	imKata = 8,
+	imChinese = 9,
+	imSHanguel = 10,
+	imHanguel = 11
+}
+
+public delegate void TIncludeItemEvent([TOFNotifyEx] Elrevia.Vcl._OFNOTIFYEX OFN, ref bool Include);
+
+public delegate bool TIntToIdent(int Int, ref string Ident);
+
+public delegate bool TIsUniqueGlobalComponentName(string Name);
+
+internal delegate bool TIterator(TMenuItem MenuItem);
+
+public delegate void TKeyEvent(object Sender, ref ushort Key, Elrevia.Vcl.TShiftState Shift);
+
+public delegate void TKeyPressEvent(object Sender, ref char Key);
+
+public delegate int TLBFindDataEvent(TWinControl Control, string FindString);
+
+public delegate void TLBGetDataEvent(TWinControl Control, int Index, ref string Data);
+
+public delegate void TLBGetDataObjectEvent(TWinControl Control, int Index, ref object DataObject);
+
+public enum TLabelPosition : byte
+{
+	lpAbove = 0,
+	lpBelow = 1,
+	lpLeft = 2,
+	lpRight = 3
+}
+
+/// <summary>
+/// A subrange over the first two TAlignment values, so taCenter is excluded; the ordinals must stay
+/// in line with TAlignment.
+/// </summary>
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TUInt32Subrange(0, 1, typeof(Elrevia.Vcl.TAlignment))]
+public enum TLeftRight : byte
+{
+	taLeftJustify = 0,
+	taRightJustify = 1
+}
+
+public enum TListAssignOp : byte
+{
+	laCopy = 0,
+	laAnd = 1,
+	laOr = 2,
+	laXor = 3,
+	laSrcUnique = 4,
+	laDestUnique = 5
+}
+
+public enum TListBoxStyle : byte
+{
+	lbStandard = 0,
+	lbOwnerDrawFixed = 1,
+	lbOwnerDrawVariable = 2,
+	lbVirtual = 3,
+	lbVirtualOwnerDraw = 4
+}
+
+public enum TListNotification : byte
+{
+	lnAdded = 0,
+	lnExtracted = 1,
+	lnDeleted = 2
+}
+
+public delegate int TListSortCompare(object Item1, object Item2);
+
+public enum TLoadResource : byte
+{
+	lrDefaultColor = 0,
+	lrDefaultSize = 1,
+	lrFromFile = 2,
+	lrMap3DColors = 3,
+	lrTransparent = 4,
+	lrMonoChrome = 5
+}
+
+/// <summary>
+/// Each flag equals 1 &lt;&lt; ordinal of its TLoadResource member, e.g. lrMonoChrome has ordinal 5
+/// and value 0x20.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TLoadResource))]
+public enum TLoadResources : byte
+{
+	lrDefaultColor = 0x1,
+	lrDefaultSize = 0x2,
+	lrFromFile = 0x4,
+	lrMap3DColors = 0x8,
+	lrTransparent = 0x10,
+	lrMonoChrome = 0x20
+}
+
+public enum TLocaleOptions : byte
+{
+	loInvariantLocale = 0,
+	loUserLocale = 1
+}
+
+[Elrevia.Delphi.TUInt32Subrange(0, 2147483647, typeof(uint))]
+[Elrevia.Delphi.TSubrange]
+public enum TMarginSize : uint
+{
+	MinValue = 0,
+	MaxValue = 2147483647
+}
+
+public delegate void TMeasureItemEvent(TWinControl Control, int Index, ref int Height);
+
+/// <summary>
+/// As with the canvas state types, the flags enum here takes the singular name and its ordinals
+/// come from TMenuAnimations.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TMenuAnimations))]
+public enum TMenuAnimation : byte
+{
+	maLeftToRight = 0x1,
+	maRightToLeft = 0x2,
+	maTopToBottom = 0x4,
+	maBottomToTop = 0x8,
+	maNone = 0x10
+}
+
+public enum TMenuAnimations : byte
+{
+	maLeftToRight = 0,
+	maRightToLeft = 1,
+	maTopToBottom = 2,
+	maBottomToTop = 3,
+	maNone = 4
+}
+
+/// <summary>
+/// Covers only maAutomatic and maManual of TMenuItemAutoFlag, so maParent is out of range.
+/// </summary>
+[Elrevia.Delphi.TUInt32Subrange(0, 1, typeof(Elrevia.Vcl.TMenuItemAutoFlag))]
+[Elrevia.Delphi.TSubrange]
+public enum TMenuAutoFlag : byte
+{
+	maAutomatic = 0,
+	maManual = 1
+}
+
+public enum TMenuBreak : byte
+{
+	mbNone = 0,
+	mbBreak = 1,
+	mbBarBreak = 2
+}
+
+public delegate void TMenuChangeEvent(object Sender, TMenuItem Source, bool Rebuild);
+
+public delegate void TMenuDrawItemEvent(object Sender, TCanvas ACanvas, Elrevia.Vcl.TRect ARect, bool Selected);
+
+public enum TMenuItemAutoFlag : byte
+{
+	maAutomatic = 0,
+	maManual = 1,
+	maParent = 2
+}
+
+public delegate void TMenuMeasureItemEvent(object Sender, TCanvas ACanvas, ref int Width, ref int Height);
+
+public delegate void TMessageEvent(ref Elrevia.Vcl.tagMSG Msg, ref bool Handled);
+
+public enum TMethodKind : byte
+{
+	mkProcedure = 0,
+	mkFunction = 1,
+	mkConstructor = 2,
+	mkDestructor = 3,
+	mkClassProcedure = 4,
+	mkClassFunction = 5,
+	mkClassConstructor = 6,
+	mkOperatorOverload = 7,
+	mkSafeProcedure = 8,
+	mkSafeFunction = 9
+}
+
+public enum TMonitorDefaultTo : byte
+{
+	mdNearest = 0,
+	mdNull = 1,
+	mdPrimary = 2
+}
+
+public delegate bool TMonitorEnumProc([HMONITOR] int hm, [HDC] uint dc, ref Elrevia.Vcl.TRect r, int l);
+
+public enum TMouseActivate : byte
+{
+	maDefault = 0,
+	maActivate = 1,
+	maActivateAndEat = 2,
+	maNoActivate = 3,
+	maNoActivateAndEat = 4
+}
+
+public delegate void TMouseActivateEvent(object Sender, TMouseButton Button, Elrevia.Vcl.TShiftState Shift, int X, int Y, int HitTest, ref TMouseActivate MouseActivate);
+
+public enum TMouseButton : byte
+{
+	mbLeft = 0,
+	mbRight = 1,
+	mbMiddle = 2
+}
+
+public delegate void TMouseEvent(object Sender, TMouseButton Button, Elrevia.Vcl.TShiftState Shift, int X, int Y);
+
+public delegate void TMouseMoveEvent(object Sender, Elrevia.Vcl.TShiftState Shift, int X, int Y);
+
+/// <summary>
+/// WheelDelta is signed, so its sign gives the direction of the wheel turn.
+/// </summary>
+public delegate void TMouseWheelEvent(object Sender, Elrevia.Vcl.TShiftState Shift, int WheelDelta, Elrevia.Vcl.TPoint MousePos, ref bool Handled);
+
+public delegate void TMouseWheelUpDownEvent(object Sender, Elrevia.Vcl.TShiftState Shift, Elrevia.Vcl.TPoint MousePos, ref bool Handled);
+
+/// <summary>
+/// The flags type is singular; the bit positions come from the ordinals of TMultiSelectStyles.
+/// </summary>
+[System.Flags]
+[System.Serializable]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TMultiSelectStyles))]
+public enum TMultiSelectStyle : byte
+{
+	msControlSelect = 0x1,
+	msShiftSelect = 0x2,
+	msVisibleOnly = 0x4,
+	msSiblingOnly = 0x8
+}
+
+public enum TMultiSelectStyles : byte
+{
+	msControlSelect = 0,
+	msShiftSelect = 1,
+	msVisibleOnly = 2,
+	msSiblingOnly = 3
+}
+
+public enum TNodeAttachMode : byte
+{
+	naAdd = 0,
+	naAddFirst = 1,
+	naAddChild = 2,
+	naAddChildFirst = 3,
+	naInsert = 4
+}
+
+public enum TNodeState : byte
+{
+	nsCut = 0,
+	nsDropHilited = 1,
+	nsFocused = 2,
+	nsSelected = 3,
+	nsExpanded = 4
+}
+
+public delegate void TNotifyEvent(object Sender);
+
+public enum TNullCompareRule : byte
+{
+	ncrError = 0,
+	ncrStrict = 1,
+	ncrLoose = 2
+}
+
+/// <summary>
+/// The number of glyphs is limited to 1..4, so zero is out of range.
+/// </summary>
+[Elrevia.Delphi.TSubrange]
+[Elrevia.Delphi.TUInt32Subrange(1, 4, typeof(byte))]
+public enum TNumGlyphs : byte
+{
+	MinValue = 1,
+	MaxValue = 4
+}
