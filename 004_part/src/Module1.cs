@@ -6,111 +6,111 @@ using System.Security;
 
 internal partial class Module1
 {
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CControlMappingList* ControlMappingListCtor(CControlMappingList* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ControlMappingListDtor(CControlMappingList* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void PropNameDtor(CPropName* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CControlMappingList* ControlMappingListCtor(CControlMappingList* p0, CControlMappingList* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CControlMappingList* ControlMappingListAssign(CControlMappingList* p0, CControlMappingList* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ag* StdErrorCtor(std.ag* p0, sbyte* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringCompare(ATL.ah* p0, char* p1);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int EnableWindow(HWND__* p0, int p1);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CWndCreateControl(CWnd* p0, CControlCreationInfo* p1, uint p2, tagPOINT* p3, tagSIZE* p4, CWnd* p5, uint p6);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void MFCM80EnsureManagedInitialization();
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CopyRect(tagRECT* p0, tagRECT* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CControlCreationInfo* ControlCreationInfoCtor(CControlCreationInfo* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* ExceptionCtor(std.exception* p0, sbyte** p1);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void AfxThrowInvalidArgException();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int memmove_s(void* p0, uint p1, void* p2, uint p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void CWndMoveWindow(CWnd* p0, int p1, int p2, int p3, int p4, int p5);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CWndDefault(CWnd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StrFromUnified(ATL.ah* p0, char* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe char* StringGetString(ATL.cd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CProp* ResItemGetProp(CResItem* p0, CPropName* p1, int p2, int p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CPropName* PropNameCtor(CPropName* p0, CPropName.CPropId p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CProp* PropContainerFind(CPropContainer* p0, CPropName* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetClientRect(HWND__* p0, tagRECT* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ResItemGetVersion(CResItem* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CWndPreCreateWindow(CWnd* p0, tagCREATESTRUCTW* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void CWndDtor(CWnd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CWnd* CWndCtor(CWnd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0, ATL.ah* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void __CxxUnregisterExceptionObject(void* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern int __CxxQueryExceptionSize();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxDetectRethrow(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxRegisterExceptionObject(void* p0, void* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __CxxExceptionFilter(void* p0, void* p1, int p2, void* p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* @new(uint p0);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* ExceptionCtor(std.exception* p0, std.exception* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ag* StdErrorCtor(std.ag* p0, std.ag* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void _CxxThrowException(void* p0, _s__ThrowInfo* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void StdErrorDtor(std.ag* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ExceptionDtor(std.exception* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.exception* ExceptionCtor(std.exception* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DeleteArray(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void StringDtor(ATL.ah* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CMessagePanelMsg* MessagePanelMsgCtor(CMessagePanelMsg* p0, char* p1, CMessagePanelMsg.CMsgType p2, CResItem* p3, ATL.ah* p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void MessagePanelMsgDtor(CMessagePanelMsg* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringAppend(ATL.ah* p0, char* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringReplace(ATL.ah* p0, char* p1, char* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.u* VectorBegin(std.ao* p0, std.u* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.u* VectorEnd(std.ao* p0, std.u* p1);
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
@@ -119,170 +119,170 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public static extern unsafe boost.re_detail.cw* RegexMatcherCtor(boost.re_detail.cw* p0, char* p1, char* p2, boost.da* p3, boost.ct* p4, boost.regex_constants._match_flags p5, char* p6);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* calloc(uint p0, uint p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _recalloc(void* p0, uint p1, uint p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern uint GetLastError();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int MultiByteToWideChar(uint p0, uint p1, sbyte* p2, int p3, char* p4, int p5);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int lstrlenA(sbyte* p0);
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public static extern unsafe boost.ct* RegexAssign(boost.ct* p0, char* p1, char* p2, uint p3);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint WideStringLength(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void AfxThrowMemoryException();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void AfxThrowOleException(int p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CMessageProxy* GetMessageProxy();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void free(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CStrProp* StrPropCtor(CStrProp* p0, ATL.ah* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CIntProp* IntPropCtor(CIntProp* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* PropGetString(aj* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ResItemSetProp(CResItem* p0, CPropName* p1, CProp* p2, int p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool ResItemHasProp(CResItem* p0, CPropName* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* __RTDynamicCast(void* p0, int p1, void* p2, void* p3, int p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ResItemGetIntProp(CResItem* p0, CPropName* p1, int p2, int p3);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, char* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* ResItemGetStringProp(ATL.ah* p0, CResItem* p1, CPropName* p2, int p3, int p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _wtoi(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.dh* ResItemGetChildren(CResItem* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CPropName* PropNameCtor(CPropName* p0, char* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0, char* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool StringIsEmpty(ATL.cd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringFind(ATL.ah* p0, char* p1, int p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ai* DataHolderGetData(ak* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, ATL.ah* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool DfmDealerCanHandle(CDfmDealer* p0, CResItem* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DfmDealerDtor(CDfmDealer* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CDfmDealer* DfmDealerCtor(CDfmDealer* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool IsFormItem(CResItem* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CPropContainer* ResItemGetProps(CResItem* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CResItem* DfmDealerPrepareItem(CDfmDealer* p0, CResItem* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringAppend(ATL.ah* p0, ATL.cd* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void StringCopyChars(ATL.cd* p0, char* p1, int p2, char* p3, int p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0, ATL.IAtlStringMgr* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.IAtlStringMgr* StringGetManager(ATL.ah* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.IAtlStringMgr* AfxGetStringManager();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SimpleStringDtor(ATL.cd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.cd* SimpleStringCtor(ATL.cd* p0, ATL.IAtlStringMgr* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringLength(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int SimpleStringGetLength(ATL.cd* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* ResItemGetName(CResItem* p0, ATL.ah* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* LoadLocalizedString(ATL.ah* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CResItem* ResItemGetParent(CResItem* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CRuntimeClass* GetBaseRuntimeClass();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ec* AnsiStringCtor(ATL.ec* p0, sbyte* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void AnsiStringDtor(ATL.ec* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int AnsiStringFind(ATL.ec* p0, sbyte* p1, int p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CWndPreTranslateMessage(CWnd* p0, tagMSG* p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern short GetKeyState(int p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SimpleStringReleaseBuffer(ATL.cd* p0, int p1);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringFind(ATL.ah* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringLeft(ATL.ah* p0, ATL.ah* p1, int p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringRight(ATL.ah* p0, ATL.ah* p1, int p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* GetItemFilePath(ATL.ah* p0, CResItem* p1, ATL.ah* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* GetAbsolutePath(ATL.ah* p0, ATL.ah* p1, ATL.ah* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.fa* ReadConfigProps(std.fa* p0, CResItem* p1, ATL.ah* p2);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int PathFileExistsW(char* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegQueryValueExW(HKEY__* p0, char* p1, uint* p2, uint* p3, byte* p4, uint* p5);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegOpenKeyExW(HKEY__* p0, char* p1, uint p2, uint p3, HKEY__** p4);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegEnumKeyExW(HKEY__* p0, uint p1, char* p2, uint* p3, uint* p4, char* p5, uint* p6, _FILETIME* p7);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int RegCloseKey(HKEY__* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.ThisCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, sbyte* p1);
 
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* GetProcessHeap();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int HeapFree(void* p0, uint p1, void* p2);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public static extern unsafe void* _getFiberPtrId();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     public static extern void __security_init_cookie();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.StdCall), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void terminate();
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encode_pointer(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _decode_pointer(void* p0);
-    [DllImport("", EntryPoint="", SetLastError=true, CallingConvention=CallingConvention.Cdecl), SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged)]
+    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
 
     internal static unsafe CControlMappingHelper* ControlMappingHelperAssign(CControlMappingHelper* target, CControlMappingHelper* source)

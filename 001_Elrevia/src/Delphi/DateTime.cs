@@ -182,6 +182,15 @@ namespace Elrevia.Delphi
 		}
 
 		/// <summary>
+		/// <para>Returns the day of the week of ADate, from 1 (Sunday) through 7 (Saturday).</para>
+		/// </summary>
+		public int DayOfWeek()
+		{
+			int result = (int)FValue.DayOfWeek + 1;
+			return result;
+		}
+
+		/// <summary>
 		/// Returns the time information of the current instance.
 		/// </summary>
 		public TDateTime Time()
@@ -1082,7 +1091,7 @@ namespace Elrevia.Delphi
 		/// </summary>
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class Meta : global::Elrevia.Delphi.TMetaClass
+		public class Meta : global::Elrevia.Delphi.ClassReference
 		{
 			public static global::Elrevia.Delphi.EConvertError.Meta Instance;
 

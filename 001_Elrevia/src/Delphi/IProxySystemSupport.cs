@@ -1,7 +1,5 @@
 using System.Runtime.InteropServices;
 using System.Reflection;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 
 namespace Elrevia.Delphi
 {

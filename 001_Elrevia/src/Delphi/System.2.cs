@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi.Units;
-using Elrevia.Vcl;
 
 using RtlSystem = Elrevia.Delphi.Units.System;
 
@@ -220,7 +219,7 @@ namespace Elrevia.Delphi
                     }
                 }
                 
-                Result = RtlSystem.azp(t.ToString(), ref Code);
+                Result = RtlSystem.ValInt32(t.ToString(), ref Code);
                 if (Code != 0)
                 {
                     RtlSystem.SetInOutRes(106);
@@ -273,7 +272,7 @@ namespace Elrevia.Delphi
                     }
                 }
                 
-                Result = RtlSystem.azr(t.ToString(), ref Code);
+                Result = RtlSystem.ValInt64(t.ToString(), ref Code);
                 if (Code != 0)
                 {
                     RtlSystem.SetInOutRes(106);
@@ -326,7 +325,7 @@ namespace Elrevia.Delphi
                     }
                 }
                 
-                Result = RtlSystem.azs(t.ToString(), ref Code);
+                Result = RtlSystem.ValUInt64(t.ToString(), ref Code);
                 if (Code != 0)
                 {
                     RtlSystem.SetInOutRes(106);
@@ -342,7 +341,7 @@ namespace Elrevia.Delphi
         public AnsiString ReadAnsiString()
         {
             AnsiString Result = default(AnsiString);
-            Result.Data = RtlSystem.bbg(ReadWideString());
+            Result.Data = RtlSystem.StrToAnsiStr(ReadWideString());
             return Result;    
         }
         
@@ -391,10 +390,10 @@ namespace Elrevia.Delphi
             Result.Data = new byte[256];
             ref byte[] ResultData = ref Result.Data;
             byte[] Buffer = new byte[256];
-            RtlSystem.bbj(
-                ref Buffer, 255, RtlSystem.bav(ReadAnsiString().Data, (int)1, 
+            RtlSystem.AnsiStrToArr(
+                ref Buffer, 255, RtlSystem.DynArraySetCopy(ReadAnsiString().Data, (int)1, 
                 maxLen));
-            RtlSystem.bat(ref ResultData, Buffer);
+            RtlSystem.AssignStr(ref ResultData, Buffer);
             return Result;    
         }
         
@@ -541,13 +540,13 @@ namespace Elrevia.Delphi
         
         public Text WriteAnsiString(AnsiString S, int Width)
         {
-            Text Result = WriteWideString(RtlSystem.bbh(S.Data), Width);
+            Text Result = WriteWideString(RtlSystem.AnsiStrToStr(S.Data), Width);
             return Result;    
         }
         
         public Text WriteShortString(ShortString s, int Width)
         {
-            Text Result = WriteWideString(RtlSystem.bbf(s.Data), Width);
+            Text Result = WriteWideString(RtlSystem.ArrToStr(s.Data), Width);
             return Result;    
         }
         

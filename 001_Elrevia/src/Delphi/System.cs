@@ -25,9 +25,9 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     }
     catch (Exception  Ex ){
         object e = ((Ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException) : Ex);
-      Elrevia.Delphi.Units.System.azm = e;
-      Elrevia.Delphi.Units.System.OverflowError(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Delphi.Units.System), "Elrevia.Delphi.System:SCurrencyOutOfRangeError"));
-      Elrevia.Delphi.Units.System.azm = null;
+      Elrevia.Delphi.Units.System.ExceptObject = e;
+      Elrevia.Delphi.Units.System.OverflowError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Delphi.Units.System), "Elrevia.Delphi.System:SCurrencyOutOfRangeError"));
+      Elrevia.Delphi.Units.System.ExceptObject = null;
     }
   }
   public Currency([System.Runtime.InteropServices.In] Decimal Value){
@@ -81,9 +81,9 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     }
     catch (Exception  Ex ){
         object e = ((Ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException) : Ex);
-      Elrevia.Delphi.Units.System.azm = e;
+      Elrevia.Delphi.Units.System.ExceptObject = e;
       Result = false;
-      Elrevia.Delphi.Units.System.azm = null;
+      Elrevia.Delphi.Units.System.ExceptObject = null;
     }
     return Result;
   }
@@ -146,9 +146,9 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
       }
       catch (Exception  Ex ){
         object e = ((Ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException) : Ex);
-        Elrevia.Delphi.Units.System.azm = e;
+        Elrevia.Delphi.Units.System.ExceptObject = e;
         Result.FValue = Decimal.ToOACurrency(Convert.ToDecimal(AObject));
-        Elrevia.Delphi.Units.System.azm = null;
+        Elrevia.Delphi.Units.System.ExceptObject = null;
       }
     }
     return Result;
@@ -273,9 +273,9 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     }
     catch (Exception  Ex ){
         object e = ((Ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException) : Ex);
-      Elrevia.Delphi.Units.System.azm = e;
-      Elrevia.Delphi.Units.System.OverflowError(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Delphi.Units.System), "Elrevia.Delphi.System:SCurrencyOutOfRangeError"));
-      Elrevia.Delphi.Units.System.azm = null;
+      Elrevia.Delphi.Units.System.ExceptObject = e;
+      Elrevia.Delphi.Units.System.OverflowError(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Delphi.Units.System), "Elrevia.Delphi.System:SCurrencyOutOfRangeError"));
+      Elrevia.Delphi.Units.System.ExceptObject = null;
     }
     return Result;
   }
@@ -336,7 +336,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     // passes, while Tmp = 40000 gives 72768 and throws.
     if ((ulong)(Tmp+32768) > (ulong)65535)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (Int16)Tmp;
     return Result;
@@ -347,7 +347,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     // This uses the same shifted unsigned test as the Int16 case, with the Int32 bounds.
     if ((ulong)(Tmp+2147483648L) > (ulong)4294967295L)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (int)Tmp;
     return Result;
@@ -381,7 +381,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     // This uses the same shifted unsigned test, with -128..127 mapped onto 0..255.
     if ((ulong)(Tmp+(long)128) > (ulong)255)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (sbyte)Tmp;
     return Result;
@@ -393,7 +393,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     // values above 255.
     if ((ulong)Tmp > (ulong)255)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (byte)Tmp;
     return Result;
@@ -403,7 +403,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     long Tmp = FValue/FScale;
     if ((ulong)Tmp > (ulong)65535)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (UInt16)Tmp;
     return Result;
@@ -413,7 +413,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     long Tmp = FValue/FScale;
     if ((ulong)Tmp > (ulong)4294967295L)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (uint)Tmp;
     return Result;
@@ -429,7 +429,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     // The whole-number part always fits in a long, so this compare only rejects negative values.
     if ((ulong)Tmp > (ulong)9223372036854775807L)
     {
-      throw (Exception)Elrevia.Delphi.Units.System.azz();
+      throw (Exception)Elrevia.Delphi.Units.System.RangeError();
     }
     Result = (ulong)Tmp;
     return Result;
@@ -477,7 +477,7 @@ public class TResourceKeyStringAttribute : System.Attribute{
   }
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
   [System.CLSCompliantAttribute(false)]
-  public class MetaClass : h{
+  public class MetaClass : ClassReference{
     public static TResourceKeyStringAttribute.MetaClass Instance;
     public MetaClass(){
       FInstanceTypeHandle = typeof(TResourceKeyStringAttribute).TypeHandle;
@@ -510,7 +510,7 @@ public class ERangeError : System.ArithmeticException{
   }
   [System.CLSCompliantAttribute(false)]
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
-  public class MetaClass : h{
+  public class MetaClass : ClassReference{
     public static ERangeError.MetaClass Instance;
     public MetaClass(){
       FInstanceTypeHandle = typeof(ERangeError).TypeHandle;

@@ -4,7 +4,6 @@ namespace Elrevia.Delphi
 {
   using System;
   using System.Runtime.InteropServices;
-  using Elrevia.Vcl;
   
   
   /// <summary>
@@ -34,7 +33,7 @@ namespace Elrevia.Delphi
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class TConstantParamAttributeMeta: h
+    public class TConstantParamAttributeMeta: ClassReference
     { public static TConstantParamAttributeMeta Instance = new TConstantParamAttributeMeta();
       public TConstantParamAttributeMeta()
         : 

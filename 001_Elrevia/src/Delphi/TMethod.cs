@@ -44,7 +44,7 @@ namespace Elrevia.Delphi
 		{
 			Data = AData;
 			// Looks up the method by name on the class of AData.
-			Code = TObjectHelper.MethodAddress(SystemUnit.ClassOf(AData), AName);
+			Code = TObjectHelper.MethodAddress(SystemUnit.ClassTypeInfo(AData), AName);
 		}
 
 		/// <summary>
@@ -88,8 +88,8 @@ namespace Elrevia.Delphi
 					result = "{Empty}";
 				else
 				{
-					result = TObjectHelper.MethodName(SystemUnit.ClassFromTypeHandle(typeof(Object).TypeHandle), Code);
-					if (SystemUnit.CompareStr(result, "") == 0)
+					result = TObjectHelper.MethodName(SystemUnit.ClassTypeInfo(typeof(Object).TypeHandle), Code);
+					if (SystemUnit.DynStringCmp(result, "") == 0)
 						result = "{NIL}";
 					// Shown as "{NIL}.Name" for a method without an object; when no name is found
 					// the text is "{NIL}.{NIL}".
@@ -97,7 +97,7 @@ namespace Elrevia.Delphi
 				}
 			}
 			else
-				result = TObjectHelper.ClassInfo(SystemUnit.ClassOf(Data)).FullName + "." + TObjectHelper.MethodName(SystemUnit.ClassFromTypeHandle(typeof(Object).TypeHandle), Code);
+				result = TObjectHelper.ClassInfo(SystemUnit.ClassTypeInfo(Data)).FullName + "." + TObjectHelper.MethodName(SystemUnit.ClassTypeInfo(typeof(Object).TypeHandle), Code);
 			return result;
 		}
 

@@ -1,6 +1,4 @@
 using System;
-using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 
 namespace Elrevia.Delphi
 {

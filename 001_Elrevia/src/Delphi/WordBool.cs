@@ -1,5 +1,3 @@
-using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 
 namespace Elrevia.Delphi
 {

@@ -93,7 +93,7 @@ namespace Elrevia.Delphi {
 
         [TMethodAttribute(32u)]
         public static ClassReference ClassType(object Self) {
-            ClassReference result = Elrevia.Delphi.Units.System.azw(ClassInfo(Elrevia.Delphi.Units.System.azx(Self)).TypeHandle);
+            ClassReference result = Elrevia.Delphi.Units.System.ClassTypeInfo(ClassInfo(Elrevia.Delphi.Units.System.ClassTypeInfo(Self)).TypeHandle);
             return result;
         }
 
@@ -175,7 +175,7 @@ namespace Elrevia.Delphi {
             string result;
             // Gives "" for a null member, for one without a declaring type, or for one declared on
             // a type that is neither this class nor one of its bases.
-            if (ACode == null || Elrevia.Delphi.Units.System.bar(ACode.Name, "") == 0 || ACode.DeclaringType == null || !ACode.DeclaringType.Equals(ClassInfo(Self)) && !ACode.DeclaringType.IsAssignableFrom(ClassInfo(Self))) {
+            if (ACode == null || Elrevia.Delphi.Units.System.DynStringCmp(ACode.Name, "") == 0 || ACode.DeclaringType == null || !ACode.DeclaringType.Equals(ClassInfo(Self)) && !ACode.DeclaringType.IsAssignableFrom(ClassInfo(Self))) {
                 result = "";
             } else {
                 result = ACode.Name;
@@ -236,10 +236,10 @@ namespace Elrevia.Delphi {
                     try {
                         handler.Invoke(Self, args);
                     } catch (System.Exception ex) {
-                        Elrevia.Delphi.Units.System.azm = ex;
+                        Elrevia.Delphi.Units.System.ExceptObject = ex;
                         System.Exception inner = ex;
                         // TargetInvocationException wrappers from Invoke are peeled off so callers
-                        // see the handler's own exception. azm keeps the exception as it was
+                        // see the handler's own exception. ExceptObject keeps the exception as it was
                         // caught.
                         while (inner is System.Reflection.TargetInvocationException && inner.InnerException != null) {
                             inner = inner.InnerException;
@@ -264,7 +264,7 @@ namespace Elrevia.Delphi {
                 try {
                     defaultHandler.Invoke(Self, args);
                 } catch (System.Exception ex) {
-                    Elrevia.Delphi.Units.System.azm = ex;
+                    Elrevia.Delphi.Units.System.ExceptObject = ex;
                     System.Exception inner = ex;
                     while (inner is System.Reflection.TargetInvocationException && inner.InnerException != null) {
                         inner = inner.InnerException;

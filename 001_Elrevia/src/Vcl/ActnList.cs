@@ -157,7 +157,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		internal void SetCategory([In()] string Value)
 		{
-			if (Elrevia.Delphi.Units.System.bar(Value, get_Category()) != 0)
+			if (Elrevia.Delphi.Units.System.DynStringCmp(Value, get_Category()) != 0)
 			{
 				FCategory = Value;
 				if (ActionList != null)
@@ -334,7 +334,7 @@ namespace Elrevia.Vcl
 		#region RTTI
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : h
+		public class MetaClass : ClassReference
 		{
 			public static MetaClass Instance;
 			static MetaClass()
@@ -1134,50 +1134,50 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(h))]
-		public h ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static string ClassName(TCustomActionList.MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(TCustomActionList.MetaClass Self, [In()] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
-		[return: TAliasType(typeof(h))]
-		public static h ClassParent(TCustomActionList.MetaClass Self)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TCustomActionList.MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static Type ClassInfo(TCustomActionList.MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
-		public static bool InheritsFrom(TCustomActionList.MetaClass Self, h AClass)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(TCustomActionList.MetaClass Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static MemberInfo MethodAddress(TCustomActionList.MetaClass Self, [In()] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[TMethod(TMemberAttributes.mkStaticMethod)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static string MethodName(TCustomActionList.MetaClass Self, MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl
 		#region --sl--
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class sl : h
+		public class sl : ClassReference
 			{
 			public static sl awo;
 			public sl()
@@ -87,50 +87,50 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 
-		[return: TAliasType(typeof(h))]
-		public h ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static string ClassName(sl Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(sl Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
-		[return: TAliasType(typeof(h))]
-		public static h ClassParent(sl Self)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(sl Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static System.Type ClassInfo(sl Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
-		public static bool InheritsFrom(sl Self, h AClass)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(sl Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(sl Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[TMethod(TMethodKind.mkClass)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static string MethodName(sl Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 
 namespace Elrevia.Vcl
 {

@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl

@@ -146,10 +146,10 @@ namespace Elrevia.Vcl
         {
             TObjectHelper.Free(this);
         }
-        [return: TAliasType(typeof(h))]
-        public h ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
-            h Result = TObjectHelper.ClassType(this);
+            ClassReference Result = TObjectHelper.ClassType(this);
             return Result;
         }
         [TMethod(4)]
@@ -165,10 +165,10 @@ namespace Elrevia.Vcl
             return Result;
         }
         [TMethod(4)]
-        [return: TAliasType(typeof(h))]
-        public static h ClassParent(TaskWindowSearch.TaskWindowSearchClass Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TaskWindowSearch.TaskWindowSearchClass Self)
         {
-            h Result = TObjectHelper.ClassParent(Self);
+            ClassReference Result = TObjectHelper.ClassParent(Self);
             return Result;
         }
         [TMethod(4)]
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl
             return Result;
         }
         [TMethod(4)]
-        public static bool InheritsFrom(TaskWindowSearch.TaskWindowSearchClass Self, h AClass)
+        public static bool InheritsFrom(TaskWindowSearch.TaskWindowSearchClass Self, ClassReference AClass)
         {
             bool Result = TObjectHelper.InheritsFrom(Self, AClass);
             return Result;
@@ -213,7 +213,7 @@ namespace Elrevia.Vcl
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class TaskWindowSearchClass : h
+        public class TaskWindowSearchClass : ClassReference
         {
             public static TaskWindowSearch.TaskWindowSearchClass Instance;
             public TaskWindowSearchClass()

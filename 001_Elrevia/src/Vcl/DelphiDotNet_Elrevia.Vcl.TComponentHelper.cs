@@ -523,7 +523,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(37u)]
-        public static new void UpdateRegistry(ClassType Self, bool Register, [In]string ClassID, [In]string ProgID)
+        public static new void UpdateRegistry(ClassReference Self, bool Register, [In]string ClassID, [In]string ProgID)
         {
         }
 
@@ -783,13 +783,13 @@ namespace Elrevia.Vcl
             return Result;
         }
 
-        public static System.ComponentModel.Component Create(ClassType Self, System.ComponentModel.Component AOwner)
+        public static System.ComponentModel.Component Create(ClassReference Self, System.ComponentModel.Component AOwner)
         {
             System.ComponentModel.Component Result;
-            // The base component class, or a plain ClassType meta, is built with a parameterless
+            // The base component class, or a plain ClassReference meta, is built with a parameterless
             // constructor and then initialised here. Any other class is expected to have a
             // constructor that takes the owner and does that work itself.
-            if (object.Equals(Self, Elrevia.Delphi.Units.System.GetMetaFromHandle(typeof(System.ComponentModel.Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassType)))
+            if (object.Equals(Self, Elrevia.Delphi.Units.System.GetMetaFromHandle(typeof(System.ComponentModel.Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassReference)))
                 Result = TComponentHelper.Create(System.Activator.CreateInstance(Self.InstanceType(), (object[])null) as System.ComponentModel.Component, AOwner);
             else
                 Result = (System.Activator.CreateInstance(Self.InstanceType(), new object[]{AOwner}) as System.ComponentModel.Component);

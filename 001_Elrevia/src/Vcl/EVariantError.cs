@@ -11,19 +11,19 @@ namespace Elrevia.Vcl
     {
         #region Sysutils methods
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static System.Exception CreateFmt(EVariantError.EVariantErrorClass Self, [In] string Msg, [In] params object[] Args)
         {
             return ExceptionHelper.CreateFmt(Self, Msg, Args);
         }
         
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static System.Exception CreateHelp(EVariantError.EVariantErrorClass Self, [In] string Msg, int AHelpContext)
         {
             return ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
         }
         
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static System.Exception CreateFmtHelp(EVariantError.EVariantErrorClass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
         {
             return ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
@@ -44,47 +44,47 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassType(this);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static string ClassName(EVariantErrorClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static bool ClassNameIs(EVariantErrorClass Self,
             [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         [return: TAliasType(typeof(TClass))]
         public static TClass ClassParent(EVariantErrorClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static Type ClassInfo(EVariantErrorClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static bool InheritsFrom(EVariantErrorClass Self,
             TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static System.Reflection.MemberInfo MethodAddress(EVariantErrorClass Self,
             [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static string MethodName(EVariantErrorClass Self,
             System.Reflection.MemberInfo ACode)
         {

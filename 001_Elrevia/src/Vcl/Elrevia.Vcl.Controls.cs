@@ -685,22 +685,22 @@ namespace Elrevia.Vcl
             {
                 // A thrown object that is not an Exception arrives wrapped in
                 // RuntimeWrappedException. It is unwrapped so that the original object is what
-                // gets stored in azm.
+                // gets stored in ExceptObject.
                 System.Object ExceptObject = e is System.Runtime.CompilerServices.RuntimeWrappedException
                                             ?
                                                 ((System.Runtime.CompilerServices.RuntimeWrappedException)
                                                  e).WrappedException
                                             : e;
-                // azm holds the exception object only for the duration of HandleException and is
+                // ExceptObject holds the exception object only for the duration of HandleException and is
                 // set back to null afterwards.
-                Elrevia.Delphi.Units.System.azm = ExceptObject;
+                Elrevia.Delphi.Units.System.ExceptObject = ExceptObject;
                 // A drag still in progress is cancelled before the error is reported.
                 if ((Elrevia.Vcl.Units.Controls.DragControl != null))
                 {
                     Elrevia.Vcl.Units.Controls.DragDone(false);
                 }
                 Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-                Elrevia.Delphi.Units.System.azm = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -722,9 +722,9 @@ namespace Elrevia.Vcl
                                                 ((System.Runtime.CompilerServices.RuntimeWrappedException)
                                                  e).WrappedException
                                             : e;
-                Elrevia.Delphi.Units.System.azm = ExceptObject;
+                Elrevia.Delphi.Units.System.ExceptObject = ExceptObject;
                 Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-                Elrevia.Delphi.Units.System.azm = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -745,7 +745,7 @@ namespace Elrevia.Vcl
 
         public virtual System.String GetName()
         {
-            System.String Result = ClassName(Elrevia.Delphi.Units.System.azx(this) as TDragObject.DragObjectFactory);
+            System.String Result = ClassName(Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TDragObject.DragObjectFactory);
             return Result;
         }
 

@@ -10,7 +10,7 @@ namespace Elrevia.Vcl
     public class TBasicAction : System.ComponentModel.Component, IDisposable, ag, aa
     {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class hy : Elrevia.Delphi.h
+        public class hy : Elrevia.Delphi.ClassReference
         {
             public static TBasicAction.hy amj;
 
@@ -820,10 +820,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public h ClassType()
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public ClassReference ClassType()
 		{
-			h __result;
+			ClassReference __result;
 			__result = TObjectHelper.ClassType(this);
 			return __result;
 		}
@@ -845,10 +845,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public static h ClassParent(TBasicAction.hy Self)
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static ClassReference ClassParent(TBasicAction.hy Self)
 		{
-			h __result;
+			ClassReference __result;
 			__result = TObjectHelper.ClassParent(Self);
 			return __result;
 		}
@@ -862,7 +862,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TBasicAction.hy Self, Elrevia.Delphi.h AClass)
+		public static bool InheritsFrom(TBasicAction.hy Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool __result;
 			__result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -914,7 +914,7 @@ namespace Elrevia.Vcl
 	public class TBasicActionLink : System.IDisposable
 	{
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class hz : Elrevia.Delphi.h
+		public class hz : Elrevia.Delphi.ClassReference
 		{
 			public static TBasicActionLink.hz amk;
 
@@ -1094,10 +1094,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public h ClassType()
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public ClassReference ClassType()
 		{
-			h __result;
+			ClassReference __result;
 			__result = TObjectHelper.ClassType(this);
 			return __result;
 		}
@@ -1119,10 +1119,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public static h ClassParent(TBasicActionLink.hz Self)
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static ClassReference ClassParent(TBasicActionLink.hz Self)
 		{
-			h __result;
+			ClassReference __result;
 			__result = TObjectHelper.ClassParent(Self);
 			return __result;
 		}
@@ -1136,7 +1136,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TBasicActionLink.hz Self, Elrevia.Delphi.h AClass)
+		public static bool InheritsFrom(TBasicActionLink.hz Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool __result;
 			__result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -1181,7 +1181,7 @@ namespace Elrevia.Vcl
 	public class EComponentError : System.Exception
 	{
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class ia : Elrevia.Delphi.h
+		public class ia : Elrevia.Delphi.ClassReference
 		{
 			public static EComponentError.ia aml;
 
@@ -1248,10 +1248,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 
-        [return: TAliasType(typeof(Elrevia.Delphi.h))]
-        public h ClassType()
+        [return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+        public ClassReference ClassType()
         {
-            h __result;
+            ClassReference __result;
             __result = TObjectHelper.ClassType(this);
             return __result;
         }
@@ -1273,10 +1273,10 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public static h ClassParent(EComponentError.ia Self)
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static ClassReference ClassParent(EComponentError.ia Self)
 		{
-			h __result;
+			ClassReference __result;
 			__result = TObjectHelper.ClassParent(Self);
 			return __result;
 		}
@@ -1290,7 +1290,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(EComponentError.ia Self, Elrevia.Delphi.h AClass)
+		public static bool InheritsFrom(EComponentError.ia Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool __result;
 			__result = TObjectHelper.InheritsFrom(Self, AClass);

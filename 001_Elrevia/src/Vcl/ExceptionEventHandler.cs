@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 using Elrevia.Delphi;
 
 namespace Elrevia.Vcl

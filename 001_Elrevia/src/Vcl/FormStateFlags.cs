@@ -1,6 +1,5 @@
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 
 namespace Elrevia.Vcl
 {

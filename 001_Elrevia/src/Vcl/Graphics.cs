@@ -79,7 +79,7 @@ namespace Elrevia.Vcl
         }
         catch (System.Exception E)
         {
-          Elrevia.Delphi.Units.System.azm = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
+          Elrevia.Delphi.Units.System.ExceptObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
           // The partly filled stream is freed before rethrowing so a failed save leaves
           // FMemoryImage null.
           MS.Free();
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl
       }
       catch (System.Exception E)
       {
-        Elrevia.Delphi.Units.System.azm = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
+        Elrevia.Delphi.Units.System.ExceptObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
         I.Free();
         throw;
       }
@@ -164,7 +164,7 @@ namespace Elrevia.Vcl
       if (FImage.FIcon == null)
         FRequestedSize.Y = Value;
       else
-        Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SChangeIconSize"));
+        Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SChangeIconSize"));
     }
     
     protected internal override void SetTransparent(bool Value)
@@ -176,7 +176,7 @@ namespace Elrevia.Vcl
       if (FImage.FIcon == null)
         FRequestedSize.X = Value;
       else
-        Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SChangeIconSize"));
+        Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SChangeIconSize"));
     }
     
     public TIcon()
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl
 
     public override void LoadFromClipboardFormat(ushort AFormat, int AData, [HPALETTE] uint APalette)
     {
-      Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SIconToClipboard"));
+      Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SIconToClipboard"));
     }
 
     public  void LoadFromResourceName([In] string ResName, [In] string BaseName, System.Reflection.Assembly ResourceAssembly, System.Globalization.CultureInfo Culture = null)
@@ -276,7 +276,7 @@ namespace Elrevia.Vcl
       }
       catch (System.Exception E)
       {
-        Elrevia.Delphi.Units.System.azm = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
+        Elrevia.Delphi.Units.System.ExceptObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
         MS.Free();
         throw;
       }
@@ -303,7 +303,7 @@ namespace Elrevia.Vcl
     
     public override void SaveToClipboardFormat(ref ushort AFormat, ref int AData, [HPALETTE] ref uint APalette)
     {
-      Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SIconToClipboard"));
+      Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SIconToClipboard"));
     }
 
     public override void SaveToStream(TStream Stream)
@@ -323,7 +323,7 @@ namespace Elrevia.Vcl
         FRequestedSize.Y = AHeight;
       }
       else
-        Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SChangeIconSize"));
+        Elrevia.Vcl.Units.Graphics.InvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SChangeIconSize"));
     }
     
     [HICON]
@@ -414,7 +414,7 @@ namespace Elrevia.Vcl
       }
       catch (System.Exception E)
       {
-        Elrevia.Delphi.Units.System.azm = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
+        Elrevia.Delphi.Units.System.ExceptObject = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException) E).WrappedException : E;
         Result.Free();
         throw;
       }

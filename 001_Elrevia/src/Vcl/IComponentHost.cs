@@ -1,7 +1,6 @@
 using System;
 using Elrevia.Vcl;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl
     {
 
         [ComVisible(false), CLSCompliant(false)]
-        public class ResourceManagerClass : Elrevia.Delphi.h
+        public class ResourceManagerClass : Elrevia.Delphi.ClassReference
         {
             #region Metaclass creation
             public static ResourceManager.ResourceManagerClass Instance;
@@ -123,29 +123,29 @@ namespace Elrevia.Vcl
 
         public void Free() => TObjectHelper.Free(this);
 
-        [return: TAliasType(typeof(h))]
-        public h ClassType() => TObjectHelper.ClassType(this);
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType() => TObjectHelper.ClassType(this);
 
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(TMethodKinds.mkClassProcedure)]
         public static string ClassName(ResourceManagerClass Self) => TObjectHelper.ClassName(Self);
 
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(TMethodKinds.mkClassProcedure)]
         public static bool ClassNameIs(ResourceManagerClass Self, string Name) => TObjectHelper.ClassNameIs(Self, Name);
 
-        [TMethod(MethodKind.mkClassFunction)]
-        [return: TAliasType(typeof(h))]
-        public static h ClassParent(ResourceManagerClass Self) => TObjectHelper.ClassParent(Self);
+        [TMethod(TMethodKinds.mkClassProcedure)]
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(ResourceManagerClass Self) => TObjectHelper.ClassParent(Self);
 
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(TMethodKinds.mkClassProcedure)]
         public static Type ClassInfo(ResourceManagerClass Self) => TObjectHelper.ClassInfo(Self);
 
-        [TMethod(MethodKind.mkClassFunction)]
-        public static bool InheritsFrom(ResourceManagerClass Self, h AClass) => TObjectHelper.InheritsFrom(Self, AClass);
+        [TMethod(TMethodKinds.mkClassProcedure)]
+        public static bool InheritsFrom(ResourceManagerClass Self, ClassReference AClass) => TObjectHelper.InheritsFrom(Self, AClass);
 
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(TMethodKinds.mkClassProcedure)]
         public static MemberInfo MethodAddress(ResourceManagerClass Self, string AName) => TObjectHelper.MethodAddress(Self, AName);
 
-        [TMethod(MethodKind.mkClassFunction)]
+        [TMethod(TMethodKinds.mkClassProcedure)]
         public static string MethodName(ResourceManagerClass Self, MemberInfo ACode) => TObjectHelper.MethodName(Self, ACode);
 
 

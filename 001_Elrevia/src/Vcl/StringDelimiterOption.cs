@@ -1,5 +1,4 @@
 using Elrevia.Vcl;
-using Elrevia.Vcl.Design;
 using Elrevia.Delphi;
 
 namespace Elrevia.Vcl

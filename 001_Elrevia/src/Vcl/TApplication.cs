@@ -764,7 +764,7 @@ namespace Elrevia.Vcl
             TCustomForm af;
             string result;
             af = Elrevia.Vcl.Units.Forms.Screen.ActiveCustomForm;
-            if (af != null && Elrevia.Delphi.Units.System.bar(af.FHelpFile, "") != 0)
+            if (af != null && Elrevia.Delphi.Units.System.DynStringCmp(af.FHelpFile, "") != 0)
                 result = af.HelpFile;
             else
                 result = HelpFile;
@@ -958,13 +958,13 @@ namespace Elrevia.Vcl
             // file, the main form's window is passed to the help system when there is a main form.
             if (CallHelp)
             {
-                if (f?.HandleAllocated() == true && Elrevia.Delphi.Units.System.bar(f.FHelpFile, "") != 0)
+                if (f?.HandleAllocated() == true && Elrevia.Delphi.Units.System.DynStringCmp(f.FHelpFile, "") != 0)
                 {
                     Handle = f.Handle;
                     if (ValidateHelpSystem())
                         result = FHelpSystem.Hook((int)Handle, f.FHelpFile, Command, Data);
                 }
-                else if (Elrevia.Delphi.Units.System.bar(FHelpFile, "") != 0)
+                else if (Elrevia.Delphi.Units.System.DynStringCmp(FHelpFile, "") != 0)
                 {
                     Handle = this.Handle;
                     if (FMainForm != null)
@@ -1103,7 +1103,7 @@ namespace Elrevia.Vcl
         {
             // Only a changed hint does anything. OnHint replaces the default route through a
             // THintAction, and the action is freed in finally even if Execute throws.
-            if (Elrevia.Delphi.Units.System.bar(FHint, Value) != 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(FHint, Value) != 0)
             {
                 FHint = Value;
                 if (FOnHint != null)
@@ -1171,7 +1171,7 @@ namespace Elrevia.Vcl
             // that the title is only stored, and CreateHandle passes it to CreateWindow.
             if (FHandleCreated)
             {
-                if (Elrevia.Delphi.Units.System.bar(GetTitle(), Value) != 0 || Elrevia.Delphi.Units.System.bar(FTitle, "") != 0)
+                if (Elrevia.Delphi.Units.System.DynStringCmp(GetTitle(), Value) != 0 || Elrevia.Delphi.Units.System.DynStringCmp(FTitle, "") != 0)
                 {
                     Elrevia.Vcl.Units.Windows.SetWindowText(Handle, Value);
                     FTitle = "";
@@ -1240,7 +1240,7 @@ namespace Elrevia.Vcl
                 {
                     if ((FWindowHooks[i] as TWindowHook).Invoke(ref Message))
                     {
-                        Elrevia.Delphi.Units.System.azm = null;
+                        Elrevia.Delphi.Units.System.ExceptObject = null;
                         return;
                     }
                 }
@@ -1358,7 +1358,7 @@ namespace Elrevia.Vcl
                     case 22:
                         endSessionMsg = new TWMEndSession(Message);
                         if ((int)endSessionMsg.EndSession != 0)
-                            Elrevia.Delphi.Units.System.bab();
+                            Elrevia.Delphi.Units.System.Halt();
                         break;
                     // Answering WM_QUERYENDSESSION with 1 lets the session end go ahead.
                     case 17:
@@ -1454,11 +1454,11 @@ namespace Elrevia.Vcl
             catch (System.Exception exception)
             {
                 // A thrown object that is not a System.Exception arrives wrapped in
-                // RuntimeWrappedException. Unwrapping puts the thrown object itself in azm while
-                // HandleException runs, and azm is cleared afterwards.
-                Elrevia.Delphi.Units.System.azm = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
+                // RuntimeWrappedException. Unwrapping puts the thrown object itself in ExceptObject while
+                // HandleException runs, and ExceptObject is cleared afterwards.
+                Elrevia.Delphi.Units.System.ExceptObject = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
                 HandleException(this);
-                Elrevia.Delphi.Units.System.azm = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
             }
         }
 
@@ -1539,9 +1539,9 @@ namespace Elrevia.Vcl
             }
             catch (System.Exception exception)
             {
-                Elrevia.Delphi.Units.System.azm = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
+                Elrevia.Delphi.Units.System.ExceptObject = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
                 HandleException(this);
-                Elrevia.Delphi.Units.System.azm = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
             }
             // Pending synchronized calls run only on the main thread. When any ran, Done becomes
             // false, so the loop comes back instead of blocking.
@@ -1806,7 +1806,7 @@ namespace Elrevia.Vcl
                 if (canShow && FOnShowHint != null)
                     FOnShowHint(ref hintInfo.HintStr, ref canShow, ref hintInfo);
                 FHintActive = canShow && FHintControl != null;
-                if (FHintActive && Elrevia.Delphi.Units.System.bar(hintInfo.HintStr, "") != 0)
+                if (FHintActive && Elrevia.Delphi.Units.System.DynStringCmp(hintInfo.HintStr, "") != 0)
                 {
                     ValidateHintWindow(this, hintInfo.HintWindowClass);
                     FHintWindow.BiDiMode = FHintControl.BiDiMode;
@@ -1937,7 +1937,7 @@ namespace Elrevia.Vcl
                 {
                     wndClass.hInstance = Elrevia.Vcl.Units.WinUtils.HInstance();
                     if (Elrevia.Vcl.Units.Windows.RegisterClass(ref wndClass) == 0)
-                        throw new EOutOfResources(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SWindowClass"));
+                        throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SWindowClass"));
                 }
                 // The window starts at the screen centre with zero width and height.
                 FResources.FHandle = Elrevia.Vcl.Units.Windows.CreateWindow(wndClass.lpszClassName, FTitle, 2227830784u,
@@ -1985,7 +1985,7 @@ namespace Elrevia.Vcl
             // Mouse capture is cancelled with WM_CANCELMODE before anything is reported.
             if (Elrevia.Vcl.Units.Windows.GetCapture() != 0u)
                 Elrevia.Vcl.Units.Forms.SendMessage(Elrevia.Vcl.Units.Windows.GetCapture(), 31u, 0, 0);
-            object exceptObject = Elrevia.Delphi.Units.System.ExceptObject();
+            object exceptObject = Elrevia.Delphi.Units.System.ExceptObject;
             if (exceptObject is System.Exception)
             {
                 // EAbort is silent, and OnException replaces ShowException rather than running
@@ -2379,9 +2379,9 @@ namespace Elrevia.Vcl
                         {
                             // An exception from one message is reported and the loop carries on;
                             // only Terminated ends it.
-                            Elrevia.Delphi.Units.System.azm = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
+                            Elrevia.Delphi.Units.System.ExceptObject = exception is RuntimeWrappedException ? ((RuntimeWrappedException)exception).WrappedException : exception;
                             HandleException(this);
-                            Elrevia.Delphi.Units.System.azm = null;
+                            Elrevia.Delphi.Units.System.ExceptObject = null;
                         }
                     } while (!Terminated);
                 }
@@ -2405,12 +2405,12 @@ namespace Elrevia.Vcl
                 if (object.Equals(baseException, E))
                     break;
                 E = baseException;
-                if (Elrevia.Delphi.Units.System.bar(E.Message, "") != 0)
+                if (Elrevia.Delphi.Units.System.DynStringCmp(E.Message, "") != 0)
                     message = E.Message;
             }
             // A period is added when the last character sorts above '.'. Example: "Disk full"
             // becomes "Disk full.", while "Failed!" and "Failed." stay as they are.
-            if (Elrevia.Delphi.Units.System.bar(message, "") != 0 && message[message.Length - 1] > '.')
+            if (Elrevia.Delphi.Units.System.DynStringCmp(message, "") != 0 && message[message.Length - 1] > '.')
                 message += ".";
             // Flag 16 is MB_ICONERROR, and the caption is the application title.
             MessageBox(message, GetTitle(), 16);
@@ -2964,7 +2964,7 @@ namespace Elrevia.Vcl
             // measures "ab" and "cdef" and returns the width of "cdef".
             P = Value?.Length ?? 0;
             num = 1;
-            if (Elrevia.Delphi.Units.System.bar(Value, "") != 0 && num <= P)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(Value, "") != 0 && num <= P)
             {
                 do
                 {

@@ -99,8 +99,8 @@ namespace Elrevia.Vcl
             TObjectHelper.Free(this);
         }
 
-        [return: TAliasType(typeof(h))]
-        public h ClassType()
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -118,8 +118,8 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(TMethodKinds.mkClassProcedure)]
-        [return: TAliasType(typeof(h))]
-        public static h ClassParent(TChangeLinkMeta Self)
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(TChangeLinkMeta Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethod(TMethodKinds.mkClassProcedure)]
-        public static bool InheritsFrom(TChangeLinkMeta Self, h AClass)
+        public static bool InheritsFrom(TChangeLinkMeta Self, ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -170,7 +170,7 @@ namespace Elrevia.Vcl
         }
 
         [ComVisible(false), CLSCompliant(false)]
-        public class TChangeLinkMeta : h
+        public class TChangeLinkMeta : ClassReference
         {
             public static TChangeLinkMeta Instance;
 

@@ -55,7 +55,7 @@ namespace Elrevia.Vcl
 			catch (System.Exception ZE1)
 			{
 				AError = ZE1 is System.Runtime.CompilerServices.RuntimeWrappedException ? (ZE1 as System.Runtime.CompilerServices.RuntimeWrappedException).WrappedException : ZE1;
-				Elrevia.Delphi.Units.System.azm = AError;
+				Elrevia.Delphi.Units.System.ExceptObject = AError;
 				// Undo the class entry before rethrowing, or later indexes would pair classes with
 				// the wrong formats.
 				this.FClasses.Delete(Ai);
@@ -73,7 +73,7 @@ namespace Elrevia.Vcl
 			{
 				if (((System.Int32)this.FFormats[Ai] == (System.Int32)Fmt))
 				{
-					Result = Elrevia.Delphi.Units.System.azx(this.FClasses[Ai]) as TGraphic.ke;
+					Result = Elrevia.Delphi.Units.System.ClassTypeInfo(this.FClasses[Ai]) as TGraphic.ke;
 					return Result;
 				}
 			}
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl
 			
 			for (Ai = this.FClasses.Count - 1; Ai >= 0; Ai += -1)
 			{
-				if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.azx(this.FClasses[Ai]) as TGraphic.ke, AClass))
+				if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.ClassTypeInfo(this.FClasses[Ai]) as TGraphic.ke, AClass))
 				{
 					this.FClasses.Delete(Ai);
 					// Delete from both lists at the same index to keep them paired.
@@ -105,8 +105,8 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public Elrevia.Delphi.h ClassType()
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
@@ -124,8 +124,8 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute((System.UInt32)4)]
-		[return: TAliasType(typeof(Elrevia.Delphi.h))]
-		public static Elrevia.Delphi.h ClassParent(TClipboardFormatsClass Self)
+		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(TClipboardFormatsClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
@@ -137,7 +137,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethodAttribute((System.UInt32)4)]
-		public static System.Boolean InheritsFrom(TClipboardFormatsClass Self, Elrevia.Delphi.h AClass)
+		public static System.Boolean InheritsFrom(TClipboardFormatsClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
@@ -171,7 +171,7 @@ namespace Elrevia.Vcl
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TClipboardFormatsClass : Elrevia.Delphi.h
+		public class TClipboardFormatsClass : Elrevia.Delphi.ClassReference
 		{
 			public static TClipboardFormatsClass Instance;
 			

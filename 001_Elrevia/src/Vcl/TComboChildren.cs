@@ -11,7 +11,7 @@ namespace Elrevia.Vcl
 	public class TComboChildren
 	{
 		[System.CLSCompliantAttribute(false),System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class uo : Elrevia.Delphi.h
+		public class uo : Elrevia.Delphi.ClassReference
 		{
 			public static TComboChildren.uo ayr;
 			public uo()
@@ -33,10 +33,10 @@ namespace Elrevia.Vcl
 		{
 			TObjectHelper.Free(this);
 		}
-		[return: TAliasType(typeof(h))]
-		public h ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			h result = TObjectHelper.ClassType(this);
+			ClassReference result = TObjectHelper.ClassType(this);
 			return result;
 		}
 		[TMethodAttribute(4)]
@@ -52,10 +52,10 @@ namespace Elrevia.Vcl
 			return result;
 		}
 		[TMethodAttribute(4)]
-		[return: TAliasType(typeof(h))]
-		public static h ClassParent(TComboChildren.uo Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TComboChildren.uo Self)
 		{
-			h result = TObjectHelper.ClassParent(Self);
+			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		[TMethodAttribute(4)]
@@ -65,7 +65,7 @@ namespace Elrevia.Vcl
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static bool InheritsFrom(TComboChildren.uo Self, h AClass)
+		public static bool InheritsFrom(TComboChildren.uo Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;

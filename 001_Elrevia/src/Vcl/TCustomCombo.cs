@@ -357,9 +357,9 @@ namespace Elrevia.Vcl
 				// A non-Exception throw is unwrapped so the application handler gets the real
 				// thrown object; the static slot is cleared afterwards.
 				object R = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-				Elrevia.Delphi.Units.System.azm = R;
+				Elrevia.Delphi.Units.System.ExceptObject = R;
 				Forms.Application.HandleException(this);
-				Elrevia.Delphi.Units.System.azm = null;
+				Elrevia.Delphi.Units.System.ExceptObject = null;
 			}
 		}
 		protected internal override void CreateWnd()

@@ -122,7 +122,7 @@ public class TCustomComboBox : TCustomCombo {
     // here. The edit-field and default bits are added separately.
     TOwnerDrawState b;
     tagDRAWITEMSTRUCT d = Message.DrawItemStruct;
-    b = (TOwnerDrawState)(System.Convert.ToUInt16(Elrevia.Delphi.Units.System.bae(d.itemState & 0xFFFF, 2, 0, 4, 0)));
+    b = (TOwnerDrawState)(System.Convert.ToUInt16(Elrevia.Delphi.Units.System.SetExtract(d.itemState & 0xFFFF, 2, 0, 4, 0)));
     if ((d.itemState & 4096) != 0) {
       b |= TOwnerDrawState.odComboBoxEdit;
     }
@@ -348,7 +348,7 @@ public class TCustomComboBox : TCustomCombo {
   protected internal string GetSelText() {
     string b = "";
     if (FStyle < TComboBoxStyle.csDropDownList) {
-      b = Elrevia.Delphi.Units.System.baw(Text, (GetSelStart() + 1), GetSelLength());
+      b = Elrevia.Delphi.Units.System.DynStringSetCopy(Text, (GetSelStart() + 1), GetSelLength());
     }
     return b;
   }
@@ -398,17 +398,17 @@ public class TCustomComboBox : TCustomCombo {
             if ((r != null ? r.Length : 0) > 0) {
               i = Text;
               b = d;
-              g = Elrevia.Delphi.Units.System.baw(i, 1, b - 1);
+              g = Elrevia.Delphi.Units.System.DynStringSetCopy(i, 1, b - 1);
               // The current selection is cleared first so that setting Text is not tied to a list
               // entry.
               Elrevia.Vcl.Units.StdCtrls.SendMessage(Handle, Elrevia.Vcl.Units.Messages.CB_SETCURSEL, -1, 0);
-              Text = g + Elrevia.Delphi.Units.System.baw(i, (f + 1), int.MaxValue);
+              Text = g + Elrevia.Delphi.Units.System.DynStringSetCopy(i, (f + 1), int.MaxValue);
               // Passing the same value in both words places the caret with nothing selected.
               Elrevia.Vcl.Units.StdCtrls.SendMessage(Handle, Elrevia.Vcl.Units.Messages.CB_SETEDITSEL, 0, (ushort)(b - 1) | (ushort)(b - 1) << 16);
               FFilter = Text;
             }
             else {
-              Elrevia.Delphi.Units.System.bax(ref FFilter, FFilter != null ? FFilter.Length : 0, 1);
+              Elrevia.Delphi.Units.System.DynStringSetRemoveHelper(ref FFilter, FFilter != null ? FFilter.Length : 0, 1);
             }
           }
           Key = '\0';
@@ -424,10 +424,10 @@ public class TCustomComboBox : TCustomCombo {
             DroppedDown = true;
           }
           if (HasSelectedText(this, ref d, ref f)) {
-            i = Elrevia.Delphi.Units.System.baw(FFilter, 1, d) + Elrevia.Delphi.Units.System.bbe(Key);
+            i = Elrevia.Delphi.Units.System.DynStringSetCopy(FFilter, 1, d) + Elrevia.Delphi.Units.System.UCharToStr(Key);
           }
           else {
-            i = FFilter + Elrevia.Delphi.Units.System.bbe(Key);
+            i = FFilter + Elrevia.Delphi.Units.System.UCharToStr(Key);
           }
           if (SelectItem(i)) {
             Key = '\0';
@@ -475,7 +475,7 @@ public class TCustomComboBox : TCustomCombo {
           // The typed part is kept as typed and the rest of the match is appended and left
           // selected. For example, typing "ab" against "abcd" gives the text "abcd" with the
           // selection 2..4, packed as 2 | 4<<16 = 262146.
-          Text = AnItem + Elrevia.Delphi.Units.System.baw((string)Items[b], ((AnItem != null ? AnItem.Length : 0) + 1), int.MaxValue);
+          Text = AnItem + Elrevia.Delphi.Units.System.DynStringSetCopy((string)Items[b], ((AnItem != null ? AnItem.Length : 0) + 1), int.MaxValue);
           g = (ushort)(AnItem != null ? AnItem.Length : 0);
           string p = Text;
           i = (ushort)(p != null ? p.Length : 0);
@@ -715,7 +715,7 @@ public class TCustomComboBox : TCustomCombo {
   /// </summary>
   private static void DeleteSelectedText([In] TCustomComboBox Self, [In] uint StartPos, [In] uint EndPos) {
     string b = Self.Text;
-    Elrevia.Delphi.Units.System.bax(ref b, (int)(uint)(StartPos + 1), (int)(uint)(EndPos - StartPos));
+    Elrevia.Delphi.Units.System.DynStringSetRemoveHelper(ref b, (int)(uint)(StartPos + 1), (int)(uint)(EndPos - StartPos));
     Elrevia.Vcl.Units.StdCtrls.SendMessage(Self.Handle, Elrevia.Vcl.Units.Messages.CB_SETCURSEL, -1, 0);
     Self.Text = b;
     Elrevia.Vcl.Units.StdCtrls.SendMessage(Self.Handle, Elrevia.Vcl.Units.Messages.CB_SETEDITSEL, 0, (ushort)StartPos | (ushort)StartPos << 16);

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl {
 
         #region Class Reference
         [CLSCompliant(false), ComVisible(false)]
-        public class ib : h {
+        public class ib : ClassReference {
             public static ib amm;
 
             public ib() : base() {
@@ -125,19 +125,19 @@ namespace Elrevia.Vcl {
             }
         }
         public void Free() { TObjectHelper.Free(this); }
-        [return: TAliasType(typeof(h))]
-        public h ClassType() { return TObjectHelper.ClassType(this); }
+        [return: TAliasType(typeof(ClassReference))]
+        public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
         [TMethodAttribute(4u)]
         public static string ClassName(ib Self) { return TObjectHelper.ClassName(Self); }
         [TMethodAttribute(4u)]
         public static bool ClassNameIs(ib Self, [In]string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
         [TMethodAttribute(4u)]
-        [return: TAliasType(typeof(h))]
-        public static h ClassParent(ib Self) { return TObjectHelper.ClassParent(Self); }
+        [return: TAliasType(typeof(ClassReference))]
+        public static ClassReference ClassParent(ib Self) { return TObjectHelper.ClassParent(Self); }
         [TMethodAttribute(4u)]
         public static System.Type ClassInfo(ib Self) { return TObjectHelper.ClassInfo(Self); }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(ib Self, h AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+        public static bool InheritsFrom(ib Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
         [TMethodAttribute(4u)]
         public static MemberInfo MethodAddress(ib Self, [In]string AName) { return TObjectHelper.MethodAddress(Self, AName); }
         [TMethodAttribute(4u)]

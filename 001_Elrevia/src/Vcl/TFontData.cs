@@ -10,7 +10,6 @@ namespace Elrevia.Vcl
 	using Elrevia.Vcl.Types;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Delphi.Types;
-	using Elrevia.Vcl.Design;
 	using Elrevia.Vcl.Units;
 	
 	[TUnitName("Elrevia.Vcl.Graphics")]

@@ -12,7 +12,6 @@ namespace Elrevia.Vcl
 	using Elrevia.Vcl.Types;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Delphi.Types;
-	using Elrevia.Vcl.Design;
 	using Elrevia.Vcl.Units;
 	
 	/// <summary>
@@ -234,44 +233,44 @@ namespace Elrevia.Vcl
 		  return TObjectHelper.ClassType(this);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static string ClassName(TGraphicsObject.GraphicsObjectClass Self)
 		{ 
 		  return TObjectHelper.ClassName(Self);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(TGraphicsObject.GraphicsObjectClass Self, [In] string Name)
 		{ 
 		  return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		[return: TAliasType(typeof (Elrevia.Delphi.ClassReference))]
 		public static Elrevia.Delphi.ClassReference ClassParent(TGraphicsObject.GraphicsObjectClass Self)
 		{ 
 		  return TObjectHelper.ClassParent(Self);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static System.Type ClassInfo(TGraphicsObject.GraphicsObjectClass Self)
 		{ 
 		  return TObjectHelper.ClassInfo(Self);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static bool InheritsFrom(TGraphicsObject.GraphicsObjectClass Self, Elrevia.Delphi.ClassReference AClass)
 		{ 
 		  return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(TGraphicsObject.GraphicsObjectClass Self, [In] string AName)
 		{ 
 		  return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static string MethodName(TGraphicsObject.GraphicsObjectClass Self, System.Reflection.MemberInfo ACode)
 		{ 
 		  return TObjectHelper.MethodName(Self, ACode);

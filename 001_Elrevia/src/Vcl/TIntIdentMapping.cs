@@ -44,8 +44,8 @@ namespace Elrevia.Vcl
     /// The ClassType function returns the class type (metaclass) of the current 
     ///object.
     ///</summary>
-    [return: TAliasType(typeof(h))]
-    public h ClassType()
+    [return: TAliasType(typeof(ClassReference))]
+    public ClassReference ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -56,7 +56,7 @@ namespace Elrevia.Vcl
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class TIntIdentMappingMeta: h
+    public class TIntIdentMappingMeta: ClassReference
     { public static TIntIdentMappingMeta Instance = new TIntIdentMappingMeta();
       public TIntIdentMappingMeta()
         : 
@@ -104,8 +104,8 @@ namespace Elrevia.Vcl
     ///instance Self (Me).
     ///</summary>
     [TMethod(4u)]
-    [return: TAliasType(typeof(h))]
-    public static h ClassParent(TIntIdentMappingMeta Self)
+    [return: TAliasType(typeof(ClassReference))]
+    public static ClassReference ClassParent(TIntIdentMappingMeta Self)
     {
             return TObjectHelper.ClassParent(Self);
     }
@@ -121,7 +121,7 @@ namespace Elrevia.Vcl
     ///the class given in AClass as an ancestor.
     ///</summary>
     [TMethod(4u)]
-    public static bool InheritsFrom(TIntIdentMappingMeta Self, h AClass)
+    public static bool InheritsFrom(TIntIdentMappingMeta Self, ClassReference AClass)
     {
             return TObjectHelper.InheritsFrom(Self, AClass);
     }

@@ -18,7 +18,7 @@ namespace Elrevia.Vcl
 	{
 		// Class reference metaobject for TList.
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaClass : h
+		public class MetaClass : ClassReference
 		{
 			// Class reference metaobject declaration for TList.
 			public static MetaClass Instance;
@@ -100,7 +100,7 @@ namespace Elrevia.Vcl
 			// EListError rather than an ArrayList exception.
 			if ((Index < 0) || (Index >= Count))
 			{
-				Error(Elrevia.Delphi.Units.System.azx(this) as MetaClass, Elrevia.Delphi.Units.System.azn(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+				Error(Elrevia.Delphi.Units.System.ClassTypeInfo(this) as MetaClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
 			}
 			// Storing an item equal to the one already there sends no notifications at all.
 			if (!object.Equals(Item, FList[Index]))
@@ -131,7 +131,7 @@ namespace Elrevia.Vcl
 			// Capacity may never drop below Count, so shrinking storage needs Count reduced first.
 			if (NewCapacity < Count)
 			{
-				Error(Elrevia.Delphi.Units.System.azx(this) as MetaClass, Elrevia.Delphi.Units.System.azn(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
+				Error(Elrevia.Delphi.Units.System.ClassTypeInfo(this) as MetaClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCapacityError"), NewCapacity);
 			}
 			FList.Capacity = NewCapacity;
 		}
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl
 		{
 			if (NewCount < 0)
 			{
-				Error(Elrevia.Delphi.Units.System.azx(this) as MetaClass, Elrevia.Delphi.Units.System.azn(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCountError"), NewCount);
+				Error(Elrevia.Delphi.Units.System.ClassTypeInfo(this) as MetaClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListCountError"), NewCount);
 			}
 			int I;
 			int LInteger_1;
@@ -216,7 +216,7 @@ namespace Elrevia.Vcl
 		}
 
 		// Method 'Error' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static void Error(MetaClass Self, [In] String Msg, int Data)
 		{
 			// Always throws, so callers never continue after Error.
@@ -318,7 +318,7 @@ namespace Elrevia.Vcl
 				// Only NewIndex is checked here; a bad CurIndex fails in Get.
 				if ((NewIndex < 0) || (NewIndex >= Count))
 				{
-					Error(Elrevia.Delphi.Units.System.azx(this) as MetaClass, Elrevia.Delphi.Units.System.azn(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), NewIndex);
+					Error(Elrevia.Delphi.Units.System.ClassTypeInfo(this) as MetaClass, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), NewIndex);
 				}
 				// Taking the item out and inserting it again sends no notifications.
 				Item = Get(CurIndex);
@@ -536,57 +536,57 @@ namespace Elrevia.Vcl
 		}
 
 		// Redirected method 'ClassType' declaration.
-		[return: TAliasType(typeof(h))]
-		public h ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		// Redirected class method 'ClassName' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static String ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		// Redirected class method 'ClassNameIs' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(MetaClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		// Redirected class method 'ClassParent' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
-		[return: TAliasType(typeof(h))]
-		public static h ClassParent(MetaClass Self)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		// Redirected class method 'ClassInfo' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		// Redirected class method 'InheritsFrom' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
-		public static bool InheritsFrom(MetaClass Self, h AClass)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		// Redirected class method 'MethodAddress' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		// Redirected class method 'MethodName' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

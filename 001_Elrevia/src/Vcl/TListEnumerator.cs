@@ -13,7 +13,7 @@ namespace Elrevia.Vcl
 	{
 		// Class reference metaobject for TListEnumerator.
 		[CLSCompliant(false), ComVisible(false)]
-		public class MetaClass : h
+		public class MetaClass : ClassReference
 		{
 			// Class reference metaobject declaration for TListEnumerator.
 			public static MetaClass Instance;
@@ -100,57 +100,57 @@ namespace Elrevia.Vcl
 		}
 
 		// Redirected method 'ClassType' declaration.
-		[return: TAliasType(typeof(h))]
-		public h ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
 			return TObjectHelper.ClassType(this);
 		}
 
 		// Redirected class method 'ClassName' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static String ClassName(MetaClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		// Redirected class method 'ClassNameIs' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(MetaClass Self, [In] String Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		// Redirected class method 'ClassParent' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
-		[return: TAliasType(typeof(h))]
-		public static h ClassParent(MetaClass Self)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(MetaClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		// Redirected class method 'ClassInfo' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static Type ClassInfo(MetaClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		// Redirected class method 'InheritsFrom' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
-		public static bool InheritsFrom(MetaClass Self, h AClass)
+		[TMethod(TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(MetaClass Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		// Redirected class method 'MethodAddress' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [In] String AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		// Redirected class method 'MethodName' declaration.
-		[TMethod(MethodKind.mkClassProcedure)]
+		[TMethod(TMethodKinds.mkClassProcedure)]
 		public static String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);

@@ -329,7 +329,7 @@ namespace Elrevia.Vcl
 						// finally block still frees the buffer.
 						if ((((Info.fType & 24576u) != 0)) == IsRightToLeft())
 						{
-							Elrevia.Delphi.Units.System.azm = null;
+							Elrevia.Delphi.Units.System.ExceptObject = null;
 							return;
 						}
 						Info.fType = Info.fType & (~24576u) | (IsRightToLeft() ? 24576u : (uint)(0));
@@ -1415,9 +1415,9 @@ namespace Elrevia.Vcl
                             // An exception from a click goes to Application.HandleException and is
                             // not rethrown. The result set before the failure is returned.
                             object ExceptObject = (E is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-                            Elrevia.Delphi.Units.System.azm = ExceptObject;
+                            Elrevia.Delphi.Units.System.ExceptObject = ExceptObject;
                             Forms.Application.HandleException(Self);
-                            Elrevia.Delphi.Units.System.azm = null;
+                            Elrevia.Delphi.Units.System.ExceptObject = null;
                         }
                     }
                     else
@@ -1479,8 +1479,8 @@ namespace Elrevia.Vcl
 				if (Item != null && I < Item.Count)
 					Item = Item[I];
 			}
-			if (Item != null && Elrevia.Delphi.Units.System.bar(Item.Caption, "") != 0)
-				Result = (Elrevia.Vcl.Units.SysUtils.WideCompareText(Elrevia.Delphi.Units.System.bbe(Item.Caption[0]), Elrevia.Delphi.Units.System.bbe(C)) == 0) && (Elrevia.Delphi.Units.System.bar(Elrevia.Vcl.Units.Menus.GetHotkey(Item.Caption), "") == 0);
+			if (Item != null && Elrevia.Delphi.Units.System.DynStringCmp(Item.Caption, "") != 0)
+				Result = (Elrevia.Vcl.Units.SysUtils.WideCompareText(Elrevia.Delphi.Units.System.UCharToStr(Item.Caption[0]), Elrevia.Delphi.Units.System.UCharToStr(C)) == 0) && (Elrevia.Delphi.Units.System.DynStringCmp(Elrevia.Vcl.Units.Menus.GetHotkey(Item.Caption), "") == 0);
 			else
 				Result = false;
 			return Result;

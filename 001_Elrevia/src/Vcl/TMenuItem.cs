@@ -99,7 +99,7 @@ namespace Elrevia.Vcl
                     HasBitmap = expressionResult;
                     // Each table is indexed by 0 or 1 from a flag, or by the FBreak ordinal. The
                     // separator test is the same one IsLine uses.
-                    MII.fType = ((uint)MenuFlagTables.IRadios[((FRadioItem) ? 1 : 0)]) | ((uint)MenuFlagTables.IBreaks[(int)FBreak]) | ((uint)MenuFlagTables.ISeparators[(((Elrevia.Delphi.Units.System.bar(FCaption, "-") == 0)) ? 1 : 0)]) | ((uint)MenuFlagTables.IRTL[((ARightToLeft) ? 1 : 0)]) | ((uint)MenuFlagTables.IOwnerDraw[((HasBitmap) ? 1 : 0)]);
+                    MII.fType = ((uint)MenuFlagTables.IRadios[((FRadioItem) ? 1 : 0)]) | ((uint)MenuFlagTables.IBreaks[(int)FBreak]) | ((uint)MenuFlagTables.ISeparators[(((Elrevia.Delphi.Units.System.DynStringCmp(FCaption, "-") == 0)) ? 1 : 0)]) | ((uint)MenuFlagTables.IRTL[((ARightToLeft) ? 1 : 0)]) | ((uint)MenuFlagTables.IOwnerDraw[((HasBitmap) ? 1 : 0)]);
                     MII.fState = ((uint)MenuFlagTables.IChecks[((FChecked) ? 1 : 0)]) | ((uint)MenuFlagTables.IEnables[((FEnabled) ? 1 : 0)]) | ((uint)MenuFlagTables.IDefaults[((FDefault) ? 1 : 0)]);
                     // The command id lets SetChecked and SetEnabled address the entry by command
                     // instead of by position.
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl
                 {
                     // This path carries only the break, check, enable and separator flags; radio,
                     // default, right-to-left and owner-draw state are not passed.
-                    DrawStyle = ((int)(uint)(Elrevia.Vcl.Units.Menus.Breaks[(int)FBreak]) | ((int)(uint)(Elrevia.Vcl.Units.Menus.Checks[((FChecked) ? 1 : 0)])) | ((int)(uint)(Elrevia.Vcl.Units.Menus.Enables[((FEnabled) ? 1 : 0)])) | ((int)(uint)(Elrevia.Vcl.Units.Menus.Separators[(((Elrevia.Delphi.Units.System.bar(FCaption, "-") == 0)) ? 1 : 0)]))) | 0x400;
+                    DrawStyle = ((int)(uint)(Elrevia.Vcl.Units.Menus.Breaks[(int)FBreak]) | ((int)(uint)(Elrevia.Vcl.Units.Menus.Checks[((FChecked) ? 1 : 0)])) | ((int)(uint)(Elrevia.Vcl.Units.Menus.Enables[((FEnabled) ? 1 : 0)])) | ((int)(uint)(Elrevia.Vcl.Units.Menus.Separators[(((Elrevia.Delphi.Units.System.DynStringCmp(FCaption, "-") == 0)) ? 1 : 0)]))) | 0x400;
 
                     // An item with children goes in as a popup, with its child handle as the id.
                     // It uses the plain caption, which for such items equals AnItemCaption.
@@ -322,7 +322,7 @@ namespace Elrevia.Vcl
                     if (i < Position)
                     {
                         if (this[i].GroupIndex > Value)
-                            Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
+                            Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SGroupIndexTooLow"));
                     }
                     else if (this[i].GroupIndex < Value)
                         this[i].FGroupIndex = Value;
@@ -508,14 +508,14 @@ namespace Elrevia.Vcl
                     LastItem += 1;
                     do
                     {
-                        if (this[I].get_Visible() && Elrevia.Delphi.Units.System.bar(this[I].FCaption, "-") != 0 && Elrevia.Delphi.Units.System.bar(this[I].FCaption, "") != 0)
+                        if (this[I].get_Visible() && Elrevia.Delphi.Units.System.DynStringCmp(this[I].FCaption, "-") != 0 && Elrevia.Delphi.Units.System.DynStringCmp(this[I].FCaption, "") != 0)
                         {
                             string Hotkey = Elrevia.Vcl.Units.Menus.GetHotkey(this[I].FCaption);
-                            StrippedHotkey = (Elrevia.Delphi.Units.System.bar(Hotkey, null) != 0) ? Hotkey.ToUpper() : "";
+                            StrippedHotkey = (Elrevia.Delphi.Units.System.DynStringCmp(Hotkey, null) != 0) ? Hotkey.ToUpper() : "";
                             // Items with no marked key are queued at the front, so the to-do list
                             // ends up in reverse menu order. The passes below walk it from the
                             // last entry, which restores menu order.
-                            if (Elrevia.Delphi.Units.System.bar(StrippedHotkey, "") == 0)
+                            if (Elrevia.Delphi.Units.System.DynStringCmp(StrippedHotkey, "") == 0)
                                 ToDoItemsWOCaptions.InsertObject(0, this[I].FCaption, this[I]);
                             else if (Elrevia.Delphi.Units.System.Pos(StrippedHotkey, Elrevia.Vcl.Units.Menus.ValidMenuHotkeys) != 0 && !UseHotkey(ref R, StrippedHotkey))
                             {
@@ -552,8 +552,8 @@ namespace Elrevia.Vcl
                                 // free set wins.
                                 while (J <= (CurrentCaption?.Length ?? 0))
                                 {
-                                    string Letter = Elrevia.Delphi.Units.System.baw(CurrentCaption, J, 1);
-                                    StrippedHotkey = (Elrevia.Delphi.Units.System.bar(Letter, null) != 0) ? Letter.ToUpper() : "";
+                                    string Letter = Elrevia.Delphi.Units.System.DynStringSetCopy(CurrentCaption, J, 1);
+                                    StrippedHotkey = (Elrevia.Delphi.Units.System.DynStringCmp(Letter, null) != 0) ? Letter.ToUpper() : "";
                                     if (UseHotkey(ref R, StrippedHotkey))
                                     {
                                         // With J of 1 or more, InsertHotkey makes the same call as
@@ -562,7 +562,7 @@ namespace Elrevia.Vcl
                                         if (Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast)
                                             InsertHotkey(ref CurrentCaption, StrippedHotkey, J);
                                         else
-                                            Elrevia.Delphi.Units.System.bba("&", ref CurrentCaption, J);
+                                            Elrevia.Delphi.Units.System.StrInsertHelper("&", ref CurrentCaption, J);
                                         R.LDid.AddObject(CurrentCaption, R.LDoing.get_Objects(I));
                                         R.LDoing.Delete(I);
                                         break;
@@ -610,10 +610,10 @@ namespace Elrevia.Vcl
                     {
                         S = R.LBest.get_Strings(I) as string;
                         bool NeedsHotkey = Elrevia.Vcl.Units.SysUtils.SysLocale.FarEast ? Elrevia.Delphi.Units.System.Pos("&", S) == 0 : false;
-                        if (NeedsHotkey && Elrevia.Delphi.Units.System.bar(R.LBestAvailable, "") != 0 && Elrevia.Delphi.Units.System.Pos("&", S) == 0)
+                        if (NeedsHotkey && Elrevia.Delphi.Units.System.DynStringCmp(R.LBestAvailable, "") != 0 && Elrevia.Delphi.Units.System.Pos("&", S) == 0)
                         {
-                            InsertHotkey(ref S, Elrevia.Delphi.Units.System.baw(R.LBestAvailable, R.LBestAvailable?.Length ?? 0, 1), 0);
-                            Elrevia.Delphi.Units.System.bax(ref R.LBestAvailable, R.LBestAvailable?.Length ?? 0, 1);
+                            InsertHotkey(ref S, Elrevia.Delphi.Units.System.DynStringSetCopy(R.LBestAvailable, R.LBestAvailable?.Length ?? 0, 1), 0);
+                            Elrevia.Delphi.Units.System.DynStringSetRemoveHelper(ref R.LBestAvailable, R.LBestAvailable?.Length ?? 0, 1);
                         }
                         (R.LBest.get_Objects(I) as TMenuItem).FCaption = S;
                         I += 1;
@@ -755,7 +755,7 @@ namespace Elrevia.Vcl
                 TCustomAction NewAction = Sender as TCustomAction;
                 if (!CheckDefaults || !AutoCheck)
                     AutoCheck = NewAction.AutoCheck;
-                if (!CheckDefaults || Elrevia.Delphi.Units.System.bar(get_Caption(), "") == 0)
+                if (!CheckDefaults || Elrevia.Delphi.Units.System.DynStringCmp(get_Caption(), "") == 0)
                     set_Caption(NewAction.Caption);
                 if (!CheckDefaults || !get_Checked())
                     set_Checked(NewAction.Checked);
@@ -763,7 +763,7 @@ namespace Elrevia.Vcl
                     set_Enabled(NewAction.Enabled);
                 if (!CheckDefaults || (int)get_HelpContext() == 0)
                     set_HelpContext(NewAction.HelpContext);
-                if (!CheckDefaults || Elrevia.Delphi.Units.System.bar(get_Hint(), "") == 0)
+                if (!CheckDefaults || Elrevia.Delphi.Units.System.DynStringCmp(get_Hint(), "") == 0)
                     set_Hint(NewAction.Hint);
                 // GroupIndex follows the action only for radio items.
                 if (RadioItem)
@@ -865,12 +865,12 @@ namespace Elrevia.Vcl
             {
                 // An empty caption, or a lone "&", gets a trailing space so the measurement has a
                 // character to size.
-                if (Elrevia.Delphi.Units.System.bar(Text, "") == 0 || (Text[0] == '&' && (Text.Length == 1 || Text[1] == '\0')))
+                if (Elrevia.Delphi.Units.System.DynStringCmp(Text, "") == 0 || (Text[0] == '&' && (Text.Length == 1 || Text[1] == '\0')))
                     Text += " ";
             }
             // For separators nothing happens when measuring; otherwise an etched line is drawn 4
             // pixels below the rectangle's top.
-            if (Elrevia.Delphi.Units.System.bar(Text, "-") == 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(Text, "-") == 0)
             {
                 if ((Flags & 0x400) == 0)
                 {
@@ -934,7 +934,7 @@ namespace Elrevia.Vcl
                     FHandle.Value = Elrevia.Vcl.Units.Windows.CreateMenu();
                 // A zero handle raises SOutOfResources before any population is tried.
                 if (FHandle.Value == 0)
-                    Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOutOfResources"));
+                    Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SOutOfResources"));
                 // The handle is filled right after creation, so callers always get a populated
                 // handle.
                 PopulateMenu();
@@ -952,7 +952,7 @@ namespace Elrevia.Vcl
         {
             // Only a missing list is reported here; an out-of-range index is left to TList.
             if (FItems == null)
-                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuIndexError"));
+                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuIndexError"));
             TMenuItem Result = FItems[Index] as TMenuItem;
             return Result;
         }
@@ -998,7 +998,7 @@ namespace Elrevia.Vcl
         {
             // AItem must be a direct child.
             if (!object.Equals(AItem.Parent, this))
-                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuNotFound"));
+                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuNotFound"));
             int Result;
             if (ABefore)
             {
@@ -1047,7 +1047,7 @@ namespace Elrevia.Vcl
             bool HasGlyph;
             TPopupAlignment Alignment;
             TCustomImageList ImageList = GetImageList();
-            if (Elrevia.Delphi.Units.System.bar(get_Caption(), "-") == 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(get_Caption(), "-") == 0)
             {
                 Height = 5;
                 Width = -2;
@@ -1159,7 +1159,7 @@ namespace Elrevia.Vcl
 
         protected internal void SetCaption([In] string Value)
         {
-            if (Elrevia.Delphi.Units.System.bar(FCaption, Value) != 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(FCaption, Value) != 0)
             {
                 FCaption = Value;
                 MenuChanged(true);
@@ -1352,7 +1352,7 @@ namespace Elrevia.Vcl
             Info.GlyphRect.Top = Info.ARect.Top + 1;
             // A separator gets a glyph box of negative width, which after the adjustments below
             // makes its text area start at x = 1.
-            if (Elrevia.Delphi.Units.System.bar(Self.get_Caption(), "-") == 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(Self.get_Caption(), "-") == 0)
             {
                 Info.ACanvas.FillRect(Info.ARect);
                 Info.GlyphRect.Left = 0;
@@ -1553,7 +1553,7 @@ namespace Elrevia.Vcl
                 Info.Alignment = TPopupAlignment.paLeft;
             Info.GlyphRect.Right = Info.ARect.Right - 1;
             Info.GlyphRect.Top = Info.ARect.Top + 1;
-            if (Elrevia.Delphi.Units.System.bar(Self.get_Caption(), "-") == 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(Self.get_Caption(), "-") == 0)
             {
                 Info.ACanvas.FillRect(Info.ARect);
                 Info.GlyphRect.Left = Info.GlyphRect.Right + 2;
@@ -1729,7 +1729,7 @@ namespace Elrevia.Vcl
             int J = Elrevia.Delphi.Units.System.Pos(AHotkey, Search.LAvailable);
             bool Result = J != 0;
             if (Result)
-                Elrevia.Delphi.Units.System.bax(ref Search.LAvailable, J, 1);
+                Elrevia.Delphi.Units.System.DynStringSetRemoveHelper(ref Search.LAvailable, J, 1);
             return Result;
         }
 
@@ -1761,7 +1761,7 @@ namespace Elrevia.Vcl
         {
             // Column 0 leaves the caption unchanged.
             if (AColumn != 0)
-                Elrevia.Delphi.Units.System.bba("&", ref ACaption, AColumn);
+                Elrevia.Delphi.Units.System.StrInsertHelper("&", ref ACaption, AColumn);
         }
 
         static TMenuItem()
@@ -1843,7 +1843,7 @@ namespace Elrevia.Vcl
             // An item can belong to only one parent, so it must be removed before being inserted
             // elsewhere.
             if (Item.FParent != null)
-                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuReinserted"));
+                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuReinserted"));
             if (FItems == null)
                 FItems = new TList();
             // A new item whose group is lower than its predecessor's is lifted to that group, so
@@ -1865,7 +1865,7 @@ namespace Elrevia.Vcl
         public void Delete(int Index)
         {
             if (Index < 0 || FItems == null || Index >= GetCount())
-                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuIndexError"));
+                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuIndexError"));
             TMenuItem MenuItem = FItems[Index] as TMenuItem;
             FItems.Delete(Index);
             // The removed item is detached but not freed, and it no longer reports changes here.
@@ -1955,7 +1955,7 @@ namespace Elrevia.Vcl
         /// <summary>IsLine determines whether an item in a menu’s Items array represents a line separator or a menu item.</summary>
         public bool IsLine()
         {
-            return Elrevia.Delphi.Units.System.bar(FCaption, "-") == 0;
+            return Elrevia.Delphi.Units.System.DynStringCmp(FCaption, "-") == 0;
         }
 
         /// <summary>Gets a list of the owned menu items.</summary>
@@ -2107,7 +2107,7 @@ namespace Elrevia.Vcl
         {
             int N = IndexOf(Item);
             if (N == -1)
-                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuNotFound"));
+                Elrevia.Vcl.Units.Menus.Error(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SMenuNotFound"));
             Delete(N);
         }
 

@@ -95,7 +95,7 @@ namespace Elrevia.Vcl
 						x = Elrevia.Vcl.Units.StrUtils.PosEx("\0", h, p + 1) - 1;
 						if (x > 0)
 						{
-							aDesc = Elrevia.Delphi.Units.System.baw(h, p + 1, x - p);
+							aDesc = Elrevia.Delphi.Units.System.DynStringSetCopy(h, p + 1, x - p);
 						}
 					}
 				}

@@ -348,44 +348,44 @@ namespace Elrevia.Vcl {
 			return Elrevia.Delphi.TObjectHelper.ClassType(this);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 public static string ClassName(Elrevia.Vcl.TMouse.MouseClass Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassName(Self);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 public static bool ClassNameIs(Elrevia.Vcl.TMouse.MouseClass Self, string Name)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self, Name);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 [return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
 		 public static Elrevia.Delphi.ClassReference ClassParent(Elrevia.Vcl.TMouse.MouseClass Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassParent(Self);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 public static System.Type ClassInfo(Elrevia.Vcl.TMouse.MouseClass Self)
 		{
 			return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 public static bool InheritsFrom(Elrevia.Vcl.TMouse.MouseClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 public static System.Reflection.MemberInfo MethodAddress(Elrevia.Vcl.TMouse.MouseClass Self, string AName)
 		{
 			return Elrevia.Delphi.TObjectHelper.MethodAddress(Self, AName);
 		}
 
-		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKind.mkClosureClassMethod)]
+		[Elrevia.Delphi.TMethod(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		 public static string MethodName(Elrevia.Vcl.TMouse.MouseClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return Elrevia.Delphi.TObjectHelper.MethodName(Self, ACode);

@@ -62,47 +62,47 @@ namespace Elrevia.Vcl
             return TObjectHelper.ClassType(this);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static string ClassName(TMultiReadExclusiveWriteSynchronizerClass Self)
         {
             return TObjectHelper.ClassName(Self);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static bool ClassNameIs(TMultiReadExclusiveWriteSynchronizerClass Self,
             [In] string Name)
         {
             return TObjectHelper.ClassNameIs(Self, Name);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         [return: TAliasType(typeof(TClass))]
         public static TClass ClassParent(TMultiReadExclusiveWriteSynchronizerClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static Type ClassInfo(TMultiReadExclusiveWriteSynchronizerClass Self)
         {
             return TObjectHelper.ClassInfo(Self);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static bool InheritsFrom(TMultiReadExclusiveWriteSynchronizerClass Self,
             TClass AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static System.Reflection.MemberInfo MethodAddress(TMultiReadExclusiveWriteSynchronizerClass Self,
             [In] string AName)
         {
             return TObjectHelper.MethodAddress(Self, AName);
         }
 
-        [TMethodAttribute(MethodKind.mkClassFunction)]
+        [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static string MethodName(TMultiReadExclusiveWriteSynchronizerClass Self,
             System.Reflection.MemberInfo ACode)
         {

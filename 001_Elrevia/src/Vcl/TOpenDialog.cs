@@ -129,7 +129,7 @@ namespace Elrevia.Vcl
                 Messages.SendGetTextMessage(Windows.GetParent(FHandle), 1125, MAX_PATH, ref T, MAX_PATH, false);
                 P = DelphiSystem.Pos("\0", T);
                 if (P > 0)
-                    Result = DelphiSystem.baw(T, 1, P - 1);
+                    Result = DelphiSystem.DynStringSetCopy(T, 1, P - 1);
                 else
                     Result = T;
             }
@@ -178,7 +178,7 @@ namespace Elrevia.Vcl
         
         internal void SetFileName([TFileName] string Value)
         {
-            if (DelphiSystem.bar(Value, FFileName) != 0) {
+            if (DelphiSystem.DynStringCmp(Value, FFileName) != 0) {
                 FFileName = Value;
             }
         }
@@ -199,7 +199,7 @@ namespace Elrevia.Vcl
             // whole.
             if (1 < Len && SysUtils.IsPathDelimiter(Value, Len) && !SysUtils.IsDelimiter(":", Value, Len - 1))
                 --Len;
-            FInitialDir = DelphiSystem.baw(Value, 1, Len);
+            FInitialDir = DelphiSystem.DynStringSetCopy(Value, 1, Len);
         }
 
         
@@ -738,7 +738,7 @@ namespace Elrevia.Vcl
                     else
                     {
                         Name = Name +
-                        DelphiSystem.bbe(CharTerm);
+                        DelphiSystem.UCharToStr(CharTerm);
                         I += Marshal.SystemDefaultCharSize;
                     }
 
@@ -760,7 +760,7 @@ namespace Elrevia.Vcl
             string FileName, Dir;
             I = ExtractFileName(ref Sep, buffer, I, maxLen, out Dir);
             I = ExtractFileName(ref Sep, buffer, I, maxLen, out FileName);
-            if (DelphiSystem.bar(FileName, "") == 0)
+            if (DelphiSystem.DynStringCmp(FileName, "") == 0)
             {
                 Self.FFiles.Add(Dir);
             }
@@ -797,7 +797,7 @@ namespace Elrevia.Vcl
             int I;
             string Result;
             Result = "";
-            if (DelphiSystem.bar(S, "") != 0)
+            if (DelphiSystem.DynStringCmp(S, "") != 0)
             {
                 Result = S + '\0';
                 I = DelphiSystem.Pos("|", Result) - 1;
@@ -807,7 +807,7 @@ namespace Elrevia.Vcl
                     {
                         // The index is zero-based, so the replaced character is the "|" found by
                         // Pos.
-                        DelphiSystem.baz(ref Result, I + 1 - 1, '\0');
+                        DelphiSystem.UniqueCharStr(ref Result, I + 1 - 1, '\0');
                         I++;
                         I = StrUtils.PosEx("|", Result, I + 1) - 1;
                     } while (!(I < 0));

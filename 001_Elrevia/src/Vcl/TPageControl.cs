@@ -1185,10 +1185,10 @@ namespace Elrevia.Vcl {
 				}
 				catch (System.Exception Exception_) {
 					if (Exception_ is System.Runtime.CompilerServices.RuntimeWrappedException) {
-						Elrevia.Delphi.Units.System.azm = ((System.Runtime.CompilerServices.RuntimeWrappedException)Exception_).WrappedException;
+						Elrevia.Delphi.Units.System.ExceptObject = ((System.Runtime.CompilerServices.RuntimeWrappedException)Exception_).WrappedException;
 					}
 					else {
-						Elrevia.Delphi.Units.System.azm = Exception_;
+						Elrevia.Delphi.Units.System.ExceptObject = Exception_;
 					}
 					// If docking fails, the half-made sheet is freed and the exception is passed
 					// on, so no empty page is left behind.

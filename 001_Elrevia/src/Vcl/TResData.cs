@@ -11,7 +11,6 @@ namespace Elrevia.Vcl
 	using Elrevia.Vcl.Types;
 	using Elrevia.Vcl.Classes;
 	using Elrevia.Delphi.Types;
-	using Elrevia.Vcl.Design;
 	using Elrevia.Vcl.Units;
 	
 	/// <summary>
@@ -109,44 +108,44 @@ namespace Elrevia.Vcl
 		  return TObjectHelper.ClassType(this);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static string ClassName(TResData.ResDataClass Self)
 		{ 
 		  return TObjectHelper.ClassName(Self);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(TResData.ResDataClass Self, [In] string Name)
 		{ 
 		  return TObjectHelper.ClassNameIs(Self, Name);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		[return: TAliasType(typeof (Elrevia.Delphi.ClassReference))]
 		public static Elrevia.Delphi.ClassReference ClassParent(TResData.ResDataClass Self)
 		{ 
 		  return TObjectHelper.ClassParent(Self);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static System.Type ClassInfo(TResData.ResDataClass Self)
 		{ 
 		  return TObjectHelper.ClassInfo(Self);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static bool InheritsFrom(TResData.ResDataClass Self, Elrevia.Delphi.ClassReference AClass)
 		{ 
 		  return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(TResData.ResDataClass Self, [In] string AName)
 		{ 
 		  return TObjectHelper.MethodAddress(Self, AName);
 		}
 		
-		[TMethodAttribute(TMethodKind.mkClassProcedure)]
+		[TMethodAttribute(TMethodKinds.mkClassProcedure)]
 		public static string MethodName(TResData.ResDataClass Self, System.Reflection.MemberInfo ACode)
 		{ 
 		  return TObjectHelper.MethodName(Self, ACode);

@@ -118,7 +118,7 @@ namespace Elrevia.Vcl
                 }
                 else
                 {
-                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPageControlNotSet"));
+                    throw new EInvalidOperation(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.Consts), "Elrevia.Vcl.Consts:SPageControlNotSet"));
                 }
             }
             FHighlighted = Value;
@@ -168,7 +168,7 @@ namespace Elrevia.Vcl
                 if (Value > maxIndex)
                 {
                     EListError.hp errorKind = EListError.hp.ama;
-                    string message = Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sPageIndexError");
+                    string message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sPageIndexError");
                     object[] args = new object[2];
                     args[0] = (object)Value;
                     args[1] = (object)maxIndex;
@@ -251,7 +251,7 @@ namespace Elrevia.Vcl
         /// <summary>
         /// Show and hide handlers run inside the showing-change message. Their exceptions go to
         /// Application.HandleException and are not passed on, so a failing handler cannot break the
-        /// showing change. The exception object is stored in azm for the duration of the call and
+        /// showing change. The exception object is stored in ExceptObject for the duration of the call and
         /// cleared afterwards.
         /// </summary>
         [MessageMethod(45081)]
@@ -269,9 +269,9 @@ namespace Elrevia.Vcl
                     // Non-CLR exceptions arrive wrapped. The wrapped object is unwrapped so the
                     // handler sees what was originally thrown.
                     object exceptObject = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                    Elrevia.Delphi.Units.System.azm = exceptObject;
+                    Elrevia.Delphi.Units.System.ExceptObject = exceptObject;
                     Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-                    Elrevia.Delphi.Units.System.azm = null;
+                    Elrevia.Delphi.Units.System.ExceptObject = null;
                 }
             }
             else if (!Showing)
@@ -283,9 +283,9 @@ namespace Elrevia.Vcl
                 catch (System.Exception ex)
                 {
                     object exceptObject = ex is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)ex).WrappedException : ex;
-                    Elrevia.Delphi.Units.System.azm = exceptObject;
+                    Elrevia.Delphi.Units.System.ExceptObject = exceptObject;
                     Elrevia.Vcl.Units.Forms.Application.HandleException(this);
-                    Elrevia.Delphi.Units.System.azm = null;
+                    Elrevia.Delphi.Units.System.ExceptObject = null;
                 }
             }
         }
@@ -403,7 +403,7 @@ namespace Elrevia.Vcl
             Align = TAlign.alClient;
             // Control style flags are adjusted through bae around a fixed mask. The values are
             // kept as written.
-            ControlStyle = (TControlStyle)(uint)Elrevia.Delphi.Units.System.bae(Elrevia.Delphi.Units.System.bae((uint)ControlStyle, 8, 0, 4, 0) | 787457UL, 4, 0, 8, 0);
+            ControlStyle = (TControlStyle)(uint)Elrevia.Delphi.Units.System.SetExtract(Elrevia.Delphi.Units.System.SetExtract((uint)ControlStyle, 8, 0, 4, 0) | 787457UL, 4, 0, 8, 0);
             Visible = false;
             FTabVisible = true;
             FHighlighted = false;

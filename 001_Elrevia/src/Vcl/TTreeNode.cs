@@ -23,7 +23,7 @@ namespace Elrevia.Vcl
 
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TTreeNodeClass : IObjectClass
+		public class TTreeNodeClass : ClassReference
 		{
 			public static TTreeNodeClass Instance = new TTreeNodeClass();
 			
@@ -1919,10 +1919,10 @@ namespace Elrevia.Vcl
 			TObjectHelper.Free(this);
 		}
 		
-		[return: TAliasType(typeof(IObjectClass))]
-		public IObjectClass ClassType()
+		[return: TAliasType(typeof(ClassReference))]
+		public ClassReference ClassType()
 		{
-			IObjectClass Result = default(IObjectClass);
+			ClassReference Result = default(ClassReference);
 
 			Result = TObjectHelper.ClassType(this);
 			return Result;
@@ -1947,10 +1947,10 @@ namespace Elrevia.Vcl
 		}
 
 		[TMethod(4u)]
-		[return: TAliasType(typeof(IObjectClass))]
-		public static IObjectClass ClassParent(TTreeNodeClass Self)
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference ClassParent(TTreeNodeClass Self)
 		{
-			IObjectClass Result = default(IObjectClass);
+			ClassReference Result = default(ClassReference);
 
 			Result = TObjectHelper.ClassParent(Self);
 			return Result;
@@ -1966,7 +1966,7 @@ namespace Elrevia.Vcl
 		}
 
 		[TMethod(4u)]
-		public static System.Boolean InheritsFrom(TTreeNodeClass Self, IObjectClass AClass)
+		public static System.Boolean InheritsFrom(TTreeNodeClass Self, ClassReference AClass)
 		{
 			System.Boolean Result = default(System.Boolean);
 

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl
     internal void InvalidTypeInfoError()
     {
       throw new EPropertyTypeInfoError(
-              Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidTypeInfoType"));
+              Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidTypeInfoType"));
     }
     
     /// <summary>
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
     internal void InvalidIndexError(int Index)
     {
       EPropertyTypeInfoIndexError.EPropertyTypeInfoIndexErrorMeta metaClassLocal = EPropertyTypeInfoIndexError.EPropertyTypeInfoIndexErrorMeta.Instance;
-      string messageFormatLocal = Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError");
+      string messageFormatLocal = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError");
       object[] argsLocal = new object[1];
       argsLocal[0] = Index;
       throw EPropertyError.CreateFmt(metaClassLocal, messageFormatLocal, argsLocal);
@@ -231,14 +231,14 @@ namespace Elrevia.Vcl
       return result;
     }
     
-    [return: Elrevia.Delphi.TAliasType(typeof(h))]
-    public h ClassType()
+    [return: Elrevia.Delphi.TAliasType(typeof(ClassReference))]
+    public ClassReference ClassType()
     {
-      h result;
+      ClassReference result;
       TTypeKind kindLocal = FTypeKind;
       if (kindLocal == TTypeKind.tkClass)
       {
-        result = Elrevia.Delphi.Units.System.azw(FTypeInfo.TypeHandle);
+        result = Elrevia.Delphi.Units.System.ClassTypeInfo(FTypeInfo.TypeHandle);
       }
       else
       {
@@ -524,7 +524,7 @@ namespace Elrevia.Vcl
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class TTypeDataMeta: h
+    public class TTypeDataMeta: ClassReference
     { public static TTypeDataMeta Instance = new TTypeDataMeta();
       public TTypeDataMeta()
         : 
@@ -573,8 +573,8 @@ namespace Elrevia.Vcl
     ///instance Self (Me).
     ///</summary>
     [TMethod(4u)]
-    [return: TAliasType(typeof(h))]
-    public static h ClassParent(TTypeDataMeta Self)
+    [return: TAliasType(typeof(ClassReference))]
+    public static ClassReference ClassParent(TTypeDataMeta Self)
     {
             return TObjectHelper.ClassParent(Self);
     }
@@ -590,7 +590,7 @@ namespace Elrevia.Vcl
     ///the class given in AClass as an ancestor.
     ///</summary>
     [TMethod(4u)]
-    public static bool InheritsFrom(TTypeDataMeta Self, h AClass)
+    public static bool InheritsFrom(TTypeDataMeta Self, ClassReference AClass)
     {
             return TObjectHelper.InheritsFrom(Self, AClass);
     }

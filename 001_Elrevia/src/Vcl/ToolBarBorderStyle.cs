@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl

@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
 			{
 				// Attempt to load the resource, or raise an exception
 				if (!Classes.InitInheritedComponent(this, TFrame.qa.aue))
-					throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.azn(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.azx(this) as TCustomFrame.pz)});
+					throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.pz)});
 			}
 			else
 			{
@@ -120,7 +120,7 @@ namespace Elrevia.Vcl
 				for (int n = 0, o = TComponentHelper.get_ComponentCount(this) - 1; n <= o; n++)
 				{
 					Child = TComponentHelper.get_Components(this, n);
-					if (!((Elrevia.Delphi.Units.System.azu(Child, typeof(TComponentHelper)) as aa).HasParent()))
+					if (!((Elrevia.Delphi.Units.System.TypedConversion(Child, typeof(TComponentHelper)) as aa).HasParent()))
 						Proc((object) Child);
 				}
 			}

@@ -155,7 +155,7 @@ public enum TAlignment : byte
 	taCenter = 2
 }
 
-public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h ComponentClass, ref System.ComponentModel.Component Component);
+public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 
 public enum TAnchorKind : byte
 {
@@ -557,7 +557,7 @@ public enum TControlStyle : uint
 	csAlignWithMargins = 0x100000
 }
 
-public delegate void TCreateComponentEvent(TReader Reader, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h ComponentClass, ref System.ComponentModel.Component Component);
+public delegate void TCreateComponentEvent(TReader Reader, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 
 public enum TCustomDrawStage : byte
 {
@@ -780,7 +780,7 @@ public delegate void TFinalizeHWNDNotify([HWND] uint Handle);
 
 public delegate void TFindAncestorEvent(TWriter Writer, System.ComponentModel.Component Component, string Name, ref System.ComponentModel.Component Ancestor, ref System.ComponentModel.Component RootAncestor);
 
-public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] ref Elrevia.Delphi.h ComponentClass);
+public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] ref Elrevia.Delphi.ClassReference ComponentClass);
 
 public delegate void TFindComponentInstanceEvent(TReader Reader, string Name, ref object Instance);
 
@@ -885,7 +885,7 @@ public enum TFormStyle : byte
 
 public delegate void TGetChildProc(System.ComponentModel.Component Child);
 
-public delegate void TGetClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h AClass);
+public delegate void TGetClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass);
 
 public delegate void TGetHandleEvent([HWND] ref uint Handle);
 

@@ -16,7 +16,7 @@ namespace Elrevia.Vcl
 		internal TList FGroups = null;
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class  MetaClass  : Elrevia.Delphi.h 
+		public class  MetaClass  : Elrevia.Delphi.ClassReference 
 			{
 			/// <summary>
 			/// Shared metaclass object that stands for TClassFinder wherever a class reference is
@@ -38,7 +38,7 @@ namespace Elrevia.Vcl
 			/// Factory that builds a TClassFinder through the metaclass with the same defaults as
 			/// the constructor.
 			/// </summary>
-			public virtual System.Object __n44d8890f883820620ec58307([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h AClass = null, bool AIncludeActiveGroups = false)
+			public virtual System.Object __n44d8890f883820620ec58307([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass = null, bool AIncludeActiveGroups = false)
  				{
 				System.Object Result;
 				Result = (System.Object)new TClassFinder(AClass,AIncludeActiveGroups); 
@@ -48,7 +48,7 @@ namespace Elrevia.Vcl
 		/// <summary>
 		/// Picks the groups to search. A null AClass means the currently active class.
 		/// </summary>
-		public TClassFinder([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))] Elrevia.Delphi.h AClass = null, bool AIncludeActiveGroups = false) 
+		public TClassFinder([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass = null, bool AIncludeActiveGroups = false) 
 			{
 			FGroups = new TList();
 			// The lock is held over both passes so the group list cannot change between them. The
@@ -97,10 +97,10 @@ namespace Elrevia.Vcl
 		/// Returns the first match in FGroups order. An earlier group shadows a class of the same
 		/// name in a later one. Returns null when no group knows the name.
 		/// </summary>
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public Elrevia.Delphi.h GetClass([System.Runtime.InteropServices.In] string AClassName)
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference GetClass([System.Runtime.InteropServices.In] string AClassName)
 			{
-			Elrevia.Delphi.h Result;
+			Elrevia.Delphi.ClassReference Result;
 			Result = null;
 			// Locks the shared registry even though FGroups belongs to this finder, because each
 			// group's own lookup reads registry state.
@@ -115,7 +115,7 @@ namespace Elrevia.Vcl
 					Result = LGroup.GetClass(AClassName); 
 					if (Result != null) 
 						{
-						Elrevia.Delphi.Units.System.azm = null;
+						Elrevia.Delphi.Units.System.ExceptObject = null;
 						// The early return still passes through the finally block, so the lock is
 						// released on a hit as well.
 						return Result;
@@ -152,29 +152,29 @@ namespace Elrevia.Vcl
 				}
 			}
 		public void  Free() {Elrevia.Delphi.TObjectHelper.Free((System.Object)this);}
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public Elrevia.Delphi.h ClassType() 
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType() 
 			{return Elrevia.Delphi.TObjectHelper.ClassType(this);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.String ClassName(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassName(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(MetaClass Self, [System.Runtime.InteropServices.In] System.String Name)
 				{return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public static Elrevia.Delphi.h ClassParent(MetaClass Self)
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassParent(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Type ClassInfo(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
-		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.h AClass)
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 				{return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self,AClass);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [System.Runtime.InteropServices.In] System.String AName)
 				{return Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 				{return Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode);}
 				public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
@@ -202,7 +202,7 @@ namespace Elrevia.Vcl
 		{
 		[System.CLSCompliantAttribute(false)]
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class  MetaClass  : Elrevia.Delphi.h 
+		public class  MetaClass  : Elrevia.Delphi.ClassReference 
 			{
 			public static MetaClass Instance = new MetaClass();
 			public MetaClass()
@@ -272,11 +272,11 @@ namespace Elrevia.Vcl
 				{
 				// Root is positions 1 to p - 1. In the example that is the 5 characters "Form1". A
 				// leading dot gives a count of 0.
-				FRootName = Elrevia.Delphi.Units.System.baw(FName,1,p - 1);
+				FRootName = Elrevia.Delphi.Units.System.DynStringSetCopy(FName,1,p - 1);
 				// Starting at p + 1 skips the dot itself. The count is int.MaxValue, so the name
 				// runs from there on: "Button1" in the example. Only the first dot splits, so
 				// "A.B.C" gives root "A" and name "B.C".
-				FName = Elrevia.Delphi.Units.System.baw(FName,p + 1,2147483647);
+				FName = Elrevia.Delphi.Units.System.DynStringSetCopy(FName,p + 1,2147483647);
 				Result = true;
 				}
 			return Result;
@@ -290,29 +290,29 @@ namespace Elrevia.Vcl
 			Elrevia.Vcl.Units.TypInfo.SetObjectProp(FInstance,FPropInfo,Reference,true);
 			}
 		public void  Free() {Elrevia.Delphi.TObjectHelper.Free((System.Object)this);}
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public Elrevia.Delphi.h ClassType() 
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType() 
 			{return Elrevia.Delphi.TObjectHelper.ClassType(this);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.String ClassName(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassName(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(MetaClass Self, [System.Runtime.InteropServices.In] System.String Name)
 				{return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public static Elrevia.Delphi.h ClassParent(MetaClass Self)
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassParent(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Type ClassInfo(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
-		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.h AClass)
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 				{return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self,AClass);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [System.Runtime.InteropServices.In] System.String AName)
 				{return Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 				{return Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode);}
 				public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl
 		/// Properties report their declared type and events their handler type. Any other member is
 		/// rejected by PropertyNotRightType.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static System.Type TypeInfo(System.Reflection.MemberInfo Self)
 			{
 			System.Type Result;
@@ -369,13 +369,13 @@ namespace Elrevia.Vcl
 			Result = Elrevia.Vcl.Units.TypInfo.FindUniqueType(Result,Self);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static Elrevia.Vcl.TTypeKind TypeKind(System.Reflection.MemberInfo Self)
 			{
 			Elrevia.Vcl.TTypeKind Result = Elrevia.Vcl.TTypeInfoHelper.TypeKind(TypeInfo(Self));
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static TTypeData TypeData(System.Reflection.MemberInfo Self)
 			{
 			Elrevia.Vcl.TTypeData Result = Elrevia.Vcl.TTypeInfoHelper.TypeData(TypeInfo(Self));
@@ -384,7 +384,7 @@ namespace Elrevia.Vcl
 		/// <summary>
 		/// Same as TypeInfo. Both names are kept for callers that use either one.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static System.Type PropType(System.Reflection.MemberInfo Self)
 			{
 			System.Type Result;
@@ -395,28 +395,28 @@ namespace Elrevia.Vcl
 		/// Getters act on the wrapped FInstance. A wrapped object that is not a MemberInfo arrives
 		/// as null.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public System.Type GetPropType()
 			{
 			System.Type Result = null;
 			Result = PropType(FInstance as System.Reflection.MemberInfo);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public TTypeData GetTypeData()
 			{
 			TTypeData Result = null;
 			Result = TypeData(FInstance as System.Reflection.MemberInfo);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public Elrevia.Vcl.TTypeKind GetTypeKind()
 			{
 			Elrevia.Vcl.TTypeKind Result = default(Elrevia.Vcl.TTypeKind);
 			Result = TypeKind(FInstance as System.Reflection.MemberInfo);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public System.Type GetTypeInfo()
 			{
 			System.Type Result = null;
@@ -497,7 +497,7 @@ namespace Elrevia.Vcl
 		{
 		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		[System.CLSCompliantAttribute(false)]
-		public class  MetaClass  : Elrevia.Delphi.h 
+		public class  MetaClass  : Elrevia.Delphi.ClassReference 
 			{
 			public static MetaClass Instance = new MetaClass();
 			public MetaClass()
@@ -531,39 +531,39 @@ namespace Elrevia.Vcl
 		/// Builds, but does not throw, an error of the class Self stands for with a formatted
 		/// message.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Exception CreateFmt(MetaClass Self, [System.Runtime.InteropServices.In] System.String Msg, [System.Runtime.InteropServices.In] params System.Object[] Args)
 			{return ExceptionHelper.CreateFmt(Self,Msg,Args);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Exception CreateHelp(MetaClass Self, [System.Runtime.InteropServices.In] System.String Msg, int AHelpContext)
 			{return ExceptionHelper.CreateHelp(Self,Msg,AHelpContext);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Exception CreateFmtHelp(MetaClass Self, [System.Runtime.InteropServices.In] System.String Msg, [System.Runtime.InteropServices.In] System.Object[] Args, int AHelpContext)
 			{return ExceptionHelper.CreateFmtHelp(Self,Msg,Args,AHelpContext);}
 		public void  Free() {Elrevia.Delphi.TObjectHelper.Free((System.Object)this);}
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public Elrevia.Delphi.h ClassType() 
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public Elrevia.Delphi.ClassReference ClassType() 
 			{return Elrevia.Delphi.TObjectHelper.ClassType(this);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.String ClassName(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassName(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static bool ClassNameIs(MetaClass Self, [System.Runtime.InteropServices.In] System.String Name)
 				{return Elrevia.Delphi.TObjectHelper.ClassNameIs(Self,Name);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
-		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.h))]
-		public static Elrevia.Delphi.h ClassParent(MetaClass Self)
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
+		[return: Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))]
+		public static Elrevia.Delphi.ClassReference ClassParent(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassParent(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Type ClassInfo(MetaClass Self)
 				{return Elrevia.Delphi.TObjectHelper.ClassInfo(Self);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
-		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.h AClass)
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
+		public static bool InheritsFrom(MetaClass Self, Elrevia.Delphi.ClassReference AClass)
 				{return Elrevia.Delphi.TObjectHelper.InheritsFrom(Self,AClass);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.Reflection.MemberInfo MethodAddress(MetaClass Self, [System.Runtime.InteropServices.In] System.String AName)
 				{return Elrevia.Delphi.TObjectHelper.MethodAddress(Self,AName);}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkClassFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkClassProcedure)]
 		public static System.String MethodName(MetaClass Self, System.Reflection.MemberInfo ACode)
 				{return Elrevia.Delphi.TObjectHelper.MethodName(Self,ACode);}
 				public System.Object FieldAddress([System.Runtime.InteropServices.In] System.String AName)
@@ -597,20 +597,20 @@ namespace Elrevia.Vcl
 		/// <summary>
 		/// The name comes from TypeToName and need not match Type.Name.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static System.String DelphiTypeName(System.Type Self)
 			{
 			System.String Result;
 			Result = Elrevia.Vcl.Units.TypInfo.TypeToName(Self); 
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static Elrevia.Vcl.TTypeKind TypeKind(System.Type Self)
 			{
 			Elrevia.Vcl.TTypeKind Result = Elrevia.Vcl.Units.TypInfo.KindOf(Self);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static Elrevia.Vcl.TTypeData TypeData(System.Type Self)
 			{
 			Elrevia.Vcl.TTypeData Result = null;
@@ -628,7 +628,7 @@ namespace Elrevia.Vcl
 		/// <summary>
 		/// Same as TypeKind. Both names are kept for callers that use either one.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkFunction)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkFunction)]
 		public static Elrevia.Vcl.TTypeKind Kind(System.Type Self)
 			{
 			Elrevia.Vcl.TTypeKind Result;
@@ -639,28 +639,28 @@ namespace Elrevia.Vcl
 		/// Getters act on the wrapped FInstance. A wrapped object that is not a Type arrives as
 		/// null.
 		/// </summary>
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public Elrevia.Vcl.TTypeKind GetKind()
 			{
 			Elrevia.Vcl.TTypeKind Result = default(Elrevia.Vcl.TTypeKind);
 			Result = Kind(FInstance as System.Type);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public Elrevia.Vcl.TTypeData GetTypeData()
 			{
 			Elrevia.Vcl.TTypeData Result = null;
 			Result = TypeData(FInstance as System.Type);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public Elrevia.Vcl.TTypeKind GetTypeKind()
 			{
 			Elrevia.Vcl.TTypeKind Result = default(Elrevia.Vcl.TTypeKind);
 			Result = TypeKind(FInstance as System.Type);
 			return Result;
 			}
-		[Elrevia.Delphi.TMethodAttribute(TMethodKind.mkPropertyGetter)]
+		[Elrevia.Delphi.TMethodAttribute(Elrevia.Delphi.TMethodKinds.mkPropertyGetter)]
 		public string GetDelphiTypeName()
 			{
 			string Result = null;
@@ -670,330 +670,6 @@ namespace Elrevia.Vcl
 		} // end of type declaration
 	
 }  // end of namespace Elrevia.Vcl
-
-
-namespace Elrevia.Delphi
-{
-	
-	/// <summary>
-	/// Byte-based string value. Data is shared, not copied, by the byte[] constructor and
-	/// conversions, so changing the array changes every value that holds it.
-	/// </summary>
-	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-	public struct AnsiString : System.IFormattable, System.IComparable, System.IConvertible
-		{
-		public byte[] Data;
-		public AnsiString(byte[] AData) {Data = AData;}
-		public override string ToString()
-			{
-			string Result;
-			Result = (string)(Elrevia.Delphi.Units.System.bbh(Data)); 
-			return Result;
-			}
-		[System.Runtime.CompilerServices.IndexerName("Chars")]
-		public Elrevia.Delphi.AnsiChar this[int At] { get {
-			Elrevia.Delphi.AnsiChar Result = default(Elrevia.Delphi.AnsiChar);
-			Result = (Elrevia.Delphi.AnsiChar)Data[At - 1]; 
-			return Result;} set {
-			// Data is passed by ref so the call can swap in a new array. Other values that held
-			// the old array then keep the old bytes.
-			Elrevia.Delphi.Units.System.bay(ref Data,At,value);} }
-		public int Length() 
-			{
-			int Result = 0;
-			Result = (int)(Elrevia.Delphi.Units.System.bak(Data)); 
-			return Result;
-			}
-		public static Elrevia.Delphi.AnsiString operator + ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			Elrevia.Delphi.AnsiString Result = default(Elrevia.Delphi.AnsiString);
-			// The result gets a new array from the call, so neither operand's Data is written
-			// here.
-			Result.Data = (byte[])(Elrevia.Delphi.Units.System.bau(Left.Data,Right.Data));
-			return Result;
-			}
-		public static bool operator == ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			bool Result = false;
-			// All six comparisons use the sign of the same compare result. The casts go through
-			// the byte[] conversion below, which hands over Data.
-			Result = (bool)(Elrevia.Delphi.Units.System.baq((byte[])Left,(byte[])Right) == 0);
-			return Result;
-			}
-		public static bool operator != ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			bool Result = false;
-			Result = (bool)(Elrevia.Delphi.Units.System.baq((byte[])Left,(byte[])Right) != 0);
-			return Result;
-			}
-		public static bool operator < ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			bool Result = false;
-			Result = (bool)(Elrevia.Delphi.Units.System.baq((byte[])Left,(byte[])Right) < 0);
-			return Result;
-			}
-		public static bool operator <= ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			bool Result = false;
-			Result = (bool)(Elrevia.Delphi.Units.System.baq((byte[])Left,(byte[])Right) <= 0);
-			return Result;
-			}
-		public static bool operator > ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			bool Result = false;
-			Result = (bool)(Elrevia.Delphi.Units.System.baq((byte[])Left,(byte[])Right) > 0);
-			return Result;
-			}
-		public static bool operator >= ([System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Left, [System.Runtime.InteropServices.In] Elrevia.Delphi.AnsiString Right) 
-			{
-			bool Result = false;
-			Result = (bool)(Elrevia.Delphi.Units.System.baq((byte[])Left,(byte[])Right) >= 0);
-			return Result;
-			}
-		/// <summary>
-		/// Conversion from text into bytes happens here.
-		/// </summary>
-		public static implicit operator Elrevia.Delphi.AnsiString(string Value)
-			{
-			Elrevia.Delphi.AnsiString Result = default(Elrevia.Delphi.AnsiString);
-			Result.Data = (byte[])(Elrevia.Delphi.Units.System.bbg(Value));
-			return Result;}
-				public static implicit operator Elrevia.Delphi.AnsiString(char Value)
-			{
-			Elrevia.Delphi.AnsiString Result = default(Elrevia.Delphi.AnsiString);
-			Result.Data = (byte[])(Elrevia.Delphi.Units.System.bbd(Value));
-			return Result;}
-				public static implicit operator Elrevia.Delphi.AnsiString(Elrevia.Delphi.AnsiChar Value)
-			{
-			Elrevia.Delphi.AnsiString Result = default(Elrevia.Delphi.AnsiString);
-			Result.Data = (byte[])(Elrevia.Delphi.Units.System.bbb(Value));
-			return Result;}
-				/// <summary>
-				/// Wraps the array itself, null included. No copy is made.
-				/// </summary>
-				public static implicit operator Elrevia.Delphi.AnsiString(byte[] Value)
-			{
-			Elrevia.Delphi.AnsiString Result = default(Elrevia.Delphi.AnsiString);
-			Result.Data = (byte[])(Value);
-			return Result;}
-				public static implicit operator string(Elrevia.Delphi.AnsiString Value)
-			{
-			string Result = null;
-			Result = (string)(Elrevia.Delphi.Units.System.bbh(Value.Data));
-			return Result;}
-				/// <summary>
-				/// Returns the internal array itself, so a caller can change this value's content
-				/// through it.
-				/// </summary>
-				public static implicit operator byte[](Elrevia.Delphi.AnsiString Value)
-			{
-			byte[] Result = null;
-			Result = (byte[])(Value.Data);
-			return Result;}
-		/// <summary>
-		/// With a null format this is the plain text. Otherwise the text is passed to string.Format
-		/// as argument {0}. Example: format "[{0}]" with text "ab" gives "[ab]".
-		/// </summary>
-		public string ToString(string AFormat, System.IFormatProvider AProvider)
-			{
-			string Result;
-			Result = ToString(); 
-			if (AFormat != null) 
-				{
-				Result = string.Format(AProvider, AFormat, Result);
-				}
-			return Result;
-			}
-		/// <summary>
-		/// Only another AnsiString can be compared. Anything else, null included, goes to
-		/// InvalidCastError.
-		/// </summary>
-		public int CompareTo(object AValue)
-			{
-			int Result;
-			if (AValue is Elrevia.Delphi.AnsiString) 
-				{
-				Result = (int)(Elrevia.Delphi.Units.System.baq(Data,((Elrevia.Delphi.AnsiString)AValue).Data)); 
-				}
-			else 
-				{
-				Elrevia.Delphi.Units.System.InvalidCastError(Elrevia.Delphi.Units.System.azn(typeof(Elrevia.Delphi.Units.System),"Elrevia.Delphi.System:SInvalidCastString"));
-				// Reached only if InvalidCastError returns.
-				Result = 0;
-				}
-			return Result;
-			}
-		/// <summary>
-		/// Reports Object so that Convert does not treat the value as a built-in string type.
-		/// </summary>
-		public System.TypeCode GetTypeCode()
-			{
-			System.TypeCode Result = default(System.TypeCode);
-			Result = System.TypeCode.Object; 
-			return Result;
-			}
-		/// <summary>
-		/// Every numeric, date and boolean conversion parses the text from ToString(AProvider) with
-		/// Convert's default culture. Text that does not parse, or a number out of range, throws
-		/// from Convert.
-		/// </summary>
-		public short ToInt16(System.IFormatProvider AProvider)
-			{
-			short Result;
-			Result = System.Convert.ToInt16(ToString(AProvider)); 
-			return Result;
-			}
-		public int ToInt32(System.IFormatProvider AProvider)
-			{
-			int Result;
-			Result = System.Convert.ToInt32(ToString(AProvider)); 
-			return Result;
-			}
-		public float ToSingle(System.IFormatProvider AProvider)
-			{
-			float Result;
-			Result = System.Convert.ToSingle(ToString(AProvider)); 
-			return Result;
-			}
-		public double ToDouble(System.IFormatProvider AProvider)
-			{
-			double Result;
-			Result = System.Convert.ToDouble(ToString(AProvider)); 
-			return Result;
-			}
-		public System.DateTime ToDateTime(System.IFormatProvider AProvider)
-			{
-			System.DateTime Result;
-			Result = System.Convert.ToDateTime(ToString(AProvider)); 
-			return Result;
-			}
-		public bool ToBoolean(System.IFormatProvider AProvider)
-			{
-			bool Result;
-			Result = System.Convert.ToBoolean(ToString(AProvider)); 
-			return Result;
-			}
-		public decimal ToDecimal(System.IFormatProvider AProvider)
-			{
-			decimal Result;
-			Result = System.Convert.ToDecimal(ToString(AProvider)); 
-			return Result;
-			}
-		public sbyte ToSByte(System.IFormatProvider AProvider)
-			{
-			sbyte Result;
-			Result = System.Convert.ToSByte(ToString(AProvider)); 
-			return Result;
-			}
-		public byte ToByte(System.IFormatProvider AProvider)
-			{
-			byte Result;
-			Result = System.Convert.ToByte(ToString(AProvider)); 
-			return Result;
-			}
-		public ushort ToUInt16(System.IFormatProvider AProvider)
-			{
-			ushort Result;
-			Result = System.Convert.ToUInt16(ToString(AProvider)); 
-			return Result;
-			}
-		public uint ToUInt32(System.IFormatProvider AProvider)
-			{
-			uint Result;
-			Result = System.Convert.ToUInt32(ToString(AProvider)); 
-			return Result;
-			}
-		public long ToInt64(System.IFormatProvider AProvider)
-			{
-			long Result;
-			Result = System.Convert.ToInt64(ToString(AProvider)); 
-			return Result;
-			}
-		public ulong ToUInt64(System.IFormatProvider AProvider)
-			{
-			ulong Result;
-			Result = System.Convert.ToUInt64(ToString(AProvider)); 
-			return Result;
-			}
-		/// <summary>
-		/// string.ToString(IFormatProvider) returns the same text, so the provider has no effect
-		/// here.
-		/// </summary>
-		public string ToString(System.IFormatProvider AProvider)
-			{
-			string Result;
-			Result = (string)(this.ToString().ToString(AProvider)); 
-			return Result;
-			}
-		public char ToChar(System.IFormatProvider AProvider)
-			{
-			char Result;
-			Result = System.Convert.ToChar(ToString(AProvider)); 
-			return Result;
-			}
-		public object ToType(System.Type AType, System.IFormatProvider AProvider)
-			{
-			object Result;
-			// Hands the text to ChangeType, so the rules are the same as converting a plain string
-			// to AType.
-			Result = (object)(System.Convert.ChangeType((object)ToString(AProvider), AType, AProvider)); 
-			return Result;
-			}
-		static AnsiString()
-			{
-			// Runs the System unit's static setup before this struct's members are used.
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			}
-		} // end of type declaration
-	
-}  // end of namespace Elrevia.Delphi
-
-
-namespace Elrevia.Delphi
-{
-	
-	/// <summary>
-	/// Byte-based short string value. Both conversions share the array, with no copy.
-	/// </summary>
-	[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Auto)]
-	public struct ShortString : System.IFormattable
-		{
-		public byte[] Data;
-		public ShortString(byte[] Value) {Data = Value;}
-		/// <summary>
-		/// Null is kept as null. The bytes are not checked here.
-		/// </summary>
-		public static implicit operator Elrevia.Delphi.ShortString(byte[] Value)
-			{
-			Elrevia.Delphi.ShortString Result = default(Elrevia.Delphi.ShortString);
-			Elrevia.Delphi.ShortString LValue;
-			LValue.Data = Value;
-			Result = LValue;
-			return Result;}
-				public static implicit operator byte[](Elrevia.Delphi.ShortString Value)
-			{
-			byte[] Result = null;
-			Result = (byte[])(Value.Data);
-			return Result;}
-		public override string ToString()
-			{
-			string Result;
-			Result = (string)(Elrevia.Delphi.Units.System.bbf(Data)); 
-			return Result;
-			}
-		/// <summary>
-		/// Formatting is done entirely by the call, with both the format and the provider passed
-		/// through.
-		/// </summary>
-		public string ToString(string AFormat, System.IFormatProvider AProvider)
-			{
-			string Result;
-			Result = (string)(Elrevia.Delphi.Units.System.bbk(Data,AFormat,AProvider)); 
-			return Result;
-			}
-		} // end of type declaration
-	
-}  // end of namespace Elrevia.Delphi
 
 
 namespace Elrevia.Vcl
@@ -1014,59 +690,3 @@ namespace Elrevia.Vcl
 		} // end of type declaration
 	
 }  // end of namespace Elrevia.Vcl
-
-
-namespace Elrevia.Delphi
-{
-	/// <summary>
-	/// Marks a struct with the fixed size of its short string. Size is a byte, so only 0 to 255 can
-	/// be stated.
-	/// </summary>
-	[System.AttributeUsage(System.AttributeTargets.Struct)]
-	[Elrevia.Delphi.TUnitName("Elrevia.Delphi.System")]
-	public class TShortStringAttribute : System.Attribute
-		{
-		[System.CLSCompliantAttribute(false)]
-		[System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class  MetaClass  : Elrevia.Delphi.h 
-			{
-			public static MetaClass Instance = new MetaClass();
-			public MetaClass()
-				{
-			FInstanceTypeHandle = typeof(TShortStringAttribute).TypeHandle;
-				}
-			static MetaClass()
-				{
-				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TShortStringAttribute).TypeHandle);
-				}
-			/// <summary>
-			/// Factory that builds the attribute through the metaclass with the given size.
-			/// </summary>
-			public virtual System.Object __n44d8890f883820620ec58307(byte Size)
- 				{
-				System.Object Result;
-				Result = (System.Object)new TShortStringAttribute(Size); 
-				return Result;
-				}
- 			}
-		private byte FSize;
-		public TShortStringAttribute(byte Size) 
-			{
-			FSize = Size;
-			}
-		/// <summary>
-		/// Hidden from designers. It is read-only and set only by the constructor.
-		/// </summary>
-		[System.ComponentModel.Browsable(false)]
-		public byte Size { get { byte result; 
-			{
-			result = FSize;
-			return result;
-			}} }
-		static TShortStringAttribute()
-			{
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			}
-		} // end of type declaration
-	
-}  // end of namespace Elrevia.Delphi

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using System.Reflection;
 using System.Threading;
 using System.Collections;
@@ -24,6 +23,9 @@ public sealed class System {
   [TResourceKeyString]
   public const string SMethodInvokeError = "Elrevia.Delphi.System:SMethodInvokeError";
   public static Encoding AnsiEncoding;
+  // Text.Mode values: reads need Mode equal to fmInput, writes need the fmOutput bit.
+  public const ushort fmInput = 1;
+  public const ushort fmOutput = 2;
   [TResourceKeyString]
   public const string SCurrencyOutOfRangeError = "Elrevia.Delphi.System:SCurrencyOutOfRangeError";
   [TResourceKeyString]
@@ -149,9 +151,9 @@ public sealed class System {
     throw new OverflowException(ACaption);
   }
 
-  public static object ExceptObject() {
-    object Result = CurrentException;
-    return Result;
+  public static object ExceptObject {
+    get { return CurrentException; }
+    set { CurrentException = value; }
   }
 
   public static Thread MainThread() {
@@ -161,6 +163,15 @@ public sealed class System {
 
   public static long Trunc(double AValue) {
     long Result = Convert.ToInt64(Int(AValue));
+    return Result;
+  }
+
+  /// <summary>
+  /// Rounds to the nearest whole number with halves to even; NaN or a value outside the long range
+  /// throws OverflowException.
+  /// </summary>
+  public static long azo(double AValue) {
+    long Result = checked((long) Math.Round(AValue));
     return Result;
   }
 
@@ -774,10 +785,10 @@ public sealed class System {
     MetaTypeMap = NewTable;
   }
 
-  public static TClass ClassTypeInfo(RuntimeTypeHandle ATypeHandle) {
-    TClass Result;
+  public static ClassReference ClassTypeInfo(RuntimeTypeHandle ATypeHandle) {
+    ClassReference Result;
     InitMetaTypeMap();
-    Result = MetaTypeMap[ATypeHandle] as TClass;
+    Result = MetaTypeMap[ATypeHandle] as ClassReference;
     if (Result == null) {
       type LTypeInfo;
       type LType = type.GetTypeFromHandle(ATypeHandle);
@@ -786,31 +797,31 @@ public sealed class System {
       LTypeInfo = LType;
       // A type that is not itself a TClass is looked up through its nested "@Meta" type, whose
       // static "@Instance" field holds the metaclass.
-      if (!LTypeInfo.IsSubclassOf(typeof(TClass))) {
+      if (!LTypeInfo.IsSubclassOf(typeof(ClassReference))) {
         LTypeInfo = LTypeInfo.GetNestedType("@Meta" + LTypeInfo.Name, BindingFlags.NonPublic | BindingFlags.Public);
       }
       if (LTypeInfo != null) {
         FieldInfo field = LTypeInfo.GetField("@Instance");
-        Result = field.GetValue(null) as TClass;
+        Result = field.GetValue(null) as ClassReference;
       }
       else {
         // Without its own meta type, a class gets an instance of its parent's metaclass type
         // rebound to this handle, so overrides from the parent metaclass still apply.
         LTypeInfo = LType.BaseType;
         if (LTypeInfo != null) {
-          TClass LParentClass = ClassTypeInfo(LTypeInfo.TypeHandle);
+          ClassReference LParentClass = ClassTypeInfo(LTypeInfo.TypeHandle);
           // get the previous info type
           LTypeInfo = LParentClass.GetType();
-          if (LTypeInfo.IsSubclassOf(typeof(TClass))) {
+          if (LTypeInfo.IsSubclassOf(typeof(ClassReference))) {
             ConstructorInfo Ci = LTypeInfo.GetConstructor(Type.EmptyTypes);
             if (Ci != null) {
-              Result = Ci.Invoke(null) as TClass;
+              Result = Ci.Invoke(null) as ClassReference;
               Result.SetInstanceType(ATypeHandle);
             }
           }
         }
         if (Result == null) {
-          Result = new TClass(ATypeHandle);
+          Result = new ClassReference(ATypeHandle);
         }
       }
       // The result is cached by handle, and because the parent call above recurses, each ancestor
@@ -820,13 +831,13 @@ public sealed class System {
     return Result;
   }
 
-  public static TClass ClassTypeInfo(object Obj) {
-    TClass Result;
+  public static ClassReference ClassTypeInfo(object Obj) {
+    ClassReference Result;
     if (Obj == null) {
       Result = null;
     }
-    else if (Obj is TClass) {
-      Result = Obj as TClass;
+    else if (Obj is ClassReference) {
+      Result = Obj as ClassReference;
     }
     else {
       Result = ClassTypeInfo(type.GetTypeHandle(Obj));
@@ -876,6 +887,12 @@ public sealed class System {
   public static object RangeError()
   {
     object Result = new ERangeError(LoadResString(typeof(System), SRangeError));
+    return Result;
+  }
+
+  public static ERangeError CreateRangeError()
+  {
+    ERangeError Result = (ERangeError) RangeError();
     return Result;
   }
 

@@ -2,7 +2,6 @@ using System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Elrevia.Delphi;
-using Elrevia.Vcl.Design;
 using Elrevia.Delphi.Units;
 using ControlsForm.Units;
 using LangUtil.Units;

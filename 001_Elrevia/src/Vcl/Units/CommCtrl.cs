@@ -36,12 +36,12 @@ namespace Elrevia.Vcl.Units
 				// A non-CLS exception arrives wrapped, so it is unwrapped here to keep the stored
 				// value the same as the object that was originally thrown.
 				object _TMP3 = e is RuntimeWrappedException ? ((RuntimeWrappedException) e).WrappedException : e;
-				// The exception is published in the shared exceptionmanaged slot only while the
+				// The exception is published in the shared ExceptObject slot only while the
 				// failure value is built, then cleared. No exception ever leaves this method;
 				// callers see only a false result.
-				Elrevia.Delphi.Units.System.exceptionmanaged = _TMP3;
+				Elrevia.Delphi.Units.System.ExceptObject = _TMP3;
 				LongBool _TMP4 = (LongBool) 0;
-				Elrevia.Delphi.Units.System.exceptionmanaged = null;
+				Elrevia.Delphi.Units.System.ExceptObject = null;
 				return _TMP4;
 			}
 		}

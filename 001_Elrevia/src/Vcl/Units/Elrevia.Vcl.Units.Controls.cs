@@ -770,7 +770,7 @@ namespace Elrevia.Vcl.Units
           Control.DoStartDrag(ref DragObject);
           if (DragControl == null)
           {
-            Elrevia.Delphi.Units.System.azm = null;
+            Elrevia.Delphi.Units.System.ExceptObject = null;
             return;
           }
           if (DragObject == null)
@@ -784,7 +784,7 @@ namespace Elrevia.Vcl.Units
           Control.DoStartDock(ref DragObject);
           if (DragControl == null)
           {
-            Elrevia.Delphi.Units.System.azm = null;
+            Elrevia.Delphi.Units.System.ExceptObject = null;
             return;
           }
           if (DragObject == null)
@@ -823,7 +823,7 @@ namespace Elrevia.Vcl.Units
       catch (System.Exception E)
       {
         object exception_value = E is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-        Elrevia.Delphi.Units.System.azm = exception_value;
+        Elrevia.Delphi.Units.System.ExceptObject = exception_value;
 
         DragControl = null;
         throw;
@@ -1071,7 +1071,7 @@ namespace Elrevia.Vcl.Units
               try
               {
                 DrawControl.FreeHandle();
-                Elrevia.Delphi.Units.System.azm = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
                 return;
               }
               finally

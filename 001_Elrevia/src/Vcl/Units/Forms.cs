@@ -203,7 +203,7 @@ Windows.EnumThreadWindows(Windows.GetCurrentThreadId(), EnumFunc, 0);
 Result = TaskWindowList;
 } catch (global::System.Exception e) {
 exceptionMessage = e is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)e).WrappedException : e;
-global::Elrevia.Delphi.Units.System.azm = exceptionMessage;
+global::Elrevia.Delphi.Units.System.ExceptObject = exceptionMessage;
 // On failure, windows disabled so far are re-enabled before rethrowing, so a partial pass never
 // leaves the application locked.
 EnableTaskWindows(TaskWindowList);
@@ -392,7 +392,7 @@ return Result;
 }
 public static bool IsAccel(ushort VK, [global::System.Runtime.InteropServices.In] string Str) {
 bool Result;
-Result = SysUtils.CompareText(global::Elrevia.Delphi.Units.System.bbe((char)VK), Menus.GetHotkey(Str)) == 0;
+Result = SysUtils.CompareText(global::Elrevia.Delphi.Units.System.UCharToStr((char)VK), Menus.GetHotkey(Str)) == 0;
 return Result;
 }
 /// <summary>
@@ -418,7 +418,7 @@ public static TCustomForm ValidParentForm(TControl Control, [global::System.Runt
 TCustomForm Result;
 Result = GetParentForm(Control, TopForm);
 if (Result == null) {
-throw EInvalidOperation.CreateFmt(EInvalidOperation.kx.apg, global::Elrevia.Delphi.Units.System.azn(typeof(Consts), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Control.Name });
+throw EInvalidOperation.CreateFmt(EInvalidOperation.kx.apg, global::Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Control.Name });
 }
 return Result;
 }
@@ -476,7 +476,7 @@ internal static string GetHint(TControl Control) {
 string Result;
 if (Control != null) {
 do {
-if (global::Elrevia.Delphi.Units.System.bar(Control.Hint, "") == 0) {
+if (global::Elrevia.Delphi.Units.System.DynStringCmp(Control.Hint, "") == 0) {
 Control = Control.Parent;
 } else {
 Result = Control.Hint;
@@ -507,9 +507,9 @@ try {
 Application.HintTimerExpired();
 } catch (global::System.Exception E) {
 Exception = E is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-global::Elrevia.Delphi.Units.System.azm = Exception;
+global::Elrevia.Delphi.Units.System.ExceptObject = Exception;
 Application.HandleException(Application);
-global::Elrevia.Delphi.Units.System.azm = null;
+global::Elrevia.Delphi.Units.System.ExceptObject = null;
 }
 }
 }
@@ -619,9 +619,9 @@ IdleTimerHandle = 0;
 Application.DoActionIdle();
 } catch (global::System.Exception E) {
 Exception = E is global::System.Runtime.CompilerServices.RuntimeWrappedException ? ((global::System.Runtime.CompilerServices.RuntimeWrappedException)E).WrappedException : E;
-global::Elrevia.Delphi.Units.System.azm = Exception;
+global::Elrevia.Delphi.Units.System.ExceptObject = Exception;
 Application.HandleException(Application);
-global::Elrevia.Delphi.Units.System.azm = null;
+global::Elrevia.Delphi.Units.System.ExceptObject = null;
 }
 }
 }

@@ -45,13 +45,13 @@ namespace Elrevia.Vcl.Units
 
 
         public static bool StartsStr([In()] String ASubText, [In()] String AText) {
-            bool Result = Elrevia.Delphi.Units.System.bar(AText, null) != 0 && AText.StartsWith(ASubText);
+            bool Result = Elrevia.Delphi.Units.System.DynStringCmp(AText, null) != 0 && AText.StartsWith(ASubText);
             return Result;
         }
 
 
         public static bool EndsStr([In()] String ASubText, [In()] String AText) {
-            bool Result = Elrevia.Delphi.Units.System.bar(AText, null) != 0 && AText.EndsWith(ASubText);
+            bool Result = Elrevia.Delphi.Units.System.DynStringCmp(AText, null) != 0 && AText.EndsWith(ASubText);
             return Result;
         }
 
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static int PosEx([In()] String SubStr, [In()] String S, [DefaultParameterValue(1)] int Offset) {
             int Result = 0;
-            if (Offset > 0 && Elrevia.Delphi.Units.System.bar(S, null) != 0 && Offset <= (S?.Length ?? 0)) {
+            if (Offset > 0 && Elrevia.Delphi.Units.System.DynStringCmp(S, null) != 0 && Offset <= (S?.Length ?? 0)) {
                 Result = S.IndexOf(SubStr, Offset - 1) + 1;
             }
             return Result;
@@ -107,8 +107,8 @@ namespace Elrevia.Vcl.Units
             int L;
             int Last;
             String Result = "";
-            if (Elrevia.Delphi.Units.System.bar(AText, "") != 0) {
-                Result = Elrevia.Delphi.Units.System.bbe(Elrevia.Delphi.Units.System.UpCase(AText[0]));
+            if (Elrevia.Delphi.Units.System.DynStringCmp(AText, "") != 0) {
+                Result = Elrevia.Delphi.Units.System.UCharToStr(Elrevia.Delphi.Units.System.UpCase(AText[0]));
                 Last = SoundexCode(AText[0]);
                 var _temp1 = 2;
                 L = AText?.Length ?? 0;
@@ -141,7 +141,7 @@ namespace Elrevia.Vcl.Units
                 // Short results are padded with zeros: with ALength 4, "R2" + "0000" is cut to the
                 // first 4 characters, giving "R200".
                 if ((Result?.Length ?? 0) < (uint)ALength) {
-                    Result = Elrevia.Delphi.Units.System.baw(Result + DupeString("0", (int)ALength), 1, (int)ALength);
+                    Result = Elrevia.Delphi.Units.System.DynStringSetCopy(Result + DupeString("0", (int)ALength), 1, (int)ALength);
                 }
             }
             return Result;
@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Units
 
 
         public static bool SoundexSimilar([In()] String AText, [In()] String AOther, [DefaultParameterValue(TSoundexLength.slFourChar)] TSoundexLength ALength) {
-            bool Result = Elrevia.Delphi.Units.System.bar(Soundex(AText, ALength), Soundex(AOther, ALength)) == 0;
+            bool Result = Elrevia.Delphi.Units.System.DynStringCmp(Soundex(AText, ALength), Soundex(AOther, ALength)) == 0;
             return Result;
         }
 
@@ -165,7 +165,7 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         public static char[] CharArrayOf([In()] String AText) {
             char[] Result;
-            if (Elrevia.Delphi.Units.System.bar(AText, null) != 0) {
+            if (Elrevia.Delphi.Units.System.DynStringCmp(AText, null) != 0) {
                 Result = AText.ToCharArray();
             } else {
                 Result = new char[0];

@@ -141,9 +141,9 @@ namespace Elrevia.Vcl.Units
     		{
                 object Ex1 = (E1 is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
             	{
-            		Elrevia.Delphi.Units.System.ExceptionObject = Ex1;
+            		Elrevia.Delphi.Units.System.ExceptObject = Ex1;
             		RESULT = null;
-            		Elrevia.Delphi.Units.System.ExceptionObject = null; 
+            		Elrevia.Delphi.Units.System.ExceptObject = null; 
             	}
             }
             if (RESULT == null)
@@ -302,9 +302,9 @@ namespace Elrevia.Vcl.Units
                 {
                     object Ex1 = (E1 is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
                     {
-                        Elrevia.Delphi.Units.System.ExceptionObject = Ex1;
+                        Elrevia.Delphi.Units.System.ExceptObject = Ex1;
                         RESULT = ATypeInfo;
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Elrevia.Delphi.Units.System.ExceptObject = null;
                     }
                 }
             }
@@ -318,9 +318,9 @@ namespace Elrevia.Vcl.Units
                 {
                     object Ex2 = (E2 is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E2).WrappedException : E2;
                     {
-                        Elrevia.Delphi.Units.System.ExceptionObject = Ex2;
+                        Elrevia.Delphi.Units.System.ExceptObject = Ex2;
                         RESULT = ATypeInfo;
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Elrevia.Delphi.Units.System.ExceptObject = null;
                     }
                 }
             }
@@ -641,7 +641,7 @@ namespace Elrevia.Vcl.Units
             }
             catch (AmbiguousMatchException E1)
     		{
-                Elrevia.Delphi.Units.System.ExceptionObject = E1;
+                Elrevia.Delphi.Units.System.ExceptObject = E1;
                 while (RESULT == null && ATypeInfo != null)
                 {
                     try
@@ -653,28 +653,28 @@ namespace Elrevia.Vcl.Units
                     }
                     catch (AmbiguousMatchException E2)
     				{
-                        Elrevia.Delphi.Units.System.ExceptionObject = E2;
+                        Elrevia.Delphi.Units.System.ExceptObject = E2;
                         // A class that is ambiguous even within its own declarations is skipped,
                         // and the search continues in its base class.
                         ATypeInfo = ATypeInfo.BaseType;
-                        Elrevia.Delphi.Units.System.ExceptionObject = null;
+                        Elrevia.Delphi.Units.System.ExceptObject = null;
                     }
                     catch (Exception E3)
     				{
                         object Ex1 = (E3 is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E3).WrappedException : E3;
     					{
-    						Elrevia.Delphi.Units.System.ExceptionObject = Ex1;
+    						Elrevia.Delphi.Units.System.ExceptObject = Ex1;
     						throw; 
     					}
                     }
                 }
-                Elrevia.Delphi.Units.System.ExceptionObject = null;
+                Elrevia.Delphi.Units.System.ExceptObject = null;
             }
             catch (Exception E4)
     		{
                 object Ex2 = (E4 is System.Runtime.CompilerServices.RuntimeWrappedException) ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E4).WrappedException : E4;
     			{
-    				Elrevia.Delphi.Units.System.ExceptionObject = Ex2;
+    				Elrevia.Delphi.Units.System.ExceptObject = Ex2;
     				throw; 
     			}
             }
@@ -1162,7 +1162,7 @@ namespace Elrevia.Vcl.Units
                 }
                 catch (TargetInvocationException E1)
                 {
-                    Elrevia.Delphi.Units.System.ExceptionObject = E1;
+                    Elrevia.Delphi.Units.System.ExceptObject = E1;
                     // Errors raised by the setter itself are rethrown unwrapped, so callers see
                     // the setter's own exception rather than TargetInvocationException.
                     throw E1.InnerException;
