@@ -31,28 +31,6 @@ namespace Elrevia.Vcl
         MaxValue = (byte) 3,
     }
     /// <summary>
-    /// Flag set over TOwnerDrawStateElement, one bit per element. odComboBoxEdit is 4096 (1
-    /// &lt;&lt; 12), so the set needs the ushort base because it will not fit in a byte.
-    /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TOwnerDrawStateElement))]
-    public enum TOwnerDrawState : ushort
-    {
-        odSelected = 1,
-        odGrayed = 2,
-        odDisabled = 4,
-        odChecked = 8,
-        odFocused = 16,
-        odDefault = 32,
-        odHotLight = 64,
-        odInactive = 128,
-        odNoAccel = 256,
-        odNoFocusRect = 512,
-        odReserved1 = 1024,
-        odReserved2 = 2048,
-        odComboBoxEdit = 4096,
-    }
-
-    /// <summary>
     /// Ordinal form of TParamFlags: ordinal n corresponds to bit 1 &lt;&lt; n. For example pfOut is
     /// ordinal 5 and bit 32.
     /// </summary>
@@ -250,10 +228,10 @@ namespace Elrevia.Vcl
     }
 
     /// <summary>
-    /// Flag set over TScalingFlagsElement. sfDesignSize is 32, so the set uses six bits of the
+    /// Flag set over StoredFormProperty. sfDesignSize is 32, so the set uses six bits of the
     /// byte.
     /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TScalingFlagsElement))]
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.StoredFormProperty))]
     public enum TScalingFlags : byte
     {
         sfLeft = 1,
@@ -317,7 +295,7 @@ namespace Elrevia.Vcl
     /// ssShift, ssAlt and ssCtrl are keyboard modifiers; ssLeft, ssRight and ssMiddle are mouse
     /// buttons; ssDouble marks a double click. All of them share one byte set.
     /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TShiftStateElement))]
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.ShiftState))]
     public enum TShiftState : byte
     {
         ssShift = 1,
@@ -417,7 +395,7 @@ namespace Elrevia.Vcl
     /// Each bit records that the matching TStrings property was set explicitly. sdStrictDelimiter
     /// is 16, bit 4.
     /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TStringsDefinedElement))]
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.StringDelimiterOption))]
     public enum TStringsDefined : byte
     {
         sdDelimiter = 1,
@@ -442,10 +420,10 @@ namespace Elrevia.Vcl
     public delegate void TTBCustomDrawEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TRect ARect, ref bool DefaultDraw);
 
     /// <summary>
-    /// Flag set over TTBCustomDrawFlagsElement, five bits wide, from 1 (tbNoEdges) to 16
+    /// Flag set over ToolBarBorderStyle, five bits wide, from 1 (tbNoEdges) to 16
     /// (tbNoEtchedEffect).
     /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TTBCustomDrawFlagsElement))]
+    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.ToolBarBorderStyle))]
     public enum TTBCustomDrawFlags : byte
     {
         tbNoEdges = 1,
@@ -462,7 +440,7 @@ namespace Elrevia.Vcl
         dsNormal = (byte) 0,
         dsGradient = (byte) 1,
     }
-    [TSetElementType(typeof(Elrevia.Vcl.TTBGradientDrawingOptionsElement)), Serializable(), Flags()]
+    [TSetElementType(typeof(Elrevia.Vcl.GradientDrawOption)), Serializable(), Flags()]
     public enum TTBGradientDrawingOptions : byte
     {
         gdoHotTrack = 1,

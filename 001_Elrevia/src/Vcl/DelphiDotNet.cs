@@ -14,42 +14,6 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl
 {
-    /// <summary>
-    /// Sequential layout with Pack=1 keeps the fields in declaration order with no padding, so the
-    /// struct can be marshalled as one block. CharSet.Auto picks the width of the embedded
-    /// tagLOGFONT font names per platform.
-    /// </summary>
-    [StructLayout(LayoutKind.Sequential, Pack=1, CharSet=CharSet.Auto)]
-    public struct tagNONCLIENTMETRICS
-    {
-        /// <summary>
-        /// Holds the byte size of the whole struct, so it has to be set before the struct is passed
-        /// to native code; a wrong size depends on how the native side checks it.
-        /// </summary>
-        public uint cbSize;
-        public int iBorderWidth;
-        public int iScrollWidth;
-        public int iScrollHeight;
-        public int iCaptionWidth;
-        public int iCaptionHeight;
-        public tagLOGFONT lfCaptionFont;
-        public int iSmCaptionWidth;
-        public int iSmCaptionHeight;
-        public tagLOGFONT lfSmCaptionFont;
-        public int iMenuWidth;
-        public int iMenuHeight;
-        public tagLOGFONT lfMenuFont;
-        public tagLOGFONT lfStatusFont;
-        public tagLOGFONT lfMessageFont;
-        /// <summary>
-        /// Running the Windows unit's class constructor first makes sure that unit's static setup
-        /// exists before this type is used.
-        /// </summary>
-        static tagNONCLIENTMETRICS()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Windows).TypeHandle);
-        }
-    }
     [TUnitName("Elrevia.Vcl.Controls")]
     public class TCMHintInfo : TCMObjectMsg
     {
@@ -97,7 +61,7 @@ namespace Elrevia.Vcl
                 FInstanceTypeHandle = typeof(TCMHintInfo).TypeHandle;
                 // Links this metaclass to the parent message metaclass so class-level lookups can
                 // walk up the hierarchy.
-                FClassParent = TCMObjectMsg.no.arw;
+                FClassParent = TCMObjectMsg.no.Instance;
             }
             static TCMHintInfoClass()
             {
@@ -232,26 +196,6 @@ namespace Elrevia.Vcl
                 object Result = new TaskWindowSearch();
                 return Result;
             }
-        }
-    }
-    /// <summary>
-    /// Marks HHOOK as an alias of uint. Hook handles move as plain 32-bit unsigned values, and this
-    /// type carries only the type identity.
-    /// </summary>
-    [TAlias(typeof(uint))]
-    public class HHOOK : TUniqueTypeModifier
-    {
-        /// <summary>
-        /// Declared with new, so it hides the base member rather than overriding it, and it reports
-        /// uint as the underlying type.
-        /// </summary>
-        public new static Type GetImplType()
-        {
-            Type Result = typeof(uint);
-            return Result;
-        }
-        public HHOOK()
-        {
         }
     }
 }

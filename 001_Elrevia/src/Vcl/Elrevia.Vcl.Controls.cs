@@ -1000,83 +1000,6 @@ namespace Elrevia.Vcl
         #endregion
 
     }
-    [Elrevia.Delphi.TUnitName("Elrevia.Vcl.Messages")]
-    public class TWMMouse : Elrevia.Vcl.TWMPosition
-    {
-        /// <summary>
-        /// Keys reads and writes the raw WParam.
-        /// </summary>
-        [System.ComponentModel.BrowsableAttribute(false)]
-        public int Keys
-        {
-            get
-            {
-                int Result = GetWParam();
-                return Result;
-            }
-            [param: In]
-            set
-            {
-                SetWParam(value);
-            }
-        }
-
-        static TWMMouse()
-        {
-            RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Messages).TypeHandle);
-        }
-
-        public TWMMouse()
-            :
-                base()
-        {
-        }
-
-        /// <summary>
-        /// Wraps an existing message so that its parameters read as mouse fields.
-        /// </summary>
-        public TWMMouse(Elrevia.Vcl.TMessage Message) :
-            base(Message)
-        {
-        }
-
-        #region Nested type: WMMouseFactory
-
-        [CLSCompliantAttribute(false)]
-        [ComVisibleAttribute(false)]
-        public class WMMouseFactory : Elrevia.Vcl.TWMPosition.ml
-        {
-            public static WMMouseFactory WMMousePrototype;
-
-            public WMMouseFactory()
-            {
-                FInstanceTypeHandle = typeof(Elrevia.Vcl.TWMMouse).TypeHandle;
-                FClassParent = Elrevia.Vcl.TWMPosition.ml.aqu;
-            }
-
-            static WMMouseFactory()
-            {
-                WMMousePrototype = new Elrevia.Vcl.TWMMouse.WMMouseFactory();
-                RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TWMMouse).TypeHandle);
-            }
-
-            public virtual System.Object CreateInstance()
-            {
-                System.Object Result = new Elrevia.Vcl.TWMMouse();
-                return Result;
-            }
-
-            public virtual System.Object CreateInstanceFromMessage(Elrevia.Vcl.TMessage Message)
-            {
-                System.Object Result = new Elrevia.Vcl.TWMMouse(Message);
-                return Result;
-            }
-        }
-
-        #endregion
-
-    }
-
     /// <summary>
     /// Data carried by a drag message: a position, the source drag object, the target, and whether
     /// the drag is a docking one.
@@ -1310,7 +1233,7 @@ namespace Elrevia.Vcl
             public CMDragFactory()
             {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.TCMDrag).TypeHandle;
-                FClassParent = Elrevia.Vcl.TCMObjectMsg.no.arw;
+                FClassParent = Elrevia.Vcl.TCMObjectMsg.no.Instance;
             }
 
             static CMDragFactory()

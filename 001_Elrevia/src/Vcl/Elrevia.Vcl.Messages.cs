@@ -12,7 +12,7 @@ namespace Elrevia.Vcl
   {
 
     [ComVisible(false), CLSCompliant(false)]
-    public class M : TClass
+    public class M : ClassReference
     {
       public static TMessageBase.M Instance;
 
@@ -134,19 +134,19 @@ namespace Elrevia.Vcl
       return 0ul;
     }
     public void Free() { TObjectHelper.Free(this); }
-    [return: TAliasType(typeof(TClass))]
-    public TClass ClassType() { return TObjectHelper.ClassType(this); }
+    [return: TAliasType(typeof(ClassReference))]
+    public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
     [TMethod(4u)]
     public static String ClassName(M Self) { return TObjectHelper.ClassName(Self); }
     [TMethod(4u)]
     public static bool ClassNameIs(M Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
     [TMethod(4u)]
-    [return: TAliasType(typeof(TClass))]
-    public static TClass ClassParent(M Self) { return TObjectHelper.ClassParent(Self); }
+    [return: TAliasType(typeof(ClassReference))]
+    public static ClassReference ClassParent(M Self) { return TObjectHelper.ClassParent(Self); }
     [TMethod(4u)]
     public static System.Type ClassInfo(M Self) { return TObjectHelper.ClassInfo(Self); }
     [TMethod(4u)]
-    public static bool InheritsFrom(M Self, TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+    public static bool InheritsFrom(M Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
     [TMethod(4u)]
     public static System.Reflection.MemberInfo MethodAddress(M Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }
     [TMethod(4u)]
@@ -452,7 +452,7 @@ namespace Elrevia.Vcl
   public class TMessageCracker
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class M : TClass
+    public class M : ClassReference
     {
       public static TMessageCracker.M Instance;
 
@@ -774,19 +774,19 @@ namespace Elrevia.Vcl
     [Browsable(false)]
     public TMessage OriginalMessage { get { return FMessage; } }
     public void Free() { TObjectHelper.Free(this); }
-    [return: TAliasType(typeof(TClass))]
-    public TClass ClassType() { return TObjectHelper.ClassType(this); }
+    [return: TAliasType(typeof(ClassReference))]
+    public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
     [TMethod(4u)]
     public static String ClassName(M Self) { return TObjectHelper.ClassName(Self); }
     [TMethod(4u)]
     public static bool ClassNameIs(M Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
     [TMethod(4u)]
-    [return: TAliasType(typeof(TClass))]
-    public static TClass ClassParent(M Self) { return TObjectHelper.ClassParent(Self); }
+    [return: TAliasType(typeof(ClassReference))]
+    public static ClassReference ClassParent(M Self) { return TObjectHelper.ClassParent(Self); }
     [TMethod(4u)]
     public static System.Type ClassInfo(M Self) { return TObjectHelper.ClassInfo(Self); }
     [TMethod(4u)]
-    public static bool InheritsFrom(M Self, TClass AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+    public static bool InheritsFrom(M Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
     [TMethod(4u)]
     public static System.Reflection.MemberInfo MethodAddress(M Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }
     [TMethod(4u)]

@@ -316,24 +316,6 @@ namespace Elrevia.Vcl
 
     #endregion TMonitor = class(TObject)
 
-    #region HMONITOR = Integer
-
-    /// <summary>
-    /// This is a marker type. It tags Int32 values as monitor handles and stores no data.
-    /// </summary>
-    [TAlias(typeof(Int32))]
-    public class HMONITOR : TUniqueTypeModifier
-    {
-        public static System.Type GetImplType()
-        {
-            return typeof(Int32);
-        }
-
-        public HMONITOR() { }
-    }
-
-    #endregion HMONITOR = Integer
-
     #region TEnumMonitorsRec = record
 
     /// <summary>

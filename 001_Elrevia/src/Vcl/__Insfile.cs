@@ -1,74 +1,6 @@
 namespace Elrevia.Vcl;
 
 /// <summary>
-/// COM binding by GUID to the system stream interface; method order must match the native vtable
-/// exactly, so members must not be reordered, inserted or removed.
-/// </summary>
-[System.Runtime.InteropServices.ComImport]
-[System.Runtime.InteropServices.InterfaceType(System.Runtime.InteropServices.ComInterfaceType.InterfaceIsIUnknown)]
-[System.Runtime.InteropServices.Guid("0000000C-0000-0000-C000-000000000046")]
-public interface IStream
-{
-	/// <summary>
-	/// PreserveSig keeps the HRESULT as the return value instead of turning failures into
-	/// exceptions, so callers must check the result themselves. SizeParamIndex = 1 ties the
-	/// marshalled array length to cb, so cb must not exceed pv.Length.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Read([System.Runtime.InteropServices.Out] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] pv, int cb, nint pcbRead);
-	/// <summary>
-	/// Only cb bytes of pv are sent; pcbWritten receives the count actually written, and the
-	/// pointer may be zero when the caller does not need it.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Write([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.LPArray, SizeParamIndex = 1)] byte[] pv, int cb, nint pcbWritten);
-	/// <summary>
-	/// dlibMove is signed, so a negative offset moves backwards from the origin. libNewPosition is
-	/// a raw pointer that receives the resulting 64-bit position.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Seek(long dlibMove, int dwOrigin, nint libNewPosition);
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int SetSize(long libNewSize);
-	/// <summary>
-	/// cbRead and cbWritten are raw pointers to 64-bit counters filled by the callee; they can
-	/// differ when the target accepts fewer bytes than were read.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int CopyTo(Elrevia.Vcl.IStream stm, long cb, nint cbRead, nint cbWritten);
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Commit(int grfCommitFlags);
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Revert();
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int LockRegion(long libOffset, long cb, int dwLockType);
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int UnlockRegion(long libOffset, long cb, int dwLockType);
-	/// <summary>
-	/// The stat structure is filled by the callee; grfStatFlag controls whether a name is returned
-	/// in it.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Stat(out Elrevia.Vcl.tagSTATSTG statstg, int grfStatFlag);
-	/// <summary>
-	/// The returned clone has its own seek pointer over the same underlying data.
-	/// </summary>
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[return: HRESULT]
-	int Clone(out Elrevia.Vcl.IStream stm);
-}
-
-/// <summary>
 /// The GUID lets this interface be found through interface queries; LoadFromStream and SaveToStream
 /// are expected to be symmetric.
 /// </summary>
@@ -105,12 +37,6 @@ public enum NaturalNumber : uint
 	MinValue = 1,
 	MaxValue = 2147483647
 }
-
-/// <summary>
-/// The return sign orders the two items: negative puts lParam1 first, positive puts lParam2 first,
-/// and zero means they are equal.
-/// </summary>
-public delegate int PFNTVCOMPARE(int lParam1, int lParam2, int lParamSort);
 
 /// <summary>
 /// Setting Handled to true stops further processing of the action.
@@ -454,7 +380,7 @@ public delegate bool TCompareTextProc(string AText, string AOther);
 /// </summary>
 [System.Flags]
 [System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vf))]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ComponentStateFlags))]
 public enum TComponentState : ushort
 {
 	csLoading = 0x1,
@@ -473,7 +399,7 @@ public enum TComponentState : ushort
 
 [System.Flags]
 [System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ve))]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ComponentStyle))]
 public enum TComponentStyle : byte
 {
 	csInheritable = 0x1,
@@ -506,7 +432,7 @@ public delegate void TContextPopupEvent(object Sender, Elrevia.Vcl.TPoint MouseP
 /// </summary>
 [System.Flags]
 [System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vh))]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ControlStateFlags))]
 public enum TControlState : ushort
 {
 	csLButtonDown = 0x1,
@@ -531,7 +457,7 @@ public enum TControlState : ushort
 /// </summary>
 [System.Flags]
 [System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vg))]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ControlStyleFlags))]
 public enum TControlStyle : uint
 {
 	csAcceptsControls = 0x1,
@@ -572,7 +498,7 @@ public enum TCustomDrawStage : byte
 /// </summary>
 [System.Flags]
 [System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vx))]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.CustomDrawState))]
 public enum TCustomDrawState : ushort
 {
 	cdsSelected = 0x1,
@@ -719,31 +645,6 @@ public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
 
 public delegate void TExceptionEvent(object Sender, System.Exception E);
 
-/// <summary>
-/// The delegate signatures match native callbacks; [HDC] and [HWND] mark uint parameters that carry
-/// native handles.
-/// </summary>
-public delegate Elrevia.Delphi.LongBool TFNAbortProc([HDC] uint DC, int p2);
-
-public delegate uint TFNCommDlgHook([HWND] uint Wnd, uint Message, int wParam, int lParam);
-
-public delegate int TFNHookProc(int code, int wparam, int lparam);
-
-/// <summary>
-/// Unlike TFNHookProc, lparam here is pointer-sized.
-/// </summary>
-public delegate int TFNMsgHookProc(int code, int wparam, nint lparam);
-
-public delegate int TFNOldFontEnumProc(ref Elrevia.Vcl.tagLOGFONT logfont, ref Elrevia.Vcl.tagTEXTMETRIC textmetric, uint dword, int lparam);
-
-public delegate uint TFNThreadStartRoutine(nint lpThreadParameter);
-
-public delegate void TFNTimerProc([HWND] uint p1, uint p2, uint p3, uint p4);
-
-public delegate Elrevia.Delphi.LongBool TFNWndEnumProc([HWND] uint p1, int p2);
-
-public delegate int TFNWndProc([HWND] uint p1, uint p2, int p3, int p4);
-
 public enum TFileEditStyle : byte
 {
 	fsEdit = 0,
@@ -864,7 +765,7 @@ public enum TFormBorderStyle : byte
 
 [System.Flags]
 [System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.vp))]
+[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.FormStateFlags))]
 public enum TFormState : byte
 {
 	fsCreating = 0x1,
@@ -1172,8 +1073,6 @@ public enum TMonitorDefaultTo : byte
 	mdNull = 1,
 	mdPrimary = 2
 }
-
-public delegate bool TMonitorEnumProc([HMONITOR] int hm, [HDC] uint dc, ref Elrevia.Vcl.TRect r, int l);
 
 public enum TMouseActivate : byte
 {

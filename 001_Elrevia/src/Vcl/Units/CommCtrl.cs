@@ -149,7 +149,7 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		private static class TypeAliases
 		{
-			private static System.IntPtr HPropSheetPage;
+			private static global::System.IntPtr HPropSheetPage;
 			
 			private static tagINITCOMMONCONTROLSEX tagINITCOMMONCONTROLSEX;
 			
@@ -207,7 +207,7 @@ namespace Elrevia.Vcl.Units
 			
 			private static tagNMTTDISPINFOW TToolTipTextW;
 			
-			private static System.IntPtr HTREEITEM;
+			private static global::System.IntPtr HTREEITEM;
 			
 			private static tagTVITEM tagTVITEM;
 			
@@ -297,6 +297,64 @@ namespace Elrevia.Vcl.Units
 		/// member here is used. Their static state is therefore ready even when this class is the
 		/// first one touched.
 		/// </summary>
+		internal const int ICC_TREEVIEW_CLASSES = 0x0002;
+		internal const int I_IMAGECALLBACK = -1;
+		internal const int CDDS_PREPAINT = 0x0001;
+		internal const int CDDS_POSTPAINT = 0x0002;
+		internal const int CDDS_PREERASE = 0x0003;
+		internal const int CDDS_POSTERASE = 0x0004;
+		internal const int CDDS_ITEM = 0x00010000;
+		internal const int CDIS_SELECTED = 0x0001;
+		internal const int CDRF_NEWFONT = 0x0002;
+		internal const int CDRF_SKIPDEFAULT = 0x0004;
+		internal const int CDRF_NOTIFYPOSTPAINT = 0x0010;
+		internal const int CDRF_NOTIFYITEMDRAW = 0x0020;
+		internal const int CDRF_NOTIFYPOSTERASE = 0x0040;
+		internal const int TVCDRF_NOIMAGES = 0x00010000;
+		internal const int TVS_HASBUTTONS = 0x0001;
+		internal const int TVS_HASLINES = 0x0002;
+		internal const int TVS_LINESATROOT = 0x0004;
+		internal const int TVS_EDITLABELS = 0x0008;
+		internal const int TVS_DISABLEDRAGDROP = 0x0010;
+		internal const int TVS_SHOWSELALWAYS = 0x0020;
+		internal const int TVS_NOTOOLTIPS = 0x0080;
+		internal const int TVS_TRACKSELECT = 0x0200;
+		internal const int TVS_SINGLEEXPAND = 0x0400;
+		internal const int TVS_FULLROWSELECT = 0x1000;
+		internal const int TVIF_TEXT = 0x0001;
+		internal const int TVIF_IMAGE = 0x0002;
+		internal const int TVIF_PARAM = 0x0004;
+		internal const int TVIF_STATE = 0x0008;
+		internal const int TVIF_HANDLE = 0x0010;
+		internal const int TVIF_SELECTEDIMAGE = 0x0020;
+		internal const int TVIF_CHILDREN = 0x0040;
+		internal const int TVIS_FOCUSED = 0x0001;
+		internal const int TVIS_SELECTED = 0x0002;
+		internal const int TVIS_CUT = 0x0004;
+		internal const int TVIS_DROPHILITED = 0x0008;
+		internal const int TVIS_EXPANDED = 0x0020;
+		internal const int TVIS_OVERLAYMASK = 0x0F00;
+		internal const int TVIS_STATEIMAGEMASK = 0xF000;
+		internal const int TVI_ROOT = unchecked((int)0xFFFF0000);
+		internal const int TVE_COLLAPSE = 0x0001;
+		internal const int TVE_EXPAND = 0x0002;
+		internal const int TVE_COLLAPSERESET = 0x8000;
+		internal const int TVSIL_NORMAL = 0;
+		internal const int TVSIL_STATE = 2;
+		internal const int TVHT_NOWHERE = 0x0001;
+		internal const int TVHT_ONITEMICON = 0x0002;
+		internal const int TVHT_ONITEMLABEL = 0x0004;
+		internal const int TVHT_ONITEMINDENT = 0x0008;
+		internal const int TVHT_ONITEMBUTTON = 0x0010;
+		internal const int TVHT_ONITEMRIGHT = 0x0020;
+		internal const int TVHT_ONITEMSTATEICON = 0x0040;
+		internal const int TVHT_ONITEM = TVHT_ONITEMICON | TVHT_ONITEMLABEL | TVHT_ONITEMSTATEICON;
+		internal const int TVHT_ABOVE = 0x0100;
+		internal const int TVHT_BELOW = 0x0200;
+		internal const int TVHT_TORIGHT = 0x0400;
+		internal const int TVHT_TOLEFT = 0x0800;
+		internal static readonly IntPtr LPSTR_TEXTCALLBACK = (IntPtr)(-1);
+		
 		static CommCtrl()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);

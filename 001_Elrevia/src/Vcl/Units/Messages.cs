@@ -17,6 +17,35 @@ namespace Elrevia.Vcl.Units
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
         [SuppressUnmanagedCodeSecurity]
         internal static extern int SendMessage([HWND] uint hWnd, uint Msg, int wParam, int lParam);
+        public const int WM_GETTEXT = 0x000D;
+        public const int WM_ERASEBKGND = 0x0014;
+        public const int WM_SYSCOLORCHANGE = 0x0015;
+        public const int WM_CONTEXTMENU = 0x007B;
+        public const int WM_NCLBUTTONUP = 0x00A2;
+        public const int WM_KEYDOWN = 0x0100;
+        public const int WM_KEYUP = 0x0101;
+        public const int WM_CHAR = 0x0102;
+        public const int WM_SYSKEYDOWN = 0x0104;
+        public const int WM_SYSKEYUP = 0x0105;
+        public const int WM_COMMAND = 0x0111;
+        public const int WM_MENUSELECT = 0x011F;
+        public const int WM_MOUSEMOVE = 0x0200;
+        public const int WM_LBUTTONDOWN = 0x0201;
+        public const int WM_LBUTTONUP = 0x0202;
+        public const int WM_LBUTTONDBLCLK = 0x0203;
+        public const int WM_PRINT = 0x0317;
+        public const int EM_REPLACESEL = 0x00C2;
+        public const int EM_SETMARGINS = 0x00D3;
+        public const int EC_LEFTMARGIN = 1;
+        public const int EC_RIGHTMARGIN = 2;
+        public const int CB_SETEDITSEL = 0x0142;
+        public const int CB_FINDSTRING = 0x014C;
+        public const int CB_SETCURSEL = 0x014E;
+        public const int CB_SHOWDROPDOWN = 0x014F;
+        public const int CB_GETITEMHEIGHT = 0x0154;
+        public const int CM_BASE = 0xB000;
+        public const int CM_VISIBLECHANGED = CM_BASE + 11;
+
         private sealed class wk
         {
             private TMessageBase TMessageBase;

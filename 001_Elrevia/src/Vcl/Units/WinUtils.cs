@@ -26,6 +26,27 @@ namespace Elrevia.Vcl.Units
         internal static Hashtable Instances;
 
         /// <summary>
+        /// The object behind a window procedure made by MakeObjectInstance: each call becomes a
+        /// TMessage for the method, and the Result it leaves is the answer to the window.
+        /// </summary>
+        private sealed class di
+        {
+            private TWndMethod FMethod;
+
+            public di(TWndMethod Method)
+            {
+                FMethod = Method;
+            }
+
+            public int WndProc([HWND] uint Window, uint Msg, int WParam, int LParam)
+            {
+                TMessage Message = new TMessage(Msg, WParam, LParam);
+                FMethod(ref Message);
+                return Message.Result;
+            }
+        }
+
+        /// <summary>
         /// The class starts with DefWindowProc and the base name "TPUtilWindow". Windows created
         /// from it get their real handler later through SetWindowLong.
         /// </summary>
@@ -64,7 +85,7 @@ namespace Elrevia.Vcl.Units
             UtilWindowClass.hInstance = HInstance();
             // The app domain hash goes into the class name so that each domain in the process
             // registers its own class and uses its own module handle.
-            UtilWindowClass.lpszClassName = SysUtils.Format("%s.%d", new object[] {
+            UtilWindowClass.lpszClassName = String.Format("{0}.{1}", new object[] {
             UtilWindowClass.lpszClassName,
             (AppDomain.CurrentDomain).GetHashCode()});
             // Registration happens only when the class is not already known for this instance,

@@ -1461,6 +1461,70 @@ namespace Elrevia.Vcl.Units
         [System.Security.SuppressUnmanagedCodeSecurity()]
         internal extern static new uint WindowFromPoint(TPoint Point);
 
+        // Constants are int like the untyped Pascal ones, so they fit case labels over int and
+        // uint alike; only values above int.MaxValue are uint.
+        internal const int BF_ADJUST = 0x2000;
+        internal const int BS_SOLID = 0;
+        internal const int BS_NULL = 1;
+        internal const int BS_HATCHED = 2;
+        internal const int BS_PATTERN = 3;
+        internal const int CBS_AUTOHSCROLL = 0x40;
+        internal const int CBS_HASSTRINGS = 0x200;
+        internal const int CLIP_DEFAULT_PRECIS = 0;
+        internal const int CS_VREDRAW = 1;
+        internal const int CS_HREDRAW = 2;
+        internal const int DEFAULT_PITCH = 0;
+        internal const int FIXED_PITCH = 1;
+        internal const int VARIABLE_PITCH = 2;
+        internal const int DFC_SCROLL = 3;
+        internal const int DFCS_SCROLLCOMBOBOX = 5;
+        internal const int DFCS_FLAT = 0x4000;
+        internal const int GWL_WNDPROC = -4;
+        internal const int GWL_ID = -12;
+        internal const int GWL_STYLE = -16;
+        internal const int GW_HWNDNEXT = 2;
+        internal const int GW_OWNER = 4;
+        internal const int GW_CHILD = 5;
+        internal const int HC_ACTION = 0;
+        internal const int HTCLIENT = 1;
+        internal const int HTCAPTION = 2;
+        internal const int OUT_DEFAULT_PRECIS = 0;
+        internal const int OUT_TT_ONLY_PRECIS = 7;
+        internal const int SEM_NOOPENFILEERRORBOX = 0x8000;
+        internal const int SM_CXHTHUMB = 10;
+        internal const int SM_CXICON = 11;
+        internal const int SM_CYICON = 12;
+        internal const int SM_CXHSCROLL = 21;
+        internal const int SWP_NOSIZE = 1;
+        internal const int SWP_NOMOVE = 2;
+        internal const int SWP_NOZORDER = 4;
+        internal const int SYSTEM_FONT = 13;
+        internal const int VER_PLATFORM_WIN32_WINDOWS = 1;
+        internal const int VK_RETURN = 0x0D;
+        internal const int VK_MENU = 0x12;
+        internal const int VK_ESCAPE = 0x1B;
+        internal const int VK_LEFT = 0x25;
+        internal const int VK_RIGHT = 0x27;
+        internal const int VK_DOWN = 0x28;
+        internal const int WH_MSGFILTER = -1;
+        internal const int WH_GETMESSAGE = 3;
+        internal const int WM_SYSCOLORCHANGE = Messages.WM_SYSCOLORCHANGE;
+        internal const int WM_CONTEXTMENU = Messages.WM_CONTEXTMENU;
+        internal const int WM_KEYDOWN = Messages.WM_KEYDOWN;
+        internal const int WM_KEYUP = Messages.WM_KEYUP;
+        internal const int WM_CHAR = Messages.WM_CHAR;
+        internal const int WM_SYSKEYDOWN = Messages.WM_SYSKEYDOWN;
+        internal const int WM_SYSKEYUP = Messages.WM_SYSKEYUP;
+        internal const int WM_LBUTTONDOWN = Messages.WM_LBUTTONDOWN;
+        internal const int WM_LBUTTONUP = Messages.WM_LBUTTONUP;
+        internal const int WM_LBUTTONDBLCLK = Messages.WM_LBUTTONDBLCLK;
+        internal const int WS_EX_TOOLWINDOW = 0x80;
+        internal const int WS_EX_CLIENTEDGE = 0x200;
+        internal const int WS_VSCROLL = 0x200000;
+        internal const int WS_BORDER = 0x800000;
+        internal const int WS_CHILD = 0x40000000;
+        internal const uint WS_POPUP = 0x80000000u;
+
         static Windows()
         {
             // The other units' class constructors are forced to run first, so their state is set
