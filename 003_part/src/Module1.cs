@@ -67,339 +67,272 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ExtRawDllMain(HINSTANCE__* __hDllHandle, uint __dwReason, void* __lpReserved);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?StrFromUnified@CPropName@@QAE?AVCPropNameStr@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CStrProp* amg(CStrProp* __MIDL__CPropName0000, ATL.x* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?UnifyFmt@CPropName@@SA?AVCPropNameStr@@PAD@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amh(CPropName* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetAttrValue@CDBSROFFieldCfg@@QAEABVCPropNameStr@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* ami(CDBSROFFieldCfg* this_, ATL.x* _result, int index);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetAlgorithms@CDBSROFFieldsCfg@@QAEABV?$vector@VCPropNameStr@@V?$allocator@VCPropNameStr@@@std@@@std@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.ap* amj(CDBSROFFieldsCfg* this_, std.ap* _result, int index, ATL.x* a);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetFunName@CLangIdSchemeCfg@@QAEABVCPropNameStr@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* amk(CLangIdSchemeCfg* this_, ATL.x* _result, int index);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Execute@CResItem@@ABE_NE@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe bool* aml(CResItem* this_, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?MakeMsg@CMessagePanelMsg@@SAXPAD0W4CMsgType@1@HPAVCResItem@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CMessagePanelMsg* amm(CMessagePanelMsg* __MIDL__CMessagePanelMsg0000, char* msg, CMessagePanelMsg.CMsgType type, CResItem* item, ATL.x* @__formal, ATL.x* @__formal_1, int @__formal_2);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?PrintMSg@CMessagePanelMsg@@QAEXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amn(CMessagePanelMsg* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Format@CStrProp@@QAAXPBDZZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amo(ATL.ax* this_, char* @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Format@CStrProp@@QAAXPBDZZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amo(ATL.ax* this_, ATL.ax* @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?IsEmpty@CStrProp@@QBE_NXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static extern unsafe bool amp(ATL.ax* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?CreateFromString@?$ForwardIterator@VCTableDefAtrrCfg@@@@SA?AV1@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.ap* amq(std.bi* _Val, std.ap* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?CreateFromString@?$ForwardIterator@VCDBSROFFieldCfg@@@@SA?AV1@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.ap* amr(std.bi* _Val, std.ap* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Compare@CPropNameStr@@QBEHPBD@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ams(ATL.x* this_, char* tStr);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "_purecall", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern int _purecall();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?_Xout_of_range@std@@YAXPBD@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amt(sbyte* _Message);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?_Swap_all@_Container_base0@std@@QAEXAAU12@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amu(std._Container_base0* this_, std._Container_base0* @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?_Orphan_all@_Container_base0@std@@QAEXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void amv(std._Container_base0* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "memmove", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* memmove(void* _Dst, void* _Src, uint _Size);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?EncodeRes@CResItem@@QAEABVCPropNameStr@@AAV2@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* amx(CResItem* this_, ATL.x* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?StrFromUnified@CPropName@@SA?AVCPropNameStr@@PBD@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* StrFromUnified(ATL.x* _result, char* name);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Get@CPropContainer@@QBE?AV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@HAAVCPropName@@H@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CProp* amy(CResItem* this_, CPropName* _name, int _subscript, int isFirst);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?CreateItem@CDBCommBuffer@@QAEPAUResItem@1@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.au* amz(CResItem* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Send@CMessageProxy@@QAEHPAUResItem@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int ana(CResItem* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__RTDynamicCast", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* __RTDynamicCast(void* _Src, int @__formal, void* _Type, void* _CatchType, int _NonVirtual);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?__UnPack_PropCol@CResItem@@AAE_NPAV1@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anb(CResItem* this_, CResItem* @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetCPropName@CPropContainer@@QBE?AVCPropName@@W4CPropId@2@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CPropName* anc(CPropName* _result, CPropName.CPropId prop);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?__PackProp@CResItem@@ABE_NABVCPropName@@AAV2@HH@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ane(CResItem* this_, CPropName* prop, CProp* @__formal, int @__formal_1);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?DeleteResult@CResItem@@QAEXH@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anf(CResItem* this_, int @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetKeys@CDBTableCfg@@QAEABV?$vector@VCKeyFieldDecl@CDBTableCfg@@V?$allocator@VCKeyFieldDecl@CDBTableCfg@@@std@@@std@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.ar* ang(CDBTableCfg* this_, std.ar* _result, int index);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?ToUnifiedFmt@CPropName@@SA?AVCPropNameStr@@PBD@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* ToUnifiedFmt(ATL.x* _result, char* name);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetFinalWord@CResItem@@QBE?AVCPropNameStr@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anh(CResItem* this_, ATL.x* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?L@CStrProp@@QAE?AV1@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* L(ATL.x* _result, int @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetString@CPropNameStr@@QBE?AVCPropNameStr@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* ani(ATL.x* _result, ATL.x* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?CMPMsgProducer@@YAPAVCMessageProxy@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CMessageProxy* anj();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Unicode, EntryPoint = "SetCurrentDirectoryW", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int SetCurrentDirectoryW(char* lpPathName);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Unicode, EntryPoint = "GetCurrentDirectoryW", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe uint GetCurrentDirectoryW(uint nBufferLength, char* lpBuffer);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetString@CStrProp@@QBEPBDXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe char* ank(ATL.ax* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Add@CPropContainer@@QAEXABVCPropName@@PAVCProp@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anl(CPropContainer* this_, CPropName* _name, CProp* prop);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Get@CPropContainer@@QBE?AVCPropName@@ABV2@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CProp* anm(CPropContainer* this_, CPropName* _name);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetCPropName@CPropContainer@@QBE?AVCPropName@@PBVCPropNameStr@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CPropName* anc(CPropName* _result, ATL.x* name);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?DeleteLastResult@CResItem@@QAEXH@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ann(CResItem* this_, int @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Clone@CResItem@@ABEPAU1@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe CResItem* ano(CResItem* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Append@CStrProp@@QAE?AV1@ABV1@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* anp(ATL.x* _result, ATL.x* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetString@CPropNameStr@@QBEPBDXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* ani(ATL.x* _result, char* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Append@CStrProp@@QAE?AV1@ABV?$basic_string@DU?$char_traits@D@std@@V?$allocator@D@2@@std@@@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* anp(ATL.x* _result, char* _Src);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Init@CStrProp@@QAEXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anq(ATL.x* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?GetStringManager@CStrProp@@CAPAVIAtlStringMgr@ATL@@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.ax* anr(ATL.ax* _result, ATL.IAtlStringMgr* __formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?AfxGetStringManager@ATL@@YAPAVIAtlStringMgr@1@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.IAtlStringMgr* AfxGetStringManager();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?Release@CStrProp@@QAEXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ans(ATL.ax* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?RightMost@CStrProp@@QBE?AV1@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe ATL.x* anp(ATL.x* _result);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?_Xlength@std@@YAXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void ant(sbyte* _Message);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__CxxUnregisterExceptionObject", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void __CxxUnregisterExceptionObject(void* _ExceptionObject, int _IsDelete);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__CxxQueryExceptionSize", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern int __CxxQueryExceptionSize();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__CxxDetectRethrow", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxDetectRethrow(void* _ExceptionPointers);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__CxxRegisterExceptionObject", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxRegisterExceptionObject(void* _ExceptionPointers, void* _FrameInfo);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__CxxExceptionFilter", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __CxxExceptionFilter(void* _ExceptionPointers, void* _PFrameInfo, int __unnamed002, void* _CatchStateObjectPtr);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "??2@YAPAXI@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* @new(uint _Size);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?_Tidy@exception@std@@IAEXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* anu(std.exception* this_, std.exception* __formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "??0exception@std@@QAE@QBD@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe std.exception* anu(std.exception* this_, sbyte** _Message);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "??3@YAXPAX@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anv(void* _Ptr);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "??1exception@std@@UAE@XZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void anw(std.exception* this_);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "??3@YAXPAX@Z", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void delete(void* @__unnamed000);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "_CxxThrowException", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void _CxxThrowException(void* _Exception, _s__ThrowInfo* _ThrowInfo);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "LocalFree", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* LocalFree(void* @__formal);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "AfxThrowInvalidArgException", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void AfxThrowInvalidArgException();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.Ansi, EntryPoint = "DeleteCriticalSection", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* lpCriticalSection);
 
@@ -407,8 +340,7 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe void* _getFiberPtrId();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "_amsg_exit", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void _amsg_exit(int _RetCode);
 
@@ -416,23 +348,19 @@ internal partial class Module1
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void __security_init_cookie();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "Sleep", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void Sleep(uint dwMilliseconds);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "_cexit", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void _cexit();
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "__FrameUnwindFilter", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* __MIDL__Module0000);
 
-	[System.Runtime.InteropServices.DllImport("", CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl, CharSet = System.Runtime.InteropServices.CharSet.None, EntryPoint = "?terminate@@YAXXZ", ExactSpelling = true, PreserveSig = true, SetLastError = true)]
-	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	internal static extern void terminate();
 
@@ -454,13 +382,13 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* pw(CSimpleList* @this)
 	{
-		void* result = *(int*)@this;
+		void* result = (void*)*(int*)@this;
 		return result;
 	}
 
 	internal static unsafe FieldInfo.EqualByName* qh(FieldInfo.EqualByName* @this, ATL.x* name)
 	{
-		*(int*)@this = name;
+		*(int*)@this = (int)name;
 		return @this;
 	}
 
@@ -469,7 +397,7 @@ internal partial class Module1
 	{
 		// Compares the leading string of FieldInfo against the stored name. This relies on the
 		// name being the first member of FieldInfo.
-		bool result = se((ATL.x*)fi, *(int*)@this);
+		bool result = se((ATL.x*)fi, (ATL.x*)*(int*)@this);
 		return result;
 	}
 
@@ -703,8 +631,8 @@ internal partial class Module1
 			{
 				vv(this_, 1u);
 			}
-			vx(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			acm((std.bv*)((nint)this_ + 12), *(int*)((nint)this_ + 4), acl(*(int*)this_ + (int)(num * 4)));
+			vx(this_, (ATL.x*)*(int*)((nint)this_ + 4), (ATL.x*)*(int*)((nint)this_ + 4));
+			acm((std.bv*)((nint)this_ + 12), (ATL.x*)*(int*)((nint)this_ + 4), acl((ATL.x*)(*(int*)this_ + (int)(num * 4))));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 		else
@@ -713,22 +641,22 @@ internal partial class Module1
 			{
 				vv(this_, 1u);
 			}
-			vx(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			acm((std.bv*)((nint)this_ + 12), *(int*)((nint)this_ + 4), acl(_Val));
+			vx(this_, (ATL.x*)*(int*)((nint)this_ + 4), (ATL.x*)*(int*)((nint)this_ + 4));
+			acm((std.bv*)((nint)this_ + 12), (ATL.x*)*(int*)((nint)this_ + 4), acl(_Val));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 	}
 
 	internal static unsafe std.ag* sj(std.ar* this_, std.ag* result)
 	{
-		xp(result, *(int*)this_, (std._Container_base0*)this_);
+		xp(result, (ATL.x*)*(int*)this_, (std._Container_base0*)this_);
 		std.ag* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.ag* sk(std.ar* this_, std.ag* result)
 	{
-		xp(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		xp(result, (ATL.x*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.ag* result2 = result;
 		return result2;
 	}
@@ -744,34 +672,34 @@ internal partial class Module1
 	internal static unsafe ATL.x* sm(std.ar* this_, uint _Pos)
 	{
 		// No bounds check: _Pos must be below the size from sl.
-		ATL.x* result = *(int*)this_ + (int)(_Pos * 4);
+		ATL.x* result = (ATL.x*)(*(int*)this_ + (int)(_Pos * 4));
 		return result;
 	}
 
 	internal static unsafe std.ay* sp(std.au* this_, std.ay* result)
 	{
-		xo(result, *(int*)this_, (std._Container_base0*)this_);
+		xo(result, (CResItem**)*(int*)this_, (std._Container_base0*)this_);
 		std.ay* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.ao* sp(std.au* this_, std.ao* result)
 	{
-		wy(result, *(int*)this_, (std._Container_base0*)this_);
+		wy(result, (CResItem**)*(int*)this_, (std._Container_base0*)this_);
 		std.ao* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.ay* sq(std.au* this_, std.ay* result)
 	{
-		xo(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		xo(result, (CResItem**)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.ay* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.ao* sq(std.au* this_, std.ao* result)
 	{
-		wy(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		wy(result, (CResItem**)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.ao* result2 = result;
 		return result2;
 	}
@@ -794,8 +722,8 @@ internal partial class Module1
 			{
 				wb(this_, 1u);
 			}
-			wd(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			aco((std.bw*)((nint)this_ + 12), *(int*)((nint)this_ + 4), *(int*)this_ + (int)(num * 4));
+			wd(this_, (CResItem**)*(int*)((nint)this_ + 4), (CResItem**)*(int*)((nint)this_ + 4));
+			aco((std.bw*)((nint)this_ + 12), (CResItem**)*(int*)((nint)this_ + 4), (CResItem**)(*(int*)this_ + (int)(num * 4)));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 		else
@@ -804,8 +732,8 @@ internal partial class Module1
 			{
 				wb(this_, 1u);
 			}
-			wd(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			acp((std.bw*)((nint)this_ + 12), *(int*)((nint)this_ + 4), _Val);
+			wd(this_, (CResItem**)*(int*)((nint)this_ + 4), (CResItem**)*(int*)((nint)this_ + 4));
+			acp((std.bw*)((nint)this_ + 12), (CResItem**)*(int*)((nint)this_ + 4), _Val);
 			*(int*)((nint)this_ + 4) += 4;
 		}
 	}
@@ -889,14 +817,14 @@ internal partial class Module1
 
 	internal static unsafe std.aa* tf(std.bj* this_, std.aa* result)
 	{
-		ws(result, *(int*)this_, (std._Container_base0*)this_);
+		ws(result, (CDBTableCfg.CKeyFieldDecl*)*(int*)this_, (std._Container_base0*)this_);
 		std.aa* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.aa* tg(std.bj* this_, std.aa* result)
 	{
-		ws(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		ws(result, (CDBTableCfg.CKeyFieldDecl*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.aa* result2 = result;
 		return result2;
 	}
@@ -927,7 +855,7 @@ internal partial class Module1
 	internal static unsafe CDBTableCfg.CKeyFieldDecl* tj(std.bj* this_, uint _Pos)
 	{
 		// Unchecked indexing: _Pos must be below the count from th.
-		CDBTableCfg.CKeyFieldDecl* result = *(int*)this_ + (int)(_Pos * 8);
+		CDBTableCfg.CKeyFieldDecl* result = (CDBTableCfg.CKeyFieldDecl*)(*(int*)this_ + (int)(_Pos * 8));
 		return result;
 	}
 
@@ -940,28 +868,28 @@ internal partial class Module1
 
 	internal static unsafe std.y* tn(std.at* this_, std.y* result)
 	{
-		wx(result, *(int*)this_, (std._Container_base0*)this_);
+		wx(result, (FieldInfo*)*(int*)this_, (std._Container_base0*)this_);
 		std.y* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.z* tn(std.at* this_, std.z* result)
 	{
-		wv(result, *(int*)this_, (std._Container_base0*)this_);
+		wv(result, (FieldInfo*)*(int*)this_, (std._Container_base0*)this_);
 		std.z* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.y* to(std.at* this_, std.y* result)
 	{
-		wx(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		wx(result, (FieldInfo*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.y* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.z* to(std.at* this_, std.z* result)
 	{
-		wv(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		wv(result, (FieldInfo*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.z* result2 = result;
 		return result2;
 	}
@@ -969,7 +897,7 @@ internal partial class Module1
 	internal static unsafe FieldInfo* tp(std.at* this_, uint _Pos)
 	{
 		// FieldInfo elements are 16 bytes apart.
-		FieldInfo* result = *(int*)this_ + (int)(_Pos * 16);
+		FieldInfo* result = (FieldInfo*)(*(int*)this_ + (int)(_Pos * 16));
 		return result;
 	}
 
@@ -985,8 +913,8 @@ internal partial class Module1
 			{
 				wm(this_, 1u);
 			}
-			wo(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			acs((std.bx*)((nint)this_ + 12), *(int*)((nint)this_ + 4), *(int*)this_ + (int)(num * 16));
+			wo(this_, (FieldInfo*)*(int*)((nint)this_ + 4), (FieldInfo*)*(int*)((nint)this_ + 4));
+			acs((std.bx*)((nint)this_ + 12), (FieldInfo*)*(int*)((nint)this_ + 4), (FieldInfo*)(*(int*)this_ + (int)(num * 16)));
 			*(int*)((nint)this_ + 4) += 16;
 		}
 		else
@@ -995,8 +923,8 @@ internal partial class Module1
 			{
 				wm(this_, 1u);
 			}
-			wo(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			act((std.bx*)((nint)this_ + 12), *(int*)((nint)this_ + 4), _Val);
+			wo(this_, (FieldInfo*)*(int*)((nint)this_ + 4), (FieldInfo*)*(int*)((nint)this_ + 4));
+			act((std.bx*)((nint)this_ + 12), (FieldInfo*)*(int*)((nint)this_ + 4), _Val);
 			*(int*)((nint)this_ + 4) += 16;
 		}
 	}
@@ -1008,7 +936,7 @@ internal partial class Module1
 		// Allocates an empty strong GCHandle and stores its handle in the native slot. tu fills in
 		// the target, and tt must free it, or the handle leaks.
 		System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(int*)this_ = value.ToPointer();
+		*(int*)this_ = (int)value.ToPointer();
 		return this_;
 	}
 
@@ -1051,7 +979,7 @@ internal partial class Module1
 
 	internal static unsafe std.bl* tx(std.bl* this_, NetODBCAccess.CScheme* _Ptr)
 	{
-		*(int*)this_ = _Ptr;
+		*(int*)this_ = (int)_Ptr;
 		return this_;
 	}
 
@@ -1063,7 +991,7 @@ internal partial class Module1
 
 	internal static unsafe NetODBCAccess.CScheme* ua(std.bl* this_)
 	{
-		NetODBCAccess.CScheme* result = *(int*)this_;
+		NetODBCAccess.CScheme* result = (NetODBCAccess.CScheme*)*(int*)this_;
 		return result;
 	}
 
@@ -1074,7 +1002,7 @@ internal partial class Module1
 	internal static unsafe NetODBCAccess.CScheme* ub(std.bl* this_)
 	{
 		NetODBCAccess.CScheme* result;
-		NetODBCAccess.CScheme* num = *(int*)this_;
+		NetODBCAccess.CScheme* num = (NetODBCAccess.CScheme*)*(int*)this_;
 		*(int*)this_ = 0;
 		result = num;
 		return result;
@@ -1082,7 +1010,7 @@ internal partial class Module1
 
 	internal static unsafe CDBTableCfg.CKeyFieldDecl* ud(std.aa* this_)
 	{
-		CDBTableCfg.CKeyFieldDecl* result = *(int*)this_;
+		CDBTableCfg.CKeyFieldDecl* result = (CDBTableCfg.CKeyFieldDecl*)*(int*)this_;
 		return result;
 	}
 
@@ -1125,7 +1053,7 @@ internal partial class Module1
 
 	internal static unsafe FieldInfo* ui(std.z* this_)
 	{
-		FieldInfo* result = *(int*)this_;
+		FieldInfo* result = (FieldInfo*)*(int*)this_;
 		return result;
 	}
 
@@ -1177,7 +1105,7 @@ internal partial class Module1
 
 	internal static unsafe CResItem** un(std.ao* this_)
 	{
-		CResItem** result = *(int*)this_;
+		CResItem** result = (CResItem**)*(int*)this_;
 		return result;
 	}
 
@@ -1206,14 +1134,14 @@ internal partial class Module1
 
 	internal static unsafe std.bn* ut(std.bm* this_, std.bn* result)
 	{
-		xl(result, *(int*)xc(this_), (std.ch*)this_);
+		xl(result, (std.cg._Node*)*(int*)xc(this_), (std.ch*)this_);
 		std.bn* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.bn* uu(std.bm* this_, std.bn* result)
 	{
-		xl(result, *(int*)((nint)this_ + 4), (std.ch*)this_);
+		xl(result, (std.cg._Node*)*(int*)((nint)this_ + 4), (std.ch*)this_);
 		std.bn* result2 = result;
 		return result2;
 	}
@@ -1249,7 +1177,7 @@ internal partial class Module1
 
 	internal static unsafe ATL.x* uy(std.ag* this_)
 	{
-		ATL.x* result = *(int*)this_;
+		ATL.x* result = (ATL.x*)*(int*)this_;
 		return result;
 	}
 
@@ -1278,7 +1206,7 @@ internal partial class Module1
 
 	internal static unsafe std.br* ve(std.bq* this_, std.br* result)
 	{
-		ya(result, *(int*)((nint)this_ + 4), (std.cj*)this_);
+		ya(result, (std.ck._Node*)*(int*)((nint)this_ + 4), (std.cj*)this_);
 		std.br* result2 = result;
 		return result2;
 	}
@@ -1307,7 +1235,7 @@ internal partial class Module1
 
 	internal static unsafe std.bu* vi(std.bu* this_, NetODBCAccess.CNetODBCAccess* _Ptr)
 	{
-		*(int*)this_ = _Ptr;
+		*(int*)this_ = (int)_Ptr;
 		return this_;
 	}
 
@@ -1317,7 +1245,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void vj(std.bu* this_)
 	{
-		NetODBCAccess.CNetODBCAccess* ptr = *(int*)this_;
+		NetODBCAccess.CNetODBCAccess* ptr = (NetODBCAccess.CNetODBCAccess*)*(int*)this_;
 		if (ptr != null)
 		{
 			void* value = vo(ptr, 1u);
@@ -1340,7 +1268,7 @@ internal partial class Module1
 	internal static unsafe NetODBCAccess.CNetODBCAccess* vl(std.bu* this_)
 	{
 		NetODBCAccess.CNetODBCAccess* result;
-		NetODBCAccess.CNetODBCAccess* num = *(int*)this_;
+		NetODBCAccess.CNetODBCAccess* num = (NetODBCAccess.CNetODBCAccess*)*(int*)this_;
 		*(int*)this_ = 0;
 		result = num;
 		return result;
@@ -1444,8 +1372,8 @@ internal partial class Module1
 		if (*(int*)this_ != 0)
 		{
 			amv((std._Container_base0*)this_);
-			yk(this_, *(int*)this_, *(int*)((nint)this_ + 4));
-			ye((std.bv*)((nint)this_ + 12), *(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 4));
+			yk(this_, (ATL.x*)*(int*)this_, (ATL.x*)*(int*)((nint)this_ + 4));
+			ye((std.bv*)((nint)this_ + 12), (ATL.x*)*(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 4));
 		}
 		*(int*)this_ = 0;
 		*(int*)((nint)this_ + 4) = 0;
@@ -1506,8 +1434,8 @@ internal partial class Module1
 		if (*(int*)this_ != 0)
 		{
 			amv((std._Container_base0*)this_);
-			yq(this_, *(int*)this_, *(int*)((nint)this_ + 4));
-			yt((std.bw*)((nint)this_ + 12), *(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 4));
+			yq(this_, (CResItem**)*(int*)this_, (CResItem**)*(int*)((nint)this_ + 4));
+			yt((std.bw*)((nint)this_ + 12), (CResItem**)*(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 4));
 		}
 		*(int*)this_ = 0;
 		*(int*)((nint)this_ + 4) = 0;
@@ -1544,7 +1472,7 @@ internal partial class Module1
 
 	internal static unsafe CDBSROFFieldCfg* wh(std.ap* this_)
 	{
-		CDBSROFFieldCfg* result = *(int*)this_;
+		CDBSROFFieldCfg* result = (CDBSROFFieldCfg*)*(int*)this_;
 		return result;
 	}
 
@@ -1602,8 +1530,8 @@ internal partial class Module1
 		if (*(int*)this_ != 0)
 		{
 			amv((std._Container_base0*)this_);
-			zb(this_, *(int*)this_, *(int*)((nint)this_ + 4));
-			ze((std.bx*)((nint)this_ + 12), *(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 16));
+			zb(this_, (FieldInfo*)*(int*)this_, (FieldInfo*)*(int*)((nint)this_ + 4));
+			ze((std.bx*)((nint)this_ + 12), (FieldInfo*)*(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 16));
 		}
 		*(int*)this_ = 0;
 		*(int*)((nint)this_ + 4) = 0;
@@ -1640,7 +1568,7 @@ internal partial class Module1
 
 	internal static unsafe std.aa* ws(std.aa* this_, CDBTableCfg.CKeyFieldDecl* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)this_ = _Parg;
+		*(int*)this_ = (int)_Parg;
 		aim((std._Iterator_base0*)this_, _Pvector);
 		return this_;
 	}
@@ -1668,7 +1596,7 @@ internal partial class Module1
 
 	internal static unsafe std.z* wv(std.z* this_, FieldInfo* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)this_ = _Parg;
+		*(int*)this_ = (int)_Parg;
 		aim((std._Iterator_base0*)this_, _Pvector);
 		return this_;
 	}
@@ -1685,7 +1613,7 @@ internal partial class Module1
 
 	internal static unsafe std.ao* wy(std.ao* this_, CResItem** _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)this_ = _Parg;
+		*(int*)this_ = (int)_Parg;
 		aim((std._Iterator_base0*)this_, _Pvector);
 		return this_;
 	}
@@ -1716,13 +1644,13 @@ internal partial class Module1
 
 	internal static unsafe std.cg._Node** xc(std.bm* this_)
 	{
-		std.cg._Node** result = zm(*(int*)((nint)this_ + 4));
+		std.cg._Node** result = zm((std.cg._Node*)*(int*)((nint)this_ + 4));
 		return result;
 	}
 
 	internal static unsafe void xe(std.ch* this_)
 	{
-		zr((std.cl*)((nint)this_ + 12), *(int*)((nint)this_ + 4), 1u);
+		zr((std.cl*)((nint)this_ + 12), (std.cg._Node*)*(int*)((nint)this_ + 4), 1u);
 	}
 
 	internal static unsafe ATL.x* xf(std.cg._Node* _Pnode)
@@ -1754,7 +1682,7 @@ internal partial class Module1
 
 	internal static unsafe std.bp* xi(std.bo* this_)
 	{
-		std.bp* result = zp(*(int*)this_);
+		std.bp* result = zp((std.cg._Node*)*(int*)this_);
 		return result;
 	}
 
@@ -1766,25 +1694,25 @@ internal partial class Module1
 	internal static unsafe std.bo* xj(std.bo* this_)
 	{
 		std.cg._Node* firstNodeInList;
-		if (*zl(*(int*)this_) != 0)
+		if (*zl((std.cg._Node*)*(int*)this_) != 0)
 		{
 		}
-		else if (*zl(*(int*)zo(*(int*)this_)) == 0)
+		else if (*zl((std.cg._Node*)*(int*)zo((std.cg._Node*)*(int*)this_)) == 0)
 		{
-			*(int*)this_ = zq(*(int*)zo(*(int*)this_));
+			*(int*)this_ = (int)zq((std.cg._Node*)*(int*)zo((std.cg._Node*)*(int*)this_));
 		}
 		else
 		{
 			while (true)
 			{
-				firstNodeInList = *(int*)zn(*(int*)this_);
+				firstNodeInList = (std.cg._Node*)*(int*)zn((std.cg._Node*)*(int*)this_);
 				if (*zl(firstNodeInList) != 0 || *(int*)this_ != *(int*)zo(firstNodeInList))
 				{
 					break;
 				}
-				*(int*)this_ = firstNodeInList;
+				*(int*)this_ = (int)firstNodeInList;
 			}
-			*(int*)this_ = firstNodeInList;
+			*(int*)this_ = (int)firstNodeInList;
 		}
 		std.bo* result = this_;
 		return result;
@@ -1792,7 +1720,7 @@ internal partial class Module1
 
 	internal static unsafe std.cg._Node* xk(std.bo* this_)
 	{
-		std.cg._Node* result = *(int*)this_;
+		std.cg._Node* result = (std.cg._Node*)*(int*)this_;
 		return result;
 	}
 
@@ -1822,7 +1750,7 @@ internal partial class Module1
 
 	internal static unsafe std.ag* xp(std.ag* this_, ATL.x* _Parg, std._Container_base0* _Pvector)
 	{
-		*(int*)this_ = _Parg;
+		*(int*)this_ = (int)_Parg;
 		aim((std._Iterator_base0*)this_, _Pvector);
 		return this_;
 	}
@@ -1853,7 +1781,7 @@ internal partial class Module1
 
 	internal static unsafe void xu(std.cj* this_)
 	{
-		aab((std.cm*)((nint)this_ + 12), *(int*)((nint)this_ + 4), 1u);
+		aab((std.cm*)((nint)this_ + 12), (std.ck._Node*)*(int*)((nint)this_ + 4), 1u);
 	}
 
 	internal static unsafe ATL.x* xv(std.ck._Node* _Pnode)
@@ -1885,13 +1813,13 @@ internal partial class Module1
 
 	internal static unsafe std.bt* xy(std.bs* this_)
 	{
-		std.bt* result = aaa(*(int*)this_);
+		std.bt* result = aaa((std.ck._Node*)*(int*)this_);
 		return result;
 	}
 
 	internal static unsafe std.ck._Node* xz(std.bs* this_)
 	{
-		std.ck._Node* result = *(int*)this_;
+		std.ck._Node* result = (std.ck._Node*)*(int*)this_;
 		return result;
 	}
 
@@ -1909,7 +1837,7 @@ internal partial class Module1
 
 	internal static unsafe NetODBCAccess.CNetODBCAccess* yc(std.bu* this_)
 	{
-		NetODBCAccess.CNetODBCAccess* result = *(int*)this_;
+		NetODBCAccess.CNetODBCAccess* result = (NetODBCAccess.CNetODBCAccess*)*(int*)this_;
 		return result;
 	}
 
@@ -1932,14 +1860,14 @@ internal partial class Module1
 
 	internal static unsafe std.aq* sj(std.ar* this_, std.aq* result)
 	{
-		abg(result, *(int*)this_, (std._Container_base0*)this_);
+		abg(result, (ATL.x*)*(int*)this_, (std._Container_base0*)this_);
 		std.aq* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.aq* sk(std.ar* this_, std.aq* result)
 	{
-		abg(result, *(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		abg(result, (ATL.x*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.aq* result2 = result;
 		return result2;
 	}
@@ -2047,8 +1975,8 @@ internal partial class Module1
 			{
 				wm(this_, 1u);
 			}
-			wo(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			adl((std.bx*)((nint)this_ + 12), *(int*)((nint)this_ + 4), acz(*(int*)this_ + (int)(num * 16)));
+			wo(this_, (FieldInfo*)*(int*)((nint)this_ + 4), (FieldInfo*)*(int*)((nint)this_ + 4));
+			adl((std.bx*)((nint)this_ + 12), (FieldInfo*)*(int*)((nint)this_ + 4), acz((FieldInfo*)(*(int*)this_ + (int)(num * 16))));
 			*(int*)((nint)this_ + 4) += 16;
 		}
 		else
@@ -2057,8 +1985,8 @@ internal partial class Module1
 			{
 				wm(this_, 1u);
 			}
-			wo(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			adl((std.bx*)((nint)this_ + 12), *(int*)((nint)this_ + 4), acz(_Val));
+			wo(this_, (FieldInfo*)*(int*)((nint)this_ + 4), (FieldInfo*)*(int*)((nint)this_ + 4));
+			adl((std.bx*)((nint)this_ + 12), (FieldInfo*)*(int*)((nint)this_ + 4), acz(_Val));
 			*(int*)((nint)this_ + 4) += 16;
 		}
 	}
@@ -2145,19 +2073,19 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.cg._Node* zj(std.bm* this_, ATL.x* _Keyval)
 	{
-		std.cg._Node* ptr = *(int*)aap(this_);
-		std.cg._Node* ptr2 = *(int*)((nint)this_ + 4);
+		std.cg._Node* ptr = (std.cg._Node*)*(int*)aap(this_);
+		std.cg._Node* ptr2 = (std.cg._Node*)*(int*)((nint)this_ + 4);
 		while (*zl(ptr) == 0)
 		{
 			// Keys less than the target send the search right. Otherwise the node is a candidate
 			// and the search goes left looking for an earlier one.
 			if (vs((std.am*)this_, xf(ptr), _Keyval))
 			{
-				ptr = *(int*)zo(ptr);
+				ptr = (std.cg._Node*)*(int*)zo(ptr);
 				continue;
 			}
 			ptr2 = ptr;
-			ptr = *(int*)zm(ptr);
+			ptr = (std.cg._Node*)*(int*)zm(ptr);
 		}
 		std.cg._Node* result = ptr2;
 		return result;
@@ -2200,9 +2128,9 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.cg._Node* zq(std.cg._Node* _Pnode)
 	{
-		while (*zl(*(int*)zm(_Pnode)) == 0)
+		while (*zl((std.cg._Node*)*(int*)zm(_Pnode)) == 0)
 		{
-			_Pnode = *(int*)zm(_Pnode);
+			_Pnode = (std.cg._Node*)*(int*)zm(_Pnode);
 		}
 		std.cg._Node* result = _Pnode;
 		return result;
@@ -2227,7 +2155,7 @@ internal partial class Module1
 
 	internal static unsafe std.bp* zt(std.ab* this_)
 	{
-		std.bp* result = zp(*(int*)this_);
+		std.bp* result = zp((std.cg._Node*)*(int*)this_);
 		return result;
 	}
 
@@ -2237,7 +2165,7 @@ internal partial class Module1
 
 	internal static unsafe std.br* zw(std.bq* this_, std.br* result)
 	{
-		ya(result, *(int*)aav(this_), (std.cj*)this_);
+		ya(result, (std.ck._Node*)*(int*)aav(this_), (std.cj*)this_);
 		std.br* result2 = result;
 		return result2;
 	}
@@ -2247,17 +2175,17 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe std.ck._Node* zy(std.bq* this_, ATL.x* _Keyval)
 	{
-		std.ck._Node* ptr = *(int*)aaw(this_);
-		std.ck._Node* ptr2 = *(int*)((nint)this_ + 4);
+		std.ck._Node* ptr = (std.ck._Node*)*(int*)aaw(this_);
+		std.ck._Node* ptr2 = (std.ck._Node*)*(int*)((nint)this_ + 4);
 		while (*aay(ptr) == 0)
 		{
 			if (vs((std.am*)this_, xv(ptr), _Keyval))
 			{
-				ptr = *(int*)abb(ptr);
+				ptr = (std.ck._Node*)*(int*)abb(ptr);
 				continue;
 			}
 			ptr2 = ptr;
-			ptr = *(int*)aaz(ptr);
+			ptr = (std.ck._Node*)*(int*)aaz(ptr);
 		}
 		std.ck._Node* result = ptr2;
 		return result;
@@ -2288,7 +2216,7 @@ internal partial class Module1
 
 	internal static unsafe std.bt* aad(std.ac* this_)
 	{
-		std.bt* result = aaa(*(int*)this_);
+		std.bt* result = aaa((std.ck._Node*)*(int*)this_);
 		return result;
 	}
 
@@ -2380,7 +2308,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void aao(std.bm* this_)
 	{
-		abj(this_, *(int*)aap(this_));
+		abj(this_, (std.cg._Node*)*(int*)aap(this_));
 		*(int*)aap(this_) = *(int*)((nint)this_ + 4);
 		*(int*)xc(this_) = *(int*)((nint)this_ + 4);
 		*(int*)abl(this_) = *(int*)((nint)this_ + 4);
@@ -2389,7 +2317,7 @@ internal partial class Module1
 
 	internal static unsafe std.cg._Node** aap(std.bm* this_)
 	{
-		std.cg._Node** result = zn(*(int*)((nint)this_ + 4));
+		std.cg._Node** result = zn((std.cg._Node*)*(int*)((nint)this_ + 4));
 		return result;
 	}
 
@@ -2415,14 +2343,14 @@ internal partial class Module1
 
 	internal static unsafe std.bo* aat(std.bo* this_, std.cg._Node* _Pnode, std.ch* _Plist)
 	{
-		*(int*)this_ = _Pnode;
+		*(int*)this_ = (int)_Pnode;
 		aim((std._Iterator_base0*)this_, _Plist);
 		return this_;
 	}
 
 	internal static unsafe void aau(std.bq* this_)
 	{
-		abp(this_, *(int*)aaw(this_));
+		abp(this_, (std.ck._Node*)*(int*)aaw(this_));
 		*(int*)aaw(this_) = *(int*)((nint)this_ + 4);
 		*(int*)aav(this_) = *(int*)((nint)this_ + 4);
 		*(int*)abr(this_) = *(int*)((nint)this_ + 4);
@@ -2431,13 +2359,13 @@ internal partial class Module1
 
 	internal static unsafe std.ck._Node** aav(std.bq* this_)
 	{
-		std.ck._Node** result = aaz(*(int*)((nint)this_ + 4));
+		std.ck._Node** result = aaz((std.ck._Node*)*(int*)((nint)this_ + 4));
 		return result;
 	}
 
 	internal static unsafe std.ck._Node** aaw(std.bq* this_)
 	{
-		std.ck._Node** result = aba(*(int*)((nint)this_ + 4));
+		std.ck._Node** result = aba((std.ck._Node*)*(int*)((nint)this_ + 4));
 		return result;
 	}
 
@@ -2487,7 +2415,7 @@ internal partial class Module1
 
 	internal static unsafe std.bs* abf(std.bs* this_, std.ck._Node* _Pnode, std.cj* _Plist)
 	{
-		*(int*)this_ = _Pnode;
+		*(int*)this_ = (int)_Pnode;
 		aim((std._Iterator_base0*)this_, _Plist);
 		return this_;
 	}
@@ -2507,8 +2435,8 @@ internal partial class Module1
 		std.cg._Node* ptr = _Rootnode;
 		while (*zl(ptr) == 0)
 		{
-			abj(this_, *(int*)zo(ptr));
-			ptr = *(int*)zm(ptr);
+			abj(this_, (std.cg._Node*)*(int*)zo(ptr));
+			ptr = (std.cg._Node*)*(int*)zm(ptr);
 			adw((std.cf*)((nint)this_ + 13), adv(zp(_Rootnode)));
 			zr((std.cl*)((nint)this_ + 12), _Rootnode, 1u);
 			_Rootnode = ptr;
@@ -2521,32 +2449,32 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void abk(std.bm* this_, std.cg._Node* _Wherenode)
 	{
-		std.cg._Node* ptr = *(int*)zo(_Wherenode);
+		std.cg._Node* ptr = (std.cg._Node*)*(int*)zo(_Wherenode);
 		*(int*)zo(_Wherenode) = *(int*)zm(ptr);
-		if (*zl(*(int*)zm(ptr)) == 0)
+		if (*zl((std.cg._Node*)*(int*)zm(ptr)) == 0)
 		{
-			*(int*)zn(*(int*)zm(ptr)) = _Wherenode;
+			*(int*)zn((std.cg._Node*)*(int*)zm(ptr)) = (int)_Wherenode;
 		}
 		*(int*)zn(ptr) = *(int*)zn(_Wherenode);
 		if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)aap(this_)))
 		{
-			*(int*)aap(this_) = ptr;
+			*(int*)aap(this_) = (int)ptr;
 		}
-		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)zm(*(int*)zn(_Wherenode))))
+		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)zm((std.cg._Node*)*(int*)zn(_Wherenode))))
 		{
-			*(int*)zm(*(int*)zn(_Wherenode)) = ptr;
+			*(int*)zm((std.cg._Node*)*(int*)zn(_Wherenode)) = (int)ptr;
 		}
 		else
 		{
-			*(int*)zo(*(int*)zn(_Wherenode)) = ptr;
+			*(int*)zo((std.cg._Node*)*(int*)zn(_Wherenode)) = (int)ptr;
 		}
-		*(int*)zm(ptr) = _Wherenode;
-		*(int*)zn(_Wherenode) = ptr;
+		*(int*)zm(ptr) = (int)_Wherenode;
+		*(int*)zn(_Wherenode) = (int)ptr;
 	}
 
 	internal static unsafe std.cg._Node** abl(std.bm* this_)
 	{
-		std.cg._Node** result = zo(*(int*)((nint)this_ + 4));
+		std.cg._Node** result = zo((std.cg._Node*)*(int*)((nint)this_ + 4));
 		return result;
 	}
 
@@ -2555,34 +2483,34 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void abm(std.bm* this_, std.cg._Node* _Wherenode)
 	{
-		std.cg._Node* ptr = *(int*)zm(_Wherenode);
+		std.cg._Node* ptr = (std.cg._Node*)*(int*)zm(_Wherenode);
 		*(int*)zm(_Wherenode) = *(int*)zo(ptr);
-		if (*zl(*(int*)zo(ptr)) == 0)
+		if (*zl((std.cg._Node*)*(int*)zo(ptr)) == 0)
 		{
-			*(int*)zn(*(int*)zo(ptr)) = _Wherenode;
+			*(int*)zn((std.cg._Node*)*(int*)zo(ptr)) = (int)_Wherenode;
 		}
 		*(int*)zn(ptr) = *(int*)zn(_Wherenode);
 		if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)aap(this_)))
 		{
-			*(int*)aap(this_) = ptr;
+			*(int*)aap(this_) = (int)ptr;
 		}
-		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)zo(*(int*)zn(_Wherenode))))
+		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)zo((std.cg._Node*)*(int*)zn(_Wherenode))))
 		{
-			*(int*)zo(*(int*)zn(_Wherenode)) = ptr;
+			*(int*)zo((std.cg._Node*)*(int*)zn(_Wherenode)) = (int)ptr;
 		}
 		else
 		{
-			*(int*)zm(*(int*)zn(_Wherenode)) = ptr;
+			*(int*)zm((std.cg._Node*)*(int*)zn(_Wherenode)) = (int)ptr;
 		}
-		*(int*)zo(ptr) = _Wherenode;
-		*(int*)zn(_Wherenode) = ptr;
+		*(int*)zo(ptr) = (int)_Wherenode;
+		*(int*)zn(_Wherenode) = (int)ptr;
 	}
 
 	internal static unsafe std.cg._Node* abn(std.cg._Node* _Pnode)
 	{
-		while (*zl(*(int*)zo(_Pnode)) == 0)
+		while (*zl((std.cg._Node*)*(int*)zo(_Pnode)) == 0)
 		{
-			_Pnode = *(int*)zo(_Pnode);
+			_Pnode = (std.cg._Node*)*(int*)zo(_Pnode);
 		}
 		std.cg._Node* result = _Pnode;
 		return result;
@@ -2601,8 +2529,8 @@ internal partial class Module1
 		std.ck._Node* ptr = _Rootnode;
 		while (*aay(ptr) == 0)
 		{
-			abp(this_, *(int*)abb(ptr));
-			ptr = *(int*)aaz(ptr);
+			abp(this_, (std.ck._Node*)*(int*)abb(ptr));
+			ptr = (std.ck._Node*)*(int*)aaz(ptr);
 			aea((std.ci*)((nint)this_ + 13), adz(aaa(_Rootnode)));
 			aab((std.cm*)((nint)this_ + 12), _Rootnode, 1u);
 			_Rootnode = ptr;
@@ -2611,65 +2539,65 @@ internal partial class Module1
 
 	internal static unsafe void abq(std.bq* this_, std.ck._Node* _Wherenode)
 	{
-		std.ck._Node* ptr = *(int*)abb(_Wherenode);
+		std.ck._Node* ptr = (std.ck._Node*)*(int*)abb(_Wherenode);
 		*(int*)abb(_Wherenode) = *(int*)aaz(ptr);
-		if (*aay(*(int*)aaz(ptr)) == 0)
+		if (*aay((std.ck._Node*)*(int*)aaz(ptr)) == 0)
 		{
-			*(int*)aba(*(int*)aaz(ptr)) = _Wherenode;
+			*(int*)aba((std.ck._Node*)*(int*)aaz(ptr)) = (int)_Wherenode;
 		}
 		*(int*)aba(ptr) = *(int*)aba(_Wherenode);
 		if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)aaw(this_)))
 		{
-			*(int*)aaw(this_) = ptr;
+			*(int*)aaw(this_) = (int)ptr;
 		}
-		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)aaz(*(int*)aba(_Wherenode))))
+		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)aaz((std.ck._Node*)*(int*)aba(_Wherenode))))
 		{
-			*(int*)aaz(*(int*)aba(_Wherenode)) = ptr;
+			*(int*)aaz((std.ck._Node*)*(int*)aba(_Wherenode)) = (int)ptr;
 		}
 		else
 		{
-			*(int*)abb(*(int*)aba(_Wherenode)) = ptr;
+			*(int*)abb((std.ck._Node*)*(int*)aba(_Wherenode)) = (int)ptr;
 		}
-		*(int*)aaz(ptr) = _Wherenode;
-		*(int*)aba(_Wherenode) = ptr;
+		*(int*)aaz(ptr) = (int)_Wherenode;
+		*(int*)aba(_Wherenode) = (int)ptr;
 	}
 
 	internal static unsafe std.ck._Node** abr(std.bq* this_)
 	{
-		std.ck._Node** result = abb(*(int*)((nint)this_ + 4));
+		std.ck._Node** result = abb((std.ck._Node*)*(int*)((nint)this_ + 4));
 		return result;
 	}
 
 	internal static unsafe void abs(std.bq* this_, std.ck._Node* _Wherenode)
 	{
-		std.ck._Node* ptr = *(int*)aaz(_Wherenode);
+		std.ck._Node* ptr = (std.ck._Node*)*(int*)aaz(_Wherenode);
 		*(int*)aaz(_Wherenode) = *(int*)abb(ptr);
-		if (*aay(*(int*)abb(ptr)) == 0)
+		if (*aay((std.ck._Node*)*(int*)abb(ptr)) == 0)
 		{
-			*(int*)aba(*(int*)abb(ptr)) = _Wherenode;
+			*(int*)aba((std.ck._Node*)*(int*)abb(ptr)) = (int)_Wherenode;
 		}
 		*(int*)aba(ptr) = *(int*)aba(_Wherenode);
 		if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)aaw(this_)))
 		{
-			*(int*)aaw(this_) = ptr;
+			*(int*)aaw(this_) = (int)ptr;
 		}
-		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)abb(*(int*)aba(_Wherenode))))
+		else if ((nint)_Wherenode == (nint)(nuint)(uint)(*(int*)abb((std.ck._Node*)*(int*)aba(_Wherenode))))
 		{
-			*(int*)abb(*(int*)aba(_Wherenode)) = ptr;
+			*(int*)abb((std.ck._Node*)*(int*)aba(_Wherenode)) = (int)ptr;
 		}
 		else
 		{
-			*(int*)aaz(*(int*)aba(_Wherenode)) = ptr;
+			*(int*)aaz((std.ck._Node*)*(int*)aba(_Wherenode)) = (int)ptr;
 		}
-		*(int*)abb(ptr) = _Wherenode;
-		*(int*)aba(_Wherenode) = ptr;
+		*(int*)abb(ptr) = (int)_Wherenode;
+		*(int*)aba(_Wherenode) = (int)ptr;
 	}
 
 	internal static unsafe std.ck._Node* abt(std.ck._Node* _Pnode)
 	{
-		while (*aay(*(int*)abb(_Pnode)) == 0)
+		while (*aay((std.ck._Node*)*(int*)abb(_Pnode)) == 0)
 		{
-			_Pnode = *(int*)abb(_Pnode);
+			_Pnode = (std.ck._Node*)*(int*)abb(_Pnode);
 		}
 		std.ck._Node* result = _Pnode;
 		return result;
@@ -2677,9 +2605,9 @@ internal partial class Module1
 
 	internal static unsafe std.ck._Node* abu(std.ck._Node* _Pnode)
 	{
-		while (*aay(*(int*)aaz(_Pnode)) == 0)
+		while (*aay((std.ck._Node*)*(int*)aaz(_Pnode)) == 0)
 		{
-			_Pnode = *(int*)aaz(_Pnode);
+			_Pnode = (std.ck._Node*)*(int*)aaz(_Pnode);
 		}
 		std.ck._Node* result = _Pnode;
 		return result;
@@ -2706,8 +2634,8 @@ internal partial class Module1
 			{
 				wb(this_, 1u);
 			}
-			wd(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			aeg((std.bw*)((nint)this_ + 12), *(int*)((nint)this_ + 4), aee(*(int*)this_ + (int)(num * 4)));
+			wd(this_, (CResItem**)*(int*)((nint)this_ + 4), (CResItem**)*(int*)((nint)this_ + 4));
+			aeg((std.bw*)((nint)this_ + 12), (CResItem**)*(int*)((nint)this_ + 4), aee((CResItem**)(*(int*)this_ + (int)(num * 4))));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 		else
@@ -2716,8 +2644,8 @@ internal partial class Module1
 			{
 				wb(this_, 1u);
 			}
-			wd(this_, *(int*)((nint)this_ + 4), *(int*)((nint)this_ + 4));
-			aeg((std.bw*)((nint)this_ + 12), *(int*)((nint)this_ + 4), aee(_Val));
+			wd(this_, (CResItem**)*(int*)((nint)this_ + 4), (CResItem**)*(int*)((nint)this_ + 4));
+			aeg((std.bw*)((nint)this_ + 12), (CResItem**)*(int*)((nint)this_ + 4), aee(_Val));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 	}
@@ -2748,25 +2676,25 @@ internal partial class Module1
 	internal static unsafe std.bs* aca(std.bs* this_)
 	{
 		std.ck._Node* firstNodeInList;
-		if (*aay(*(int*)this_) != 0)
+		if (*aay((std.ck._Node*)*(int*)this_) != 0)
 		{
 		}
-		else if (*aay(*(int*)abb(*(int*)this_)) == 0)
+		else if (*aay((std.ck._Node*)*(int*)abb((std.ck._Node*)*(int*)this_)) == 0)
 		{
-			*(int*)this_ = abu(*(int*)abb(*(int*)this_));
+			*(int*)this_ = (int)abu((std.ck._Node*)*(int*)abb((std.ck._Node*)*(int*)this_));
 		}
 		else
 		{
 			while (true)
 			{
-				firstNodeInList = *(int*)aba(*(int*)this_);
+				firstNodeInList = (std.ck._Node*)*(int*)aba((std.ck._Node*)*(int*)this_);
 				if (*aay(firstNodeInList) != 0 || *(int*)this_ != *(int*)abb(firstNodeInList))
 				{
 					break;
 				}
-				*(int*)this_ = firstNodeInList;
+				*(int*)this_ = (int)firstNodeInList;
 			}
-			*(int*)this_ = firstNodeInList;
+			*(int*)this_ = (int)firstNodeInList;
 		}
 		std.bs* result = this_;
 		return result;
@@ -3150,30 +3078,30 @@ internal partial class Module1
 	internal static unsafe std.bo* aey(std.bo* this_)
 	{
 		std.cg._Node* firstNodeInList;
-		if (*zl(*(int*)this_) != 0)
+		if (*zl((std.cg._Node*)*(int*)this_) != 0)
 		{
-			*(int*)this_ = *(int*)zo(*(int*)this_);
+			*(int*)this_ = *(int*)zo((std.cg._Node*)*(int*)this_);
 		}
-		else if (*zl(*(int*)zm(*(int*)this_)) == 0)
+		else if (*zl((std.cg._Node*)*(int*)zm((std.cg._Node*)*(int*)this_)) == 0)
 		{
-			*(int*)this_ = abn(*(int*)zm(*(int*)this_));
+			*(int*)this_ = (int)abn((std.cg._Node*)*(int*)zm((std.cg._Node*)*(int*)this_));
 		}
 		else
 		{
 			while (true)
 			{
-				firstNodeInList = *(int*)zn(*(int*)this_);
+				firstNodeInList = (std.cg._Node*)*(int*)zn((std.cg._Node*)*(int*)this_);
 				if (*zl(firstNodeInList) != 0 || *(int*)this_ != *(int*)zm(firstNodeInList))
 				{
 					break;
 				}
-				*(int*)this_ = firstNodeInList;
+				*(int*)this_ = (int)firstNodeInList;
 			}
 			// If the climb reached the head node, the iterator stays on the sentinel, which is the
 			// end of the tree.
-			if (*zl(*(int*)this_) == 0)
+			if (*zl((std.cg._Node*)*(int*)this_) == 0)
 			{
-				*(int*)this_ = firstNodeInList;
+				*(int*)this_ = (int)firstNodeInList;
 			}
 		}
 		std.bo* result = this_;
@@ -3205,28 +3133,28 @@ internal partial class Module1
 	internal static unsafe std.bs* afb(std.bs* this_)
 	{
 		std.ck._Node* firstNodeInList;
-		if (*aay(*(int*)this_) != 0)
+		if (*aay((std.ck._Node*)*(int*)this_) != 0)
 		{
-			*(int*)this_ = *(int*)abb(*(int*)this_);
+			*(int*)this_ = *(int*)abb((std.ck._Node*)*(int*)this_);
 		}
-		else if (*aay(*(int*)aaz(*(int*)this_)) == 0)
+		else if (*aay((std.ck._Node*)*(int*)aaz((std.ck._Node*)*(int*)this_)) == 0)
 		{
-			*(int*)this_ = abt(*(int*)aaz(*(int*)this_));
+			*(int*)this_ = (int)abt((std.ck._Node*)*(int*)aaz((std.ck._Node*)*(int*)this_));
 		}
 		else
 		{
 			while (true)
 			{
-				firstNodeInList = *(int*)aba(*(int*)this_);
+				firstNodeInList = (std.ck._Node*)*(int*)aba((std.ck._Node*)*(int*)this_);
 				if (*aay(firstNodeInList) != 0 || *(int*)this_ != *(int*)aaz(firstNodeInList))
 				{
 					break;
 				}
-				*(int*)this_ = firstNodeInList;
+				*(int*)this_ = (int)firstNodeInList;
 			}
-			if (*aay(*(int*)this_) == 0)
+			if (*aay((std.ck._Node*)*(int*)this_) == 0)
 			{
-				*(int*)this_ = firstNodeInList;
+				*(int*)this_ = (int)firstNodeInList;
 			}
 		}
 		std.bs* result = this_;
@@ -3559,40 +3487,40 @@ internal partial class Module1
 
 	internal static unsafe std.aa* agz(std.aa* this_, CDBTableCfg.CKeyFieldDecl* _Right)
 	{
-		*(int*)this_ = _Right;
+		*(int*)this_ = (int)_Right;
 		std.aa* result = this_;
 		return result;
 	}
 
 	internal static unsafe CDBTableCfg.CKeyFieldDecl* aha(std.aa* this_)
 	{
-		CDBTableCfg.CKeyFieldDecl* result = *(int*)this_;
+		CDBTableCfg.CKeyFieldDecl* result = (CDBTableCfg.CKeyFieldDecl*)*(int*)this_;
 		return result;
 	}
 
 	internal static unsafe std.z* ahb(std.z* this_, FieldInfo* _Right)
 	{
-		*(int*)this_ = _Right;
+		*(int*)this_ = (int)_Right;
 		std.z* result = this_;
 		return result;
 	}
 
 	internal static unsafe FieldInfo* ahc(std.z* this_)
 	{
-		FieldInfo* result = *(int*)this_;
+		FieldInfo* result = (FieldInfo*)*(int*)this_;
 		return result;
 	}
 
 	internal static unsafe std.y* ahd(std.y* this_, FieldInfo* _Right)
 	{
-		*(int*)this_ = _Right;
+		*(int*)this_ = (int)_Right;
 		std.y* result = this_;
 		return result;
 	}
 
 	internal static unsafe FieldInfo* ahe(std.y* this_)
 	{
-		FieldInfo* result = *(int*)this_;
+		FieldInfo* result = (FieldInfo*)*(int*)this_;
 		return result;
 	}
 
@@ -4055,7 +3983,7 @@ internal partial class Module1
 	internal static unsafe gg* all(gg* this_)
 	{
 		System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
-		*(int*)this_ = value.ToPointer();
+		*(int*)this_ = (int)value.ToPointer();
 		return this_;
 	}
 
