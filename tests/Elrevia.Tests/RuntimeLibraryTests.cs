@@ -133,5 +133,15 @@ namespace Elrevia.Tests
             Assert.Equal("  5 zlong", w.ToString());
             Assert.Equal((char)26, o.ReadWideChar()); // wrong mode reads as end of file
         }
+
+        [Fact]
+        public void PendingIOErrorRaisesItsOwnExceptionOnce()
+        {
+            SystemUnit.SetInOutRes(2);
+            Assert.Throws<EFileNotFound>(() => SystemUnit.IOResult());
+            SystemUnit.IOResult(); // cleared: nothing is raised twice
+            SystemUnit.SetInOutRes(100);
+            Assert.Throws<EEndOfFile>(() => SystemUnit.IOResult());
+        }
     }
 }
