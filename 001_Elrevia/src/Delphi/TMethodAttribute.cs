@@ -12,6 +12,9 @@ namespace Elrevia.Delphi {
             FValue = AValue;
         }
 
+        public TMethodAttribute(TMethodKinds AValue) : this((uint)AValue) {
+        }
+
         [System.ComponentModel.BrowsableAttribute(false)]
         public uint Value {
             get {
