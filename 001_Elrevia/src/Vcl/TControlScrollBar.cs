@@ -430,7 +430,7 @@ namespace Elrevia.Vcl
 				// an external change may have left it different.
 				if (Elrevia.Vcl.Units.Windows.GetScrollPos(this.FControl.Handle, Code) != this.FPosition)
 				{
-					Elrevia.Vcl.Units.Windows.SetScrollPos(this.FControl.Handle, Code, this.FPosition, true);
+					Elrevia.Vcl.Units.Windows.SetScrollPos(this.FControl.Handle, Code, this.FPosition, Elrevia.Delphi.LongBool.MaxValue);
 				}
 			}
 		}
@@ -542,7 +542,7 @@ namespace Elrevia.Vcl
 			Info.nTrackPos = this.FPosition;
 			this.FUpdateNeeded = false;
 			
-			Elrevia.Vcl.Units.Windows.SetScrollInfo(this.FControl.Handle, Code, ref Info, true);
+			Elrevia.Vcl.Units.Windows.SetScrollInfo(this.FControl.Handle, Code, ref Info, Elrevia.Delphi.LongBool.MaxValue);
 			// Re-clamps the stored position against the new FCalcRange and syncs the native bar.
 			this.SetPosition(this.FPosition);
 			

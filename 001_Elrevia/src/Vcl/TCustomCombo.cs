@@ -613,7 +613,7 @@ namespace Elrevia.Vcl
 		{
 			StdCtrls.SendMessage(this.Handle, 335, Value?1:0, 0); // CB_SHOWDROPDOWN
 			TRect R = this.ClientRect;
-			Windows.InvalidateRect(this.Handle, ref R, true);
+			Windows.InvalidateRect(this.Handle, ref R, Elrevia.Delphi.LongBool.MaxValue);
 		}
 		protected internal void SetSelLength(int Value)
 		{

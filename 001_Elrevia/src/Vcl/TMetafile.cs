@@ -356,7 +356,7 @@ namespace Elrevia.Vcl
 				AOldPalette = 0;
 				if ((System.Int32)APalette != (System.Int32)(System.Int32)IntPtr.Zero)
 				{
-					AOldPalette = Elrevia.Vcl.Units.Windows.SelectPalette(ACanvas.Handle, APalette, true);
+					AOldPalette = Elrevia.Vcl.Units.Windows.SelectPalette(ACanvas.Handle, APalette, Elrevia.Delphi.LongBool.MaxValue);
 					Elrevia.Vcl.Units.Windows.RealizePalette(ACanvas.Handle);
 				}
 				TRect xRect = Rect;
@@ -369,7 +369,7 @@ namespace Elrevia.Vcl
 				Elrevia.Vcl.Units.Windows.PlayEnhMetaFile(ACanvas.Handle, (System.UInt32)this.FImage.FHandle, ref xRect);
 				if ((System.Int32)APalette != (System.Int32)(System.Int32)IntPtr.Zero)
 				{
-					Elrevia.Vcl.Units.Windows.SelectPalette(ACanvas.Handle, AOldPalette, true);
+					Elrevia.Vcl.Units.Windows.SelectPalette(ACanvas.Handle, AOldPalette, Elrevia.Delphi.LongBool.MaxValue);
 				}
 			}
 		}

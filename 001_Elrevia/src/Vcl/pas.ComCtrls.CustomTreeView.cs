@@ -2209,7 +2209,7 @@ namespace Elrevia.Vcl
 				do
 				{
 					LRect = ((Elrevia.Vcl.TTreeNode)FSelections[I]).DisplayRect(false);
-					Elrevia.Vcl.Units.Windows.InvalidateRect(Handle, ref LRect, false);
+					Elrevia.Vcl.Units.Windows.InvalidateRect(Handle, ref LRect, Elrevia.Delphi.LongBool.MinValue);
 					I++;
 				}
 				while (I != LLast);

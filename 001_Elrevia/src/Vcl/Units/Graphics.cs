@@ -562,15 +562,15 @@ namespace Elrevia.Vcl.Units
 					// then restores it at once. The memory DC then gets that palette, or the
 					// shared 16-colour one when SrcDC had none, so the mask copy maps colours the
 					// way the source does.
-					SaveWhite = Windows.SelectPalette(SrcDC, (uint)SystemPalette16.Handle, false);
-					Windows.SelectPalette(SrcDC, SaveWhite, false);
+					SaveWhite = Windows.SelectPalette(SrcDC, (uint)SystemPalette16.Handle, Elrevia.Delphi.LongBool.MinValue);
+					Windows.SelectPalette(SrcDC, SaveWhite, Elrevia.Delphi.LongBool.MinValue);
 					if (SaveWhite != 0)
 					{
-						SaveWhite = Windows.SelectPalette(SaveBlack, SaveWhite, true);
+						SaveWhite = Windows.SelectPalette(SaveBlack, SaveWhite, Elrevia.Delphi.LongBool.MaxValue);
 					}
 					else
 					{
-						SaveWhite = Windows.SelectPalette(SaveBlack, (uint)SystemPalette16.Handle, true);
+						SaveWhite = Windows.SelectPalette(SaveBlack, (uint)SystemPalette16.Handle, Elrevia.Delphi.LongBool.MaxValue);
 					}
 					Windows.RealizePalette(SaveBlack);
 					// copy the mask into the stretch bitmap.
@@ -596,7 +596,7 @@ namespace Elrevia.Vcl.Units
 					// The memory DC's original palette is restored before the DC is deleted.
 					if (SaveWhite != 0)
 					{
-						Windows.SelectPalette(SaveBlack, SaveWhite, false);
+						Windows.SelectPalette(SaveBlack, SaveWhite, Elrevia.Delphi.LongBool.MinValue);
 					}
 					Windows.DeleteDC(SaveBlack);
 				}
@@ -879,7 +879,7 @@ namespace Elrevia.Vcl.Units
 				// it. The old palette is reselected before the DC is deleted.
 				if (Palette != 0)
 				{
-					SaveHandle = Windows.SelectPalette(MemDC, Palette, false);
+					SaveHandle = Windows.SelectPalette(MemDC, Palette, Elrevia.Delphi.LongBool.MinValue);
 					Windows.RealizePalette(MemDC);
 				}
 				Marshal.StructureToPtr(BitmapInfo, BitmapInfoPtr, true);
@@ -889,7 +889,7 @@ namespace Elrevia.Vcl.Units
 			{
 				if (SaveHandle != 0)
 				{
-					Windows.SelectPalette(MemDC, SaveHandle, false);
+					Windows.SelectPalette(MemDC, SaveHandle, Elrevia.Delphi.LongBool.MinValue);
 				}
 				Windows.DeleteDC(MemDC);
 			}
