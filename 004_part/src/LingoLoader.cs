@@ -25,11 +25,19 @@ internal class LingoLoader : System.ComponentModel.Design.Serialization.Designer
             host.AddService(typeof(System.ComponentModel.Design.IMenuCommandService), new System.ComponentModel.Design.MenuCommandService(host));
         }
 
-        System.ComponentModel.IComponent root = host.CreateComponent(FType, FType.Name);
-        Record(root);
-        if (root is System.Windows.Forms.Control)
+        try
         {
-            SiteChildren(host, (System.Windows.Forms.Control)root);
+            System.ComponentModel.IComponent root = host.CreateComponent(FType, FType.Name);
+            Record(root);
+            if (root is System.Windows.Forms.Control)
+            {
+                SiteChildren(host, (System.Windows.Forms.Control)root);
+            }
+        }
+        catch (System.Exception e)
+        {
+            host.EndLoad(FType.FullName, false, new object[] { e });
+            return;
         }
 
         host.EndLoad(FType.FullName, true, null);

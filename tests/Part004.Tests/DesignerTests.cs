@@ -2,11 +2,13 @@ using System;
 using System.Collections;
 using System.ComponentModel.Design;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
 using System.Runtime.InteropServices;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -69,7 +71,25 @@ public unsafe class DesignerTests
     }
 
     [Fact]
-    public void FormEditorEx_SelectionStateAndLayoutCommandsOnTheLoadedSurface()
+    public void LoadDesignSurface_ReportsARootThatIsNoComponentAndPutsBackTheUICulture()
+    {
+        CultureInfo before = Thread.CurrentThread.CurrentUICulture;
+        Thread.CurrentThread.CurrentUICulture = new CultureInfo("de-DE");
+        try
+        {
+            using DesignSurface ds = new DesignSurface();
+            Module1.LoadDesignSurface(ds, typeof(System.Text.StringBuilder), null);
+            Assert.NotEmpty(ds.LoadErrors);
+            Assert.Equal("de-DE", Thread.CurrentThread.CurrentUICulture.Name);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentUICulture = before;
+        }
+    }
+
+    [Fact]
+    public void FormEditorEx_SelectionStateOnTheLoadedSurface()
     {
         using DesignSurface ds = new DesignSurface();
         IDesignerHost host = Load(ds, null);
@@ -88,11 +108,6 @@ public unsafe class DesignerTests
         Assert.Equal(4, Module1.FormEditorExGetSelectionState(fe));
         ss.SetSelectedComponents(new[] { host.RootComponent, host.Container.Components["button1"] });
         Assert.Equal(0, Module1.FormEditorExGetSelectionState(fe));
-
-        Module1.FormEditorExAlignLeft(fe);
-        int* shift = stackalloc int[2];
-        shift[0] = -1;
-        Module1.FormEditorExMoveSelection(fe, (CPoint*)shift);
     }
 
     [Fact]

@@ -57,6 +57,28 @@ public class NetResUtilTests
     }
 
     [Fact]
+    public void DefaultGlobalCacheLeavesOutTheCurrentDirectoryWithoutAWindowsFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+        string name = "Gen" + Guid.NewGuid().ToString("N");
+        string current = Environment.CurrentDirectory;
+        Directory.CreateDirectory(Path.Combine(dir, "assembly"));
+        try
+        {
+            MakeAssembly(Path.Combine(dir, "assembly"), name);
+            Environment.CurrentDirectory = dir;
+            AssemblyResolver.InitGlobalCache(null);
+            AssemblyResolver.InstallHandler();
+            Assert.ThrowsAny<IOException>(() => Assembly.Load(name));
+        }
+        finally
+        {
+            Environment.CurrentDirectory = current;
+            AssemblyResolver.InitGlobalCache(new string[0]);
+        }
+    }
+
+    [Fact]
     public void SearchTypeInDomainFindsLoadedTypesByFullName()
     {
         Assert.Equal(typeof(FactAttribute), TypeHelpers.SearchTypeInDomain("Xunit.FactAttribute"));

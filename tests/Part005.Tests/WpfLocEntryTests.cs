@@ -51,6 +51,8 @@ public class WpfLocEntryTests
             Assert.Throws<InvalidDataException>(() => WpfLocEntry.Load(file));
             File.WriteAllText(file, "a\\q\tb\tc\td\te\t0\t1\t1\n");
             Assert.Throws<InvalidDataException>(() => WpfLocEntry.Load(file));
+            File.WriteAllText(file, "a\\uZZZZ\tb\tc\td\te\t0\t1\t1\n");
+            Assert.Throws<InvalidDataException>(() => WpfLocEntry.Load(file));
         }
         finally
         {

@@ -31,8 +31,8 @@ namespace NetResUtil
                 {
                     runtimeDir,
                     Path.Combine(Path.GetDirectoryName(runtimeDir.TrimEnd(Path.DirectorySeparatorChar)) ?? runtimeDir, "gac"),
-                    Path.Combine(windowsDir, @"Microsoft.NET\assembly"),
-                    Path.Combine(windowsDir, "assembly"),
+                    windowsDir.Length == 0 ? null : Path.Combine(windowsDir, @"Microsoft.NET\assembly"),
+                    windowsDir.Length == 0 ? null : Path.Combine(windowsDir, "assembly"),
                 };
             }
 
