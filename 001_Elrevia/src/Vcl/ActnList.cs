@@ -62,7 +62,7 @@ namespace Elrevia.Vcl
 		static TContainedAction()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnList).TypeHandle);
-			Elrevia.Vcl.Units.Classes.GroupDescendentsWith(TContainedAction.MetaClass.Instance, TControl.lk.apt);
+			Elrevia.Vcl.Units.Classes.GroupDescendentsWith(TContainedAction.MetaClass.Instance, TControl.ControlMetaclass.ControlClassRef);
 		}
 
 		public TContainedAction(Component AOwner) : base(AOwner)
@@ -537,7 +537,7 @@ namespace Elrevia.Vcl
 		static TCustomActionList()
 		{
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ActnList).TypeHandle);
-			Elrevia.Vcl.Units.Classes.GroupDescendentsWith(TCustomActionList.MetaClass.Instance, TControl.lk.apt);
+			Elrevia.Vcl.Units.Classes.GroupDescendentsWith(TCustomActionList.MetaClass.Instance, TControl.ControlMetaclass.ControlClassRef);
 		}
 
 		public TCustomActionList(Component AOwner)

@@ -4,111 +4,6 @@ namespace Elrevia.Vcl
     using System.ComponentModel;
     using Elrevia.Delphi;
 
-    public enum TOperation : byte
-    {
-        opInsert = (byte) 0,
-        opRemove = (byte) 1,
-    }
-
-    public enum TOrdType : byte
-    {
-        otSByte = (byte) 0,
-        otUByte = (byte) 1,
-        otSWord = (byte) 2,
-        otUWord = (byte) 3,
-        otSLong = (byte) 4,
-        otULong = (byte) 5,
-    }
-
-    /// <summary>
-    /// Subrange of 0..3 carried as a byte. MinValue and MaxValue only mark the bounds, so values in
-    /// between are valid even though they have no names.
-    /// </summary>
-    [TSubrange(), TUInt32Subrange(0, 3, typeof(byte))]
-    public enum TOverlay : byte
-    {
-        MinValue = (byte) 0,
-        MaxValue = (byte) 3,
-    }
-    /// <summary>
-    /// Ordinal form of TParamFlags: ordinal n corresponds to bit 1 &lt;&lt; n. For example pfOut is
-    /// ordinal 5 and bit 32.
-    /// </summary>
-    public enum TParamFlag : byte
-    {
-        pfVar = (byte) 0,
-        pfConst = (byte) 1,
-        pfArray = (byte) 2,
-        pfAddress = (byte) 3,
-        pfReference = (byte) 4,
-        pfOut = (byte) 5,
-    }
-
-    /// <summary>
-    /// Bit values must stay 1 &lt;&lt; ordinal of the matching TParamFlag member. The six flags use
-    /// bits up to 32, so a byte base is enough.
-    /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.TParamFlag))]
-    public enum TParamFlags : byte
-    {
-        pfVar = 1,
-        pfConst = 2,
-        pfArray = 4,
-        pfAddress = 8,
-        pfReference = 16,
-        pfOut = 32,
-    }
-
-    /// <summary>
-    /// Ordinals 0..15 list the sixteen pen mixing modes. Code that maps them to raster operations
-    /// relies on this order, so do not reorder or insert members.
-    /// </summary>
-    public enum TPenMode : byte
-    {
-        pmBlack = (byte) 0,
-        pmWhite = (byte) 1,
-        pmNop = (byte) 2,
-        pmNot = (byte) 3,
-        pmCopy = (byte) 4,
-        pmNotCopy = (byte) 5,
-        pmMergePenNot = (byte) 6,
-        pmMaskPenNot = (byte) 7,
-        pmMergeNotPen = (byte) 8,
-        pmMaskNotPen = (byte) 9,
-        pmMerge = (byte) 10,
-        pmNotMerge = (byte) 11,
-        pmMask = (byte) 12,
-        pmNotMask = (byte) 13,
-        pmXor = (byte) 14,
-        pmNotXor = (byte) 15,
-    }
-
-    public enum TPenStyle : byte
-    {
-        psSolid = (byte) 0,
-        psDash = (byte) 1,
-        psDot = (byte) 2,
-        psDashDot = (byte) 3,
-        psDashDotDot = (byte) 4,
-        psClear = (byte) 5,
-        psInsideFrame = (byte) 6,
-        psUserStyle = (byte) 7,
-        psAlternate = (byte) 8,
-    }
-
-    public enum TPixelFormat : byte
-    {
-        pfDevice = (byte) 0,
-        pf1bit = (byte) 1,
-        pf4bit = (byte) 2,
-        pf8bit = (byte) 3,
-        pf15bit = (byte) 4,
-        pf16bit = (byte) 5,
-        pf24bit = (byte) 6,
-        pf32bit = (byte) 7,
-        pfCustom = (byte) 8,
-    }
-
     public enum TPopupAlignment : byte
     {
         paLeft = (byte) 0,
@@ -174,30 +69,6 @@ namespace Elrevia.Vcl
         poLandscape = (byte) 1,
     }
 
-    /// <summary>
-    /// psNoHandle is ordinal 0, so a zero-initialised value starts with no handle. The other two
-    /// values distinguish an information context from a device context.
-    /// </summary>
-    public enum TPrinterState : byte
-    {
-        psNoHandle = (byte) 0,
-        psHandleIC = (byte) 1,
-        psHandleDC = (byte) 2,
-    }
-
-    /// <summary>
-    /// PercentDone is a byte, so it can hold at most 255. Stage says whether this is the first
-    /// call, a progress call or the last call.
-    /// </summary>
-    public delegate void TProgressEvent(object Sender, Elrevia.Vcl.TProgressStage Stage, byte PercentDone, bool RedrawNow, Elrevia.Vcl.TRect R, string Msg);
-
-    public enum TProgressStage : byte
-    {
-        psStarting = (byte) 0,
-        psRunning = (byte) 1,
-        psEnding = (byte) 2,
-    }
-
     public delegate void TReadComponentsProc(Component Component);
 
     /// <summary>
@@ -205,19 +76,10 @@ namespace Elrevia.Vcl
     /// </summary>
     public delegate void TReaderError(Elrevia.Vcl.TReader Reader, string Message, ref bool Handled);
 
-    public delegate void TReaderProc(Elrevia.Vcl.TReader Reader);
-
     /// <summary>
     /// Name is passed by ref, so the handler can replace the referenced name before it is resolved.
     /// </summary>
     public delegate void TReferenceNameEvent(Elrevia.Vcl.TReader Reader, ref string Name);
-
-    public enum TResType : byte
-    {
-        rtBitmap = (byte) 0,
-        rtCursor = (byte) 1,
-        rtIcon = (byte) 2,
-    }
 
     public enum TResizeStyle : byte
     {
@@ -227,20 +89,6 @@ namespace Elrevia.Vcl
         rsPattern = (byte) 3,
     }
 
-    /// <summary>
-    /// Flag set over StoredFormProperty. sfDesignSize is 32, so the set uses six bits of the
-    /// byte.
-    /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.StoredFormProperty))]
-    public enum TScalingFlags : byte
-    {
-        sfLeft = 1,
-        sfTop = 2,
-        sfWidth = 4,
-        sfHeight = 8,
-        sfFont = 16,
-        sfDesignSize = 32,
-    }
     /// <summary>
     /// Subrange 1..32767 in a ushort. Zero is below MinValue, and the upper bound is the largest
     /// positive 16-bit signed value.
@@ -271,13 +119,6 @@ namespace Elrevia.Vcl
         sdRight = (byte) 1,
         sdUp = (byte) 2,
         sdDown = (byte) 3,
-    }
-
-    public enum TSeekOrigin : byte
-    {
-        soBeginning = (byte) 0,
-        soCurrent = (byte) 1,
-        soEnd = (byte) 2,
     }
 
     /// <summary>
@@ -355,23 +196,9 @@ namespace Elrevia.Vcl
         stBoth = (byte) 3,
     }
     /// <summary>
-    /// Subrange 1..2147483647 in a uint, so the upper bound is int.MaxValue and zero is excluded.
-    /// </summary>
-    [TUInt32Subrange(1, 2147483647, typeof(uint)), TSubrange()]
-    public enum TSoundexLength : uint
-    {
-        MinValue = 1,
-        MaxValue = 2147483647,
-    }
-
-    /// <summary>
     /// The handler may change NewSize or set Accept to false to refuse the resize.
     /// </summary>
     public delegate void TSplitterCanResizeEvent(object Sender, ref int NewSize, ref bool Accept);
-
-    public delegate void TStartDockEvent(object Sender, ref Elrevia.Vcl.TDragDockObject DragObject);
-
-    public delegate void TStartDragEvent(object Sender, ref Elrevia.Vcl.TDragObject DragObject);
 
     /// <summary>
     /// soOwned means the holder of the stream is responsible for freeing it; soReference means it
@@ -382,8 +209,6 @@ namespace Elrevia.Vcl
         soReference = (byte) 0,
         soOwned = (byte) 1,
     }
-
-    public delegate void TStreamProc(Elrevia.Vcl.TStream Stream);
 
     /// <summary>
     /// Compares the items at Index1 and Index2 of List and returns an int that the sort uses to
@@ -499,17 +324,6 @@ namespace Elrevia.Vcl
 
     public delegate void TTabGetImageEvent(object Sender, int TabIndex, ref int ImageIndex);
 
-    /// <summary>
-    /// Subrange -1..32767 in a short. -1 is the lower bound, so short rather than an unsigned type
-    /// is needed.
-    /// </summary>
-    [TSubrange(), TInt32Subrange(-1, 32767, typeof(short))]
-    public enum TTabOrder : short
-    {
-        MinValue = (short) -1,
-        MaxValue = (short) 32767,
-    }
-
     public enum TTabPosition : byte
     {
         tpTop = (byte) 0,
@@ -523,60 +337,6 @@ namespace Elrevia.Vcl
         tsTabs = (byte) 0,
         tsButtons = (byte) 1,
         tsFlatButtons = (byte) 2,
-    }
-
-    /// <summary>
-    /// Each flag is 1 &lt;&lt; the ordinal of the TTextFormats member with the same name, so
-    /// tfWordBreak (ordinal 17) is 131072. The uint base is needed because 18 bits do not fit in a
-    /// ushort.
-    /// </summary>
-    [Serializable, Flags(), TSetElementType(typeof(Elrevia.Vcl.TTextFormats))]
-    public enum TTextFormat : uint
-    {
-        tfBottom = 1,
-        tfCalcRect = 2,
-        tfCenter = 4,
-        tfEditControl = 8,
-        tfEndEllipsis = 16,
-        tfPathEllipsis = 32,
-        tfExpandTabs = 64,
-        tfExternalLeading = 128,
-        tfLeft = 256,
-        tfModifyString = 512,
-        tfNoClip = 1024,
-        tfNoPrefix = 2048,
-        tfRight = 4096,
-        tfRtlReading = 8192,
-        tfSingleLine = 16384,
-        tfTop = 32768,
-        tfVerticalCenter = 65536,
-        tfWordBreak = 131072,
-    }
-
-    /// <summary>
-    /// Ordinal form of TTextFormat. Despite the plural name, this is the single-element enum, and
-    /// TTextFormat is the set.
-    /// </summary>
-    public enum TTextFormats : byte
-    {
-        tfBottom = (byte) 0,
-        tfCalcRect = (byte) 1,
-        tfCenter = (byte) 2,
-        tfEditControl = (byte) 3,
-        tfEndEllipsis = (byte) 4,
-        tfPathEllipsis = (byte) 5,
-        tfExpandTabs = (byte) 6,
-        tfExternalLeading = (byte) 7,
-        tfLeft = (byte) 8,
-        tfModifyString = (byte) 9,
-        tfNoClip = (byte) 10,
-        tfNoPrefix = (byte) 11,
-        tfRight = (byte) 12,
-        tfRtlReading = (byte) 13,
-        tfSingleLine = (byte) 14,
-        tfTop = (byte) 15,
-        tfVerticalCenter = (byte) 16,
-        tfWordBreak = (byte) 17,
     }
 
     public enum TTextLayout : byte

@@ -35,14 +35,14 @@ namespace Elrevia.Vcl
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class EEnumerationErrorMeta: EPropertyError.im
+    public class EEnumerationErrorMeta: EPropertyError.MetaClass
     { public static EEnumerationErrorMeta Instance = new EEnumerationErrorMeta();
       public EEnumerationErrorMeta()
         : 
         base()
       {
         FInstanceTypeHandle = typeof(EEnumerationError).TypeHandle;
-        FClassParent = EPropertyError.im.amw;
+        FClassParent = EPropertyError.MetaClass.Instance;
       }
       
       /// <summary>

@@ -34,14 +34,14 @@ namespace Elrevia.Vcl
     /// </summary>
     [CLSCompliant(false)]
     [ComVisible(false)]
-    public class EPropertyTypeInfoErrorMeta: EPropertyError.im
+    public class EPropertyTypeInfoErrorMeta: EPropertyError.MetaClass
     { public static EPropertyTypeInfoErrorMeta Instance = new EPropertyTypeInfoErrorMeta();
       public EPropertyTypeInfoErrorMeta()
         : 
         base()
       {
         FInstanceTypeHandle = typeof(EPropertyTypeInfoError).TypeHandle;
-        FClassParent = EPropertyError.im.amw;
+        FClassParent = EPropertyError.MetaClass.Instance;
       }
       
       /// <summary>

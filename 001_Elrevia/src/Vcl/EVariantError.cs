@@ -39,7 +39,7 @@ namespace Elrevia.Vcl
         }
 
         [return: TAliasType(typeof(TClass))]
-        public TClass ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -59,7 +59,7 @@ namespace Elrevia.Vcl
 
         [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(EVariantErrorClass Self)
+        public static ClassReference ClassParent(EVariantErrorClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl
 
         [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static bool InheritsFrom(EVariantErrorClass Self,
-            TClass AClass)
+            ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -105,7 +105,7 @@ namespace Elrevia.Vcl
         #region TClass related methods & types
 
         [CLSCompliant(false), ComVisible(false)]
-        public class EVariantErrorClass : TClass
+        public class EVariantErrorClass : ClassReference
         {
             public static EVariantErrorClass Instance;
             

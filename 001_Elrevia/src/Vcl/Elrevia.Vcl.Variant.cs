@@ -15,7 +15,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarInvalidInvokeError([In] string AMethod, [In] int ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.InvokeErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[] {
+			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.EVariantInvalidInvokeErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[] {
 					AMethod,
 					VarTypeAsText(ASourceType)
 				});
@@ -24,7 +24,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarInvalidInvokeError([In] string AMethod, [In] int ASourceType, [In] int ADestType)
 		{
-			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.InvokeErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[] {
+			throw EVariantError.CreateFmt(EVariantInvalidInvokeError.EVariantInvalidInvokeErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidInvoke"), new object[] {
 					AMethod,
 					VarTypeAsText(ASourceType),
 					VarTypeAsText(ADestType)
@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
 		{
 			// The code is passed as a number, not through VarTypeAsText. VarTypeAsText raises this
 			// same error for unknown codes.
-			EVariantInvalidVarTypeError.VarTypeErrorKind kind = EVariantInvalidVarTypeError.VarTypeErrorKind.Default;
+			EVariantInvalidVarTypeError.EVariantInvalidVarTypeErrorClass kind = EVariantInvalidVarTypeError.EVariantInvalidVarTypeErrorClass.Instance;
 			string format = RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantInvalidVarType");
 			object[] args = new object[1];
 			args[0] = ASourceType;
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarTypeCastError([In] int ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastError.TypeCastErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
+			throw EVariantError.CreateFmt(EVariantTypeCastError.EVariantTypeCastErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastOn"), new object[] {
 					VarTypeAsText(ASourceType)
 				});
 		}
@@ -66,7 +66,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarTypeCastError([In] int ASourceType, [In] int ADestType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastError.TypeCastErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
+			throw EVariantError.CreateFmt(EVariantTypeCastError.EVariantTypeCastErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[] {
 					VarTypeAsText(ASourceType),
 					VarTypeAsText(ADestType)
 				});
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
 		public static void VarTypeNullCastError([In] int ASourceType)
 		{
 			// The destination is always shown as type code 1, whatever type the caller requested.
-			throw EVariantError.CreateFmt(EVariantTypeNullCastError.TypeNullCastErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[2] {
+			throw EVariantError.CreateFmt(EVariantTypeNullCastError.EVariantTypeNullCastErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantTypeCastTo"), new object[2] {
 					VarTypeAsText(ASourceType),
 					VarTypeAsText(1)
 				});
@@ -85,7 +85,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarTypeCastOverflowError([In] int ASourceType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.OverflowErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
+			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.EVariantTypeCastOverflowErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow1"), new object[] {
 					VarTypeAsText(ASourceType)
 				});
 		}
@@ -93,7 +93,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarTypeCastOverflowError([In] int ASourceType, [In] int ADestType)
 		{
-			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.OverflowErrorKind.Default, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
+			throw EVariantError.CreateFmt(EVariantTypeCastOverflowError.EVariantTypeCastOverflowErrorClass.Instance, RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVarTypeConvertOverflow2"), new object[] {
 					VarTypeAsText(ASourceType),
 					VarTypeAsText(ADestType)
 				});
@@ -126,7 +126,7 @@ namespace Elrevia.Vcl
 		[TMethod(38u)]
 		public static void VarArrayInvalidDimError(int Dim)
 		{
-			EVariantArrayInvalidDim.ArrayDimErrorKind kind = EVariantArrayInvalidDim.ArrayDimErrorKind.Default;
+			EVariantArrayInvalidDim.EVariantArrayInvalidDimClass kind = EVariantArrayInvalidDim.EVariantArrayInvalidDimClass.Instance;
 			string format = RtlSystem.LoadResString(typeof(SysConst), "Elrevia.Vcl.SysConst:SVariantArrayInvalidDim");
 			object[] args = new object[1];
 			args[0] = Dim;
@@ -238,7 +238,7 @@ namespace Elrevia.Vcl
 						Type[] newTypes = new Type[newLength];
 						if (newLength > 0 && oldTypes != null)
 						{
-							int count = Math.Min(oldTypes.Length, newLength);
+							int count = global::System.Math.Min(oldTypes.Length, newLength);
 							if (count > 0)
 							{
 								Array.Copy(oldTypes, newTypes, count);
@@ -285,7 +285,7 @@ namespace Elrevia.Vcl
 					}
 					// Only the first registered type whose class name matches by CompareText is
 					// used.
-					if (RtlSystem.CompareText(TObjectHelper.ClassName(RtlSystem.ClassOfTypeHandle(CustomVarTypes[i].TypeHandle)), AClassName) == 0)
+					if (SysUtils.CompareText(TObjectHelper.ClassName(RtlSystem.ClassTypeInfo(CustomVarTypes[i].TypeHandle)), AClassName) == 0)
 					{
 						ConstructorInfo constructor = CustomVarTypes[i].GetConstructor(new Type[0]);
 						if (constructor != null)
@@ -418,7 +418,7 @@ namespace Elrevia.Vcl
 			{
 				// Plain objects are named by the value's actual class rather than by the generic
 				// text for code 12.
-				result = TObjectHelper.ClassName(RtlSystem.ClassOfObject(AValue));
+				result = TObjectHelper.ClassName(RtlSystem.ClassTypeInfo(AValue));
 			}
 			else
 			{
@@ -449,7 +449,7 @@ namespace Elrevia.Vcl
 				Type systemType = VarTypeToSystemType(AVarType);
 				if (systemType != null)
 				{
-					result = TObjectHelper.ClassName(RtlSystem.ClassOfTypeHandle(systemType.TypeHandle));
+					result = TObjectHelper.ClassName(RtlSystem.ClassTypeInfo(systemType.TypeHandle));
 				}
 				else
 				{
@@ -703,12 +703,12 @@ namespace Elrevia.Vcl
 						catch (Exception E)
 						{
 							RtlSystem.CurrentException = E;
-							// A failed conversion is retried once through ReattemptConversion.
+							// A failed conversion is retried once through UnaryOP_From_Other.
 							// Overflow errors, and calls with Reattempt false, are rethrown
 							// unchanged.
 							if (Reattempt && !(E is EVariantTypeCastOverflowError))
 							{
-								result = ReattemptConversion(AValue, ASystemType);
+								result = UnaryOP_From_Other(AValue, ASystemType);
 							}
 							else
 							{

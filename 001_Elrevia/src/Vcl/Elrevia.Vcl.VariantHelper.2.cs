@@ -13,7 +13,7 @@ public partial class VariantHelper : TClassHelperBase{
 	public static double ToDouble([In] object AObject){
 		double Result=0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -40,10 +40,10 @@ public partial class VariantHelper : TClassHelperBase{
 		case Variants.varDate:
 			Result=(double)(TDateTime)AObject;
 			break;
-		// Strings go through VarTypeStrToNumber, so how the text is read is decided there and not
+		// Strings go through ParseFloat, so how the text is read is decided there and not
 		// by the caller's culture settings.
 		case Variants.varOleStr:
-			Result=(double)VarTypeStrToNumber(AObject as string);
+			Result=(double)ParseFloat(AObject as string);
 			break;
 		case Variants.varBoolean:
 			Result=BooleanAsInteger((bool)AObject);
@@ -82,7 +82,7 @@ public partial class VariantHelper : TClassHelperBase{
 			};
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToNumber(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseFloat(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			Result=((DateTime)AObject).ToOADate();
@@ -99,7 +99,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Elrevia.Delphi.Units.System.ExceptObject=E;
 			// If the handler returns without throwing, the method returns the default set at the
 			// top (0 here), not a partial result.
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varDouble);
+			UnhandledConversionException(E,VarType(AObject),Variants.varDouble);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -121,7 +121,7 @@ public partial class VariantHelper : TClassHelperBase{
 		// NullStrictConvert is false.
 		string Result="";
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -193,7 +193,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=Convert.ToString((ulong)AObject);
 			break;
 		case VarTypeChar:
-			Result=Elrevia.Delphi.Units.System.CharToString((char)AObject);
+			Result=Elrevia.Delphi.Units.System.UCharToStr((char)AObject);
 			break;
 		case VarTypeDateTime:
 			Result=SysUtils.DateTimeToStr((TDateTime)(DateTime)AObject);
@@ -205,7 +205,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varOleStr);
+			UnhandledConversionException(E,VarType(AObject),Variants.varOleStr);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -215,7 +215,7 @@ public partial class VariantHelper : TClassHelperBase{
 	public static bool ToBoolean([In] object AObject){
 		bool Result=false;
 		try
-		{var T=VarTypeOf(AObject);switch(T){
+		{var T=VarType(AObject);switch(T){
 		case Variants.varEmpty:
 			break;
 		case Variants.varNull:
@@ -244,8 +244,8 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=(TDateTime)AObject!=(TDateTime)0;
 			break;
 		case Variants.varOleStr:
-			// Text goes through VarTypeStrToBool, which decides which words count as true.
-			Result=VarTypeStrToBool(AObject as string);
+			// Text goes through ParseBoolean, which decides which words count as true.
+			Result=ParseBoolean(AObject as string);
 			break;
 		case Variants.varBoolean:
 			Result=(bool)AObject;
@@ -276,7 +276,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=(ulong)AObject!=0;
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToBool(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseBoolean(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			Result=((DateTime)AObject).ToOADate()!=0;
@@ -287,7 +287,7 @@ public partial class VariantHelper : TClassHelperBase{
 			break;}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varBoolean);
+			UnhandledConversionException(E,VarType(AObject),Variants.varBoolean);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -297,7 +297,7 @@ public partial class VariantHelper : TClassHelperBase{
 	public static decimal ToDecimal([In] object AObject){
 		decimal Result=0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -327,7 +327,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=new decimal((double)(TDateTime)AObject);
 			break;
 		case Variants.varOleStr:
-			Result=VarTypeStrToDecimal(AObject as string);
+			Result=ParseDecimal(AObject as string);
 			break;
 		case Variants.varBoolean:
 			Result=BooleanAsInteger((bool)AObject);
@@ -358,7 +358,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=(ulong)AObject;
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToDecimal(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseDecimal(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			Result=new decimal(((DateTime)AObject).ToOADate());
@@ -370,7 +370,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varDecimal);
+			UnhandledConversionException(E,VarType(AObject),Variants.varDecimal);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -388,7 +388,7 @@ public partial class VariantHelper : TClassHelperBase{
 		// The cast cannot truncate because of the check above.
 		Result=(sbyte)T;}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varShortInt);
+			UnhandledConversionException(E,VarType(AObject),Variants.varShortInt);
 			Result=0;
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
@@ -406,7 +406,7 @@ public partial class VariantHelper : TClassHelperBase{
 			throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();
 		Result=(byte)T;}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varByte);
+			UnhandledConversionException(E,VarType(AObject),Variants.varByte);
 			Result=0;
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 			}
@@ -423,7 +423,7 @@ public partial class VariantHelper : TClassHelperBase{
 			throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();
 		Result=(ushort)T;}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varWord);
+			UnhandledConversionException(E,VarType(AObject),Variants.varWord);
 			Result=0;
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 			}
@@ -437,7 +437,7 @@ public partial class VariantHelper : TClassHelperBase{
 		// or uses a conversion that throws on one.
 		uint Result=0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -471,10 +471,10 @@ public partial class VariantHelper : TClassHelperBase{
 			};
 			break;
 		case Variants.varOleStr:
-			Result=VarTypeStrToUInt32(AObject as string);
+			Result=ParseCardinal(AObject as string);
 			break;
 		case Variants.varBoolean:
-			{int I=Math.Abs(BooleanAsInteger((bool)AObject));if(I<0)throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();Result=(uint)I;
+			{int I=global::System.Math.Abs(BooleanAsInteger((bool)AObject));if(I<0)throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();Result=(uint)I;
 			};
 			break;
 		case Variants.varVariant:
@@ -507,7 +507,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=Convert.ToUInt32((ulong)AObject);
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToUInt32(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseCardinal(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			{long L=Convert.ToInt64(((DateTime)AObject).ToOADate());if((ulong)L>uint.MaxValue)throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();Result=(uint)L;
@@ -520,7 +520,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varLongWord);
+			UnhandledConversionException(E,VarType(AObject),Variants.varLongWord);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -530,7 +530,7 @@ public partial class VariantHelper : TClassHelperBase{
 	public static long ToInt64([In] object AObject){
 		long Result=0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -560,7 +560,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=TDateTime.op_Round((TDateTime)AObject);
 			break;
 		case Variants.varOleStr:
-			Result=VarTypeStrToInt64(AObject as string);
+			Result=ParseInt64(AObject as string);
 			break;
 		case Variants.varBoolean:
 			Result=BooleanAsInteger((bool)AObject);
@@ -593,7 +593,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=Convert.ToInt64(Convert.ToUInt64(AObject));
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToInt64(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseInt64(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			Result=Convert.ToInt64(((DateTime)AObject).ToOADate());
@@ -605,7 +605,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varInt64);
+			UnhandledConversionException(E,VarType(AObject),Variants.varInt64);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -615,7 +615,7 @@ public partial class VariantHelper : TClassHelperBase{
 	public static ulong ToUInt64([In] object AObject){
 		ulong Result=0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -633,24 +633,24 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=Convert.ToUInt64((int)AObject);
 			break;
 		case Variants.varSingle:
-			// DoubleToUInt64 handles the range and rounding for all floating-point, currency and
+			// ConvertToUInt64 handles the range and rounding for all floating-point, currency and
 			// date sources.
-			Result=DoubleToUInt64((float)AObject);
+			Result=ConvertToUInt64((float)AObject);
 			break;
 		case Variants.varDouble:
-			Result=DoubleToUInt64((double)AObject);
+			Result=ConvertToUInt64((double)AObject);
 			break;
 		case Variants.varCurrency:
-			Result=DoubleToUInt64((double)(Currency)AObject);
+			Result=ConvertToUInt64((double)(Currency)AObject);
 			break;
 		case Variants.varDate:
-			Result=DoubleToUInt64((double)(TDateTime)AObject);
+			Result=ConvertToUInt64((double)(TDateTime)AObject);
 			break;
 		case Variants.varOleStr:
-			Result=VarTypeStrToUInt64(AObject as string);
+			Result=ParseUInt64(AObject as string);
 			break;
 		case Variants.varBoolean:
-			{long l=Math.Abs(BooleanAsInteger((bool)AObject));if((ulong)l>long.MaxValue)throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();Result=(ulong)l;
+			{long l=global::System.Math.Abs(BooleanAsInteger((bool)AObject));if((ulong)l>long.MaxValue)throw (Exception)Elrevia.Delphi.Units.System.CreateRangeError();Result=(ulong)l;
 			};
 			break;
 		case Variants.varVariant:
@@ -680,10 +680,10 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=(ulong)AObject;
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToUInt64(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseUInt64(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
-			Result=DoubleToUInt64(((DateTime)AObject).ToOADate());
+			Result=ConvertToUInt64(((DateTime)AObject).ToOADate());
 			break;
 
 		default:
@@ -692,7 +692,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varUInt64);
+			UnhandledConversionException(E,VarType(AObject),Variants.varUInt64);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -715,7 +715,7 @@ public partial class VariantHelper : TClassHelperBase{
 	public static Currency ToCurrency([In] object AObject){
 		Currency Result=(Currency)0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -743,7 +743,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=(Currency)((double)(TDateTime)AObject);
 			break;
 		case Variants.varOleStr:
-			Result=VarTypeStrToCurrency(AObject as string);
+			Result=ParseCurrency(AObject as string);
 			break;
 		case Variants.varBoolean:
 			Result=(Currency)BooleanAsInteger((bool)AObject);
@@ -778,7 +778,7 @@ public partial class VariantHelper : TClassHelperBase{
 			};
 			break;
 		case VarTypeChar:
-			Result=VarTypeStrToCurrency(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=ParseCurrency(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			Result=(Currency)((DateTime)AObject).ToOADate();
@@ -790,7 +790,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varCurrency);
+			UnhandledConversionException(E,VarType(AObject),Variants.varCurrency);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -801,7 +801,7 @@ public partial class VariantHelper : TClassHelperBase{
 		// TDateTime 0 is what an empty value and a handled failure return.
 		TDateTime Result=(TDateTime)0;
 		try
-		{int T=VarTypeOf(AObject);
+		{int T=VarType(AObject);
 		switch(T){
 		case Variants.varEmpty:
 			break;
@@ -829,7 +829,7 @@ public partial class VariantHelper : TClassHelperBase{
 			Result=(TDateTime)AObject;
 			break;
 		case Variants.varOleStr:
-			Result=(TDateTime)VarTypeStrToDate(AObject as string);
+			Result=(TDateTime)ParseOAFloat(AObject as string);
 			break;
 		case Variants.varBoolean:
 			Result=(TDateTime)BooleanAsInteger((bool)AObject);
@@ -865,7 +865,7 @@ public partial class VariantHelper : TClassHelperBase{
 			};
 			break;
 		case VarTypeChar:
-			Result=(TDateTime)VarTypeStrToDate(Elrevia.Delphi.Units.System.CharToString((char)AObject));
+			Result=(TDateTime)ParseOAFloat(Elrevia.Delphi.Units.System.UCharToStr((char)AObject));
 			break;
 		case VarTypeDateTime:
 			Result=(TDateTime)(DateTime)AObject;
@@ -879,7 +879,7 @@ public partial class VariantHelper : TClassHelperBase{
 		}
 		}catch(Exception E){
 			Elrevia.Delphi.Units.System.ExceptObject=E;
-			UnhandledConversionException(E,VarTypeOf(AObject),Variants.varDate);
+			UnhandledConversionException(E,VarType(AObject),Variants.varDate);
 			Elrevia.Delphi.Units.System.ExceptObject=null;
 		}
 		return Result;}
@@ -892,10 +892,10 @@ public partial class VariantHelper : TClassHelperBase{
 		byte[] Result=null;
 		// Only a variant byte array is accepted. A single byte or an array of another element type
 		// is rejected.
-		if(VarTypeOf(AObject)==(Variants.varArray|Variants.varByte))
+		if(VarType(AObject)==(Variants.varArray|Variants.varByte))
 			Result=(AObject as byte[]);
 		else
-			VarTypeCastError(VarTypeOf(AObject),Variants.varArray|Variants.varByte);// will raise an exception
+			VarTypeCastError(VarType(AObject),Variants.varArray|Variants.varByte);// will raise an exception
 		return Result;}
 
 	/// <summary>
@@ -925,36 +925,36 @@ public partial class VariantHelper : TClassHelperBase{
 
 	[TMethod(38u)]
 	public static void VarInvalidOpError(){
-		throw new EVariantInvalidOpError(Elrevia.Delphi.Units.System.LoadResourceString(typeof(SysConst),"Elrevia.Vcl.SysConst:SInvalidVarOp"));
+		throw new EVariantInvalidOpError(Elrevia.Delphi.Units.System.LoadResString(typeof(SysConst),"Elrevia.Vcl.SysConst:SInvalidVarOp"));
 	}
 
 	[TMethod(38u)]
 	public static void VarInvalidOpError([In] int ASourceType){
 		// Type codes are turned into readable names with VarTypeAsText before they are put into
 		// the resource message.
-		throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance,Elrevia.Delphi.Units.System.LoadResourceString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpOn1"),new object[] {VarTypeAsText(ASourceType)});
+		throw EVariantError.CreateFmt(EVariantInvalidOpError.EVariantInvalidOpErrorClass.Instance,Elrevia.Delphi.Units.System.LoadResString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpOn1"),new object[] {VarTypeAsText(ASourceType)});
 	}
 
 	[TMethod(38u)]
 	public static void VarInvalidOpError([In] int ASourceType,[In] int ADestType){
-		throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance,Elrevia.Delphi.Units.System.LoadResourceString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpOn2"),new object[] {VarTypeAsText(ASourceType),VarTypeAsText(ADestType)});
+		throw EVariantError.CreateFmt(EVariantInvalidOpError.EVariantInvalidOpErrorClass.Instance,Elrevia.Delphi.Units.System.LoadResString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpOn2"),new object[] {VarTypeAsText(ASourceType),VarTypeAsText(ADestType)});
 	}
 
 	[TMethod(38u)]
 	public static void VarInvalidOpError([In] string AOperation,[In] int ASourceType){
-		throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance,Elrevia.Delphi.Units.System.LoadResourceString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpXOn1"),new object[] {AOperation,VarTypeAsText(ASourceType)});
+		throw EVariantError.CreateFmt(EVariantInvalidOpError.EVariantInvalidOpErrorClass.Instance,Elrevia.Delphi.Units.System.LoadResString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpXOn1"),new object[] {AOperation,VarTypeAsText(ASourceType)});
 	}
 
 	[TMethod(38u)]
 	public static void VarInvalidOpError([In] string AOperation,[In] int ASourceType,[In] int ADestType){
-		throw EVariantError.CreateFmt(EVariantInvalidOpError.MetaClass.Instance,Elrevia.Delphi.Units.System.LoadResourceString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpXOn2"),new object[] {AOperation,VarTypeAsText(ASourceType),VarTypeAsText(ADestType)});
+		throw EVariantError.CreateFmt(EVariantInvalidOpError.EVariantInvalidOpErrorClass.Instance,Elrevia.Delphi.Units.System.LoadResString(typeof(SysConst),"Elrevia.Vcl.SysConst:SVariantInvalidOpXOn2"),new object[] {AOperation,VarTypeAsText(ASourceType),VarTypeAsText(ADestType)});
 	}
 
 	[TMethod(38u)]
 	public static void VarInvalidNullOpError([In] string AOperation){
 		// Null-operation errors use their own exception class, so callers can catch them apart
 		// from general invalid-operation errors.
-		throw EVariantError.CreateFmt(EVariantInvalidNullOpError.MetaClass.Instance,Elrevia.Delphi.Units.System.LoadResourceString(typeof(SysConst),"Elrevia.Vcl.SysConst:SInvalidVarNullOp"),new object[] {AOperation});
+		throw EVariantError.CreateFmt(EVariantInvalidNullOpError.EVariantInvalidNullOpErrorClass.Instance,Elrevia.Delphi.Units.System.LoadResString(typeof(SysConst),"Elrevia.Vcl.SysConst:SInvalidVarNullOp"),new object[] {AOperation});
 	}
 	}
 }

@@ -558,7 +558,7 @@ namespace Elrevia.Vcl
       catch (System.Exception E)
       {
         System.Exception LocalExceptObject = E;
-        UnhandledConversionException(LocalExceptObject, GetVariableType(AObject), 2);
+        UnhandledConversionException(LocalExceptObject, VarType(AObject), 2);
         Result = 0;
       }
       
@@ -572,7 +572,7 @@ namespace Elrevia.Vcl
       int Result = 0;
       try
       {
-        switch (GetVariableType(AObject))
+        switch (VarType(AObject))
           {
           case 0:
           break;
@@ -630,7 +630,7 @@ namespace Elrevia.Vcl
           break;
           
           case 8:
-          Result = StringToInteger(AObject as string);
+          Result = ParseInteger(AObject as string);
           break;
           
           case 11:
@@ -681,7 +681,7 @@ namespace Elrevia.Vcl
           break;
           
           case 22:
-          Result = StringToInteger(((System.Char)AObject).ToString());
+          Result = ParseInteger(((System.Char)AObject).ToString());
           break;
           
           case 23:
@@ -707,7 +707,7 @@ namespace Elrevia.Vcl
         // All failures are translated against the source type code and target code 3. If the
         // translation returns without throwing, the method returns whatever Result held, which is
         // 0 unless a case had already assigned it.
-        UnhandledConversionException(LocalExceptObject, GetVariableType(AObject), 3);
+        UnhandledConversionException(LocalExceptObject, VarType(AObject), 3);
       }
       
       return Result;
@@ -729,7 +729,7 @@ namespace Elrevia.Vcl
       catch (System.Exception E)
       {
         System.Exception LocalExceptObject = E;
-        UnhandledConversionException(LocalExceptObject, GetVariableType(AObject), 4);
+        UnhandledConversionException(LocalExceptObject, VarType(AObject), 4);
         Result = 0f;
       }
       

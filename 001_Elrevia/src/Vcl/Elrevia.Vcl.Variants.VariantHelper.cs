@@ -160,16 +160,6 @@ namespace Elrevia.Vcl
         [global::System.Runtime.CompilerServices.SpecialName]
         [return: Elrevia.Vcl.Variant]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static global::System.Object op_Implicit([global::System.Runtime.InteropServices.In()] [Elrevia.Delphi.Extended] System.Double AValue)
-        {
-            // A double marked Extended is boxed as a plain double.
-            global::System.Object Result = AValue;
-            return Result;
-        }
-
-        [global::System.Runtime.CompilerServices.SpecialName]
-        [return: Elrevia.Vcl.Variant]
-        [Elrevia.Delphi.TMethodAttribute(32u)]
         public static global::System.Object op_Implicit([global::System.Runtime.InteropServices.In()] System.Byte[] AValue)
         {
             // The array reference is boxed as it is.
@@ -184,13 +174,13 @@ namespace Elrevia.Vcl
         {
             // The AnsiString bytes are turned into a string first, so the variant holds a string,
             // not the AnsiString itself.
-            global::System.Object Result = Elrevia.Vcl.VariantHelper.op_Implicit(global::Elrevia.Delphi.Units.System.AnsiBytesToString(AValue.Data));
+            global::System.Object Result = Elrevia.Vcl.VariantHelper.op_Implicit(global::Elrevia.Delphi.Units.System.AnsiStrToStr(AValue.Data));
             return Result;
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.DBNull op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.DBNull op_ImplicitToDBNull([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             // Each unwrapping conversion defers to the matching To* helper, so null and
             // type-mismatch handling is decided there.
@@ -200,7 +190,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Int16 op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Int16 op_ImplicitToInt16([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Int16 Result = Elrevia.Vcl.VariantHelper.ToInt16(AValue);
             return Result;
@@ -208,7 +198,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Int32 op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Int32 op_ImplicitToInt32([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Int32 Result = Elrevia.Vcl.VariantHelper.ToInt32(AValue);
             return Result;
@@ -216,7 +206,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Single op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Single op_ImplicitToSingle([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Single Result = Elrevia.Vcl.VariantHelper.ToSingle(AValue);
             return Result;
@@ -224,7 +214,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Double op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Double op_ImplicitToDouble([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Double Result = Elrevia.Vcl.VariantHelper.ToDouble(AValue);
             return Result;
@@ -232,7 +222,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.DateTime op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.DateTime op_ImplicitToDateTime([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.DateTime Result = Elrevia.Vcl.VariantHelper.ToDateTime(AValue);
             return Result;
@@ -240,7 +230,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.String op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.String op_ImplicitToString([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.String Result = Elrevia.Vcl.VariantHelper.ToString(AValue);
             return Result;
@@ -256,7 +246,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Decimal op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Decimal op_ImplicitToDecimal([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Decimal Result = Elrevia.Vcl.VariantHelper.ToDecimal(AValue);
             return Result;
@@ -264,7 +254,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.SByte op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.SByte op_ImplicitToSByte([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.SByte Result = Elrevia.Vcl.VariantHelper.ToSByte(AValue);
             return Result;
@@ -272,7 +262,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Byte op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Byte op_ImplicitToByte([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Byte Result = Elrevia.Vcl.VariantHelper.ToByte(AValue);
             return Result;
@@ -280,7 +270,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.UInt16 op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.UInt16 op_ImplicitToUInt16([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.UInt16 Result = Elrevia.Vcl.VariantHelper.ToUInt16(AValue);
             return Result;
@@ -288,7 +278,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.UInt32 op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.UInt32 op_ImplicitToUInt32([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.UInt32 Result = Elrevia.Vcl.VariantHelper.ToUInt32(AValue);
             return Result;
@@ -296,7 +286,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Int64 op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Int64 op_ImplicitToInt64([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Int64 Result = Elrevia.Vcl.VariantHelper.ToInt64(AValue);
             return Result;
@@ -304,7 +294,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.UInt64 op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.UInt64 op_ImplicitToUInt64([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.UInt64 Result = Elrevia.Vcl.VariantHelper.ToUInt64(AValue);
             return Result;
@@ -312,7 +302,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Char op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Char op_ImplicitToChar([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Char Result = Elrevia.Vcl.VariantHelper.ToChar(AValue);
             return Result;
@@ -320,7 +310,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static Elrevia.Delphi.Currency op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static Elrevia.Delphi.Currency op_ImplicitToCurrency([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             Elrevia.Delphi.Currency Result = Elrevia.Vcl.VariantHelper.ToCurrency(AValue);
             return Result;
@@ -328,24 +318,15 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static Elrevia.Delphi.TDateTime op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static Elrevia.Delphi.TDateTime op_ImplicitToTDateTime([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             Elrevia.Delphi.TDateTime Result = Elrevia.Vcl.VariantHelper.ToTDateTime(AValue);
             return Result;
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
-        [return: Elrevia.Delphi.Extended]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static global::System.Double op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
-        {
-            global::System.Double Result = Elrevia.Vcl.VariantHelper.ToDouble(AValue);
-            return Result;
-        }
-
-        [global::System.Runtime.CompilerServices.SpecialName]
-        [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static System.Byte[] op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static System.Byte[] op_ImplicitToBytes([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             System.Byte[] Result = Elrevia.Vcl.VariantHelper.ToBytes(AValue);
             return Result;
@@ -353,18 +334,18 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static Elrevia.Delphi.AnsiString op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static Elrevia.Delphi.AnsiString op_ImplicitToAnsiString([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             Elrevia.Delphi.AnsiString Result;
             // The variant is read as a string and then encoded to ANSI bytes. Characters the ANSI
             // form cannot hold depend on StringToAnsiBytes.
-            Result.Data = global::Elrevia.Delphi.Units.System.StringToAnsiBytes(Elrevia.Vcl.VariantHelper.ToString(AValue));
+            Result.Data = global::Elrevia.Delphi.Units.System.StrToAnsiStr(Elrevia.Vcl.VariantHelper.ToString(AValue));
             return Result;
         }
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static Elrevia.Delphi.WordBool op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static Elrevia.Delphi.WordBool op_ImplicitToWordBool([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             // True is stored as -1 (all bits set) and false as 0.
             Elrevia.Delphi.WordBool Result = (Elrevia.Delphi.WordBool)(System.Int16)(Elrevia.Vcl.VariantHelper.ToBoolean(AValue) ? -1 : 0);
@@ -373,7 +354,7 @@ namespace Elrevia.Vcl
 
         [global::System.Runtime.CompilerServices.SpecialName]
         [Elrevia.Delphi.TMethodAttribute(32u)]
-        public static Elrevia.Delphi.LongBool op_Implicit([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
+        public static Elrevia.Delphi.LongBool op_ImplicitToLongBool([global::System.Runtime.InteropServices.In()] [Variant] global::System.Object AValue)
         {
             // True is stored as -1 and false as 0, the same as the WordBool form.
             Elrevia.Delphi.LongBool Result = (Elrevia.Delphi.LongBool)(Elrevia.Vcl.VariantHelper.ToBoolean(AValue) ? -1 : 0);
@@ -445,10 +426,10 @@ namespace Elrevia.Vcl
                 catch (System.Exception E1)
                 {
                     global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                    global::Elrevia.Delphi.Units.System.RaiseException = E;
+                    global::Elrevia.Delphi.Units.System.CurrentException = E;
                     // The retry uses AValue, not the partly converted Result.
                     Result = Elrevia.Vcl.VariantHelper.UnaryOP_From_String(AValue, ASystemType);
-                    global::Elrevia.Delphi.Units.System.RaiseException = null;
+                    global::Elrevia.Delphi.Units.System.CurrentException = null;
                 }
 
             }
@@ -466,12 +447,12 @@ namespace Elrevia.Vcl
                 // The negation is taken in double and a non-finite result is turned into
                 // OverflowException, so an infinite or NaN value is never returned; any failure,
                 // including a failed conversion to double, moves on to the boolean fallback below.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Neg = -Elrevia.Vcl.VariantHelper.ToDouble(AValue)) ? Neg : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Neg = -Elrevia.Vcl.VariantHelper.ToDouble(AValue)) ? Neg : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 try
                 {
                     // Fallback for values that do not convert to double: the value is read as a
@@ -484,16 +465,16 @@ namespace Elrevia.Vcl
                 {
                     // Unlike the outer handler, this one stores E2 as it is, without unwrapping
                     // RuntimeWrappedException.
-                    global::Elrevia.Delphi.Units.System.RaiseException = E2;
+                    global::Elrevia.Delphi.Units.System.CurrentException = E2;
                     System.Exception E3 = E2;
                     Elrevia.Vcl.VariantHelper.UnhandledOperationException(E3, @"Negative", AValue);
                     Result = Elrevia.Vcl.VariantHelper.Unassigned();
-                    global::Elrevia.Delphi.Units.System.RaiseException = null;
+                    global::Elrevia.Delphi.Units.System.CurrentException = null;
                 }
 
                 // Cleared once either fallback has finished, so the outer exception stays recorded
                 // only while the fallback runs.
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -508,7 +489,7 @@ namespace Elrevia.Vcl
             // Values at or below it take the checked Int64 path.
             if (Elrevia.Vcl.VariantHelper.op_GreaterThan(AValue, Elrevia.Vcl.VariantHelper.op_Implicit(global::System.Int64.MaxValue)))
             {
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Neg = -Elrevia.Vcl.VariantHelper.ToDouble(AValue)) ? Neg : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Neg = -Elrevia.Vcl.VariantHelper.ToDouble(AValue)) ? Neg : throw new System.OverflowException()));
             }
             else
             {
@@ -534,11 +515,11 @@ namespace Elrevia.Vcl
             }
             catch (System.Exception E1)
             {
-                global::Elrevia.Delphi.Units.System.RaiseException = E1;
+                global::Elrevia.Delphi.Units.System.CurrentException = E1;
                 System.Exception E = E1;
                 Elrevia.Vcl.VariantHelper.UnhandledOperationException(E, @"Add", ALeft, ARight);
                 Result = Elrevia.Vcl.VariantHelper.Unassigned();
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -553,13 +534,13 @@ namespace Elrevia.Vcl
             {
                 // The sum is checked for being finite, so double overflow to infinity raises
                 // OverflowException instead of being returned.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Sum = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) + Elrevia.Vcl.VariantHelper.ToDouble(ARight)) ? Sum : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Sum = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) + Elrevia.Vcl.VariantHelper.ToDouble(ARight)) ? Sum : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
                 // This handler stores E1 as it is; the integer and decimal handlers unwrap
                 // RuntimeWrappedException before storing it.
-                global::Elrevia.Delphi.Units.System.RaiseException = E1;
+                global::Elrevia.Delphi.Units.System.CurrentException = E1;
                 System.Exception E = E1;
                 global::System.Int32 LTypeLeft = Elrevia.Vcl.VariantHelper.VarType(ALeft);
                 // Type codes 8 and 22 on either operand turn a failed numeric add into text
@@ -585,7 +566,7 @@ namespace Elrevia.Vcl
                     }
                 }
 
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -604,9 +585,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Add_Double(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -625,9 +606,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Add_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -646,9 +627,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Add_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -671,11 +652,11 @@ namespace Elrevia.Vcl
                 // Exceptions thrown as non-Exception objects come wrapped in
                 // RuntimeWrappedException. The wrapped object is what gets stored.
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
-                // The exception from the narrower attempt is kept in RaiseException while the
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
+                // The exception from the narrower attempt is kept in CurrentException while the
                 // wider attempt runs, and is cleared afterwards.
                 Result = Elrevia.Vcl.VariantHelper.OP_Add_Int64(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -694,9 +675,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Add_UInt64(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -711,15 +692,15 @@ namespace Elrevia.Vcl
             {
                 // A non-finite difference raises OverflowException and is reported as a failed
                 // "Subtract" operation. Unassigned is returned instead.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Difference = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) - Elrevia.Vcl.VariantHelper.ToDouble(ARight)) ? Difference : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Difference = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) - Elrevia.Vcl.VariantHelper.ToDouble(ARight)) ? Difference : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
-                global::Elrevia.Delphi.Units.System.RaiseException = E1;
+                global::Elrevia.Delphi.Units.System.CurrentException = E1;
                 System.Exception E = E1;
                 Elrevia.Vcl.VariantHelper.UnhandledOperationException(E, @"Subtract", ALeft, ARight);
                 Result = Elrevia.Vcl.VariantHelper.Unassigned();
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -736,9 +717,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Subtract_Double(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -755,9 +736,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Subtract_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -776,9 +757,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Subtract_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -798,9 +779,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Subtract_Int64(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -819,9 +800,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Subtract_UInt64(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -836,15 +817,15 @@ namespace Elrevia.Vcl
             {
                 // A non-finite product raises OverflowException and is reported as a failed
                 // "Multiply" operation.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Product = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) * Elrevia.Vcl.VariantHelper.ToDouble(ARight)) ? Product : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Product = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) * Elrevia.Vcl.VariantHelper.ToDouble(ARight)) ? Product : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
-                global::Elrevia.Delphi.Units.System.RaiseException = E1;
+                global::Elrevia.Delphi.Units.System.CurrentException = E1;
                 System.Exception E = E1;
                 Elrevia.Vcl.VariantHelper.UnhandledOperationException(E, @"Multiply", ALeft, ARight);
                 Result = Elrevia.Vcl.VariantHelper.Unassigned();
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -862,9 +843,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Multiply_Double(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -881,9 +862,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Multiply_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -900,9 +881,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Multiply_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -922,9 +903,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Multiply_Int64(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -942,9 +923,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Multiply_UInt64(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -969,15 +950,15 @@ namespace Elrevia.Vcl
 
                 // The left operand is converted only after the divisor check. A non-finite
                 // quotient raises OverflowException.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Quotient = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) / Operand) ? Quotient : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Quotient = Elrevia.Vcl.VariantHelper.ToDouble(ALeft) / Operand) ? Quotient : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
-                global::Elrevia.Delphi.Units.System.RaiseException = E1;
+                global::Elrevia.Delphi.Units.System.CurrentException = E1;
                 System.Exception E = E1;
                 Elrevia.Vcl.VariantHelper.UnhandledOperationException(E, @"Divide", ALeft, ARight);
                 Result = Elrevia.Vcl.VariantHelper.Unassigned();
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -996,9 +977,9 @@ namespace Elrevia.Vcl
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Divide_Double(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -1015,17 +996,17 @@ namespace Elrevia.Vcl
                 // even for integers. For example, 7 / 2 gives 3.5. A zero divisor gives an
                 // infinite or NaN quotient, which the finiteness check turns into
                 // OverflowException and sends to Decimal.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Div = (System.Double.IsFinite(OperandLeft = (System.Double)Elrevia.Vcl.VariantHelper.ToInt64(ALeft)) ? OperandLeft : throw new System.OverflowException()) / (System.Double.IsFinite(OperandRight = (System.Double)Elrevia.Vcl.VariantHelper.ToInt64(ARight)) ? OperandRight : throw new System.OverflowException())) ? Div : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Div = (IsFinite(OperandLeft = (System.Double)Elrevia.Vcl.VariantHelper.ToInt64(ALeft)) ? OperandLeft : throw new System.OverflowException()) / (IsFinite(OperandRight = (System.Double)Elrevia.Vcl.VariantHelper.ToInt64(ARight)) ? OperandRight : throw new System.OverflowException())) ? Div : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 // With a zero divisor the Decimal division also throws. The Double step then
                 // reaches the explicit zero check, so a zero divisor always ends in the
                 // divide-by-zero path.
                 Result = Elrevia.Vcl.VariantHelper.OP_Divide_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;
@@ -1040,14 +1021,14 @@ namespace Elrevia.Vcl
             {
                 // Same as the signed case, but the operands are read as UInt64 before the double
                 // division.
-                Result = Elrevia.Vcl.VariantHelper.op_Implicit((System.Double.IsFinite(Div = (System.Double.IsFinite(OperandLeft = (System.Double)Elrevia.Vcl.VariantHelper.ToUInt64(ALeft)) ? OperandLeft : throw new System.OverflowException()) / (System.Double.IsFinite(OperandRight = (System.Double)Elrevia.Vcl.VariantHelper.ToUInt64(ARight)) ? OperandRight : throw new System.OverflowException())) ? Div : throw new System.OverflowException()));
+                Result = Elrevia.Vcl.VariantHelper.op_Implicit((IsFinite(Div = (IsFinite(OperandLeft = (System.Double)Elrevia.Vcl.VariantHelper.ToUInt64(ALeft)) ? OperandLeft : throw new System.OverflowException()) / (IsFinite(OperandRight = (System.Double)Elrevia.Vcl.VariantHelper.ToUInt64(ARight)) ? OperandRight : throw new System.OverflowException())) ? Div : throw new System.OverflowException()));
             }
             catch (System.Exception E1)
             {
                 global::System.Object E = E1 is System.Runtime.CompilerServices.RuntimeWrappedException ? ((System.Runtime.CompilerServices.RuntimeWrappedException)E1).WrappedException : E1;
-                global::Elrevia.Delphi.Units.System.RaiseException = E;
+                global::Elrevia.Delphi.Units.System.CurrentException = E;
                 Result = Elrevia.Vcl.VariantHelper.OP_Divide_Decimal(ALeft, ARight);
-                global::Elrevia.Delphi.Units.System.RaiseException = null;
+                global::Elrevia.Delphi.Units.System.CurrentException = null;
             }
 
             return Result;

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Runtime;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl {
 		
 		[TIdentifier ("CreateSize")]
 		public SizedImageList (int AWidth, int AHeight, [In] [DefaultParameterValue (SizedImageList.ListInitMode.Default)] SizedImageList.ListInitMode Mode) 
-			: base (AWidth, AHeight, default (TCustomImageList.vi))
+			: base (AWidth, AHeight, default (TCustomImageList.TAllocBy))
 		{
 			this.Used = new TBits ();
 		}

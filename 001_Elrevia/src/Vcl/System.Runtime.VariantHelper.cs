@@ -37,14 +37,14 @@ namespace Elrevia.Vcl
             // cleared afterwards, so it never stays visible once a wider type has produced the
             // result.
             DelphiSystem.CurrentException = E;
-            Result = Int64RealDivide(ALeft, ARight);
+            Result = OP_Divide_Int(ALeft, ARight);
             DelphiSystem.CurrentException = null;
          }
          return Result;
       }
       /// <summary>
       /// Same steps as Int32RealDivide, using UInt32 operands; on failure the operands go to
-      /// UInt64RealDivide rather than the signed chain.
+      /// OP_Divide_UInt32 rather than the signed chain.
       /// </summary>
       [return:Variant()]
       private static object UInt32RealDivide([System.Runtime.InteropServices.InAttribute()] [Variant()]object ALeft, [System.Runtime.InteropServices.InAttribute()] [Variant()]object ARight)
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl
          {
             object E = exception; if (exception is System.Runtime.CompilerServices.RuntimeWrappedException) E = ((System.Runtime.CompilerServices.RuntimeWrappedException)exception).WrappedException;
             DelphiSystem.CurrentException = E;
-            Result = UInt64RealDivide(ALeft, ARight);
+            Result = OP_Divide_UInt32(ALeft, ARight);
             DelphiSystem.CurrentException = null;
          }
          return Result;
@@ -949,7 +949,7 @@ namespace Elrevia.Vcl
          bool Result = false;
          try
          {
-            Result = DelphiSystem.CompareStr(ToString(ALeft), ToString(ARight)) == 0;
+            Result = Elrevia.Vcl.Units.SysUtils.CompareStr(ToString(ALeft), ToString(ARight)) == 0;
          }
          catch(System.Exception exception)
          {

@@ -42,7 +42,7 @@ namespace Elrevia.Vcl
 		/// Adds a class first, then its format; if adding the format throws, the class entry is
 		/// deleted again so the two lists stay the same length.
 		/// </summary>
-		public void Add(System.UInt16 Fmt, [TAliasType(typeof(TGraphic.ke))] TGraphic.ke AClass)
+		public void Add(System.UInt16 Fmt, [TAliasType(typeof(TGraphic.GraphicClass))] TGraphic.GraphicClass AClass)
 		{
 			System.Int32 Ai;
 			
@@ -63,17 +63,17 @@ namespace Elrevia.Vcl
 			}
 		}
 		
-		[return: TAliasType(typeof(TGraphic.ke))]
-		public TGraphic.ke FindFormat(System.UInt16 Fmt)
+		[return: TAliasType(typeof(TGraphic.GraphicClass))]
+		public TGraphic.GraphicClass FindFormat(System.UInt16 Fmt)
 		{
 			System.Int32 Ai;
 			
-			TGraphic.ke Result = default(TGraphic.ke);
+			TGraphic.GraphicClass Result = default(TGraphic.GraphicClass);
 			for (Ai = this.FFormats.Count - 1; Ai >= 0; Ai += -1)
 			{
 				if (((System.Int32)this.FFormats[Ai] == (System.Int32)Fmt))
 				{
-					Result = Elrevia.Delphi.Units.System.ClassTypeInfo(this.FClasses[Ai]) as TGraphic.ke;
+					Result = Elrevia.Delphi.Units.System.ClassTypeInfo(this.FClasses[Ai]) as TGraphic.GraphicClass;
 					return Result;
 				}
 			}
@@ -85,13 +85,13 @@ namespace Elrevia.Vcl
 		/// Removes every entry whose class is AClass or inherits from it; walks backwards so
 		/// deleting does not skip the next index.
 		/// </summary>
-		public void Remove([TAliasType(typeof(TGraphic.ke))] TGraphic.ke AClass)
+		public void Remove([TAliasType(typeof(TGraphic.GraphicClass))] TGraphic.GraphicClass AClass)
 		{
 			System.Int32 Ai;
 			
 			for (Ai = this.FClasses.Count - 1; Ai >= 0; Ai += -1)
 			{
-				if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.ClassTypeInfo(this.FClasses[Ai]) as TGraphic.ke, AClass))
+				if (TGraphic.InheritsFrom(Elrevia.Delphi.Units.System.ClassTypeInfo(this.FClasses[Ai]) as TGraphic.GraphicClass, AClass))
 				{
 					this.FClasses.Delete(Ai);
 					// Delete from both lists at the same index to keep them paired.

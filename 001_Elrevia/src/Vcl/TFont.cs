@@ -7,11 +7,6 @@ namespace Elrevia.Vcl
 	using System.Runtime.CompilerServices;
 	using System.Threading;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.System;
-	using Elrevia.Vcl.Types;
-	using Elrevia.Vcl.Classes;
-	using Elrevia.Delphi.Types;
 	using Elrevia.Vcl.Units;
 	
 	/// <summary>

@@ -5,11 +5,6 @@ namespace Elrevia.Vcl
 	using System.Runtime.InteropServices;
 	using System.Runtime.CompilerServices;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.Classes;
-	using Elrevia.Delphi.System;
-	using Elrevia.Vcl.Types;
-	using Elrevia.Vcl.Classes;
-	using Elrevia.Delphi.Types;
 	using Elrevia.Vcl.Units;
 	
 	[TUnitName("Elrevia.Vcl.Graphics")]

@@ -7,11 +7,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security.Permissions;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.SysUtils;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Classes;
 
 namespace Elrevia.Vcl
 {
@@ -498,6 +494,14 @@ namespace Elrevia.Vcl
 			public virtual System.Object CreateInstance()
 			{
 				return System.Activator.CreateInstance(typeof(TGraphic), true);
+			}
+
+			/// <summary>
+			/// The virtual constructor: a new graphic of the class this metaclass stands for.
+			/// </summary>
+			public virtual System.Object __n44d8890f883820620ec58307()
+			{
+				return System.Activator.CreateInstance(this.InstanceType(), true);
 			}
 			
 			static GraphicClass()

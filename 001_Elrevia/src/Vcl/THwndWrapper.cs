@@ -3,9 +3,7 @@ using System.Drawing.Drawing2D;
 using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Delphi.Imports;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl.Units;
 using Elrevia.Vcl;
 #pragma warning disable 109
@@ -54,7 +52,7 @@ namespace Elrevia.Vcl
         }
         public uint Handle;
         public Elrevia.Vcl.TFNWndProc FObjInstance;
-        internal Elrevia.Delphi.System.TList FNotifies;
+        internal Elrevia.Vcl.TList FNotifies;
         /// <summary>
         /// Invokes every registered callback with the current Handle in registration order, then
         /// frees the list. With no callbacks ever registered it does nothing.
@@ -87,14 +85,14 @@ namespace Elrevia.Vcl
                 // a later registration start a fresh list.
                 object __refparam0 = this.FNotifies;
                 Elrevia.Vcl.Units.SysUtils.FreeAndNil(ref __refparam0);
-                this.FNotifies = (Elrevia.Delphi.System.TList)(__refparam0);
+                this.FNotifies = (Elrevia.Vcl.TList)(__refparam0);
             }
         }
         public void RegisterFinalizeNotify(Elrevia.Vcl.TFinalizeHWNDNotify Proc)
         {
             // The list is created lazily on first registration. Registering the same callback
             // twice adds it twice, so it then runs twice.
-            if ( this.FNotifies == null ) { this.FNotifies = new Elrevia.Delphi.System.TList(); }
+            if ( this.FNotifies == null ) { this.FNotifies = new Elrevia.Vcl.TList(); }
             FNotifies.Add(Proc);
         }
         public void UnregisterFinalizeNotify(Elrevia.Vcl.TFinalizeHWNDNotify Proc)

@@ -14,14 +14,14 @@ namespace Elrevia.Vcl
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class TMetafileClass : Elrevia.Vcl.TGraphic.ke
+		public class TMetafileClass : Elrevia.Vcl.TGraphic.GraphicClass
 		{
 			public static TMetafileClass Instance;
 			
 			public TMetafileClass() : base()
 			{
 				this.FInstanceTypeHandle = typeof(TMetafile).TypeHandle;
-				this.FClassParent = TGraphic.ke.aon;
+				this.FClassParent = TGraphic.GraphicClass.Instance2;
 			}
 
 			static TMetafileClass()

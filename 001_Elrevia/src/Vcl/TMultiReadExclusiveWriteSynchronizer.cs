@@ -57,7 +57,7 @@ namespace Elrevia.Vcl
         }
 
         [return: TAliasType(typeof(TClass))]
-        public TClass ClassType()
+        public ClassReference ClassType()
         {
             return TObjectHelper.ClassType(this);
         }
@@ -77,7 +77,7 @@ namespace Elrevia.Vcl
 
         [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         [return: TAliasType(typeof(TClass))]
-        public static TClass ClassParent(TMultiReadExclusiveWriteSynchronizerClass Self)
+        public static ClassReference ClassParent(TMultiReadExclusiveWriteSynchronizerClass Self)
         {
             return TObjectHelper.ClassParent(Self);
         }
@@ -90,7 +90,7 @@ namespace Elrevia.Vcl
 
         [TMethodAttribute(TMethodKinds.mkClassProcedure)]
         public static bool InheritsFrom(TMultiReadExclusiveWriteSynchronizerClass Self,
-            TClass AClass)
+            ClassReference AClass)
         {
             return TObjectHelper.InheritsFrom(Self, AClass);
         }
@@ -129,7 +129,7 @@ namespace Elrevia.Vcl
         #region TClass related methods & types
 
         [CLSCompliant(false), ComVisible(false)]
-        public class TMultiReadExclusiveWriteSynchronizerClass : TClass
+        public class TMultiReadExclusiveWriteSynchronizerClass : ClassReference
         {
             public static TMultiReadExclusiveWriteSynchronizerClass Instance;
             

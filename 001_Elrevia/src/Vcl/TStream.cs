@@ -840,7 +840,7 @@ namespace Elrevia.Vcl
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     /// <summary>
     /// This overload throws EReadError unless exactly the type's width is read.
@@ -848,156 +848,156 @@ namespace Elrevia.Vcl
     public void ReadBuffer(ref byte Buffer)
     {
       if (Read(ref Buffer) != 1)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref byte Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref bool Buffer)
     {
       if (Read(ref Buffer) != 1)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref bool Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref char Buffer)
     {
       if (Read(ref Buffer) != 2)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref char Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref AnsiChar Buffer)
     {
       if (Read(ref Buffer) != 1)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref AnsiChar Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref sbyte Buffer)
     {
       if (Read(ref Buffer) != 1)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref sbyte Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref short Buffer)
     {
       if (Read(ref Buffer) != 2)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref short Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref ushort Buffer)
     {
       if (Read(ref Buffer) != 2)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref ushort Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref int Buffer)
     {
       if (Read(ref Buffer) != 4)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref int Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref uint Buffer)
     {
       if (Read(ref Buffer) != 4)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref uint Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref long Buffer)
     {
       if (Read(ref Buffer) != 8)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref long Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref ulong Buffer)
     {
       if (Read(ref Buffer) != 8)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref ulong Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref float Buffer)
     {
       if (Read(ref Buffer) != 4)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref float Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref double Buffer)
     {
       if (Read(ref Buffer) != 8)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBuffer(ref double Buffer, int Count)
     {
       if (Count != 0)
         if (Read(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBufferExtended([Extended]ref double Buffer)
     {
       if (ReadExtended(ref Buffer) != 10)
-        throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+        throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     public void ReadBufferExtended([Extended]ref double Buffer, int Count)
     {
       if (Count != 0)
         if (ReadExtended(ref Buffer, Count) != Count)
-          throw new EReadError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
+          throw new EReadError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SReadError"));
     }
     /// <summary>
     /// This overload throws EWriteError unless exactly Count bytes are written. A Count of 0 does
@@ -1007,84 +1007,84 @@ namespace Elrevia.Vcl
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]byte Buffer)
     {
       if (Write(Buffer) != 1)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]byte Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]bool Buffer)
     {
       if (Write(Buffer) != 1)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]bool Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]char Buffer)
     {
       if (Write(Buffer) != 2)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]char Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]AnsiChar Buffer)
     {
       if (Write(Buffer) != 1)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]AnsiChar Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]sbyte Buffer)
     {
       if (Write(Buffer) != 1)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]sbyte Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]short Buffer)
     {
       if (Write(Buffer) != 2)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]short Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]ushort Buffer)
     {
       if (Write(Buffer) != 2)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]ushort Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     /// <summary>
     /// This overload goes through the counted overload with 4, which here writes the same bytes as
@@ -1093,79 +1093,79 @@ namespace Elrevia.Vcl
     public void WriteBuffer([In]int Buffer)
     {
       if (Write(Buffer, 4) != 4)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]int Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]uint Buffer)
     {
       if (Write(Buffer) != 4)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]uint Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]long Buffer)
     {
       if (Write(Buffer) != 8)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]long Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]ulong Buffer)
     {
       if (Write(Buffer) != 8)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]ulong Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]float Buffer)
     {
       if (Write(Buffer) != 4)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]float Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]double Buffer)
     {
       if (Write(Buffer) != 8)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBuffer([In]double Buffer, int Count)
     {
       if (Count != 0)
         if (Write(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBufferExtended([In, Extended]double Buffer)
     {
       if (WriteExtended(Buffer) != 10)
-        throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+        throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     public void WriteBufferExtended([In, Extended]double Buffer, int Count)
     {
       if (Count != 0)
         if (WriteExtended(Buffer, Count) != Count)
-          throw new EWriteError(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
+          throw new EWriteError(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SWriteError"));
     }
     /// <summary>
     /// Copies Count bytes from the source's current position and returns the count requested. A
@@ -1315,7 +1315,7 @@ namespace Elrevia.Vcl
       Header[2] = 0;
       // The name is upper-cased with the invariant locale, so the stored bytes do not depend on
       // the current culture.
-      S.Data = DelphiSystem.StrToBytes(SysUtils.UpperCase(ResName, TLocaleOptions.loInvariantLocale));
+      S.Data = DelphiSystem.StrToAnsiStr(SysUtils.UpperCase(ResName, TLocaleOptions.loInvariantLocale));
       byte[] T3 = S.Data;
       ResNameLen = (T3 != null) ? T3.Length : 0;
       // Only the offsets of the terminator and the trailing fields use this capped length. The
@@ -1389,7 +1389,7 @@ namespace Elrevia.Vcl
         Seek(J + 10 - BytesRead, TSeekOrigin.soCurrent);
       }
       else
-        throw new EInvalidImage(DelphiSystem.GetResourceString(typeof(consts), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
+        throw new EInvalidImage(DelphiSystem.LoadResString(typeof(consts), "Elrevia.Vcl.RTLConsts:SInvalidImage"));
     }
     [BrowsableAttribute(false)]
     public long Position { get {
@@ -1411,19 +1411,19 @@ namespace Elrevia.Vcl
     }
     }
     public void Free() {TObjectHelper.Free(this);}
-    [return: TAliasType(typeof(TypeHandle))]
-    public TypeHandle ClassType() {return TObjectHelper.ClassType(this);}
+    [return: TAliasType(typeof(ClassReference))]
+    public ClassReference ClassType() {return TObjectHelper.ClassType(this);}
     [TMethodAttribute(4u)]
   static public string ClassName(MetaClass Self){return TObjectHelper.ClassName(Self);}
     [TMethodAttribute(4u)]
   static public bool ClassNameIs(MetaClass Self, [In]string Name){return TObjectHelper.ClassNameIs(Self, Name);}
     [TMethodAttribute(4u)]
-    [return: TAliasType(typeof(TypeHandle))]
-  static public TypeHandle ClassParent(MetaClass Self){return TObjectHelper.ClassParent(Self);}
+    [return: TAliasType(typeof(ClassReference))]
+  static public ClassReference ClassParent(MetaClass Self){return TObjectHelper.ClassParent(Self);}
     [TMethodAttribute(4u)]
   static public System.Type ClassInfo(MetaClass Self){return TObjectHelper.ClassInfo(Self);}
     [TMethodAttribute(4u)]
-  static public bool InheritsFrom(MetaClass Self, TypeHandle AClass){return TObjectHelper.InheritsFrom(Self, AClass);}
+  static public bool InheritsFrom(MetaClass Self, ClassReference AClass){return TObjectHelper.InheritsFrom(Self, AClass);}
     [TMethodAttribute(4u)]
   static public MemberInfo MethodAddress(MetaClass Self, [In]string AName){return TObjectHelper.MethodAddress(Self, AName);}
     [TMethodAttribute(4u)]
@@ -1442,11 +1442,11 @@ namespace Elrevia.Vcl
     }
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
-    public class MetaClass : TypeHandle
+    public class MetaClass : ClassReference
     {
       static public TStream.MetaClass DefaultInstance;
       public MetaClass()
-        : base(typeof(TStream))
+        : base(typeof(TStream).TypeHandle)
       {
       }
       /// <summary>

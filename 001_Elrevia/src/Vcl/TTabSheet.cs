@@ -13,7 +13,7 @@ namespace Elrevia.Vcl
     public class TTabSheet : TWinControl
     {
         [System.CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class MetaTTabSheet : TWinControl.lj
+        public class MetaTTabSheet : TWinControl.TWinControlClass
         {
             public static MetaTTabSheet Instance;
             
@@ -24,7 +24,7 @@ namespace Elrevia.Vcl
             public MetaTTabSheet()
             {
                 FInstanceTypeHandle = typeof(TTabSheet).TypeHandle;
-                FClassParent = TWinControl.lj.aps;
+                FClassParent = TWinControl.TWinControlClass.ClassInstance;
             }
             static MetaTTabSheet()
             {

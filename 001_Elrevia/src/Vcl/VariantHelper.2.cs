@@ -18,7 +18,7 @@ public partial class VariantHelper : TClassHelperBase
 	{
 		try
 		{
-			return global::Elrevia.Delphi.Units.System.CompareStrings(ToString(ALeft), ToString(ARight)) != 0;
+			return global::Elrevia.Vcl.Units.SysUtils.CompareStr(ToString(ALeft), ToString(ARight)) != 0;
 		}
 		catch (global::System.Exception ex)
 		{
@@ -162,9 +162,9 @@ public partial class VariantHelper : TClassHelperBase
 	{
 		try
 		{
-			// Text ordering is what CompareStrings returns, so "10" sorts before "9" when both
+			// Text ordering is what CompareStr returns, so "10" sorts before "9" when both
 			// values reach this stage.
-			return global::Elrevia.Delphi.Units.System.CompareStrings(ToString(ALeft), ToString(ARight)) < 0;
+			return global::Elrevia.Vcl.Units.SysUtils.CompareStr(ToString(ALeft), ToString(ARight)) < 0;
 		}
 		catch (global::System.Exception ex)
 		{
@@ -277,7 +277,7 @@ public partial class VariantHelper : TClassHelperBase
 	{
 		try
 		{
-			return global::Elrevia.Delphi.Units.System.CompareStrings(ToString(ALeft), ToString(ARight)) <= 0;
+			return global::Elrevia.Vcl.Units.SysUtils.CompareStr(ToString(ALeft), ToString(ARight)) <= 0;
 		}
 		catch (global::System.Exception ex)
 		{
@@ -390,7 +390,7 @@ public partial class VariantHelper : TClassHelperBase
 	{
 		try
 		{
-			return global::Elrevia.Delphi.Units.System.CompareStrings(ToString(ALeft), ToString(ARight)) > 0;
+			return global::Elrevia.Vcl.Units.SysUtils.CompareStr(ToString(ALeft), ToString(ARight)) > 0;
 		}
 		catch (global::System.Exception ex)
 		{
@@ -503,7 +503,7 @@ public partial class VariantHelper : TClassHelperBase
 	{
 		try
 		{
-			return global::Elrevia.Delphi.Units.System.CompareStrings(ToString(ALeft), ToString(ARight)) >= 0;
+			return global::Elrevia.Vcl.Units.SysUtils.CompareStr(ToString(ALeft), ToString(ARight)) >= 0;
 		}
 		catch (global::System.Exception ex)
 		{
@@ -628,7 +628,7 @@ public partial class VariantHelper : TClassHelperBase
 				// A long always converts to a finite double, so this overflow branch cannot be
 				// taken; values above 2^53 lose low digits, e.g. 9007199254740993 becomes
 				// 9007199254740992.
-				result = (double.IsFinite(num2) ? num2 : throw new global::System.OverflowException());
+				result = (IsFinite(num2) ? num2 : throw new global::System.OverflowException());
 			}
 			else
 			{
@@ -940,7 +940,7 @@ public partial class VariantHelper : TClassHelperBase
 			if (global::Elrevia.Vcl.Units.SysUtils.TryStrToInt64(AValue, out var Value2))
 			{
 				double num2 = (double)Value2;
-				result = (double.IsFinite(num2) ? num2 : throw new global::System.OverflowException());
+				result = (IsFinite(num2) ? num2 : throw new global::System.OverflowException());
 			}
 			else
 			{

@@ -5,20 +5,14 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Forms;
-using Elrevia.Vcl.Variants;
-using Elrevia.Vcl.Consts;
-using Elrevia.Vcl.Messages;
-using Elrevia.Vcl.Types;
 namespace Elrevia.Vcl {
 public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  [return: VariantAttribute()]
-  public static Object op_LogicalAnd([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  [return: Variant()]
+  public static Object op_LogicalAnd([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     object Result = default(object);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -62,19 +56,19 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
 
     break;
     case TSimpleType.stBoo:
-    Result = oper_And_Bool(ALeft, ARight);
+    Result = BooleanAnd(ALeft, ARight);
     break;
     case TSimpleType.stI32:
-    Result = oper_And_I32(ALeft, ARight);
+    Result = Int32And(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_And_U32(ALeft, ARight);
+    Result = UInt32And(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_And_I64(ALeft, ARight);
+    Result = Int64And(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_And_U64(ALeft, ARight);
+    Result = UInt64And(ALeft, ARight);
     break;
     case TSimpleType.stDec:
     case TSimpleType.stDtm:
@@ -82,13 +76,13 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     case TSimpleType.stStr:
     // These non-integral kinds, including strings, are combined through the 64-bit integer path,
     // so the operands must convert to Int64 there.
-    Result = oper_And_I64(ALeft, ARight);
+    Result = Int64And(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     // Object operands first try a user-defined operator method, looking up the names in array
     // order. Only when none applies does the code fall back to the Int64 path.
     if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_BitwiseAnd", "op_LogicalAnd"}, out Result)) {
-      Result = oper_And_I64(ALeft, ARight);
+      Result = Int64And(ALeft, ARight);
     }
 
     break;
@@ -99,8 +93,8 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  [return: VariantAttribute()]
-  public static Object op_LogicalOr([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  [return: Variant()]
+  public static Object op_LogicalOr([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     object Result = default(object);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -138,29 +132,29 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
 
     break;
     case TSimpleType.stBoo:
-    Result = oper_Or_Bool(ALeft, ARight);
+    Result = BooleanOr(ALeft, ARight);
     break;
     case TSimpleType.stI32:
-    Result = oper_Or_I32(ALeft, ARight);
+    Result = Int32Or(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_Or_U32(ALeft, ARight);
+    Result = UInt32Or(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_Or_I64(ALeft, ARight);
+    Result = Int64Or(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_Or_U64(ALeft, ARight);
+    Result = UInt64Or(ALeft, ARight);
     break;
     case TSimpleType.stDec:
     case TSimpleType.stDtm:
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_Or_I64(ALeft, ARight);
+    Result = Int64Or(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_BitwiseOr", "op_LogicalOr"}, out Result)) {
-      Result = oper_Or_I64(ALeft, ARight);
+      Result = Int64Or(ALeft, ARight);
     }
 
     break;
@@ -171,8 +165,8 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  [return: VariantAttribute()]
-  public static Object op_ExclusiveOr([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  [return: Variant()]
+  public static Object op_ExclusiveOr([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     object Result = default(object);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -196,29 +190,29 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
 
     break;
     case TSimpleType.stBoo:
-    Result = oper_Xor_Bool(ALeft, ARight);
+    Result = BooleanXor(ALeft, ARight);
     break;
     case TSimpleType.stI32:
-    Result = oper_Xor_I32(ALeft, ARight);
+    Result = Int32Xor(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_Xor_U32(ALeft, ARight);
+    Result = UInt32Xor(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_Xor_I64(ALeft, ARight);
+    Result = Int64Xor(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_Xor_U64(ALeft, ARight);
+    Result = UInt64Xor(ALeft, ARight);
     break;
     case TSimpleType.stDec:
     case TSimpleType.stDtm:
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_Xor_I64(ALeft, ARight);
+    Result = Int64Xor(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_ExclusiveOr"}, out Result)) {
-      Result = oper_Xor_I64(ALeft, ARight);
+      Result = Int64Xor(ALeft, ARight);
     }
 
     break;
@@ -229,8 +223,8 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  [return: VariantAttribute()]
-  public static Object op_LeftShift([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  [return: Variant()]
+  public static Object op_LeftShift([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     object Result = default(object);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -256,28 +250,28 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     // Booleans are shifted on the 32-bit signed path.
     case TSimpleType.stBoo:
     case TSimpleType.stI32:
-    Result = oper_LeftShift_I32(ALeft, ARight);
+    Result = Int32LeftShift(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_LeftShift_U32(ALeft, ARight);
+    Result = UInt32LeftShift(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_LeftShift_I64(ALeft, ARight);
+    Result = Int64LeftShift(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_LeftShift_U64(ALeft, ARight);
+    Result = UInt64LeftShift(ALeft, ARight);
     break;
     case TSimpleType.stDec:
     case TSimpleType.stDtm:
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_LeftShift_I64(ALeft, ARight);
+    Result = Int64LeftShift(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     // The names are looked up in array order, so op_LeftShift is preferred over
     // op_SignedLeftShift.
     if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_LeftShift", "op_SignedLeftShift"}, out Result)) {
-      Result = oper_LeftShift_I64(ALeft, ARight);
+      Result = Int64LeftShift(ALeft, ARight);
     }
 
     break;
@@ -288,8 +282,8 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  [return: VariantAttribute()]
-  public static Object op_RightShift([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  [return: Variant()]
+  public static Object op_RightShift([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     object Result = default(object);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -314,28 +308,28 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     break;
     case TSimpleType.stBoo:
     case TSimpleType.stI32:
-    Result = oper_RightShift_I32(ALeft, ARight);
+    Result = Int32RightShift(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_RightShift_U32(ALeft, ARight);
+    Result = UInt32RightShift(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_RightShift_I64(ALeft, ARight);
+    Result = Int64RightShift(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_RightShift_U64(ALeft, ARight);
+    Result = UInt64RightShift(ALeft, ARight);
     break;
     case TSimpleType.stDec:
     case TSimpleType.stDtm:
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_RightShift_I64(ALeft, ARight);
+    Result = Int64RightShift(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     // The names are looked up in array order, so op_RightShift is preferred over
     // op_SignedRightShift.
     if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_RightShift", "op_SignedRightShift"}, out Result)) {
-      Result = oper_RightShift_I64(ALeft, ARight);
+      Result = Int64RightShift(ALeft, ARight);
     }
 
     break;
@@ -346,7 +340,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  public static Boolean op_Equality([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  public static Boolean op_Equality([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     bool Result = default(bool);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -367,10 +361,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     // Rules other than ncrError and ncrLoose leave the result false, so every comparison involving
     // null is false under them.
     switch (NullEqualityRule) {
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrError:
+    case TNullCompareRule.ncrError:
       VarInvalidNullOpError("Equal");
       break;
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrLoose:
+    case TNullCompareRule.ncrLoose:
       // Under the loose rule, codes of 1 on both sides compare equal. For example, codes 1 and 1
       // give true, and 1 and 0 give false.
       Result = (vL == 1) && (vR == 1);
@@ -388,25 +382,25 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
       // comparison runs and is cleared afterwards, so code reached from that comparison can see
       // what made ToBoolean fail.
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsEqualTo_I32(ALeft, ARight);
+      Result = Int32Equal(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stI32:
-    Result = oper_IsEqualTo_I32(ALeft, ARight);
+    Result = Int32Equal(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_IsEqualTo_U32(ALeft, ARight);
+    Result = UInt32Equal(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_IsEqualTo_I64(ALeft, ARight);
+    Result = Int64Equal(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_IsEqualTo_U64(ALeft, ARight);
+    Result = UInt64Equal(ALeft, ARight);
     break;
     case TSimpleType.stDec:
-    Result = oper_IsEqualTo_Dec(ALeft, ARight);
+    Result = DecimalEqual(ALeft, ARight);
     break;
     case TSimpleType.stDtm:
     try {
@@ -416,14 +410,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsEqualTo_Dbl(ALeft, ARight);
+      Result = DoubleEqual(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_IsEqualTo_Dbl(ALeft, ARight);
+    Result = DoubleEqual(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     TVariantRelationship vr;
@@ -435,7 +429,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
       // When neither a unified compare nor an operator method applies, the operands are compared
       // as doubles. Object.Equals is tried only if that conversion throws.
       try {
-        Result = oper_IsEqualTo_Dbl(ALeft, ARight);
+        Result = DoubleEqual(ALeft, ARight);
       }
       catch (Exception E) {
         Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
@@ -465,7 +459,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  public static Boolean op_Inequality([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  public static Boolean op_Inequality([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     bool Result = default(bool);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -481,10 +475,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     case TSimpleType.stNul:
     Result = false;
     switch (NullEqualityRule) {
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrError:
+    case TNullCompareRule.ncrError:
       VarInvalidNullOpError("NotEqual");
       break;
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrLoose:
+    case TNullCompareRule.ncrLoose:
       // This is the exact negation of the loose equality rule, so that Equal and NotEqual never
       // both hold.
       Result = (vL != 1) || (vR != 1);
@@ -499,25 +493,25 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsNotEqualTo_I32(ALeft, ARight);
+      Result = NotEqualAsInt32(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stI32:
-    Result = oper_IsNotEqualTo_I32(ALeft, ARight);
+    Result = NotEqualAsInt32(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_IsNotEqualTo_U32(ALeft, ARight);
+    Result = NotEqualAsUInt32(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_IsNotEqualTo_I64(ALeft, ARight);
+    Result = NotEqualAsInt64(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_IsNotEqualTo_U64(ALeft, ARight);
+    Result = NotEqualAsUInt64(ALeft, ARight);
     break;
     case TSimpleType.stDec:
-    Result = oper_IsNotEqualTo_Dec(ALeft, ARight);
+    Result = NotEqualAsDecimal(ALeft, ARight);
     break;
     case TSimpleType.stDtm:
     try {
@@ -525,14 +519,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsNotEqualTo_Dbl(ALeft, ARight);
+      Result = NotEqualAsFloat(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_IsNotEqualTo_Dbl(ALeft, ARight);
+    Result = NotEqualAsFloat(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     TVariantRelationship vr;
@@ -541,7 +535,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     else if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_Inequality"}, out Result)) {
       try {
-        Result = oper_IsNotEqualTo_Dbl(ALeft, ARight);
+        Result = NotEqualAsFloat(ALeft, ARight);
       }
       catch (Exception E) {
         Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
@@ -570,7 +564,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  public static Boolean op_LessThan([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  public static Boolean op_LessThan([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     bool Result = default(bool);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -588,10 +582,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     case TSimpleType.stNul:
     Result = false;
     switch (NullEqualityRule) {
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrError:
+    case TNullCompareRule.ncrError:
       VarInvalidNullOpError("LessThan");
       break;
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrLoose:
+    case TNullCompareRule.ncrLoose:
       // Under the loose rule, a code of 1 orders below anything else, in the same way that the
       // empty code 0 does.
       Result = (vL == 1) && (vR != 1);
@@ -607,25 +601,25 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsLessThan_I32(ALeft, ARight);
+      Result = LessThanAsInt32(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stI32:
-    Result = oper_IsLessThan_I32(ALeft, ARight);
+    Result = LessThanAsInt32(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_IsLessThan_U32(ALeft, ARight);
+    Result = LessThanAsUInt32(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_IsLessThan_I64(ALeft, ARight);
+    Result = LessThanAsInt64(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_IsLessThan_U64(ALeft, ARight);
+    Result = LessThanAsUInt64(ALeft, ARight);
     break;
     case TSimpleType.stDec:
-    Result = oper_IsLessThan_Dec(ALeft, ARight);
+    Result = LessThanAsDecimal(ALeft, ARight);
     break;
     case TSimpleType.stDtm:
     try {
@@ -633,14 +627,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsLessThan_Dbl(ALeft, ARight);
+      Result = LessThanAsFloat(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_IsLessThan_Dbl(ALeft, ARight);
+    Result = LessThanAsFloat(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     TVariantRelationship vr;
@@ -650,7 +644,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     else if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_LessThan"}, out Result)) {
       // Unlike equality, this fallback has no further catch: a failure in the double comparison
       // propagates to the caller.
-      Result = oper_IsLessThan_Dbl(ALeft, ARight);
+      Result = LessThanAsFloat(ALeft, ARight);
     }
 
     break;
@@ -661,7 +655,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  public static Boolean op_LessThanOrEqual([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  public static Boolean op_LessThanOrEqual([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     bool Result = default(bool);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -678,10 +672,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     case TSimpleType.stNul:
     Result = false;
     switch (NullEqualityRule) {
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrError:
+    case TNullCompareRule.ncrError:
       VarInvalidNullOpError("LessThanOrEqual");
       break;
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrLoose:
+    case TNullCompareRule.ncrLoose:
       Result = vL == 1;
       break;
     
@@ -694,25 +688,25 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsLessThanOrEqualTo_I32(ALeft, ARight);
+      Result = LessThanOrEqualAsInt32(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stI32:
-    Result = oper_IsLessThanOrEqualTo_I32(ALeft, ARight);
+    Result = LessThanOrEqualAsInt32(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_IsLessThanOrEqualTo_U32(ALeft, ARight);
+    Result = LessThanOrEqualAsUInt32(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_IsLessThanOrEqualTo_I64(ALeft, ARight);
+    Result = LessThanOrEqualAsInt64(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_IsLessThanOrEqualTo_U64(ALeft, ARight);
+    Result = LessThanOrEqualAsUInt64(ALeft, ARight);
     break;
     case TSimpleType.stDec:
-    Result = oper_IsLessThanOrEqualTo_Dec(ALeft, ARight);
+    Result = LessThanOrEqualAsDecimal(ALeft, ARight);
     break;
     case TSimpleType.stDtm:
     try {
@@ -720,14 +714,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsLessThanOrEqualTo_Dbl(ALeft, ARight);
+      Result = LessThanOrEqualAsFloat(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_IsLessThanOrEqualTo_Dbl(ALeft, ARight);
+    Result = LessThanOrEqualAsFloat(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     TVariantRelationship vr;
@@ -738,7 +732,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     else if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_LessThanOrEqual"}, out Result)) {
       try {
-        Result = oper_IsLessThanOrEqualTo_Dbl(ALeft, ARight);
+        Result = LessThanOrEqualAsFloat(ALeft, ARight);
       }
       catch (Exception E) {
         Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
@@ -767,7 +761,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  public static Boolean op_GreaterThan([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  public static Boolean op_GreaterThan([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     bool Result = default(bool);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -783,10 +777,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     case TSimpleType.stNul:
     Result = false;
     switch (NullEqualityRule) {
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrError:
+    case TNullCompareRule.ncrError:
       VarInvalidNullOpError("GreaterThan");
       break;
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrLoose:
+    case TNullCompareRule.ncrLoose:
       Result = (vL != 1) && (vR == 1);
       break;
     
@@ -799,25 +793,25 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsGreaterThan_I32(ALeft, ARight);
+      Result = GreaterThanAsInt32(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stI32:
-    Result = oper_IsGreaterThan_I32(ALeft, ARight);
+    Result = GreaterThanAsInt32(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_IsGreaterThan_U32(ALeft, ARight);
+    Result = GreaterThanAsUInt32(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_IsGreaterThan_I64(ALeft, ARight);
+    Result = GreaterThanAsInt64(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_IsGreaterThan_U64(ALeft, ARight);
+    Result = GreaterThanAsUInt64(ALeft, ARight);
     break;
     case TSimpleType.stDec:
-    Result = oper_IsGreaterThan_Dec(ALeft, ARight);
+    Result = GreaterThanAsDecimal(ALeft, ARight);
     break;
     case TSimpleType.stDtm:
     try {
@@ -825,14 +819,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsGreaterThan_Dbl(ALeft, ARight);
+      Result = GreaterThanAsFloat(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_IsGreaterThan_Dbl(ALeft, ARight);
+    Result = GreaterThanAsFloat(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     TVariantRelationship vr;
@@ -841,7 +835,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     else if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_GreaterThan"}, out Result)) {
       // Like LessThan, this fallback has no catch, so a conversion failure propagates.
-      Result = oper_IsGreaterThan_Dbl(ALeft, ARight);
+      Result = GreaterThanAsFloat(ALeft, ARight);
     }
 
     break;
@@ -852,7 +846,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  public static Boolean op_GreaterThanOrEqual([InAttribute()][VariantAttribute()] Object ALeft, [InAttribute()][VariantAttribute()] Object ARight) {
+  public static Boolean op_GreaterThanOrEqual([InAttribute()][Variant()] Object ALeft, [InAttribute()][Variant()] Object ARight) {
     bool Result = default(bool);
     Int32 vL = default(int);
     Int32 vR = default(int);
@@ -870,10 +864,10 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     case TSimpleType.stNul:
     Result = false;
     switch (NullEqualityRule) {
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrError:
+    case TNullCompareRule.ncrError:
       VarInvalidNullOpError("GreaterThanOrEqual");
       break;
-    case Elrevia.Vcl.Variants.TNullCompareRule.ncrLoose:
+    case TNullCompareRule.ncrLoose:
       Result = vR == 1;
       break;
     
@@ -886,25 +880,25 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsGreaterThanOrEqualTo_I32(ALeft, ARight);
+      Result = GreaterThanOrEqualAsInt32(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stI32:
-    Result = oper_IsGreaterThanOrEqualTo_I32(ALeft, ARight);
+    Result = GreaterThanOrEqualAsInt32(ALeft, ARight);
     break;
     case TSimpleType.stU32:
-    Result = oper_IsGreaterThanOrEqualTo_U32(ALeft, ARight);
+    Result = GreaterThanOrEqualAsUInt32(ALeft, ARight);
     break;
     case TSimpleType.stI64:
-    Result = oper_IsGreaterThanOrEqualTo_I64(ALeft, ARight);
+    Result = GreaterThanOrEqualAsInt64(ALeft, ARight);
     break;
     case TSimpleType.stU64:
-    Result = oper_IsGreaterThanOrEqualTo_U64(ALeft, ARight);
+    Result = GreaterThanOrEqualAsUInt64(ALeft, ARight);
     break;
     case TSimpleType.stDec:
-    Result = oper_IsGreaterThanOrEqualTo_Dec(ALeft, ARight);
+    Result = GreaterThanOrEqualAsDecimal(ALeft, ARight);
     break;
     case TSimpleType.stDtm:
     try {
@@ -912,14 +906,14 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     catch (Exception E) {
       Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
-      Result = oper_IsGreaterThanOrEqualTo_Dbl(ALeft, ARight);
+      Result = GreaterThanOrEqualAsFloat(ALeft, ARight);
       Elrevia.Delphi.Units.System.ExceptObject = null;
     }
 
     break;
     case TSimpleType.stDbl:
     case TSimpleType.stStr:
-    Result = oper_IsGreaterThanOrEqualTo_Dbl(ALeft, ARight);
+    Result = GreaterThanOrEqualAsFloat(ALeft, ARight);
     break;
     case TSimpleType.stObj:
     TVariantRelationship vr;
@@ -928,7 +922,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
     }
     else if (!FindBinaryMethodInvoke(ALeft, ARight, new String[] {"op_GreaterThanOrEqual"}, out Result)) {
       try {
-        Result = oper_IsGreaterThanOrEqualTo_Dbl(ALeft, ARight);
+        Result = GreaterThanOrEqualAsFloat(ALeft, ARight);
       }
       catch (Exception E) {
         Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
@@ -957,7 +951,7 @@ public partial class VariantHelper : Elrevia.Delphi.TClassHelperBase {
   }
   [TMethodAttribute(0x0020)]
   [SpecialNameAttribute()]
-  [return: VariantAttribute()]
+  [return: Variant()]
   public static Object op_Implicit([InAttribute()] DBNull AValue) {
     object Result = default(object);
     // DBNull is passed through unchanged as the variant value. No conversion takes place.

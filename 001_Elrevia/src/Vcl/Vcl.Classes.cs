@@ -9,6 +9,7 @@ using System.Collections;
 namespace Elrevia.Vcl
 {
 	using CString = String;
+	using TClass = Elrevia.Delphi.ClassReference;
 
   #region Forward class declarations
   
@@ -157,7 +158,7 @@ namespace Elrevia.Vcl
           FList.Add(Item);
         } else if (Duplicates == TDuplicates.dupError) {
           // Under dupError a duplicate raises the list error with the duplicate-item message.
-          TList.Error(Elrevia.Delphi.Units.System.toTClass(FList) as TList.TListClass, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
+          TList.Error(Elrevia.Delphi.Units.System.ClassTypeInfo(FList) as TList.MetaClass, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateItem"), (int)Item);
         }
       } finally {
         UnlockList();
@@ -255,14 +256,14 @@ namespace Elrevia.Vcl
   /// </summary>
   internal class TGroupList {
     [CLSCompliant(false), ComVisible(false)]
-    public class TGroupListClass: Elrevia.Delphi.TClass {
+    public class TGroupListClass: TClass {
       public static Elrevia.Vcl.TGroupList.TGroupListClass Instance;
       public TGroupListClass() : base() {
         FInstanceTypeHandle = typeof(Elrevia.Vcl.TGroupList).TypeHandle;
       }
       static TGroupListClass() { Instance = new TGroupListClass();
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TGroupList).TypeHandle); }
-      virtual public object _ctor([TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.TClass AClass) {
+      virtual public object _ctor([TAliasType(typeof(TClass))] TClass AClass) {
         object Self = new Elrevia.Vcl.TGroupList(AClass);
         return Self;
       }
@@ -280,7 +281,7 @@ namespace Elrevia.Vcl
       Int32 stop1 = FGroupClasses.Count - 1;
       for (i = 0; i <= stop1; i++) {
         {
-          GroupClass = Elrevia.Delphi.Units.System.toTClass(FGroupClasses[i]);
+          GroupClass = Elrevia.Delphi.Units.System.ClassTypeInfo(FGroupClasses[i]);
           if (TObjectHelper.InheritsFrom(AClass, GroupClass)) {
             // The most derived matching group class wins. For example, with base classes A and B,
             // where B descends from A, a class descending from B yields B. If nothing matches, the
@@ -379,7 +380,7 @@ namespace Elrevia.Vcl
       Int32 stop1 = FGroupClasses.Count - 1;
       for (i = 0; i <= stop1; i++) {
         {
-          if (TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.Units.System.toTClass(FGroupClasses[i]))) {
+          if (TObjectHelper.InheritsFrom(AClass, Elrevia.Delphi.Units.System.ClassTypeInfo(FGroupClasses[i]))) {
             Result = true;
             break;
           }
@@ -487,14 +488,14 @@ namespace Elrevia.Vcl
   /// </summary>
   internal class TGroupListEntry {
     [CLSCompliant(false), ComVisible(false)]
-    public class TGroupListEntryClass: Elrevia.Delphi.TClass {
+    public class TGroupListEntryClass: TClass {
       public static Elrevia.Vcl.TGroupListEntry.TGroupListEntryClass Instance;
       public TGroupListEntryClass() : base() {
         FInstanceTypeHandle = typeof(Elrevia.Vcl.TGroupListEntry).TypeHandle;
       }
       static TGroupListEntryClass() { Instance = new TGroupListEntryClass();
       RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TGroupListEntry).TypeHandle); }
-      virtual public object _ctor([TAliasType(typeof(Elrevia.Delphi.TClass))] Elrevia.Delphi.TClass AClassRef) {
+      virtual public object _ctor([TAliasType(typeof(TClass))] TClass AClassRef) {
         object Self = new Elrevia.Vcl.TGroupListEntry(AClassRef);
         return Self;
       }
@@ -504,7 +505,7 @@ namespace Elrevia.Vcl
       }
     }
     private CString FQualifiedName;
-    private Elrevia.Delphi.TClass FClassRef;
+    private TClass FClassRef;
     public TGroupListEntry([TAliasType(typeof(TClass))] TClass AClassRef) :base() {
       FClassRef = AClassRef;
       // The name is captured once, here. SetClassRef never updates it, so re-resolution always
@@ -526,7 +527,7 @@ namespace Elrevia.Vcl
         // construction. A later lookup can therefore revive an entry instead of returning null.
         // The name is the full name of the runtime type of the TClass object passed in, not of the
         // instance type.
-        FClassRef = Elrevia.Delphi.Units.System.getTClass(System.Type.GetType(FQualifiedName, false).TypeHandle);
+        FClassRef = Elrevia.Delphi.Units.System.ClassTypeInfo(System.Type.GetType(FQualifiedName, false).TypeHandle);
       }
       TClass Result = FClassRef;
       return Result;

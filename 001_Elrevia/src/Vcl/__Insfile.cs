@@ -11,21 +11,6 @@ public interface IStreamPersist
 	void SaveToStream(Elrevia.Vcl.TStream Stream);
 }
 
-public interface IWinControl
-{
-	/// <summary>
-	/// CheckTabStop limits the search to controls that are tab stops; GoForward chooses between
-	/// forward and backward tab order.
-	/// </summary>
-	void SelectNext(TWinControl CurControl, bool GoForward, bool CheckTabStop);
-	/// <summary>
-	/// Params is passed by reference so implementers can change the window creation settings in
-	/// place before the handle is created.
-	/// </summary>
-	void CreateParams(ref TCreateParams Params);
-	void FocusChanged(TWinControl NewFocusControl);
-}
-
 /// <summary>
 /// The subrange attribute limits values to 1..2147483647, so zero is out of range even though the
 /// underlying type is uint.
@@ -59,21 +44,6 @@ public enum TAddMode : byte
 
 public delegate void TAdvancedMenuDrawItemEvent(object Sender, TCanvas ACanvas, TRect ARect, TOwnerDrawState State);
 
-public enum TAlign : byte
-{
-	alNone = 0,
-	alTop = 1,
-	alBottom = 2,
-	alLeft = 3,
-	alRight = 4,
-	alClient = 5,
-	alCustom = 6
-}
-
-public delegate bool TAlignInsertBeforeEvent(TWinControl Sender, TControl C1, TControl C2);
-
-public delegate void TAlignPositionEvent(TWinControl Sender, TControl Control, ref int NewLeft, ref int NewTop, ref int NewWidth, ref int NewHeight, ref TRect AlignRect, TAlignInfo AlignInfo);
-
 public enum TAlignment : byte
 {
 	taLeftJustify = 0,
@@ -83,84 +53,12 @@ public enum TAlignment : byte
 
 public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 
-public enum TAnchorKind : byte
-{
-	akLeft = 0,
-	akTop = 1,
-	akRight = 2,
-	akBottom = 3
-}
-
-/// <summary>
-/// Flag i is 1 &lt;&lt; (ordinal of the matching TAnchorKind), e.g. akRight has ordinal 2 and value
-/// 0x4. Keep both enums in the same order.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TAnchorKind))]
-public enum TAnchors : byte
-{
-	akLeft = 0x1,
-	akTop = 0x2,
-	akRight = 0x4,
-	akBottom = 0x8
-}
-
 public enum TBalloonFlags : byte
 {
 	bfNone = 0,
 	bfInfo = 1,
 	bfWarning = 2,
 	bfError = 3
-}
-
-public enum TBevelCut : byte
-{
-	bvNone = 0,
-	bvLowered = 1,
-	bvRaised = 2,
-	bvSpace = 3
-}
-
-public enum TBevelEdge : byte
-{
-	beLeft = 0,
-	beTop = 1,
-	beRight = 2,
-	beBottom = 3
-}
-
-/// <summary>
-/// Same rule as the other set types: each flag equals 1 &lt;&lt; ordinal of its TBevelEdge member.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TBevelEdge))]
-public enum TBevelEdges : byte
-{
-	beLeft = 0x1,
-	beTop = 0x2,
-	beRight = 0x4,
-	beBottom = 0x8
-}
-
-public enum TBevelKind : byte
-{
-	bkNone = 0,
-	bkTile = 1,
-	bkSoft = 2,
-	bkFlat = 3
-}
-
-/// <summary>
-/// A bevel width has a minimum of 1, unlike TBorderWidth, which allows 0.
-/// </summary>
-[Elrevia.Delphi.TSubrange]
-[Elrevia.Delphi.TUInt32Subrange(1, 2147483647, typeof(uint))]
-public enum TBevelWidth : uint
-{
-	MinValue = 1,
-	MaxValue = 2147483647
 }
 
 public enum TBiDiMode : byte
@@ -184,19 +82,6 @@ public enum TBitBtnKind : byte
 	bkRetry = 8,
 	bkIgnore = 9,
 	bkAll = 10
-}
-
-public enum TBitmapHandleType : byte
-{
-	bmDIB = 0,
-	bmDDB = 1
-}
-
-public enum TBooleanToStringRule : byte
-{
-	bsrAsIs = 0,
-	bsrLower = 1,
-	bsrUpper = 2
 }
 
 public enum TBorderIcon : byte
@@ -234,26 +119,6 @@ public enum TBorderStyle : byte
 	bsSingle = 1
 }
 
-[Elrevia.Delphi.TSubrange]
-[Elrevia.Delphi.TUInt32Subrange(0, 2147483647, typeof(uint))]
-public enum TBorderWidth : uint
-{
-	MinValue = 0,
-	MaxValue = 2147483647
-}
-
-public enum TBrushStyle : byte
-{
-	bsSolid = 0,
-	bsClear = 1,
-	bsHorizontal = 2,
-	bsVertical = 3,
-	bsFDiagonal = 4,
-	bsBDiagonal = 5,
-	bsCross = 6,
-	bsDiagCross = 7
-}
-
 public enum TButtonLayout : byte
 {
 	blGlyphLeft = 0,
@@ -275,60 +140,6 @@ public enum TButtonStyle : byte
 	bsAutoDetect = 0,
 	bsWin31 = 1,
 	bsNew = 2
-}
-
-public enum TCachedDataBit : byte
-{
-	ciMinValue = 0,
-	ciMaxValue = 1,
-	ciParams = 2
-}
-
-/// <summary>
-/// Each flag equals 1 &lt;&lt; ordinal of its TCachedDataBit member.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TCachedDataBit))]
-public enum TCachedDataBits : byte
-{
-	ciMinValue = 0x1,
-	ciMaxValue = 0x2,
-	ciParams = 0x4
-}
-
-/// <summary>
-/// Handlers can change the new size, or set Resize to false to reject it.
-/// </summary>
-public delegate void TCanResizeEvent(object Sender, ref int NewWidth, ref int NewHeight, ref bool Resize);
-
-public enum TCanvasOrientation : byte
-{
-	coLeftToRight = 0,
-	coRightToLeft = 1
-}
-
-/// <summary>
-/// Here the flags type takes the singular name and the ordinal enum takes the plural name;
-/// TCanvasStates supplies the ordinals that give the bit positions.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TCanvasStates))]
-public enum TCanvasState : byte
-{
-	csHandleValid = 0x1,
-	csFontValid = 0x2,
-	csPenValid = 0x4,
-	csBrushValid = 0x8
-}
-
-public enum TCanvasStates : byte
-{
-	csHandleValid = 0,
-	csFontValid = 1,
-	csPenValid = 2,
-	csBrushValid = 3
 }
 
 public enum TCheckBoxState : byte
@@ -370,117 +181,6 @@ public enum TComboBoxStyle : byte
 	csDropDownList = 2,
 	csOwnerDrawFixed = 3,
 	csOwnerDrawVariable = 4
-}
-
-public delegate bool TCompareTextProc(string AText, string AOther);
-
-/// <summary>
-/// A ushort is used because twelve flags need more than 8 bits; the highest, csNotificationSent, is
-/// 0x800.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ComponentStateFlags))]
-public enum TComponentState : ushort
-{
-	csLoading = 0x1,
-	csReading = 0x2,
-	csWriting = 0x4,
-	csDestroying = 0x8,
-	csDesigning = 0x10,
-	csAncestor = 0x20,
-	csUpdating = 0x40,
-	csFixups = 0x80,
-	csFreeNotification = 0x100,
-	csInline = 0x200,
-	csDesignInstance = 0x400,
-	csNotificationSent = 0x800
-}
-
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ComponentStyle))]
-public enum TComponentStyle : byte
-{
-	csInheritable = 0x1,
-	csCheckPropAvail = 0x2,
-	csSubComponent = 0x4,
-	csTransient = 0x8
-}
-
-/// <summary>
-/// All four limits are passed by reference, so a handler can tighten or relax them before they are
-/// applied.
-/// </summary>
-public delegate void TConstrainedResizeEvent(object Sender, ref int MinWidth, ref int MinHeight, ref int MaxWidth, ref int MaxHeight);
-
-/// <summary>
-/// Unlike TBevelWidth, zero is in range here.
-/// </summary>
-[Elrevia.Delphi.TSubrange]
-[Elrevia.Delphi.TUInt32Subrange(0, 2147483647, typeof(uint))]
-public enum TConstraintSize : uint
-{
-	MinValue = 0,
-	MaxValue = 2147483647
-}
-
-public delegate void TContextPopupEvent(object Sender, Elrevia.Vcl.TPoint MousePos, ref bool Handled);
-
-/// <summary>
-/// Fifteen flags need 16 bits; csAligning is bit 14 (0x4000).
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ControlStateFlags))]
-public enum TControlState : ushort
-{
-	csLButtonDown = 0x1,
-	csClicked = 0x2,
-	csPalette = 0x4,
-	csReadingState = 0x8,
-	csAlignmentNeeded = 0x10,
-	csFocusing = 0x20,
-	csCreating = 0x40,
-	csPaintCopy = 0x80,
-	csCustomPaint = 0x100,
-	csDestroyingHandle = 0x200,
-	csDocking = 0x400,
-	csDesignerHide = 0x800,
-	csPanning = 0x1000,
-	csRecreating = 0x2000,
-	csAligning = 0x4000
-}
-
-/// <summary>
-/// Twenty-one flags need more than 16 bits, hence uint; csAlignWithMargins is bit 20 (0x100000).
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.ControlStyleFlags))]
-public enum TControlStyle : uint
-{
-	csAcceptsControls = 0x1,
-	csCaptureMouse = 0x2,
-	csDesignInteractive = 0x4,
-	csClickEvents = 0x8,
-	csFramed = 0x10,
-	csSetCaption = 0x20,
-	csOpaque = 0x40,
-	csDoubleClicks = 0x80,
-	csFixedWidth = 0x100,
-	csFixedHeight = 0x200,
-	csNoDesignVisible = 0x400,
-	csReplicatable = 0x800,
-	csNoStdEvents = 0x1000,
-	csDisplayDragImage = 0x2000,
-	csReflector = 0x4000,
-	csActionClient = 0x8000,
-	csMenuEvents = 0x10000,
-	csNeedsBorderPaint = 0x20000,
-	csParentBackground = 0x40000,
-	csPannable = 0x80000,
-	csAlignWithMargins = 0x100000
 }
 
 public delegate void TCreateComponentEvent(TReader Reader, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
@@ -527,41 +227,6 @@ public enum TDefaultMonitor : byte
 	dmActiveForm = 3
 }
 
-public delegate void TDockDropEvent(object Sender, Elrevia.Vcl.TDragDockObject Source, int X, int Y);
-
-public enum TDockOrientation : byte
-{
-	doNoOrient = 0,
-	doHorizontal = 1,
-	doVertical = 2
-}
-
-public delegate void TDockOverEvent(object Sender, Elrevia.Vcl.TDragDockObject Source, int X, int Y, Elrevia.Vcl.TDragState State, ref bool Accept);
-
-public delegate void TDragDropEvent(object Sender, object Source, int X, int Y);
-
-public enum TDragKind : byte
-{
-	dkDrag = 0,
-	dkDock = 1
-}
-
-public enum TDragMessage : byte
-{
-	dmDragEnter = 0,
-	dmDragLeave = 1,
-	dmDragMove = 2,
-	dmDragDrop = 3,
-	dmDragCancel = 4,
-	dmFindTarget = 5
-}
-
-public enum TDragMode : byte
-{
-	dmManual = 0,
-	dmAutomatic = 1
-}
-
 internal enum TDragOperation : byte
 {
 	dopNone = 0,
@@ -569,33 +234,9 @@ internal enum TDragOperation : byte
 	dopDock = 2
 }
 
-public delegate void TDragOverEvent(object Sender, object Source, int X, int Y, Elrevia.Vcl.TDragState State, ref bool Accept);
-
-public enum TDragState : byte
-{
-	dsDragEnter = 0,
-	dsDragLeave = 1,
-	dsDragMove = 2
-}
-
 public delegate void TDrawItemEvent(TWinControl Control, int Index, Elrevia.Vcl.TRect Rect, Elrevia.Vcl.TOwnerDrawState State);
 
 public delegate void TDrawTabEvent(TCustomTabControl Control, int TabIndex, Elrevia.Vcl.TRect Rect, bool Active);
-
-public enum TDrawingStyle : byte
-{
-	dsFocus = 0,
-	dsSelected = 1,
-	dsNormal = 2,
-	dsTransparent = 3
-}
-
-public enum TDuplicates : byte
-{
-	dupIgnore = 0,
-	dupAccept = 1,
-	dupError = 2
-}
 
 public enum TEdgeBorder : byte
 {
@@ -641,40 +282,12 @@ public enum TEllipsisPosition : byte
 	epWordEllipsis = 3
 }
 
-public delegate void TEndDragEvent(object Sender, object Target, int X, int Y);
-
 public delegate void TExceptionEvent(object Sender, System.Exception E);
 
 public enum TFileEditStyle : byte
 {
 	fsEdit = 0,
 	fsComboBox = 1
-}
-
-public enum TFilerFlag : byte
-{
-	ffInherited = 0,
-	ffChildPos = 1,
-	ffInline = 2
-}
-
-/// <summary>
-/// Each flag equals 1 &lt;&lt; ordinal of its TFilerFlag member.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TFilerFlag))]
-public enum TFilerFlags : byte
-{
-	ffInherited = 0x1,
-	ffChildPos = 0x2,
-	ffInline = 0x4
-}
-
-public enum TFillStyle : byte
-{
-	fsSurface = 0,
-	fsBorder = 1
 }
 
 public delegate void TFinalizeHWNDNotify([HWND] uint Handle);
@@ -702,54 +315,6 @@ public delegate void TFindMethodEvent(TReader Reader, string MethodName, ref Sys
 public delegate void TFindMethodInstanceEvent(TReader Reader, string MethodName, ref Elrevia.Delphi.TMethod Method, ref bool Error);
 
 public delegate void TFindMethodNameEvent(TWriter Writer, Elrevia.Delphi.TMethod Method, ref string MethodName);
-
-public enum TFloatFormat : byte
-{
-	ffGeneral = 0,
-	ffExponent = 1,
-	ffFixed = 2,
-	ffNumber = 3,
-	ffCurrency = 4
-}
-
-public enum TFloatType : byte
-{
-	ftSingle = 0,
-	ftDouble = 1,
-	ftExtended = 2,
-	ftComp = 3,
-	ftCurr = 4
-}
-
-public enum TFontPitch : byte
-{
-	fpDefault = 0,
-	fpVariable = 1,
-	fpFixed = 2
-}
-
-public enum TFontStyle : byte
-{
-	fsBold = 0,
-	fsItalic = 1,
-	fsUnderline = 2,
-	fsStrikeOut = 3
-}
-
-/// <summary>
-/// Each flag equals 1 &lt;&lt; ordinal of its TFontStyle member, e.g. fsStrikeOut has ordinal 3 and
-/// value 0x8.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TFontStyle))]
-public enum TFontStyles : byte
-{
-	fsBold = 0x1,
-	fsItalic = 0x2,
-	fsUnderline = 0x4,
-	fsStrikeOut = 0x8
-}
 
 public delegate void TForEachZoneProc(TDockZone Zone);
 
@@ -784,21 +349,9 @@ public enum TFormStyle : byte
 	fsStayOnTop = 3
 }
 
-public delegate void TGetChildProc(System.ComponentModel.Component Child);
-
-public delegate void TGetClass([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass);
-
 public delegate void TGetHandleEvent([HWND] ref uint Handle);
 
 public delegate void TGetLookupInfoEvent(ref System.MarshalByRefObject Ancestor, ref System.ComponentModel.Component Root, ref System.ComponentModel.Component LookupRoot, ref System.ComponentModel.Component RootAncestor);
-
-public delegate void TGetSiteInfoEvent(object Sender, TControl DockClient, ref Elrevia.Vcl.TRect InfluenceRect, Elrevia.Vcl.TPoint MousePos, ref bool CanDock);
-
-public enum TGradientDirection : byte
-{
-	gdHorizontal = 0,
-	gdVertical = 1
-}
 
 /// <summary>
 /// The range starts at -2147483647, not int.MinValue, so -2147483648 lies outside it.
@@ -860,43 +413,13 @@ public enum THitTests : ushort
 	htToRight = 2048
 }
 
-public delegate bool TIdentToInt(string Ident, ref int Int);
-
 public delegate void TIdleEvent(object Sender, ref bool Done);
 
-public enum TImageType : byte
-{
-	itImage = 0,
-	itMask = 1
-}
-
-public enum TImeMode : byte
-{
-	imDisable = 0,
-	imClose = 1,
-	imOpen = 2,
-	imDontCare = 3,
-	imSAlpha = 4,
-	imAlpha = 5,
-	imHira = 6,
-	imSKata = 7,
-	imKata = 8,
-	imChinese = 9,
-	imSHanguel = 10,
-	imHanguel = 11
-}
-
 public delegate void TIncludeItemEvent([TOFNotifyEx] Elrevia.Vcl._OFNOTIFYEX OFN, ref bool Include);
-
-public delegate bool TIntToIdent(int Int, ref string Ident);
 
 public delegate bool TIsUniqueGlobalComponentName(string Name);
 
 internal delegate bool TIterator(TMenuItem MenuItem);
-
-public delegate void TKeyEvent(object Sender, ref ushort Key, Elrevia.Vcl.TShiftState Shift);
-
-public delegate void TKeyPressEvent(object Sender, ref char Key);
 
 public delegate int TLBFindDataEvent(TWinControl Control, string FindString);
 
@@ -924,16 +447,6 @@ public enum TLeftRight : byte
 	taRightJustify = 1
 }
 
-public enum TListAssignOp : byte
-{
-	laCopy = 0,
-	laAnd = 1,
-	laOr = 2,
-	laXor = 3,
-	laSrcUnique = 4,
-	laDestUnique = 5
-}
-
 public enum TListBoxStyle : byte
 {
 	lbStandard = 0,
@@ -941,25 +454,6 @@ public enum TListBoxStyle : byte
 	lbOwnerDrawVariable = 2,
 	lbVirtual = 3,
 	lbVirtualOwnerDraw = 4
-}
-
-public enum TListNotification : byte
-{
-	lnAdded = 0,
-	lnExtracted = 1,
-	lnDeleted = 2
-}
-
-public delegate int TListSortCompare(object Item1, object Item2);
-
-public enum TLoadResource : byte
-{
-	lrDefaultColor = 0,
-	lrDefaultSize = 1,
-	lrFromFile = 2,
-	lrMap3DColors = 3,
-	lrTransparent = 4,
-	lrMonoChrome = 5
 }
 
 /// <summary>
@@ -977,20 +471,6 @@ public enum TLoadResources : byte
 	lrMap3DColors = 0x8,
 	lrTransparent = 0x10,
 	lrMonoChrome = 0x20
-}
-
-public enum TLocaleOptions : byte
-{
-	loInvariantLocale = 0,
-	loUserLocale = 1
-}
-
-[Elrevia.Delphi.TUInt32Subrange(0, 2147483647, typeof(uint))]
-[Elrevia.Delphi.TSubrange]
-public enum TMarginSize : uint
-{
-	MinValue = 0,
-	MaxValue = 2147483647
 }
 
 public delegate void TMeasureItemEvent(TWinControl Control, int Index, ref int Height);
@@ -1053,55 +533,12 @@ public delegate void TMenuMeasureItemEvent(object Sender, TCanvas ACanvas, ref i
 
 public delegate void TMessageEvent(ref Elrevia.Vcl.tagMSG Msg, ref bool Handled);
 
-public enum TMethodKind : byte
-{
-	mkProcedure = 0,
-	mkFunction = 1,
-	mkConstructor = 2,
-	mkDestructor = 3,
-	mkClassProcedure = 4,
-	mkClassFunction = 5,
-	mkClassConstructor = 6,
-	mkOperatorOverload = 7,
-	mkSafeProcedure = 8,
-	mkSafeFunction = 9
-}
-
 public enum TMonitorDefaultTo : byte
 {
 	mdNearest = 0,
 	mdNull = 1,
 	mdPrimary = 2
 }
-
-public enum TMouseActivate : byte
-{
-	maDefault = 0,
-	maActivate = 1,
-	maActivateAndEat = 2,
-	maNoActivate = 3,
-	maNoActivateAndEat = 4
-}
-
-public delegate void TMouseActivateEvent(object Sender, TMouseButton Button, Elrevia.Vcl.TShiftState Shift, int X, int Y, int HitTest, ref TMouseActivate MouseActivate);
-
-public enum TMouseButton : byte
-{
-	mbLeft = 0,
-	mbRight = 1,
-	mbMiddle = 2
-}
-
-public delegate void TMouseEvent(object Sender, TMouseButton Button, Elrevia.Vcl.TShiftState Shift, int X, int Y);
-
-public delegate void TMouseMoveEvent(object Sender, Elrevia.Vcl.TShiftState Shift, int X, int Y);
-
-/// <summary>
-/// WheelDelta is signed, so its sign gives the direction of the wheel turn.
-/// </summary>
-public delegate void TMouseWheelEvent(object Sender, Elrevia.Vcl.TShiftState Shift, int WheelDelta, Elrevia.Vcl.TPoint MousePos, ref bool Handled);
-
-public delegate void TMouseWheelUpDownEvent(object Sender, Elrevia.Vcl.TShiftState Shift, Elrevia.Vcl.TPoint MousePos, ref bool Handled);
 
 /// <summary>
 /// The flags type is singular; the bit positions come from the ordinals of TMultiSelectStyles.
@@ -1141,15 +578,6 @@ public enum TNodeState : byte
 	nsFocused = 2,
 	nsSelected = 3,
 	nsExpanded = 4
-}
-
-public delegate void TNotifyEvent(object Sender);
-
-public enum TNullCompareRule : byte
-{
-	ncrError = 0,
-	ncrStrict = 1,
-	ncrLoose = 2
 }
 
 /// <summary>

@@ -62,13 +62,13 @@ namespace Elrevia.Vcl
 					AClass = Elrevia.Vcl.Units.Classes.RegGroups.ActiveClass;
 				{
 				int i = 0;
-				v LGroup;
+				TGroupList LGroup;
 				int _for_to_ = Elrevia.Vcl.Units.Classes.RegGroups.FGroups.Count - 1;
 				// First pass: every registered group that contains AClass, kept in registration
 				// order.
 				for (int _for_index_ = i; _for_index_ <= _for_to_; _for_index_++)
 					{
-					LGroup = Elrevia.Vcl.Units.Classes.RegGroups.FGroups[_for_index_] as v;
+					LGroup = Elrevia.Vcl.Units.Classes.RegGroups.FGroups[_for_index_] as TGroupList;
 					if (LGroup.InGroup(AClass)) 
 						FGroups.Add((System.Object)LGroup);
 					}
@@ -78,11 +78,11 @@ namespace Elrevia.Vcl
 				if (AIncludeActiveGroups) 
 					{
 					int i = 0;
-					v LGroup;
+					TGroupList LGroup;
 					int _for_to_ = Elrevia.Vcl.Units.Classes.RegGroups.FGroups.Count - 1;
 					for (int _for_index_ = i; _for_index_ <= _for_to_; _for_index_++)
 						{
-						LGroup = Elrevia.Vcl.Units.Classes.RegGroups.FGroups[_for_index_] as v;
+						LGroup = Elrevia.Vcl.Units.Classes.RegGroups.FGroups[_for_index_] as TGroupList;
 						if (LGroup.Active) 
 							FGroups.Add((System.Object)LGroup);
 						}
@@ -111,7 +111,7 @@ namespace Elrevia.Vcl
 				int _for_to_ = FGroups.Count - 1;
 				for (int _for_index_ = i; _for_index_ <= _for_to_; _for_index_++)
 					{
-					v LGroup = FGroups[_for_index_] as v;
+					TGroupList LGroup = FGroups[_for_index_] as TGroupList;
 					Result = LGroup.GetClass(AClassName); 
 					if (Result != null) 
 						{
@@ -142,7 +142,7 @@ namespace Elrevia.Vcl
 				int _for_to_ = FGroups.Count - 1;
 				for (int _for_index_ = i; _for_index_ <= _for_to_; _for_index_++)
 					{
-					v LGroup = FGroups[_for_index_] as v;
+					TGroupList LGroup = FGroups[_for_index_] as TGroupList;
 					LGroup.GetClasses(Proc); 
 					}
 				}

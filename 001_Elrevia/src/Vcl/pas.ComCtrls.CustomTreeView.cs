@@ -3882,7 +3882,7 @@ namespace Elrevia.Vcl
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomTreeView).TypeHandle);
 			}
 			
-			public override object CreateInstance(System.ComponentModel.Component AOwner)
+			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
 			{
 				object result = default(object);
 				result = new TCustomTreeView(AOwner);

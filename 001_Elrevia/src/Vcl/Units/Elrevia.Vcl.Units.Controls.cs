@@ -18,20 +18,14 @@ namespace Elrevia.Vcl.Units
     // Variables
     public static TMouse Mouse;
     public static bool SupportsAnimateWindow;
-    public static TWinControl CreationControl;
     [TAliasType(typeof(TDockTree.kb))]
     public static TDockTree.kb DefaultDockTreeClass;
-    public static readonly TFNWndProc InitProcDelegate;
     public static readonly TFNWndProc WindowProcDelegate;
-    public static TAnchors[] AnchorAlign;
     public static TWinControl NullDockSite;
     public static bool NewStyleControls;
     internal static bool IMM32DLL;
     internal static bool IMM32DLLChecked;
-    internal static System.Collections.Hashtable ControlHash;
     internal static TControl CaptureControl;
-    internal static TControl DragControl;
-    internal static TDragObject DragObject;
     internal static bool DragInternalObject;
     internal static System.UInt32 DragCapture;
     internal static TPoint DragStartPos;
@@ -77,15 +71,7 @@ namespace Elrevia.Vcl.Units
       //Variable Initializers
       SupportsAnimateWindow = false;
       DefaultDockTreeClass = TDockTree.kb.aok;
-      InitProcDelegate = new TFNWndProc(InitWndProc);
       WindowProcDelegate = new TFNWndProc(Windows.DefWindowProc);
-      AnchorAlign = new TAnchors[]{TAnchors.akLeft | TAnchors.akTop, TAnchors.akLeft | TAnchors.akTop | 
-        TAnchors.akRight, TAnchors.akLeft | TAnchors.akRight | 
-        TAnchors.akBottom, TAnchors.akLeft | TAnchors.akTop | 
-        TAnchors.akBottom, TAnchors.akTop | TAnchors.akRight | 
-        TAnchors.akBottom, TAnchors.akLeft | TAnchors.akTop | 
-        TAnchors.akRight | TAnchors.akBottom, TAnchors.akLeft | 
-        TAnchors.akTop};
       IMM32DLL = false;
       IMM32DLLChecked = false;
       // crSizeAll and crSize share -22, so that value maps back to the name listed first.
@@ -138,52 +124,6 @@ namespace Elrevia.Vcl.Units
       }
     }
 
-
-    /// <summary>
-    /// Runs once per window, as its first message: binds CreationControl to the new handle, swaps
-    /// the window procedure to the control's own instance, registers the handle in ControlHash, and
-    /// forwards this first message. CreationControl must be set just before the window is created,
-    /// or this binds the wrong control.
-    /// </summary>
-    public static System.Int32 InitWndProc([HWND] System.UInt32 HWindow, System.UInt32 Msg, System.Int32 WParam, System.Int32 LParam)
-    {
-      System.Int32 Result;
-      CreationControl.WindowHandle = HWindow;
-      // The procedure is swapped before anything else so that every later message goes straight to
-      // the control instead of back through InitWndProc.
-      Windows.SetWindowLong(HWindow, Windows.GWL_WNDPROC, CreationControl.FHandle.FObjInstance);
-      // A child window whose ID is still 0 gets its own handle as ID, so each child carries a
-      // distinct nonzero ID.
-      if ((Windows.GetWindowLong(HWindow, Windows.GWL_STYLE) & Windows.WS_CHILD) != 0 && Windows.GetWindowLong(
-        HWindow, Windows.GWL_ID) == 0)
-      {
-        Windows.SetWindowLong(HWindow, Windows.GWL_ID, (System.Int32)HWindow);
-      }
-      if (ControlHash == null)
-      {
-        ControlHash = new System.Collections.Hashtable();
-      }
-      // A handle that is reused overwrites its old entry instead of adding a second one.
-      ControlHash[HWindow] = CreationControl;
-      // The first message has already arrived here, so it is passed on by hand; otherwise the
-      // control would never see it.
-      Result = CreationControl.FHandle.FObjInstance(HWindow, Msg, WParam, LParam);
-      return Result;
-    }
-
-    public static TWinControl FindControl([HWND] System.UInt32 Handle)
-    {
-      TWinControl Result;
-      if (ControlHash != null)
-      {
-        Result = ControlHash[Handle] as TWinControl;
-      }
-      else
-      {
-        Result = null;
-      }
-      return Result;
-    }
 
     public static System.Boolean IsVCLControl([HWND] System.UInt32 Handle)
     {
@@ -1130,20 +1070,6 @@ namespace Elrevia.Vcl.Units
     {
       eb A = new eb(WndProc);
       TFNWndProc Result = new TFNWndProc(A.WndProc);
-      return Result;
-    }
-
-    internal static tagWNDCLASS WndClassFromWndClassInfo(TWndClassInfo WndClassInfo)
-    {
-      tagWNDCLASS Result = default(tagWNDCLASS);
-      Result.style = WndClassInfo.style;
-      Result.cbClsExtra = WndClassInfo.cbClsExtra;
-      Result.cbWndExtra = WndClassInfo.cbWndExtra;
-      Result.hInstance = WndClassInfo.hInstance;
-      Result.hIcon = WndClassInfo.hIcon;
-      Result.hCursor = WndClassInfo.hCursor;
-      Result.hbrBackground = WndClassInfo.hbrBackground;
-      Result.lpszMenuName = Marshal.PtrToStringAuto(WndClassInfo.lpszMenuName);
       return Result;
     }
 

@@ -119,7 +119,7 @@ namespace Elrevia.Vcl.Units
 		#endregion Constants and Static Fields
 
 		#region Global Variables
-		internal static ClipboardFormatList ClipboardFormats = null;
+		internal static TClipboardFormats ClipboardFormats = null;
 		internal static FileFormatList FileFormats = null;
 		internal static TThreadList BitmapCanvasList = null;
 		#endregion Global Variables
@@ -133,7 +133,7 @@ namespace Elrevia.Vcl.Units
 		#endregion Constants and Static Fields
 
 		#region Global Variables
-		internal static PatternBrushCache PatternManager;
+		internal static TPatternManager PatternManager;
 		#endregion Global Variables
 
 		#region Static Constructor
@@ -922,11 +922,11 @@ namespace Elrevia.Vcl.Units
 			var result = FileFormats;
 			return result;
 		}
-		internal static ClipboardFormatList GetClipboardFormats()
+		internal static TClipboardFormats GetClipboardFormats()
 		{
 			if ((ClipboardFormats) == null)
 			{
-				ClipboardFormats = new ClipboardFormatList();
+				ClipboardFormats = new TClipboardFormats();
 			}
 			var result = ClipboardFormats;
 			return result;
@@ -1160,7 +1160,7 @@ namespace Elrevia.Vcl.Units
 			FontManager = new ResourceManager();
 			PenManager = new ResourceManager();
 			BrushManager = new ResourceManager();
-			PatternManager = new PatternBrushCache();
+			PatternManager = new TPatternManager();
 			BitmapCanvasList = new TThreadList();
 			CanvasList = new TThreadList();
 			// Lets TColor and TFontCharset values stream as their identifiers from the tables

@@ -1,7 +1,6 @@
 namespace Elrevia.Vcl.Units
 {
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System ;
 	using Elrevia.Delphi.Units ;
 	
 	/// <summary>

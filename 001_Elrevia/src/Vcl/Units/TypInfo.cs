@@ -7,6 +7,7 @@ using Elrevia.Vcl;
 
 namespace Elrevia.Vcl.Units
 {
+    using TClass = Elrevia.Delphi.ClassReference;
     public sealed class TypInfo
     {
         /// <summary>
@@ -51,13 +52,13 @@ namespace Elrevia.Vcl.Units
                 if (AKey != null)
                     RESULT = AKey as string;
                 else
-                    RESULT = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.TypeInfo(ATypeInfo.TypeHandle));
+                    RESULT = Elrevia.Delphi.TObjectHelper.ClassName(Elrevia.Delphi.Units.System.ClassTypeInfo(ATypeInfo.TypeHandle));
                 if (ATypeInfo.IsByRef && (StrUtils.EndsStr("&", RESULT)))
-                    RESULT = Elrevia.Delphi.Units.System.Copy(RESULT, 1, RESULT.Length - 1);
+                    RESULT = Elrevia.Delphi.Units.System.DynStringSetCopy(RESULT, 1, RESULT.Length - 1);
                 if (ATypeInfo.IsArray || (ATypeInfo.IsByRef && ATypeInfo.HasElementType && ATypeInfo.GetElementType().IsArray))
                 {
                     if ((StrUtils.EndsStr("[]", RESULT)))
-                        RESULT = Elrevia.Delphi.Units.System.Copy(RESULT, 1, RESULT.Length - 2);
+                        RESULT = Elrevia.Delphi.Units.System.DynStringSetCopy(RESULT, 1, RESULT.Length - 2);
                 }
             }
             return RESULT;
@@ -78,20 +79,20 @@ namespace Elrevia.Vcl.Units
 
         internal static void PropertyNotRightType(string AName)
         {
-            throw EPropertyError.CreateFmt(EPropertyConvertError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { AName });
+            throw EPropertyError.CreateFmt(EPropertyConvertError.MetaClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { AName });
         }
 
         internal static void EnumerationNotFound(string AElement)
         {
-            if (Elrevia.Delphi.Units.System._StrCmp(AElement, "") != 0)
-                throw EPropertyError.CreateFmt(EEnumerationError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SUnknownEnumName"), new object[] { AElement });
+            if (Elrevia.Delphi.Units.System.DynStringCmp(AElement, "") != 0)
+                throw EPropertyError.CreateFmt(EEnumerationError.EEnumerationErrorMeta.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SUnknownEnumName"), new object[] { AElement });
             else
-                throw EPropertyError.CreateFmt(EEnumerationError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SUnknownEnumName"), new object[] { "(None)" });
+                throw EPropertyError.CreateFmt(EEnumerationError.EEnumerationErrorMeta.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SUnknownEnumName"), new object[] { "(None)" });
         }
 
         internal static void EnumerationNotFound(int AElement)
         {
-            throw EPropertyError.CreateFmt(EEnumerationError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SUnknownEnumValue"), new object[] { AElement });
+            throw EPropertyError.CreateFmt(EEnumerationError.EEnumerationErrorMeta.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SUnknownEnumValue"), new object[] { AElement });
         }
 
         public static object GetPropDefault(MemberInfo APropInfo)
@@ -214,7 +215,7 @@ namespace Elrevia.Vcl.Units
                     LTmpLen++;
                 if (LTmpLen != 0)
                 {
-                    LEnumName = Elrevia.Delphi.Units.System.Copy(ANames, Lp, LTmpLen); 
+                    LEnumName = Elrevia.Delphi.Units.System.DynStringSetCopy(ANames, Lp, LTmpLen); 
                     // Enum.Parse throws on an unknown name rather than returning null, so an
                     // unknown element leaves through that exception.
                     LInt = System.Enum.Parse(ATypeInfo, LEnumName);
@@ -292,7 +293,7 @@ namespace Elrevia.Vcl.Units
         {
             Type RESULT;
             
-            if (Elrevia.Delphi.TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.TypeInfo(ATypeInfo.TypeHandle), TUniqueTypeModifier.MetaClass.Instance))
+            if (Elrevia.Delphi.TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassTypeInfo(ATypeInfo.TypeHandle), TUniqueTypeModifier.UniqueTypeModifierMeta.Instance))
             {
                 try
                 {
@@ -308,7 +309,7 @@ namespace Elrevia.Vcl.Units
                     }
                 }
             }
-            else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.TypeInfo(ATypeInfo.TypeHandle), TAliasTypeBase.MetaClass.Instance))
+            else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(Elrevia.Delphi.Units.System.ClassTypeInfo(ATypeInfo.TypeHandle), TAliasTypeBase.AliasTypeBaseMeta.Instance))
             {
                 try
                 {
@@ -1178,7 +1179,7 @@ namespace Elrevia.Vcl.Units
             
             RESULT = null;
             if (TPropInfoHelper.TypeInfo(APropInfo) != null)
-                RESULT = Elrevia.Delphi.Units.System.TypeInfo(TPropInfoHelper.TypeInfo(APropInfo).TypeHandle);
+                RESULT = Elrevia.Delphi.Units.System.ClassTypeInfo(TPropInfoHelper.TypeInfo(APropInfo).TypeHandle);
             return RESULT;
         }
 
@@ -1453,18 +1454,18 @@ namespace Elrevia.Vcl.Units
             if (ProxyTypInfoSupport == null || !ProxyTypInfoSupport.GetMethodProp(AInstance, APropInfo, out RESULT))
             {
                 if (!(APropInfo is EventInfo))
-                    throw EPropertyError.CreateFmt(EMethodPropertyError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { APropInfo.Name });
+                    throw EPropertyError.CreateFmt(EMethodPropertyError.__ClassType.ClassInfo, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { APropInfo.Name });
                 // The getter is looked up on the instance's runtime class, not on the class that
                 // declared APropInfo.
-                LGetter = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.TObjectHelperCast(AInstance)).GetMethod("get_" + APropInfo.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod);
+                LGetter = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassTypeInfo(AInstance)).GetMethod("get_" + APropInfo.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod);
                 if (LGetter == null)
                 {
-                    LEvent = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.TObjectHelperCast(AInstance)).GetEvent(APropInfo.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod);
+                    LEvent = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassTypeInfo(AInstance)).GetEvent(APropInfo.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod);
                     // An event with no public getter reads as an empty method.
                     if (LEvent != null)
                         RESULT = (TMethod)(Delegate)null;
                     else
-                        throw EPropertyError.CreateFmt(EMethodPropertyAccessError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidMethodPropertyAccessor"), new object[] { APropInfo.Name });
+                        throw EPropertyError.CreateFmt(EMethodPropertyAccessError.__ClassType.ClassInfo, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidMethodPropertyAccessor"), new object[] { APropInfo.Name });
                 }
                 else
 					RESULT = (TMethod)(LGetter.Invoke(AInstance, new object[] { }) as Delegate);
@@ -1479,7 +1480,7 @@ namespace Elrevia.Vcl.Units
             if (ProxyTypInfoSupport == null || !ProxyTypInfoSupport.SetMethodProp(AInstance, APropInfo, Value))
             {
                 if (!(APropInfo is EventInfo))
-                    throw EPropertyError.CreateFmt(EMethodPropertyError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { APropInfo.Name });
+                    throw EPropertyError.CreateFmt(EMethodPropertyError.__ClassType.ClassInfo, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidPropertyType"), new object[] { APropInfo.Name });
                 // An empty TMethod gives a null delegate, which is then passed to AddEventHandler.
                 if (Value.IsEmpty())
                     LD = null;
@@ -1489,13 +1490,13 @@ namespace Elrevia.Vcl.Units
                     // must be findable by name on that object's type.
                     LD = Delegate.CreateDelegate((APropInfo as EventInfo).EventHandlerType, Value.Data, Value.Code.Name);
                     if (LD == null)
-                        throw EPropertyError.CreateFmt(EMethodPropertyDelegateError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidMethodPropertyDelegate"), new object[] { APropInfo.Name });
+                        throw EPropertyError.CreateFmt(EMethodPropertyDelegateError.__ClassType.ClassInfo, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidMethodPropertyDelegate"), new object[] { APropInfo.Name });
                 }
-                LEvent = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.TObjectHelperCast(AInstance)).GetEvent(APropInfo.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod);
+                LEvent = Elrevia.Delphi.TObjectHelper.ClassInfo(Elrevia.Delphi.Units.System.ClassTypeInfo(AInstance)).GetEvent(APropInfo.Name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.InvokeMethod);
                 if (LEvent != null)
                     LEvent.AddEventHandler(AInstance, LD);
                 else
-                    throw EPropertyError.CreateFmt(EMethodPropertyAccessError.MetaClass.Instance, Elrevia.Delphi.Units.System._LoadString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidMethodPropertyAccessor"), new object[] { APropInfo.Name });
+                    throw EPropertyError.CreateFmt(EMethodPropertyAccessError.__ClassType.ClassInfo, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidMethodPropertyAccessor"), new object[] { APropInfo.Name });
             }
         }
 

@@ -3,16 +3,17 @@ namespace Elrevia.Vcl.Units
 	using System;
 	using System.Runtime.InteropServices;
 	using Elrevia.Delphi;
-	using Elrevia.Delphi.System ;
 	using Elrevia.Delphi.Units ;
-	using Elrevia.Delphi.Interface ;
-	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl;
 
 	
 	public  sealed class Variants
 	{		
 		#region Constants sections
+		public const int varEmpty = 0, varNull = 1, varSmallint = 2, varInteger = 3, varSingle = 4, varDouble = 5,
+			varCurrency = 6, varDate = 7, varOleStr = 8, varBoolean = 11, varVariant = 12, varDecimal = 14,
+			varShortInt = 16, varByte = 17, varWord = 18, varLongWord = 19, varInt64 = 20, varUInt64 = 21,
+			varArray = 0x2000;
 		internal static readonly int[] /* of Integer */ CTypeCodeToVarTypeArray;
 		internal static readonly TSimpleType[] /* of TSimpleType */ CVarTypeToSimpleTypeArray;
 		internal static readonly TSimpleType[,] /* Of TSimpleType */ CCoercionMatrix;

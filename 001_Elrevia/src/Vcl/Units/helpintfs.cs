@@ -6,7 +6,7 @@ namespace Elrevia.Vcl.Units
         /// Shared help manager, created lazily and only by EnsureHelpManager; it stays null until
         /// the first request for the help system.
         /// </summary>
-        internal static HelpManager HelpManager;
+        internal static HelpManager2 HelpManager;
 
         [global::Elrevia.Delphi.TResourceKeyString()]
         public const string hNoTableOfContents = "Elrevia.Vcl.HelpIntfs:hNoTableOfContents";
@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Units
         {
             if (HelpManager == null)
             {
-                HelpManager = new HelpManager();
+                HelpManager = new HelpManager2();
             }
         }
 

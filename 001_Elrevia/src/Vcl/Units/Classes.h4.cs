@@ -1,0 +1,7 @@
+namespace Elrevia.Vcl.Units
+{
+    public sealed partial class Classes
+    {
+        internal static TRegGroups RegGroups = new TRegGroups();
+    }
+}
