@@ -18,18 +18,6 @@ namespace Elrevia.Vcl
         pmExplicit = (byte) 2,
     }
 
-    public enum TPosition : byte
-    {
-        poDesigned = (byte) 0,
-        poDefault = (byte) 1,
-        poDefaultPosOnly = (byte) 2,
-        poDefaultSizeOnly = (byte) 3,
-        poScreenCenter = (byte) 4,
-        poDesktopCenter = (byte) 5,
-        poMainFormCenter = (byte) 6,
-        poOwnerFormCenter = (byte) 7,
-    }
-
     /// <summary>
     /// Shares the po prefix with TPosition and TPrinterOrientation, so qualify these members with
     /// the enum name where names might clash.
@@ -90,38 +78,6 @@ namespace Elrevia.Vcl
     }
 
     /// <summary>
-    /// Subrange 1..32767 in a ushort. Zero is below MinValue, and the upper bound is the largest
-    /// positive 16-bit signed value.
-    /// </summary>
-    [TUInt32Subrange(1, 32767, typeof(ushort)), TSubrange()]
-    public enum TScrollBarInc : ushort
-    {
-        MinValue = (ushort) 1,
-        MaxValue = (ushort) 32767,
-    }
-
-    public enum TScrollBarKind : byte
-    {
-        sbHorizontal = (byte) 0,
-        sbVertical = (byte) 1,
-    }
-
-    public enum TScrollBarStyle : byte
-    {
-        ssRegular = (byte) 0,
-        ssFlat = (byte) 1,
-        ssHotTrack = (byte) 2,
-    }
-
-    public enum TScrollDirection : byte
-    {
-        sdLeft = (byte) 0,
-        sdRight = (byte) 1,
-        sdUp = (byte) 2,
-        sdDown = (byte) 3,
-    }
-
-    /// <summary>
     /// Name is by ref so the handler can rename Component while it is being read.
     /// </summary>
     public delegate void TSetNameEvent(Elrevia.Vcl.TReader Reader, Component Component, ref string Name);
@@ -131,22 +87,6 @@ namespace Elrevia.Vcl
     /// setting change.
     /// </summary>
     public delegate void TSettingChangeEvent(object Sender, int Flag, string Section, ref int Result);
-
-    /// <summary>
-    /// ssShift, ssAlt and ssCtrl are keyboard modifiers; ssLeft, ssRight and ssMiddle are mouse
-    /// buttons; ssDouble marks a double click. All of them share one byte set.
-    /// </summary>
-    [Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.ShiftState))]
-    public enum TShiftState : byte
-    {
-        ssShift = 1,
-        ssAlt = 2,
-        ssCtrl = 4,
-        ssLeft = 8,
-        ssRight = 16,
-        ssMiddle = 32,
-        ssDouble = 64,
-    }
 
     public delegate void TShortCutEvent(ref Elrevia.Vcl.TWMKey Msg, ref bool Handled);
 
@@ -415,38 +355,6 @@ namespace Elrevia.Vcl
         teEditCaret = (byte) 9,
     }
 
-    /// <summary>
-    /// One member per themed control family. Each member has a matching TThemed* part enum in this
-    /// file, so keep the two sets in step.
-    /// </summary>
-    public enum TThemedElement : byte
-    {
-        teButton = (byte) 0,
-        teClock = (byte) 1,
-        teComboBox = (byte) 2,
-        teEdit = (byte) 3,
-        teExplorerBar = (byte) 4,
-        teHeader = (byte) 5,
-        teListView = (byte) 6,
-        teMenu = (byte) 7,
-        tePage = (byte) 8,
-        teProgress = (byte) 9,
-        teRebar = (byte) 10,
-        teScrollBar = (byte) 11,
-        teSpin = (byte) 12,
-        teStartPanel = (byte) 13,
-        teStatus = (byte) 14,
-        teTab = (byte) 15,
-        teTaskBand = (byte) 16,
-        teTaskBar = (byte) 17,
-        teToolBar = (byte) 18,
-        teToolTip = (byte) 19,
-        teTrackBar = (byte) 20,
-        teTrayNotify = (byte) 21,
-        teTreeview = (byte) 22,
-        teWindow = (byte) 23,
-    }
-
     public enum TThemedExplorerBar : byte
     {
         tebExplorerBarDontCare = (byte) 0,
@@ -690,54 +598,6 @@ namespace Elrevia.Vcl
         tsPane = (byte) 2,
         tsGripperPane = (byte) 3,
         tsGripper = (byte) 4,
-    }
-
-    public enum TThemedTab : byte
-    {
-        ttTabDontCare = (byte) 0,
-        ttTabRoot = (byte) 1,
-        ttTabItemNormal = (byte) 2,
-        ttTabItemHot = (byte) 3,
-        ttTabItemSelected = (byte) 4,
-        ttTabItemDisabled = (byte) 5,
-        ttTabItemFocused = (byte) 6,
-        ttTabItemLeftEdgeNormal = (byte) 7,
-        ttTabItemLeftEdgeHot = (byte) 8,
-        ttTabItemLeftEdgeSelected = (byte) 9,
-        ttTabItemLeftEdgeDisabled = (byte) 10,
-        ttTabItemLeftEdgeFocused = (byte) 11,
-        ttTabItemRightEdgeNormal = (byte) 12,
-        ttTabItemRightEdgeHot = (byte) 13,
-        ttTabItemRightEdgeSelected = (byte) 14,
-        ttTabItemRightEdgeDisabled = (byte) 15,
-        ttTabItemRightEdgeFocused = (byte) 16,
-        ttTabItemBothEdgeNormal = (byte) 17,
-        ttTabItemBothEdgeHot = (byte) 18,
-        ttTabItemBothEdgeSelected = (byte) 19,
-        ttTabItemBothEdgeDisabled = (byte) 20,
-        ttTabItemBothEdgeFocused = (byte) 21,
-        ttTopTabItemNormal = (byte) 22,
-        ttTopTabItemHot = (byte) 23,
-        ttTopTabItemSelected = (byte) 24,
-        ttTopTabItemDisabled = (byte) 25,
-        ttTopTabItemFocused = (byte) 26,
-        ttTopTabItemLeftEdgeNormal = (byte) 27,
-        ttTopTabItemLeftEdgeHot = (byte) 28,
-        ttTopTabItemLeftEdgeSelected = (byte) 29,
-        ttTopTabItemLeftEdgeDisabled = (byte) 30,
-        ttTopTabItemLeftEdgeFocused = (byte) 31,
-        ttTopTabItemRightEdgeNormal = (byte) 32,
-        ttTopTabItemRightEdgeHot = (byte) 33,
-        ttTopTabItemRightEdgeSelected = (byte) 34,
-        ttTopTabItemRightEdgeDisabled = (byte) 35,
-        ttTopTabItemRightEdgeFocused = (byte) 36,
-        ttTopTabItemBothEdgeNormal = (byte) 37,
-        ttTopTabItemBothEdgeHot = (byte) 38,
-        ttTopTabItemBothEdgeSelected = (byte) 39,
-        ttTopTabItemBothEdgeDisabled = (byte) 40,
-        ttTopTabItemBothEdgeFocused = (byte) 41,
-        ttPane = (byte) 42,
-        ttBody = (byte) 43,
     }
 
     public enum TThemedTaskBand : byte

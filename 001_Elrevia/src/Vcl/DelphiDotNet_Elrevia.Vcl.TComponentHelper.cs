@@ -12,8 +12,8 @@ namespace Elrevia.Vcl
     [ComVisibleAttribute(false)]
     [CLSCompliantAttribute(false)]
     [TUnitNameAttribute("Elrevia.Vcl.Classes")]
-    [TClassHelperAttribute(typeof(System.ComponentModel.Component), typeof(IComponent))]
-    public class TComponentHelper : TPersistentHelper, IComponent, IDelphiInterface
+    [TClassHelperAttribute(typeof(System.ComponentModel.Component), typeof(IComponentHost))]
+    public class TComponentHelper : TPersistentHelper, IComponentHost, IPersistentObject
     {
         [TMethodAttribute(32u)]
         public static new System.ComponentModel.Component GetComponents(System.ComponentModel.Component Self, int Index)
@@ -22,7 +22,7 @@ namespace Elrevia.Vcl
             // childless component is reported as a list index error instead of dereferencing null.
             TComponentSite LInstance = GetSiteObject(Self);
             if (LInstance.FComponents == null)
-                TList.Error(TList.TListClass.Instance, Elrevia.Delphi.Units.System.GetResourceObject(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
+                TList.Error(TList.MetaClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError"), Index);
             System.ComponentModel.Component Result = LInstance.FComponents[Index] as System.ComponentModel.Component;
             return Result;
         }
@@ -291,8 +291,8 @@ namespace Elrevia.Vcl
                 LDesignInfoToCompareTo = GetSiteObject(LCompareComponent).FDesignInfo;
             // Each position property is written only when its flag is true, that is, when the
             // compared half of DesignInfo differs from the ancestor's.
-            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.Cast(Self, typeof(TComponentHelper))).ReadLeft), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.Cast(Self, typeof(TComponentHelper))).WriteLeft), (LDesignInfo & 65535) != (LDesignInfoToCompareTo & 65535));
-            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.Cast(Self, typeof(TComponentHelper))).ReadTop), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.Cast(Self, typeof(TComponentHelper))).WriteTop), ((uint)LDesignInfo >> 16) != ((uint)LDesignInfoToCompareTo >> 16));
+            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).ReadLeft), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).WriteLeft), (LDesignInfo & 65535) != (LDesignInfoToCompareTo & 65535));
+            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).ReadTop), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).WriteTop), ((uint)LDesignInfo >> 16) != ((uint)LDesignInfoToCompareTo >> 16));
         }
 
         [TMethodAttribute(33u)]
@@ -363,7 +363,7 @@ namespace Elrevia.Vcl
                 // entry out on both sides. That shrinks the list each time, and once the list is
                 // empty it is nulled, which ends the loop through the null check.
                 while (get_FFreeNotifies(Self) != null && get_FFreeNotifies(Self).Count > 0)
-                    (Elrevia.Delphi.Units.System.GetHelper(get_FFreeNotifies(Self)[get_FFreeNotifies(Self).Count - 1] as System.ComponentModel.Component, typeof(TComponentHelper)) as IComponent).Notification(Self, TOperation.opRemove);
+                    (Elrevia.Delphi.Units.System.TypedConversion(get_FFreeNotifies(Self)[get_FFreeNotifies(Self).Count - 1] as System.ComponentModel.Component, typeof(TComponentHelper)) as IComponentHost).Notification(Self, TOperation.opRemove);
             }
             // Children are freed only after outside partners have dropped their references. After
             // that, this component is detached from its own owner.
@@ -399,7 +399,7 @@ namespace Elrevia.Vcl
                 {
                     do
                     {
-                        (Elrevia.Delphi.Units.System.GetHelper(LInstance.FComponents[I] as System.ComponentModel.Component, typeof(TComponentHelper)) as IComponent).Notification(AComponent, Operation);
+                        (Elrevia.Delphi.Units.System.TypedConversion(LInstance.FComponents[I] as System.ComponentModel.Component, typeof(TComponentHelper)) as IComponentHost).Notification(AComponent, Operation);
                         --I;
                         // This re-clamp is what keeps the walk valid when a child's Notification
                         // shrinks the list by more than one.
@@ -476,18 +476,18 @@ namespace Elrevia.Vcl
         public static new void SetName(System.ComponentModel.Component Self, [In, TComponentName]string NewName)
         {
             // Nothing happens when the name is unchanged.
-            if (Elrevia.Delphi.Units.System.StrCompare(get_Name(Self), NewName) != 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(get_Name(Self), NewName) != 0)
             {
                 // An empty name is always accepted. Any other name must be a valid identifier.
-                if (Elrevia.Delphi.Units.System.StrCompare(NewName, "") != 0 && !SysUtils.IsValidIdent(NewName, false))
-                    throw EComponentError.CreateFmt(EComponentError.EComponentErrorType.ecOther, Elrevia.Delphi.Units.System.GetResourceObject(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
+                if (Elrevia.Delphi.Units.System.DynStringCmp(NewName, "") != 0 && !SysUtils.IsValidIdent(NewName, false))
+                    throw EComponentError.CreateFmt(EComponentError.ia.aml, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
                 // The rename is checked by the owner, so names stay unique among siblings. An
                 // unowned component checks itself with a null component, and the duplicate check
                 // skips a null component.
                 if (get_Owner(Self) != null)
-                    (Elrevia.Delphi.Units.System.GetHelper(get_Owner(Self), typeof(TComponentHelper)) as IComponent).ValidateRename(Self, get_Name(Self), NewName);
+                    (Elrevia.Delphi.Units.System.TypedConversion(get_Owner(Self), typeof(TComponentHelper)) as IComponentHost).ValidateRename(Self, get_Name(Self), NewName);
                 else
-                    (Elrevia.Delphi.Units.System.GetHelper(Self, typeof(TComponentHelper)) as IComponent).ValidateRename(null, get_Name(Self), NewName);
+                    (Elrevia.Delphi.Units.System.TypedConversion(Self, typeof(TComponentHelper)) as IComponentHost).ValidateRename(null, get_Name(Self), NewName);
                 // The owner field that points to this component is cleared under the old name, the
                 // name is changed, and the field under the new name is set. Doing this in another
                 // order would leave the owner field bound to the wrong name.
@@ -534,17 +534,17 @@ namespace Elrevia.Vcl
             // changes by more than letter case. Renaming "Button1" to "BUTTON1" is allowed. An
             // empty new name never matches, because FindComponent returns null for it.
             if ((AComponent != null) && (!SysUtils.SameText(CurName, NewName, TLocaleOptions.loInvariantLocale)) && (object.Equals(get_Owner(AComponent), Self)) && (FindComponent(Self, NewName) != null))
-                throw EComponentError.CreateFmt(EComponentError.EComponentErrorType.ecOther, Elrevia.Delphi.Units.System.GetResourceObject(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
+                throw EComponentError.CreateFmt(EComponentError.ia.aml, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
             // At design time the check also goes up the owner chain, so a name must be unique at
             // every design level above.
             if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0 && (get_Owner(Self) != null))
-                (Elrevia.Delphi.Units.System.GetHelper(get_Owner(Self), typeof(TComponentHelper)) as IComponent).ValidateRename(AComponent, CurName, NewName);
+                (Elrevia.Delphi.Units.System.TypedConversion(get_Owner(Self), typeof(TComponentHelper)) as IComponentHost).ValidateRename(AComponent, CurName, NewName);
         }
 
         [TMethodAttribute(33u)]
         public static new void ValidateContainer(System.ComponentModel.Component Self, System.ComponentModel.Component AComponent)
         {
-            (Elrevia.Delphi.Units.System.GetHelper(AComponent, typeof(TComponentHelper)) as IComponent).ValidateInsert(Self);
+            (Elrevia.Delphi.Units.System.TypedConversion(AComponent, typeof(TComponentHelper)) as IComponentHost).ValidateInsert(Self);
         }
 
         [TMethodAttribute(33u)]
@@ -567,7 +567,7 @@ namespace Elrevia.Vcl
                 InsertComponent(AOwner, Self);
             // Disposal of the component drives the teardown in HandleDisposed. The handler is
             // hooked after insertion into the owner.
-            Self.Disposed += new System.EventHandler(((TComponentHelper)Elrevia.Delphi.Units.System.Cast(Self, typeof(TComponentHelper))).HandleDisposed);
+            Self.Disposed += new System.EventHandler(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).HandleDisposed);
             return Self;
         }
 
@@ -626,7 +626,7 @@ namespace Elrevia.Vcl
             int I = 0;
             System.ComponentModel.Component Result = null;
             // An empty name never matches a child, even a child whose name is empty.
-            if (Elrevia.Delphi.Units.System.StrCompare(AName, "") != 0)
+            if (Elrevia.Delphi.Units.System.DynStringCmp(AName, "") != 0)
             {
                 TComponentSite LInstance = GetSiteObject(Self);
                 if (LInstance.FComponents != null)
@@ -710,13 +710,13 @@ namespace Elrevia.Vcl
         [TMethodAttribute(32u)]
         public static void InsertComponent(System.ComponentModel.Component Self, System.ComponentModel.Component AComponent)
         {
-            (Elrevia.Delphi.Units.System.GetHelper(AComponent, typeof(TComponentHelper)) as IComponent).ValidateContainer(Self);
+            (Elrevia.Delphi.Units.System.TypedConversion(AComponent, typeof(TComponentHelper)) as IComponentHost).ValidateContainer(Self);
             // The container is validated first. A component that already has an owner is moved, so
             // it is detached from the old owner before it is added here.
             TComponentSite LInstance = GetSiteObject(AComponent);
             if (LInstance.FOwner != null)
                 RemoveComponent(LInstance.FOwner, AComponent);
-            (Elrevia.Delphi.Units.System.GetHelper(Self, typeof(TComponentHelper)) as IComponent).ValidateRename(AComponent, "", get_Name(AComponent));
+            (Elrevia.Delphi.Units.System.TypedConversion(Self, typeof(TComponentHelper)) as IComponentHost).ValidateRename(AComponent, "", get_Name(AComponent));
             Insert(Self, AComponent);
             // The owner field is bound only once the component is in the list and its owner link
             // is set.
@@ -725,14 +725,14 @@ namespace Elrevia.Vcl
             // subtree.
             if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0)
                 SetDesigning(AComponent, true, true);
-            (Elrevia.Delphi.Units.System.GetHelper(Self, typeof(TComponentHelper)) as IComponent).Notification(AComponent, TOperation.opInsert);
+            (Elrevia.Delphi.Units.System.TypedConversion(Self, typeof(TComponentHelper)) as IComponentHost).Notification(AComponent, TOperation.opInsert);
         }
 
         [TMethodAttribute(32u)]
         public static void RemoveComponent(System.ComponentModel.Component Self, System.ComponentModel.Component AComponent)
         {
-            (Elrevia.Delphi.Units.System.GetHelper(Self, typeof(TComponentHelper)) as IComponent).ValidateRename(AComponent, get_Name(AComponent), "");
-            (Elrevia.Delphi.Units.System.GetHelper(Self, typeof(TComponentHelper)) as IComponent).Notification(AComponent, TOperation.opRemove);
+            (Elrevia.Delphi.Units.System.TypedConversion(Self, typeof(TComponentHelper)) as IComponentHost).ValidateRename(AComponent, get_Name(AComponent), "");
+            (Elrevia.Delphi.Units.System.TypedConversion(Self, typeof(TComponentHelper)) as IComponentHost).Notification(AComponent, TOperation.opRemove);
             SetReference(AComponent, false);
             Remove(Self, AComponent);
         }
@@ -789,7 +789,7 @@ namespace Elrevia.Vcl
             // The base component class, or a plain ClassReference meta, is built with a parameterless
             // constructor and then initialised here. Any other class is expected to have a
             // constructor that takes the owner and does that work itself.
-            if (object.Equals(Self, Elrevia.Delphi.Units.System.GetMetaFromHandle(typeof(System.ComponentModel.Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassReference)))
+            if (object.Equals(Self, Elrevia.Delphi.Units.System.ClassTypeInfo(typeof(System.ComponentModel.Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassReference)))
                 Result = TComponentHelper.Create(System.Activator.CreateInstance(Self.InstanceType(), (object[])null) as System.ComponentModel.Component, AOwner);
             else
                 Result = (System.Activator.CreateInstance(Self.InstanceType(), new object[]{AOwner}) as System.ComponentModel.Component);
@@ -805,7 +805,7 @@ namespace Elrevia.Vcl
         [TMethodAttribute(38u)]
         public static void SetComponentParent(System.ComponentModel.Component Instance, System.ComponentModel.Component Parent)
         {
-            (Elrevia.Delphi.Units.System.GetHelper(Instance, typeof(TComponentHelper)) as IComponent).SetParentComponent(Parent);
+            (Elrevia.Delphi.Units.System.TypedConversion(Instance, typeof(TComponentHelper)) as IComponentHost).SetParentComponent(Parent);
         }
 
         public static new System.ComponentModel.Component get_Components(System.ComponentModel.Component Self, int Index)
@@ -892,7 +892,7 @@ namespace Elrevia.Vcl
 
         #region Helper Methods
         [TMethodAttribute(130u)]
-        void IComponent.set_Name([In, TComponentName]string NewName)
+        void IComponentHost.set_Name([In, TComponentName]string NewName)
         {
             TComponentHelper.set_Name(FInstance as System.ComponentModel.Component, NewName);
         }
@@ -912,7 +912,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        bool IComponent.UpdateAction(TBasicAction Action)
+        bool IComponentHost.UpdateAction(TBasicAction Action)
         {
             bool Result = TComponentHelper.UpdateAction(FInstance as System.ComponentModel.Component, Action);
             return Result;
@@ -925,7 +925,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.SetParentComponent(System.ComponentModel.Component Value)
+        void IComponentHost.SetParentComponent(System.ComponentModel.Component Value)
         {
             TComponentHelper.SetParentComponent(FInstance as System.ComponentModel.Component, Value);
         }
@@ -943,21 +943,21 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        bool IComponent.HasParent()
+        bool IComponentHost.HasParent()
         {
             bool Result = TComponentHelper.HasParent(FInstance as System.ComponentModel.Component);
             return Result;
         }
 
         [TMethodAttribute(130u)]
-        string IDelphiInterface.GetNamePath()
+        string IPersistentObject.GetNamePath()
         {
             string Result = TComponentHelper.GetNamePath(FInstance as System.ComponentModel.Component);
             return Result;
         }
 
         [TMethodAttribute(130u)]
-        System.ComponentModel.Component IComponent.GetParentComponent()
+        System.ComponentModel.Component IComponentHost.GetParentComponent()
         {
             System.ComponentModel.Component Result = TComponentHelper.GetParentComponent(FInstance as System.ComponentModel.Component);
             return Result;
@@ -990,7 +990,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        bool IComponent.ExecuteAction(TBasicAction Action)
+        bool IComponentHost.ExecuteAction(TBasicAction Action)
         {
             bool Result = TComponentHelper.ExecuteAction(FInstance as System.ComponentModel.Component, Action);
             return Result;
@@ -1009,37 +1009,37 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.WriteState(TWriter Writer)
+        void IComponentHost.WriteState(TWriter Writer)
         {
             TComponentHelper.WriteState(FInstance as System.ComponentModel.Component, Writer);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.ValidateInsert(System.ComponentModel.Component AComponent)
+        void IComponentHost.ValidateInsert(System.ComponentModel.Component AComponent)
         {
             TComponentHelper.ValidateInsert(FInstance as System.ComponentModel.Component, AComponent);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.ValidateContainer(System.ComponentModel.Component AComponent)
+        void IComponentHost.ValidateContainer(System.ComponentModel.Component AComponent)
         {
             TComponentHelper.ValidateContainer(FInstance as System.ComponentModel.Component, AComponent);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.ValidateRename(System.ComponentModel.Component AComponent, [In]string CurName, [In]string NewName)
+        void IComponentHost.ValidateRename(System.ComponentModel.Component AComponent, [In]string CurName, [In]string NewName)
         {
             TComponentHelper.ValidateRename(FInstance as System.ComponentModel.Component, AComponent, CurName, NewName);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.Updated()
+        void IComponentHost.Updated()
         {
             TComponentHelper.Updated(FInstance as System.ComponentModel.Component);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.Updating()
+        void IComponentHost.Updating()
         {
             TComponentHelper.Updating(FInstance as System.ComponentModel.Component);
         }
@@ -1051,13 +1051,13 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.SetChildOrder(System.ComponentModel.Component Child, int Order)
+        void IComponentHost.SetChildOrder(System.ComponentModel.Component Child, int Order)
         {
             TComponentHelper.SetChildOrder(FInstance as System.ComponentModel.Component, Child, Order);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.SetName([In, TComponentName]string NewName)
+        void IComponentHost.SetName([In, TComponentName]string NewName)
         {
             TComponentHelper.SetName(FInstance as System.ComponentModel.Component, NewName);
         }
@@ -1087,25 +1087,25 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.ReadState(TReader Reader)
+        void IComponentHost.ReadState(TReader Reader)
         {
             TComponentHelper.ReadState(FInstance as System.ComponentModel.Component, Reader);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.PaletteCreated()
+        void IComponentHost.PaletteCreated()
         {
             TComponentHelper.PaletteCreated(FInstance as System.ComponentModel.Component);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+        void IComponentHost.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
         {
             TComponentHelper.Notification(FInstance as System.ComponentModel.Component, AComponent, Operation);
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.Loaded()
+        void IComponentHost.Loaded()
         {
             TComponentHelper.Loaded(FInstance as System.ComponentModel.Component);
         }
@@ -1132,7 +1132,7 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        MarshalByRefObject IDelphiInterface.GetOwner()
+        MarshalByRefObject IPersistentObject.GetOwner()
         {
             MarshalByRefObject Result = TComponentHelper.GetOwner(FInstance as System.ComponentModel.Component);
             return Result;
@@ -1147,27 +1147,27 @@ namespace Elrevia.Vcl
         }
 
         [TMethodAttribute(130u)]
-        System.ComponentModel.Component IComponent.GetChildParent()
+        System.ComponentModel.Component IComponentHost.GetChildParent()
         {
             System.ComponentModel.Component Result = TComponentHelper.GetChildParent(FInstance as System.ComponentModel.Component);
             return Result;
         }
 
         [TMethodAttribute(130u)]
-        System.ComponentModel.Component IComponent.GetChildOwner()
+        System.ComponentModel.Component IComponentHost.GetChildOwner()
         {
             System.ComponentModel.Component Result = TComponentHelper.GetChildOwner(FInstance as System.ComponentModel.Component);
             return Result;
         }
 
         [TMethodAttribute(130u)]
-        void IComponent.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
+        void IComponentHost.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
         {
             TComponentHelper.GetChildren(FInstance as System.ComponentModel.Component, Proc, Root);
         }
 
         [TMethodAttribute(130u)]
-        void IDelphiInterface.DefineProperties(TFiler Filer)
+        void IPersistentObject.DefineProperties(TFiler Filer)
         {
             TComponentHelper.DefineProperties(FInstance as System.ComponentModel.Component, Filer);
         }

@@ -77,6 +77,80 @@ namespace Elrevia.Vcl
     public TCMPopupHWndDestroy() { }
     public TCMPopupHWndDestroy(TMessage Message) : base(Message) { }
   }
+  /// <summary>CM_CANCELMODE: Sender is the control that cancels, carried as the LParam object.</summary>
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMCancelMode : TCMObjectMsg
+  {
+    [Browsable(false)]
+    public TControl Sender { get { return GetLObject() as TControl; } set { SetLObject(value); } }
+    static TCMCancelMode() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle); }
+    public TCMCancelMode() { }
+    public TCMCancelMode(TMessage Message) : base(Message) { }
+  }
+  /// <summary>
+  /// CM_DOCKNOTIFICATION, sent to a dock site about one of its clients: the client and the message
+  /// the client got travel together as the LParam object.
+  /// </summary>
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMDockNotification : TCMObjectMsg
+  {
+    private sealed class Notification { public TControl Client; public TDockNotifyRec NotifyRec; }
+    private Notification Data
+    {
+      get
+      {
+        Notification Result = GetLObject() as Notification;
+        if (Result == null) { Result = new Notification(); SetLObject(Result); }
+        return Result;
+      }
+    }
+    [Browsable(false)]
+    public TControl Client { get { return Data.Client; } set { Data.Client = value; } }
+    [Browsable(false)]
+    public TDockNotifyRec NotifyRec { get { return Data.NotifyRec; } set { Data.NotifyRec = value; } }
+    static TCMDockNotification() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle); }
+    public TCMDockNotification() { Msg = 45378; }
+    public TCMDockNotification(TMessage Message) : base(Message) { }
+  }
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMChildKey : TMessageCracker
+  {
+    public TCMChildKey() { }
+    public TCMChildKey(TMessage Message) : base(Message) { }
+  }
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMChanged : TMessageCracker
+  {
+    public TCMChanged() { }
+    public TCMChanged(TMessage Message) : base(Message) { }
+  }
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMParentFontChanged : TMessageCracker
+  {
+    public TCMParentFontChanged() { }
+    public TCMParentFontChanged(TMessage Message) : base(Message) { }
+  }
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMControlMsg : TMessageCracker
+  {
+    public TCMControlMsg() { }
+    public TCMControlMsg(TMessage Message) : base(Message) { }
+  }
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMMouseWheel : TMessageCracker
+  {
+    public TCMMouseWheel() { }
+    public TCMMouseWheel(TMessage Message) : base(Message) { }
+  }
+  [TUnitName("Elrevia.Vcl.Controls")]
+  public class TCMMouseActivate : TMessageCracker
+  {
+    public TCMMouseActivate() { }
+    public TCMMouseActivate(TMessage Message) : base(Message) { }
+  }
+  public struct TMouseActivateRec
+  {
+  }
   public struct TDockNotifyRec
   {
     public uint ClientMsg;

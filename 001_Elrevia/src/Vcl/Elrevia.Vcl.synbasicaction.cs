@@ -7,7 +7,7 @@ using Elrevia.Vcl.Units;
 namespace Elrevia.Vcl
 {
     [System.ComponentModel.ToolboxItem(false), TUnitName("Elrevia.Vcl.Classes"), System.ComponentModel.Design.Serialization.RootDesignerSerializerAttribute("", "", false)]
-    public class TBasicAction : System.ComponentModel.Component, IDisposable, ag, aa
+    public class TBasicAction : System.ComponentModel.Component, IDisposable, IPersistentObject, IComponentHost
     {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class hy : Elrevia.Delphi.ClassReference
@@ -163,7 +163,7 @@ namespace Elrevia.Vcl
 			}
 		}
 		
-		void aa.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
+		void IComponentHost.Notification(System.ComponentModel.Component AComponent, TOperation Operation)
 		{
 			Notification(AComponent, Operation);
 		}
@@ -432,7 +432,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.SetName(this, NewName);
 		}
 
-        void aa.SetName(string NewName)
+        void IComponentHost.SetName(string NewName)
         {
             this.SetName(NewName);
         }
@@ -491,7 +491,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.DefineProperties(this, Filer);
 		}
 		
-		void ag.DefineProperties(TFiler Filer)
+		void IPersistentObject.DefineProperties(TFiler Filer)
 		{
 			DefineProperties(Filer);
 		}
@@ -501,7 +501,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.GetChildren(this, Proc, Root);
 		}
 		
-		void aa.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
+		void IComponentHost.GetChildren(TGetChildProc Proc, System.ComponentModel.Component Root)
 		{
 			GetChildren(Proc, Root);
 		}
@@ -513,7 +513,7 @@ namespace Elrevia.Vcl
 			return __result;
 		}
 		
-		System.ComponentModel.Component aa.GetChildOwner()
+		System.ComponentModel.Component IComponentHost.GetChildOwner()
 		{
 			System.ComponentModel.Component __result;
 			__result = GetChildOwner();
@@ -527,7 +527,7 @@ namespace Elrevia.Vcl
 			return __result;
 		}
 		
-		System.ComponentModel.Component aa.GetChildParent()
+		System.ComponentModel.Component IComponentHost.GetChildParent()
 		{
 			System.ComponentModel.Component __result;
 			__result = GetChildParent();
@@ -541,7 +541,7 @@ namespace Elrevia.Vcl
 			return __result;
 		}
 		
-		System.MarshalByRefObject ag.GetOwner()
+		System.MarshalByRefObject IPersistentObject.GetOwner()
 		{
 			System.MarshalByRefObject __result;
 			__result = GetOwner();
@@ -565,7 +565,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Loaded(this);
 		}
 		
-		void aa.Loaded()
+		void IComponentHost.Loaded()
 		{
 			Loaded();
 		}
@@ -575,7 +575,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.PaletteCreated(this);
 		}
 		
-		void aa.PaletteCreated()
+		void IComponentHost.PaletteCreated()
 		{
 			PaletteCreated();
 		}
@@ -585,7 +585,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ReadState(this, Reader);
 		}
 		
-		void aa.ReadState(TReader Reader)
+		void IComponentHost.ReadState(TReader Reader)
 		{
 			ReadState(Reader);
 		}
@@ -615,7 +615,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.SetChildOrder(this, Child, Order);
 		}
 		
-		void aa.SetChildOrder(System.ComponentModel.Component Child, int Order)
+		void IComponentHost.SetChildOrder(System.ComponentModel.Component Child, int Order)
 		{
 			SetChildOrder(Child, Order);
 		}
@@ -625,7 +625,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Updating(this);
 		}
 		
-		void aa.Updating()
+		void IComponentHost.Updating()
 		{
 			Updating();
 		}
@@ -635,7 +635,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Updated(this);
 		}
 		
-		void aa.Updated()
+		void IComponentHost.Updated()
 		{
 			Updated();
 		}
@@ -645,7 +645,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 		
-		void aa.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
+		void IComponentHost.ValidateRename(System.ComponentModel.Component AComponent, string CurName, string NewName)
 		{
 			ValidateRename(AComponent, CurName, NewName);
 		}
@@ -655,7 +655,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
 		
-		void aa.ValidateContainer(System.ComponentModel.Component AComponent)
+		void IComponentHost.ValidateContainer(System.ComponentModel.Component AComponent)
 		{
 			ValidateContainer(AComponent);
 		}
@@ -665,7 +665,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
 		
-		void aa.ValidateInsert(System.ComponentModel.Component AComponent)
+		void IComponentHost.ValidateInsert(System.ComponentModel.Component AComponent)
 		{
 			ValidateInsert(AComponent);
 		}
@@ -675,7 +675,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.WriteState(this, Writer);
 		}
 		
-		void aa.WriteState(TWriter Writer)
+		void IComponentHost.WriteState(TWriter Writer)
 		{
 			WriteState(Writer);
 		}
@@ -798,7 +798,7 @@ namespace Elrevia.Vcl
 			TPersistentHelper.AssignTo(this, Dest);
 		}
 		
-		void ag.AssignTo(System.MarshalByRefObject Dest)
+		void IPersistentObject.AssignTo(System.MarshalByRefObject Dest)
 		{
 			AssignTo(Dest);
 		}

@@ -44,9 +44,9 @@ namespace Elrevia.Vcl
 			{
 				// Size is read before PixelsPerInch changes and written back afterward, so the
 				// point size stays the same while the font follows the printer's resolution.
-				int fontSize = Font.Size;
+				int fontSize = Font.get_Size();
 				Font.PixelsPerInch = Elrevia.Vcl.Units.Windows.GetDeviceCaps(Printer.DC, 90);
-				Font.Size = fontSize;
+				Font.set_Size(fontSize);
 			}
 		}
 		

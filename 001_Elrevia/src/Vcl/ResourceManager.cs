@@ -3,7 +3,7 @@
 namespace Elrevia.Vcl
 {
     using Elrevia.Delphi;
-    using Elrevia.Vcl.Types;
+    using TAtomicValue = global::System.Object;
     using Elrevia.Vcl.Units;
     using System;
     using System.Drawing;

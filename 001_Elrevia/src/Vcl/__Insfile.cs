@@ -1,17 +1,6 @@
 namespace Elrevia.Vcl;
 
 /// <summary>
-/// The GUID lets this interface be found through interface queries; LoadFromStream and SaveToStream
-/// are expected to be symmetric.
-/// </summary>
-[System.Runtime.InteropServices.Guid("B8CD12A3-267A-11D4-83DA-00C04F60B2DD")]
-public interface IStreamPersist
-{
-	void LoadFromStream(Elrevia.Vcl.TStream Stream);
-	void SaveToStream(Elrevia.Vcl.TStream Stream);
-}
-
-/// <summary>
 /// The subrange attribute limits values to 1..2147483647, so zero is out of range even though the
 /// underlying type is uint.
 /// </summary>
@@ -61,14 +50,6 @@ public enum TBalloonFlags : byte
 	bfError = 3
 }
 
-public enum TBiDiMode : byte
-{
-	bdLeftToRight = 0,
-	bdRightToLeft = 1,
-	bdRightToLeftNoAlign = 2,
-	bdRightToLeftReadingOnly = 3
-}
-
 public enum TBitBtnKind : byte
 {
 	bkCustom = 0,
@@ -82,29 +63,6 @@ public enum TBitBtnKind : byte
 	bkRetry = 8,
 	bkIgnore = 9,
 	bkAll = 10
-}
-
-public enum TBorderIcon : byte
-{
-	biSystemMenu = 0,
-	biMinimize = 1,
-	biMaximize = 2,
-	biHelp = 3
-}
-
-/// <summary>
-/// Each flag equals 1 &lt;&lt; ordinal of its TBorderIcon member, e.g. biHelp has ordinal 3 and
-/// value 0x8.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TBorderIcon))]
-public enum TBorderIcons : byte
-{
-	biSystemMenu = 0x1,
-	biMinimize = 0x2,
-	biMaximize = 0x4,
-	biHelp = 0x8
 }
 
 /// <summary>
@@ -148,24 +106,6 @@ public enum TCheckBoxState : byte
 	cbChecked = 1,
 	cbGrayed = 2
 }
-
-public enum TCloseAction : byte
-{
-	caNone = 0,
-	caHide = 1,
-	caFree = 2,
-	caMinimize = 3
-}
-
-/// <summary>
-/// The handler sets Action to choose what happens to the form after it closes.
-/// </summary>
-public delegate void TCloseEvent(object Sender, ref Elrevia.Vcl.TCloseAction Action);
-
-/// <summary>
-/// Setting CanClose to false cancels the close.
-/// </summary>
-public delegate void TCloseQueryEvent(object Sender, ref bool CanClose);
 
 public enum TCollectionNotification : byte
 {
@@ -217,14 +157,6 @@ public enum TCustomDrawTarget : byte
 	dtControl = 0,
 	dtItem = 1,
 	dtSubItem = 2
-}
-
-public enum TDefaultMonitor : byte
-{
-	dmDesktop = 0,
-	dmPrimary = 1,
-	dmMainForm = 2,
-	dmActiveForm = 3
 }
 
 internal enum TDragOperation : byte
@@ -290,15 +222,11 @@ public enum TFileEditStyle : byte
 	fsComboBox = 1
 }
 
-public delegate void TFinalizeHWNDNotify([HWND] uint Handle);
-
 public delegate void TFindAncestorEvent(TWriter Writer, System.ComponentModel.Component Component, string Name, ref System.ComponentModel.Component Ancestor, ref System.ComponentModel.Component RootAncestor);
 
 public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] ref Elrevia.Delphi.ClassReference ComponentClass);
 
 public delegate void TFindComponentInstanceEvent(TReader Reader, string Name, ref object Instance);
-
-public delegate System.ComponentModel.Component TFindGlobalComponent(string Name);
 
 public enum TFindItemKind : byte
 {
@@ -318,37 +246,6 @@ public delegate void TFindMethodNameEvent(TWriter Writer, Elrevia.Delphi.TMethod
 
 public delegate void TForEachZoneProc(TDockZone Zone);
 
-public enum TFormBorderStyle : byte
-{
-	bsNone = 0,
-	bsSingle = 1,
-	bsSizeable = 2,
-	bsDialog = 3,
-	bsToolWindow = 4,
-	bsSizeToolWin = 5
-}
-
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.FormStateFlags))]
-public enum TFormState : byte
-{
-	fsCreating = 0x1,
-	fsVisible = 0x2,
-	fsShowing = 0x4,
-	fsModal = 0x8,
-	fsCreatedMDIChild = 0x10,
-	fsActivated = 0x20
-}
-
-public enum TFormStyle : byte
-{
-	fsNormal = 0,
-	fsMDIChild = 1,
-	fsMDIForm = 2,
-	fsStayOnTop = 3
-}
-
 public delegate void TGetHandleEvent([HWND] ref uint Handle);
 
 public delegate void TGetLookupInfoEvent(ref System.MarshalByRefObject Ancestor, ref System.ComponentModel.Component Root, ref System.ComponentModel.Component LookupRoot, ref System.ComponentModel.Component RootAncestor);
@@ -363,8 +260,6 @@ public enum THelpContext
 	MinValue = -2147483647,
 	MaxValue = 2147483647
 }
-
-public delegate bool THelpEvent(ushort Command, object Data, ref bool CallHelp);
 
 public enum THelpType : byte
 {
@@ -532,13 +427,6 @@ public enum TMenuItemAutoFlag : byte
 public delegate void TMenuMeasureItemEvent(object Sender, TCanvas ACanvas, ref int Width, ref int Height);
 
 public delegate void TMessageEvent(ref Elrevia.Vcl.tagMSG Msg, ref bool Handled);
-
-public enum TMonitorDefaultTo : byte
-{
-	mdNearest = 0,
-	mdNull = 1,
-	mdPrimary = 2
-}
 
 /// <summary>
 /// The flags type is singular; the bit positions come from the ordinals of TMultiSelectStyles.

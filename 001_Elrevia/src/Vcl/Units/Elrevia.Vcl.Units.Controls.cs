@@ -25,7 +25,8 @@ namespace Elrevia.Vcl.Units
     public static bool NewStyleControls;
     internal static bool IMM32DLL;
     internal static bool IMM32DLLChecked;
-    internal static TControl CaptureControl;
+    internal static TControl DragControl;
+    internal static TDragObject DragObject;
     internal static bool DragInternalObject;
     internal static System.UInt32 DragCapture;
     internal static TPoint DragStartPos;
@@ -203,44 +204,6 @@ namespace Elrevia.Vcl.Units
       Windows.SetWindowOrgEx(DC, P.X + Control.Left, P.Y + Control.Top, System.IntPtr.Zero);
       Control.Parent.Perform(Messages.WM_ERASEBKGND, (System.Int32)DC, (System.Int32)DC);
       Windows.SetWindowOrgEx(DC, P.X, P.Y, System.IntPtr.Zero);
-    }
-
-    /// <summary>
-    /// When a non-windowed control holds the capture, the OS capture sits on its parent. Here the
-    /// child is reported instead.
-    /// </summary>
-    public static TControl GetCaptureControl()
-    {
-      TControl Result;
-      Result = FindControl(Windows.GetCapture());
-      if (Result != null && CaptureControl != null && Result.Equals(CaptureControl.Parent))
-      {
-        Result = CaptureControl;
-      }
-      return Result;
-    }
-
-    /// <summary>
-    /// A control without a window captures through its parent, which receives the mouse messages. A
-    /// parentless non-windowed control cannot capture, so capture is only released.
-    /// </summary>
-    public static void SetCaptureControl(TControl Control)
-    {
-      Windows.ReleaseCapture();
-      CaptureControl = null;
-      if (Control != null)
-      {
-        if (!(Control is TWinControl))
-        {
-          if (Control.Parent == null)
-          {
-            return;
-          }
-          CaptureControl = Control;
-          Control = Control.Parent;
-        }
-        Windows.SetCapture((Control as TWinControl).Handle);
-      }
     }
 
     /// <summary>

@@ -314,7 +314,7 @@ namespace Elrevia.Vcl.Units
 			bool result;
 			// Compares only the charset and, ignoring case, the name. Height, pitch and style do
 			// not count.
-			if ((DefFontData.Charset != FontData.Charset) || (Elrevia.Delphi.Units.System.AnsiCompareText(DefFontData.Name, FontData.Name) != 0))
+			if ((DefFontData.Charset != FontData.Charset) || (SysUtils.CompareText(DefFontData.Name, FontData.Name) != 0))
 			{
 				result = false;
 			}
@@ -376,7 +376,7 @@ namespace Elrevia.Vcl.Units
 								if (Windows.GetObject(Pen, Size, LogPenBuf) != 0)
 								{
 									ExtLogPen = (tagEXTLOGPEN)(Marshal.PtrToStructure(LogPenBuf, typeof(tagEXTLOGPEN)));
-									ExtLogPen.ahi();
+									ExtLogPen.__Initialize__();
 									// The 0xF mask keeps only the PS_STYLE_MASK bits and drops the
 									// cap, join and pen-type flags.
 									result.Style = PenStyles[((int)ExtLogPen.elpPenStyle)&0xF];
@@ -436,7 +436,7 @@ namespace Elrevia.Vcl.Units
 							{
 								result.Bitmap = new TBitmap();
 							}
-							result.Bitmap.Handle = (int)LogBrush.lbHatch;
+							result.Bitmap.Handle = (uint)LogBrush.lbHatch;
 							break;
 						default:
 							// Maps the HS_ hatch index to a TBrushStyle by adding 2, which relies
@@ -468,19 +468,19 @@ namespace Elrevia.Vcl.Units
 		}
 		internal static void InvalidBitmap()
 		{
-			InvalidGraphic(Elrevia.Delphi.Units.System.LoadStr(typeof(Consts), "Elrevia.Vcl.Consts:SInvalidBitmap"));
+			InvalidGraphic(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SInvalidBitmap"));
 		}
 		internal static void InvalidIcon()
 		{
-			InvalidGraphic(Elrevia.Delphi.Units.System.LoadStr(typeof(Consts), "Elrevia.Vcl.Consts:SInvalidIcon"));
+			InvalidGraphic(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SInvalidIcon"));
 		}
 		internal static void InvalidMetafile()
 		{
-			InvalidGraphic(Elrevia.Delphi.Units.System.LoadStr(typeof(Consts), "Elrevia.Vcl.Consts:SInvalidMetafile"));
+			InvalidGraphic(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SInvalidMetafile"));
 		}
 		internal static void OutOfResources()
 		{
-			throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadStr(typeof(Consts), "Elrevia.Vcl.Consts:SOutOfResources"));
+			throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SOutOfResources"));
 		}
 		internal static void GDIError()
 		{
@@ -869,7 +869,7 @@ namespace Elrevia.Vcl.Units
 			tagBITMAPINFO BitmapInfo = default(tagBITMAPINFO);
 			BitmapInfo.__Initialize__();
 			BitmapInfo = (tagBITMAPINFO)(Marshal.PtrToStructure(BitmapInfoPtr, typeof(tagBITMAPINFO)));
-			BitmapInfo.ahl();
+			BitmapInfo.__Initialize__();
 			InitializeBitmapInfoHeader(Bitmap, ref BitmapInfo.bmiHeader, Colors);
 			SaveHandle = 0;
 			MemDC = Windows.CreateCompatibleDC(0);
@@ -1113,7 +1113,7 @@ namespace Elrevia.Vcl.Units
 			RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion\FontSubstitutes");
 			if (key!=null)
 				val=key.GetValue("MS Shell Dlg 2") as String;
-			if (Elrevia.Delphi.Units.System.AnsiCompareText(val, "") != 0)
+			if (SysUtils.CompareText(val, "") != 0)
 			{
 				DefFontData.Name = val;
 			}
