@@ -7,8 +7,6 @@ using System.Reflection;
 using System.Resources;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Design.DesignIntf;
 
 namespace Elrevia.Vcl
 {
@@ -329,7 +327,7 @@ namespace Elrevia.Vcl
 
 	[TUnitName("Elrevia.Vcl.ActnList")]
 	[RootDesignerSerializer("", "", false)]
-	public class TCustomActionList : Component, IDisposable, aa, ag
+	public class TCustomActionList : Component, IDisposable, IComponentHost, IPersistentObject
 	{
 		#region RTTI
 		[ComVisible(false)]
@@ -709,7 +707,7 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		void aa.Notification(Component AComponent, TOperation Operation)
+		void IComponentHost.Notification(Component AComponent, TOperation Operation)
 		{
 			this.Notification(AComponent, Operation);
 		}
@@ -726,7 +724,7 @@ namespace Elrevia.Vcl
 			}
 		}
 
-		void aa.SetChildOrder(Component Component, int Order)
+		void IComponentHost.SetChildOrder(Component Component, int Order)
 		{
 			this.SetChildOrder(Component, Order);
 		}
@@ -817,7 +815,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.SetName(this, NewName);
 		}
 
-		void aa.SetName(string NewName)
+		void IComponentHost.SetName(string NewName)
 		{
 			this.SetName(NewName);
 		}
@@ -874,7 +872,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.DefineProperties(this, Filer);
 		}
 
-		void ag.DefineProperties(TFiler Filer)
+		void IPersistentObject.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -884,7 +882,7 @@ namespace Elrevia.Vcl
 			return TComponentHelper.GetChildOwner(this);
 		}
 
-		Component aa.GetChildOwner()
+		Component IComponentHost.GetChildOwner()
 		{
 			return this.GetChildOwner();
 		}
@@ -894,7 +892,7 @@ namespace Elrevia.Vcl
 			return TComponentHelper.GetChildParent(this);
 		}
 
-		Component aa.GetChildParent()
+		Component IComponentHost.GetChildParent()
 		{
 			return this.GetChildParent();
 		}
@@ -904,7 +902,7 @@ namespace Elrevia.Vcl
 			return TComponentHelper.GetOwner(this);
 		}
 
-		MarshalByRefObject ag.GetOwner()
+		MarshalByRefObject IPersistentObject.GetOwner()
 		{
 			return this.GetOwner();
 		}
@@ -924,7 +922,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Loaded(this);
 		}
 
-		void aa.Loaded()
+		void IComponentHost.Loaded()
 		{
 			this.Loaded();
 		}
@@ -934,7 +932,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.PaletteCreated(this);
 		}
 
-		void aa.PaletteCreated()
+		void IComponentHost.PaletteCreated()
 		{
 			this.PaletteCreated();
 		}
@@ -944,7 +942,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ReadState(this, Reader);
 		}
 
-		void aa.ReadState(TReader Reader)
+		void IComponentHost.ReadState(TReader Reader)
 		{
 			this.ReadState(Reader);
 		}
@@ -974,7 +972,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Updating(this);
 		}
 
-		void aa.Updating()
+		void IComponentHost.Updating()
 		{
 			this.Updating();
 		}
@@ -984,7 +982,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.Updated(this);
 		}
 
-		void aa.Updated()
+		void IComponentHost.Updated()
 		{
 			this.Updated();
 		}
@@ -994,7 +992,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateRename(this, AComponent, CurName, NewName);
 		}
 
-		void aa.ValidateRename(Component AComponent, string CurName, string NewName)
+		void IComponentHost.ValidateRename(Component AComponent, string CurName, string NewName)
 		{
 			this.ValidateRename(AComponent, CurName, NewName);
 		}
@@ -1004,7 +1002,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateContainer(this, AComponent);
 		}
 
-		void aa.ValidateContainer(Component AComponent)
+		void IComponentHost.ValidateContainer(Component AComponent)
 		{
 			this.ValidateContainer(AComponent);
 		}
@@ -1014,7 +1012,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.ValidateInsert(this, AComponent);
 		}
 
-		void aa.ValidateInsert(Component AComponent)
+		void IComponentHost.ValidateInsert(Component AComponent)
 		{
 			this.ValidateInsert(AComponent);
 		}
@@ -1024,7 +1022,7 @@ namespace Elrevia.Vcl
 			TComponentHelper.WriteState(this, Writer);
 		}
 
-		void aa.WriteState(TWriter Writer)
+		void IComponentHost.WriteState(TWriter Writer)
 		{
 			this.WriteState(Writer);
 		}
@@ -1114,7 +1112,7 @@ namespace Elrevia.Vcl
 			TPersistentHelper.AssignTo(this, Dest);
 		}
 
-		void ag.AssignTo(MarshalByRefObject Dest)
+		void IPersistentObject.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}

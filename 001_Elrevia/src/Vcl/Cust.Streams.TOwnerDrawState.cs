@@ -4,13 +4,6 @@ namespace Elrevia.Vcl
     using System.ComponentModel;
     using Elrevia.Delphi;
 
-    public enum TPopupAlignment : byte
-    {
-        paLeft = (byte) 0,
-        paRight = (byte) 1,
-        paCenter = (byte) 2,
-    }
-
     public enum TPopupMode : byte
     {
         pmNone = (byte) 0,
@@ -82,14 +75,6 @@ namespace Elrevia.Vcl
     /// </summary>
     public delegate void TSetNameEvent(Elrevia.Vcl.TReader Reader, Component Component, ref string Name);
 
-    /// <summary>
-    /// Result is passed by ref, so the handler can overwrite the value that is returned for the
-    /// setting change.
-    /// </summary>
-    public delegate void TSettingChangeEvent(object Sender, int Flag, string Section, ref int Result);
-
-    public delegate void TShortCutEvent(ref Elrevia.Vcl.TWMKey Msg, ref bool Handled);
-
     public enum TShowAction : byte
     {
         saIgnore = (byte) 0,
@@ -97,12 +82,6 @@ namespace Elrevia.Vcl
         saMinimize = (byte) 2,
         saMaximize = (byte) 3,
     }
-
-    /// <summary>
-    /// All three parameters are by ref: the handler can change the hint text, cancel it through
-    /// CanShow, or adjust HintInfo.
-    /// </summary>
-    public delegate void TShowHintEvent(ref string HintStr, ref bool CanShow, ref Elrevia.Vcl.THintInfo HintInfo);
 
     public enum TSimpleType : byte
     {
@@ -277,13 +256,6 @@ namespace Elrevia.Vcl
         tsTabs = (byte) 0,
         tsButtons = (byte) 1,
         tsFlatButtons = (byte) 2,
-    }
-
-    public enum TTextLayout : byte
-    {
-        tlTop = (byte) 0,
-        tlCenter = (byte) 1,
-        tlBottom = (byte) 2,
     }
 
     /// <summary>

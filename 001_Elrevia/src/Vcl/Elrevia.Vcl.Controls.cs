@@ -1403,14 +1403,14 @@ namespace Elrevia.Vcl
 
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
-        public class DockSiteListFactory : Elrevia.Vcl.TList.ho
+        public class DockSiteListFactory : Elrevia.Vcl.TList.MetaClass
         {
             public static DockSiteListFactory DockSiteListPrototype;
 
             public DockSiteListFactory()
             {
                 FInstanceTypeHandle = typeof(DockSiteList).TypeHandle;
-                FClassParent = Elrevia.Vcl.TList.ho.alz;
+                FClassParent = Elrevia.Vcl.TList.MetaClass.Instance;
             }
 
             static DockSiteListFactory()

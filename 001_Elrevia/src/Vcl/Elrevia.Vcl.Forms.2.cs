@@ -14,7 +14,7 @@ using Elrevia.Vcl.Units;
 //-- type declarations -------------------------------------------------------
 
 [TUnitName("Elrevia.Vcl.Forms")]
-public class TApplicationResources : System.IDisposable {
+public class TApplicationResources : global::System.IDisposable {
 #pragma warning disable 414
 	[CLSCompliant(false)]
 	[ComVisible(false)]
@@ -25,7 +25,7 @@ public class TApplicationResources : System.IDisposable {
 			// time that constructor executes.
 			MetaclassRef.Instance = new TApplicationResources.MetaclassRef();
   			// This is executed only the first time the class is referenced
-			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TApplicationResources).TypeHandle);
+			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TApplicationResources).TypeHandle);
 		}
   		// Created VMT Instance to Create Instances When Needed 
   		public MetaclassRef()
@@ -35,17 +35,17 @@ public class TApplicationResources : System.IDisposable {
  		// Static Class Reference for Current Class MetaObject (see class constructor above)
 		public static TApplicationResources.MetaclassRef Instance;
 		// Method to Create the Instance
-		public virtual System.Object CreateInstance() {
+		public virtual global::System.Object CreateInstance() {
 			// Each call builds a new object through the parameterless constructor and never reuses
 			// an existing one.
-			System.Object Result = new TApplicationResources();
+			global::System.Object Result = new TApplicationResources();
 			return Result;
 		}
   	}
 #pragma warning restore
 static TApplicationResources() {
 	// Forces the Forms unit's static setup to run before any TApplicationResources member is used.
-	System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
+	global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle);
 }
 //-- var, const, procedure ---------------------------------------------------
 internal UInt32 FHandle;

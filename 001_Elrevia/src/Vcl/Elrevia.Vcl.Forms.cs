@@ -3,7 +3,6 @@ using System.Resources;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 
 using Elrevia.Vcl.Units;
 namespace Elrevia.Vcl
@@ -34,8 +33,8 @@ namespace Elrevia.Vcl
         object Result = new TCustomDockForm(AOwner);
         return Result;
       }
-      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.CreateOptions)
-         )] TCustomForm.CreateOptions ACreateMode)
+      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.vr)
+         )] TCustomForm.vr ACreateMode)
       {
         object Result = new TCustomDockForm(AOwner, Dummy, ACreateMode);
         return Result;
@@ -331,8 +330,8 @@ namespace Elrevia.Vcl
     }
 
     [TIdentifier("CreateNew")]
-    public TCustomDockForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.CreateOptions)
-       )] TCustomForm.CreateOptions ACreateMode)
+    public TCustomDockForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.vr)
+       )] TCustomForm.vr ACreateMode)
       : base(AOwner, Dummy, ACreateMode)
     {
     }

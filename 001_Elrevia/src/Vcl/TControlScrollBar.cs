@@ -6,7 +6,6 @@ using System.Runtime.InteropServices;
 using Elrevia.Delphi;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
-using Elrevia.Vcl.Classes;
 using Elrevia.Vcl.Units;
 
 namespace Elrevia.Vcl

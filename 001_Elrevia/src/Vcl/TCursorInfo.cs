@@ -122,4 +122,8 @@ namespace Elrevia.Vcl
         }
     }
 
+    /// <summary>An entry of the screen's cursor list (the list itself is kept by TScreen).</summary>
+    public struct TCursorRec
+    {
+    }
 }

@@ -376,7 +376,7 @@ namespace Elrevia.Vcl
 					}
 				}
 				if (Item != null)
-					Result = Item.Caption;
+					Result = Item.get_Caption();
 				else
 					Result = "";
 			}
@@ -1378,7 +1378,7 @@ namespace Elrevia.Vcl
                     // depth is found again from the current shortcut owner.
                     if (Result == ShortCutResult.crShortCutMoved)
                     {
-                        if (State.ShortCutItem.Value == null || State.ShortCutItem.Value.ShortCut != State.ShortCut)
+                        if (State.ShortCutItem.Value == null || State.ShortCutItem.Value.get_ShortCut() != State.ShortCut)
                         {
                             State.ShortCutItem.Value = Self.FindItem((ushort)(State.ShortCut), FindItemKindType.fkShortCut);
                             if (State.ShortCutItem.Value == null)
@@ -1398,7 +1398,7 @@ namespace Elrevia.Vcl
                         if (Level == 0)
                             Result = ShortCutResult.crClicked;
                     }
-                    if (Item.Enabled)
+                    if (Item.get_Enabled())
                     {
                         try
                         {
@@ -1407,7 +1407,7 @@ namespace Elrevia.Vcl
                             Item.Click();
                             // A click that frees the shortcut item, or takes its shortcut away,
                             // turns the result into crShortCutMoved so the search is repeated.
-                            if (State.ShortCutItem.Value == null || (!object.Equals(Item, State.ShortCutItem.Value) && State.ShortCutItem.Value.ShortCut != State.ShortCut))
+                            if (State.ShortCutItem.Value == null || (!object.Equals(Item, State.ShortCutItem.Value) && State.ShortCutItem.Value.get_ShortCut() != State.ShortCut))
                                 Result = ShortCutResult.crShortCutMoved;
                         }
                         catch (System.Exception E)
@@ -1451,7 +1451,7 @@ namespace Elrevia.Vcl
 				}
 			}
 			if (Item != null)
-				Result = Forms.IsAccel(C, Item.Caption);
+				Result = Forms.IsAccel(C, Item.get_Caption());
 			else
 				Result = false;
 			return Result;
@@ -1479,8 +1479,8 @@ namespace Elrevia.Vcl
 				if (Item != null && I < Item.Count)
 					Item = Item[I];
 			}
-			if (Item != null && Elrevia.Delphi.Units.System.DynStringCmp(Item.Caption, "") != 0)
-				Result = (Elrevia.Vcl.Units.SysUtils.WideCompareText(Elrevia.Delphi.Units.System.UCharToStr(Item.Caption[0]), Elrevia.Delphi.Units.System.UCharToStr(C)) == 0) && (Elrevia.Delphi.Units.System.DynStringCmp(Elrevia.Vcl.Units.Menus.GetHotkey(Item.Caption), "") == 0);
+			if (Item != null && Elrevia.Delphi.Units.System.DynStringCmp(Item.get_Caption(), "") != 0)
+				Result = (Elrevia.Vcl.Units.SysUtils.WideCompareText(Elrevia.Delphi.Units.System.UCharToStr(Item.get_Caption()[0]), Elrevia.Delphi.Units.System.UCharToStr(C)) == 0) && (Elrevia.Delphi.Units.System.DynStringCmp(Elrevia.Vcl.Units.Menus.GetHotkey(Item.get_Caption()), "") == 0);
 			else
 				Result = false;
 			return Result;

@@ -1,5 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
@@ -120,8 +119,8 @@ namespace Elrevia.Vcl
 				for (int n = 0, o = TComponentHelper.get_ComponentCount(this) - 1; n <= o; n++)
 				{
 					Child = TComponentHelper.get_Components(this, n);
-					if (!((Elrevia.Delphi.Units.System.TypedConversion(Child, typeof(TComponentHelper)) as aa).HasParent()))
-						Proc((object) Child);
+					if (!((Elrevia.Delphi.Units.System.TypedConversion(Child, typeof(TComponentHelper)) as IComponentHost).HasParent()))
+						Proc(Child);
 				}
 			}
 		}

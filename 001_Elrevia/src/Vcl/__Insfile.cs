@@ -12,32 +12,11 @@ public enum NaturalNumber : uint
 	MaxValue = 2147483647
 }
 
-/// <summary>
-/// Setting Handled to true stops further processing of the action.
-/// </summary>
-public delegate void TActionEvent(TBasicAction Action, ref bool Handled);
-
-public enum TActionListState : byte
-{
-	asNormal = 0,
-	asSuspended = 1,
-	asSuspendedEnabled = 2
-}
-
 public enum TAddMode : byte
 {
 	taAddFirst = 0,
 	taAdd = 1,
 	taInsert = 2
-}
-
-public delegate void TAdvancedMenuDrawItemEvent(object Sender, TCanvas ACanvas, TRect ARect, TOwnerDrawState State);
-
-public enum TAlignment : byte
-{
-	taLeftJustify = 0,
-	taRightJustify = 1,
-	taCenter = 2
 }
 
 public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
@@ -100,27 +79,11 @@ public enum TButtonStyle : byte
 	bsNew = 2
 }
 
-public enum TCheckBoxState : byte
-{
-	cbUnchecked = 0,
-	cbChecked = 1,
-	cbGrayed = 2
-}
-
 public enum TCollectionNotification : byte
 {
 	cnAdded = 0,
 	cnExtracting = 1,
 	cnDeleting = 2
-}
-
-public enum TComboBoxStyle : byte
-{
-	csDropDown = 0,
-	csSimple = 1,
-	csDropDownList = 2,
-	csOwnerDrawFixed = 3,
-	csOwnerDrawVariable = 4
 }
 
 public delegate void TCreateComponentEvent(TReader Reader, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
@@ -166,8 +129,6 @@ internal enum TDragOperation : byte
 	dopDock = 2
 }
 
-public delegate void TDrawItemEvent(TWinControl Control, int Index, Elrevia.Vcl.TRect Rect, Elrevia.Vcl.TOwnerDrawState State);
-
 public delegate void TDrawTabEvent(TCustomTabControl Control, int TabIndex, Elrevia.Vcl.TRect Rect, bool Active);
 
 public enum TEdgeBorder : byte
@@ -199,13 +160,6 @@ public enum TEdgeStyle : byte
 	esLowered = 2
 }
 
-public enum TEditCharCase : byte
-{
-	ecNormal = 0,
-	ecUpperCase = 1,
-	ecLowerCase = 2
-}
-
 public enum TEllipsisPosition : byte
 {
 	epNone = 0,
@@ -213,8 +167,6 @@ public enum TEllipsisPosition : byte
 	epEndEllipsis = 2,
 	epWordEllipsis = 3
 }
-
-public delegate void TExceptionEvent(object Sender, System.Exception E);
 
 public enum TFileEditStyle : byte
 {
@@ -228,13 +180,6 @@ public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, 
 
 public delegate void TFindComponentInstanceEvent(TReader Reader, string Name, ref object Instance);
 
-public enum TFindItemKind : byte
-{
-	fkCommand = 0,
-	fkHandle = 1,
-	fkShortCut = 2
-}
-
 /// <summary>
 /// Setting Error to false tells the reader to keep going when a method name cannot be resolved.
 /// </summary>
@@ -244,30 +189,7 @@ public delegate void TFindMethodInstanceEvent(TReader Reader, string MethodName,
 
 public delegate void TFindMethodNameEvent(TWriter Writer, Elrevia.Delphi.TMethod Method, ref string MethodName);
 
-public delegate void TForEachZoneProc(TDockZone Zone);
-
-public delegate void TGetHandleEvent([HWND] ref uint Handle);
-
 public delegate void TGetLookupInfoEvent(ref System.MarshalByRefObject Ancestor, ref System.ComponentModel.Component Root, ref System.ComponentModel.Component LookupRoot, ref System.ComponentModel.Component RootAncestor);
-
-/// <summary>
-/// The range starts at -2147483647, not int.MinValue, so -2147483648 lies outside it.
-/// </summary>
-[Elrevia.Delphi.TSubrange]
-[Elrevia.Delphi.TInt32Subrange(-2147483647, 2147483647, typeof(int))]
-public enum THelpContext
-{
-	MinValue = -2147483647,
-	MaxValue = 2147483647
-}
-
-public enum THelpType : byte
-{
-	htKeyword = 0,
-	htContext = 1
-}
-
-public delegate void THintEvent(ref string HintStr, ref bool CanShow);
 
 public enum THitTest : byte
 {
@@ -308,19 +230,9 @@ public enum THitTests : ushort
 	htToRight = 2048
 }
 
-public delegate void TIdleEvent(object Sender, ref bool Done);
-
 public delegate void TIncludeItemEvent([TOFNotifyEx] Elrevia.Vcl._OFNOTIFYEX OFN, ref bool Include);
 
 public delegate bool TIsUniqueGlobalComponentName(string Name);
-
-internal delegate bool TIterator(TMenuItem MenuItem);
-
-public delegate int TLBFindDataEvent(TWinControl Control, string FindString);
-
-public delegate void TLBGetDataEvent(TWinControl Control, int Index, ref string Data);
-
-public delegate void TLBGetDataObjectEvent(TWinControl Control, int Index, ref object DataObject);
 
 public enum TLabelPosition : byte
 {
@@ -342,15 +254,6 @@ public enum TLeftRight : byte
 	taRightJustify = 1
 }
 
-public enum TListBoxStyle : byte
-{
-	lbStandard = 0,
-	lbOwnerDrawFixed = 1,
-	lbOwnerDrawVariable = 2,
-	lbVirtual = 3,
-	lbVirtualOwnerDraw = 4
-}
-
 /// <summary>
 /// Each flag equals 1 &lt;&lt; ordinal of its TLoadResource member, e.g. lrMonoChrome has ordinal 5
 /// and value 0x20.
@@ -367,8 +270,6 @@ public enum TLoadResources : byte
 	lrTransparent = 0x10,
 	lrMonoChrome = 0x20
 }
-
-public delegate void TMeasureItemEvent(TWinControl Control, int Index, ref int Height);
 
 /// <summary>
 /// As with the canvas state types, the flags enum here takes the singular name and its ordinals
@@ -394,39 +295,6 @@ public enum TMenuAnimations : byte
 	maBottomToTop = 3,
 	maNone = 4
 }
-
-/// <summary>
-/// Covers only maAutomatic and maManual of TMenuItemAutoFlag, so maParent is out of range.
-/// </summary>
-[Elrevia.Delphi.TUInt32Subrange(0, 1, typeof(Elrevia.Vcl.TMenuItemAutoFlag))]
-[Elrevia.Delphi.TSubrange]
-public enum TMenuAutoFlag : byte
-{
-	maAutomatic = 0,
-	maManual = 1
-}
-
-public enum TMenuBreak : byte
-{
-	mbNone = 0,
-	mbBreak = 1,
-	mbBarBreak = 2
-}
-
-public delegate void TMenuChangeEvent(object Sender, TMenuItem Source, bool Rebuild);
-
-public delegate void TMenuDrawItemEvent(object Sender, TCanvas ACanvas, Elrevia.Vcl.TRect ARect, bool Selected);
-
-public enum TMenuItemAutoFlag : byte
-{
-	maAutomatic = 0,
-	maManual = 1,
-	maParent = 2
-}
-
-public delegate void TMenuMeasureItemEvent(object Sender, TCanvas ACanvas, ref int Width, ref int Height);
-
-public delegate void TMessageEvent(ref Elrevia.Vcl.tagMSG Msg, ref bool Handled);
 
 /// <summary>
 /// The flags type is singular; the bit positions come from the ordinals of TMultiSelectStyles.

@@ -35,7 +35,7 @@ namespace Elrevia.Vcl.Units
     internal static vq ActiveDrag;
     internal static TDragImageList DragImageList;
     internal static TList DockSiteList;
-    internal static ds QualifyingSites;
+    internal static Elrevia.Vcl.DockSiteList QualifyingSites;
     internal static TDragObject DragSave;
     internal static TCMDrag DragMsgRef;
     internal static TThreadList CanvasList;

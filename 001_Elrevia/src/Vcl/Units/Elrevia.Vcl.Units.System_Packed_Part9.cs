@@ -25,6 +25,12 @@ namespace Elrevia.Vcl.Units
 		/// Window-style values indexed by border style: no border, or WS_BORDER.
 		/// </summary>
 		internal readonly static uint[] BorderStyles = new uint[]{0u, 0x00800000u};
+		/// <summary>
+		/// Combo box window styles indexed by TComboBoxStyle, by Sorted and by TEditCharCase.
+		/// </summary>
+		internal readonly static uint[] ComboBoxStyles = new uint[]{2u, 1u, 3u, 0x12u, 0x22u};
+		internal readonly static uint[] Sorts = new uint[]{0u, 0x100u};
+		internal readonly static uint[] ComboCharCases = new uint[]{0u, 0x2000u, 0x4000u};
 		#endregion Fields
 		#region Methods
 		[DllImport("user32.dll", CharSet = CharSet.Auto), SuppressUnmanagedCodeSecurity]
@@ -50,6 +56,16 @@ namespace Elrevia.Vcl.Units
 			return Result;
 		}   // HasPopup
 		#endregion Methods
+		/// <summary>
+		/// Class reference of the strings a combo box keeps its items in.
+		/// </summary>
+		[CLSCompliant(false), ComVisible(false)]
+		public class ur : TCustomComboBoxStrings.uq
+		{
+			public static StdCtrls.ur ayu;
+			static ur() { ayu = new StdCtrls.ur(); }
+			public override object __n44d8890f883820620ec58307() { return new TCustomComboBoxStrings(); }
+		}
 	}   // Class StdCtrls
 }
 #pragma warning restore CS0109 // The member does not hide an inherited member; new keyword is not required

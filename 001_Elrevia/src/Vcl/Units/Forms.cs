@@ -281,7 +281,7 @@ return Result;
 public static bool ForegroundTask() {
 bool Result;
 TFNWndEnumProc EnumFunc;
-CheckWindow CheckWindow = new CheckWindow();
+TaskWindowSearch CheckWindow = new TaskWindowSearch();
 CheckWindow.FocusWnd = Windows.GetActiveWindow();
 CheckWindow.Found = false;
 EnumFunc = new TFNWndEnumProc(CheckWindow.CheckTaskWindow);
