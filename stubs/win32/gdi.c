@@ -1,13 +1,15 @@
 /* GDI of the Win32 stand-in: objects are handles that keep their attributes (pens, brushes, fonts,
    bitmaps, palettes, regions, DCs with what is selected into them). Nothing is rasterised: text and
    bitmaps drawn on a window are recorded for it, text on a bitmap goes along when it is copied.
+   Bitmaps keep their bits: pixels are set and read, rectangles filled with a solid brush, and bits
+   copied between memory DCs, so a program can build pictures in memory and save them.
    Text is measured with one fixed-size font model. Also the image lists of comctl32 and uxtheme. */
 #include "win32.h"
 
 enum { G_PEN = 1, G_BRUSH, G_FONT, G_BITMAP, G_DC, G_PAL, G_RGN, G_ICON, G_EMF };
 typedef struct { U hwnd, bmp, font, pen, brush, pal, text, bk; I bkmode, rop2, stretch; POINT pos, worg, vorg, borg; RECT clip; int hasclip; } DCS;
 typedef struct {
-  int kind, stock;
+  int kind, stock, mem;
   U color, style; I width, hatch;
   LOGFONT lf;
   I w, h, bpp, dib, nctab; uint8_t *bits; U *ctab; Recs recs;
@@ -99,16 +101,31 @@ EX U CreateSolidBrush(U color) { G *g; U h = gnew(G_BRUSH, &g); g->color = color
 EX U CreateBrushIndirect(const LOGBRUSH *b) { G *g; U h = gnew(G_BRUSH, &g); g->style = b->style; g->color = b->color; g->hatch = b->hatch; return h; }
 EX U CreateFontIndirect(const LOGFONT *lf) { G *g; U h = gnew(G_FONT, &g); g->lf = *lf; return h; }
 EX U CreateRectRgn(I l, I t, I r, I b) { G *g; U h = gnew(G_RGN, &g); g->rc = (RECT){l, t, r, b}; return h; }
+static size_t stride(G *b) { return (size_t)(b->w * b->bpp + 31) / 32 * 4; }
 static U newbmp(I w, I h, I bpp) { G *g; U b = gnew(G_BITMAP, &g); g->w = w; g->h = h; g->bpp = bpp; return b; }
-EX U CreateBitmap(I w, I h, I planes, I bpp, const void *bits) { return newbmp(w, h, planes * bpp); }
-EX U CreateCompatibleBitmap(U dc, I w, I h) { G *d = DC(dc); return newbmp(w, h, d && !d->s.hwnd && d->s.bmp == stockbmp() ? 1 : 32); }
+static U bitsbmp(I w, I h, I bpp) {
+  U b = newbmp(w, h, bpp);
+  G *g = G_(b);
+  g->bits = calloc(1, stride(g) * (h > 0 ? h : 0) + 1);
+  if (bpp <= 8) { g->nctab = 1 << bpp; g->ctab = calloc(256, 4); if (bpp == 1) g->ctab[1] = 0xFFFFFF; }
+  return b;
+}
+EX U CreateBitmap(I w, I h, I planes, I bpp, const void *bits) {
+  U b = bitsbmp(w, h, planes * bpp);
+  G *g = G_(b);
+  if (bits) for (I y = 0; y < h; y++) memcpy(g->bits + (h - 1 - y) * stride(g), (const uint8_t *)bits + y * ((w * g->bpp + 15) / 16 * 2), (w * g->bpp + 7) / 8);
+  return b;
+}
+/* like Windows: a memory DC still holding its 1x1 monochrome bitmap makes monochrome bitmaps */
+EX U CreateCompatibleBitmap(U dc, I w, I h) { G *d = DC(dc); return bitsbmp(w, h, d && d->mem && d->s.bmp == stockbmp() ? 1 : 32); }
 EX U CreateDIBSection(U dc, const uint8_t *bmi, U usage, void **bits, U section, U offset) {
   I w = *(I *)(bmi + 4), h = abs(*(I *)(bmi + 8)), bpp = *(uint16_t *)(bmi + 14), n = *(I *)(bmi + 32);
   U b = newbmp(w, h, bpp);
   G *g = G_(b);
   g->dib = 1;
   g->bits = calloc(1, (size_t)((w * bpp + 31) / 32 * 4) * h + 1);
-  if (bpp <= 8 && !usage) { g->nctab = n ? n : 1 << bpp; g->ctab = calloc(256, 4); memcpy(g->ctab, bmi + 40, g->nctab * 4); }
+  /* the C# declaration passes BITMAPINFO with one RGBQUAD: the rest of the table is set by SetDIBColorTable */
+  if (bpp <= 8) { g->nctab = n > 0 && n <= 1 << bpp ? n : 1 << bpp; g->ctab = calloc(256, 4); if (!usage) memcpy(g->ctab, bmi + 40, 4); }
   if (bits) *bits = g->bits;
   return b;
 }
@@ -161,7 +178,7 @@ EX U GetDC(U hwnd) { return dc_new(hwnd); }
 EX U GetDCEx(U hwnd, U rgn, U fl) { return dc_new(hwnd); }
 EX U GetWindowDC(U hwnd) { return dc_new(hwnd); }
 EX I ReleaseDC(U hwnd, U dc) { dc_free(dc); return 1; }
-EX U CreateCompatibleDC(U dc) { return dc_new(0); }
+EX U CreateCompatibleDC(U dc) { U h = dc_new(0); G_(h)->mem = 1; return h; }
 EX U CreateDC(const char *drv, const char *dev, void *out, void *mode) { return ieq(drv, "DISPLAY") || ieq(dev, "DISPLAY") ? dc_new(0) : 0; }
 EX U CreateIC(const char *drv, const char *dev, void *out, void *mode) { return CreateDC(drv, dev, out, mode); }
 EX I DeleteDC(U dc) { if (!DC(dc)) return 0; dc_free(dc); return 1; }
@@ -326,10 +343,18 @@ static I enumfonts(const char *only, int (*f)(LOGFONT *, TEXTMETRIC *, U, I), I 
 EX I EnumFonts(U dc, const char *face, void *f, I l) { return enumfonts(face, f, l); }
 EX I EnumFontFamiliesEx(U dc, const LOGFONT *lf, void *f, I l, U fl) { return enumfonts(lf ? lf->face : NULL, f, l); }
 
-/* drawing: shapes leave nothing to record */
-EX I FillRect(U dc, const RECT *r, U br) { fill(dc, r->l, r->t, r->r, r->b); return 1; }
-EX I PatBlt(U dc, I x, I y, I w, I h, U rop) { fill(dc, x, y, x + w, y + h); return 1; }
-EX I Rectangle(U dc, I l, I t, I r, I b) { G *d = DC(dc); G *br = d ? G_(d->s.brush) : NULL; if (br && br->style != 1) fill(dc, l, t, r, b); return 1; }
+/* drawing: shapes leave nothing to record; fills paint the bits of a bitmap */
+static void paint(U dc, I l, I t, I r, I b, U c);
+static int brushcolor(U dc, U br, U *c);
+EX I FillRect(U dc, const RECT *r, U br) { U c; fill(dc, r->l, r->t, r->r, r->b); if (brushcolor(dc, br, &c)) paint(dc, r->l, r->t, r->r, r->b, c); return 1; }
+EX I PatBlt(U dc, I x, I y, I w, I h, U rop) {
+  U c;
+  fill(dc, x, y, x + w, y + h);
+  if (rop == 0x42 || rop == 0xFF0062) paint(dc, x, y, x + w, y + h, rop == 0x42 ? 0 : 0xFFFFFF);
+  else if (rop == 0xF00021 && brushcolor(dc, 0, &c)) paint(dc, x, y, x + w, y + h, c);
+  return 1;
+}
+EX I Rectangle(U dc, I l, I t, I r, I b) { U c; G *d = DC(dc); G *br = d ? G_(d->s.brush) : NULL; if (br && br->style != 1) fill(dc, l, t, r, b); if (brushcolor(dc, 0, &c)) paint(dc, l + 1, t + 1, r - 1, b - 1, c); return 1; }
 EX I FrameRect(U dc, const RECT *r, U br) { return 1; }
 EX I DrawFocusRect(U dc, const RECT *r) { return 1; }
 EX I DrawEdge(U dc, RECT *r, U edge, U fl) { return 1; }
@@ -346,12 +371,78 @@ EX I PolyBezierTo(U dc, const POINT *p, U n) { G *d = DC(dc); if (d && n) d->s.p
 EX I ExtFloodFill(U dc, I x, I y, U c, U type) { return 1; }
 EX I GradientFill(U dc, const void *v, U nv, const void *mesh, U nm, U mode) { return 1; }
 EX I GdiFlush(void) { return 1; }
-EX U SetPixel(U dc, I x, I y, U c) { return c; }
-EX U GetPixel(U dc, I x, I y) {
-  G *d = DC(dc), *b = d ? G_(d->s.bmp) : NULL;
-  if (!b || !b->bits || b->bpp != 32 || x < 0 || y < 0 || x >= b->w || y >= b->h) return 0xFFFFFFFF;
-  U v = ((U *)b->bits)[(b->h - 1 - y) * b->w + x];
-  return (v >> 16 & 0xFF) | (v & 0xFF00) | (v & 0xFF) << 16;
+/* pixels of a bitmap with bits, as COLORREF (red in the low byte); rows are stored bottom-up */
+static U swaprb(U v) { return (v >> 16 & 0xFF) | (v & 0xFF00) | (v & 0xFF) << 16; }
+static int inside(G *b, I x, I y) { return b && b->bits && x >= 0 && y >= 0 && x < b->w && y < b->h; }
+static U px_get(G *b, I x, I y) {
+  uint8_t *r = b->bits + (b->h - 1 - y) * stride(b);
+  U v;
+  switch (b->bpp) {
+  case 32: return swaprb(((U *)r)[x] & 0xFFFFFF);
+  case 24: return r[3 * x + 2] | r[3 * x + 1] << 8 | r[3 * x] << 16;
+  case 16: v = ((uint16_t *)r)[x]; return (v >> 10 & 31) * 255 / 31 | ((v >> 5 & 31) * 255 / 31) << 8 | ((v & 31) * 255 / 31) << 16;
+  default: v = r[x * b->bpp / 8] >> (8 - b->bpp - x * b->bpp % 8) & ((1 << b->bpp) - 1); return b->ctab ? swaprb(b->ctab[v]) : v ? 0xFFFFFF : 0;
+  }
+}
+static void px_set(G *b, I x, I y, U c) {
+  uint8_t *r = b->bits + (b->h - 1 - y) * stride(b);
+  switch (b->bpp) {
+  case 32: ((U *)r)[x] = swaprb(c & 0xFFFFFF); return;
+  case 24: r[3 * x] = c >> 16; r[3 * x + 1] = c >> 8; r[3 * x + 2] = c; return;
+  case 16: ((uint16_t *)r)[x] = (c & 0xFF) >> 3 << 10 | (c >> 8 & 0xFF) >> 3 << 5 | (c >> 16 & 0xFF) >> 3; return;
+  }
+  /* palette bitmaps take the nearest entry of their colour table */
+  U best = 0, bd = ~0u, n = b->ctab ? b->nctab : 2;
+  for (U i = 0; i < n; i++) {
+    U e = b->ctab ? swaprb(b->ctab[i]) : i ? 0xFFFFFF : 0;
+    int dr = (int)(e & 0xFF) - (int)(c & 0xFF), dg = (int)(e >> 8 & 0xFF) - (int)(c >> 8 & 0xFF), db = (int)(e >> 16 & 0xFF) - (int)(c >> 16 & 0xFF);
+    U dd = dr * dr + dg * dg + db * db;
+    if (dd < bd) { bd = dd; best = i; }
+  }
+  int sh = 8 - b->bpp - x * b->bpp % 8;
+  uint8_t *p = r + x * b->bpp / 8;
+  *p = (*p & ~(((1 << b->bpp) - 1) << sh)) | best << sh;
+}
+static G *dcbits(U dc, I *x, I *y) {
+  G *d = DC(dc), *b = d && !d->s.hwnd ? G_(d->s.bmp) : NULL;
+  if (!b || b->stock || !b->bits) return NULL;
+  *x += d->s.vorg.x - d->s.worg.x;
+  *y += d->s.vorg.y - d->s.worg.y;
+  return b;
+}
+EX U SetPixel(U dc, I x, I y, U c) {
+  G *b = dcbits(dc, &x, &y);
+  if (!inside(b, x, y)) return 0xFFFFFFFF;
+  px_set(b, x, y, c);
+  return px_get(b, x, y);
+}
+EX U GetPixel(U dc, I x, I y) { G *b = dcbits(dc, &x, &y); return inside(b, x, y) ? px_get(b, x, y) : 0xFFFFFFFF; }
+/* a solid colour over a rectangle of a bitmap */
+static void paint(U dc, I l, I t, I r, I b, U c) {
+  I x0 = l, y0 = t;
+  G *bm = dcbits(dc, &x0, &y0);
+  if (!bm) return;
+  r += x0 - l; b += y0 - t;
+  for (I y = y0 < 0 ? 0 : y0; y < b && y < bm->h; y++)
+    for (I x = x0 < 0 ? 0 : x0; x < r && x < bm->w; x++) px_set(bm, x, y, c);
+}
+static int brushcolor(U dc, U br, U *c) {
+  G *d = DC(dc), *g = G_(br ? br : d ? d->s.brush : 0);
+  if ((I)br > 0 && (I)br <= 31) { *c = GetSysColor((I)br - 1); return 1; }
+  if (!g || g->kind != G_BRUSH || g->style != 0) return 0;
+  *c = g->color;
+  return 1;
+}
+/* bits from one memory DC's bitmap to another's, stretched by taking the nearest pixel */
+static void copybits(U dst, I x, I y, I w, I h, U src, I xs, I ys, I ws, I hs) {
+  G *db = dcbits(dst, &x, &y), *sb = dcbits(src, &xs, &ys);
+  if (!db || !sb || w <= 0 || h <= 0 || ws <= 0 || hs <= 0) return;
+  U *tmp = malloc(sizeof(U) * w * h);
+  for (I j = 0; j < h; j++)
+    for (I i = 0; i < w; i++) { I sx = xs + i * ws / w, sy = ys + j * hs / h; tmp[j * w + i] = inside(sb, sx, sy) ? px_get(sb, sx, sy) : 0xFFFFFFFF; }
+  for (I j = 0; j < h; j++)
+    for (I i = 0; i < w; i++) if (tmp[j * w + i] != 0xFFFFFFFF && inside(db, x + i, y + j)) px_set(db, x + i, y + j, tmp[j * w + i]);
+  free(tmp);
 }
 static void blit(U dst, I x, I y, I w, I h, U src, I xs, I ys) {
   G *s = DC(src), *d = DC(dst), *b = s && !s->s.hwnd ? G_(s->s.bmp) : NULL;
@@ -365,9 +456,14 @@ static void blit(U dst, I x, I y, I w, I h, U src, I xs, I ys) {
     if (r->x >= xs && r->y >= ys && r->x < xs + w && r->y < ys + h) rec(dst, r->kind, x + r->x - xs, y + r->y - ys, r->w, r->h, r->text, r->text ? strlen(r->text) : 0);
   }
 }
-EX I BitBlt(U dst, I x, I y, I w, I h, U src, I xs, I ys, U rop) { if (src) blit(dst, x, y, w, h, src, xs, ys); else fill(dst, x, y, x + w, y + h); return 1; }
-EX I StretchBlt(U dst, I x, I y, I w, I h, U src, I xs, I ys, I ws, I hs, U rop) { blit(dst, x, y, w, h, src, xs, ys); return 1; }
-EX I MaskBlt(U dst, I x, I y, I w, I h, U src, I xs, I ys, U mask, I xm, I ym, U rop) { blit(dst, x, y, w, h, src, xs, ys); return 1; }
+EX I BitBlt(U dst, I x, I y, I w, I h, U src, I xs, I ys, U rop) {
+  if (!src) return PatBlt(dst, x, y, w, h, rop);
+  blit(dst, x, y, w, h, src, xs, ys);
+  copybits(dst, x, y, w, h, src, xs, ys, w, h);
+  return 1;
+}
+EX I StretchBlt(U dst, I x, I y, I w, I h, U src, I xs, I ys, I ws, I hs, U rop) { blit(dst, x, y, w, h, src, xs, ys); copybits(dst, x, y, w, h, src, xs, ys, ws, hs); return 1; }
+EX I MaskBlt(U dst, I x, I y, I w, I h, U src, I xs, I ys, U mask, I xm, I ym, U rop) { blit(dst, x, y, w, h, src, xs, ys); copybits(dst, x, y, w, h, src, xs, ys, w, h); return 1; }
 EX I StretchDIBits(U dc, I x, I y, I w, I h, I xs, I ys, I ws, I hs, const void *bits, const void *bmi, U usage, U rop) { rec(dc, 1, x, y, w, h, NULL, 0); return hs; }
 EX I GetDIBits(U dc, U bmp, U start, U n, void *bits, uint8_t *bmi, U usage) {
   G *b = G_(bmp);
@@ -432,8 +528,8 @@ EX U GetEnhMetaFileHeader(U h, U size, uint8_t *out) {
 }
 EX U GetEnhMetaFileDescription(U h, U size, void *out) { return 0; }
 EX U GetEnhMetaFilePaletteEntries(U h, U n, void *out) { return 0; }
-EX U GetWinMetaFileBits(U h, U size, void *out, I mode, U dc) { return 0; }
-EX U SetWinMetaFileBits(U size, const void *bytes, U dc, const void *pict) { return 0; }
+EX U GetWinMetaFileBits(U h, U size, void *out, I mode, U dc) { return GetEnhMetaFileBits(h, size, out); }
+EX U SetWinMetaFileBits(U size, const void *bytes, U dc, const void *pict) { return SetEnhMetaFileBits(size, bytes); }
 EX I PlayEnhMetaFile(U dc, U h, const RECT *r) { rec(dc, 1, r->l, r->t, r->r - r->l, r->b - r->t, NULL, 0); return 1; }
 
 /* printing: there is no printer */

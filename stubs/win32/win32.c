@@ -36,12 +36,19 @@
 static char **lines;
 static int nl, li = -1, noscript, ended;
 static U waituntil;
-static char *answer;
+static char *answer, *loaded;
+/* (re)reads the script; a process that names another W32_SCRIPT (a test) starts on that one */
 static void load(void) {
   const char *fn = getenv("W32_SCRIPT");
   char b[4096];
   FILE *f = fn && *fn ? fopen(fn, "r") : NULL;
-  li = 0;
+  while (nl > 0) free(lines[--nl]);
+  free(loaded);
+  free(answer);
+  answer = NULL;
+  loaded = strdup(fn ? fn : "");
+  li = ended = 0;
+  waituntil = 0;
   noscript = !f;
   if (fn && *fn && !f) fprintf(stderr, "w32: cannot read script %s\n", fn);
   while (f && fgets(b, sizeof b, f)) {
@@ -54,7 +61,11 @@ static void load(void) {
   }
   if (f) fclose(f);
 }
-const char *script_peek(void) { if (li < 0) load(); return li < nl ? lines[li] : NULL; }
+const char *script_peek(void) {
+  const char *fn = getenv("W32_SCRIPT");
+  if (li < 0 || strcmp(fn ? fn : "", loaded)) load();
+  return li < nl ? lines[li] : NULL;
+}
 /* the argument of the next command when its verb is verb, which is then used up */
 const char *script_take(const char *verb) {
   const char *s = script_peek();

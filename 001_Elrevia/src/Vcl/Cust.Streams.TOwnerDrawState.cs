@@ -4,13 +4,6 @@ namespace Elrevia.Vcl
     using System.ComponentModel;
     using Elrevia.Delphi;
 
-    public enum TPopupMode : byte
-    {
-        pmNone = (byte) 0,
-        pmAuto = (byte) 1,
-        pmExplicit = (byte) 2,
-    }
-
     /// <summary>
     /// Shares the po prefix with TPosition and TPrinterOrientation, so qualify these members with
     /// the enum name where names might clash.
@@ -81,23 +74,6 @@ namespace Elrevia.Vcl
         saRestore = (byte) 1,
         saMinimize = (byte) 2,
         saMaximize = (byte) 3,
-    }
-
-    public enum TSimpleType : byte
-    {
-        stErr = (byte) 0,
-        stEmp = (byte) 1,
-        stNul = (byte) 2,
-        stBoo = (byte) 3,
-        stI32 = (byte) 4,
-        stU32 = (byte) 5,
-        stI64 = (byte) 6,
-        stU64 = (byte) 7,
-        stDec = (byte) 8,
-        stDtm = (byte) 9,
-        stDbl = (byte) 10,
-        stStr = (byte) 11,
-        stObj = (byte) 12,
     }
 
     public enum TSizingOrientation : byte

@@ -367,7 +367,7 @@ namespace Elrevia.Vcl
     {
       if (!Disposed_)
       {
-        FMemoryImage.Free();
+        Elrevia.Delphi.TObjectHelper.Free(FMemoryImage);
         if (FIcon != null) Elrevia.Delphi.TObjectHelper.Free(this.FIcon);
         base.Dispose();
         Disposed_ = true;

@@ -1159,7 +1159,8 @@ namespace Elrevia.Vcl
                 }
                 else
                 {
-                    FHintWindow.Free();
+                    // The window is made on the first hint, so it may not exist yet.
+                    Elrevia.Delphi.TObjectHelper.Free(FHintWindow);
                     FHintWindow = null;
                 }
             }
@@ -1928,7 +1929,7 @@ namespace Elrevia.Vcl
                 FResources.FObjectInstance = Elrevia.Vcl.Units.WinUtils.MakeObjectInstance(new TWndMethod(WndProc));
                 // The class is registered with DefWindowProc as its procedure. WndProc is attached
                 // only after CreateWindow, so messages sent during creation take the default path.
-                wndClass.lpfnWndProc = new TFNWndProc(Elrevia.Vcl.Units.Forms.DefWindowProc);
+                wndClass.lpfnWndProc = DefWndProcDelegate;
                 wndClass.lpszMenuName = "";
                 wndClass.lpszClassName = "TApplication";
                 // The class is registered only when this module does not have it yet. A failed
@@ -2948,7 +2949,7 @@ namespace Elrevia.Vcl
             }
             if (Self.FHintWindow == null || !object.Equals(Self.FHintWindow.ClassType(), HintClass))
             {
-                Self.FHintWindow.Free();
+                Elrevia.Delphi.TObjectHelper.Free(Self.FHintWindow);
                 Self.FHintWindow = HintClass.CreateInstance((Component)Self) as THintWindow;
             }
         }

@@ -1,6 +1,5 @@
 using System;
 using Elrevia.Delphi;
-using Elrevia.Delphi.Classes;
 using Elrevia.Vcl;
 
 namespace Elrevia.Vcl

@@ -10,7 +10,7 @@ using DelphiSystem = Elrevia.Delphi.Units.System;
 namespace Elrevia.Vcl
 {
     [TUnitName("Elrevia.Vcl.Dialogs")]
-    public class TOpenDialog : TCommonDialog
+    public partial class TOpenDialog : TCommonDialog
     {
         [ComVisible(false)]
         [CLSCompliant(false)]

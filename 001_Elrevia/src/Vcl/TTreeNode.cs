@@ -6,10 +6,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
-using Elrevia.Design.IntfCopy;
 using Elrevia.Delphi;
 using Elrevia.Vcl;
-using Elrevia.Compatibility;
 
 namespace Elrevia.Vcl
 {
@@ -17,7 +15,7 @@ namespace Elrevia.Vcl
 	/// comctrls.pas: 'TTreeNode'
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.ComCtrls")]
-	public class TTreeNode : MarshalByRefObject, IDisposable, IPersistent
+	public class TTreeNode : MarshalByRefObject, IDisposable, IPersistentObject
 	{
 		#region TTreeNodeClass {class of TTreeNode}
 
@@ -350,7 +348,7 @@ namespace Elrevia.Vcl
 			}
 			if (Result == null)
 			{
-				Message = Elrevia.Delphi.Units.System.From(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError");
+				Message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SListIndexError");
 				Elrevia.Vcl.Units.ComCtrls.TreeViewError(Elrevia.Vcl.Units.SysUtils.Format(Message, new System.Object[] { Index }));
 			}
 			
@@ -433,7 +431,7 @@ namespace Elrevia.Vcl
 			Owner.FNodeHashTable.Add(HItem, this);
 			if (HItem == IntPtr.Zero)
 			{
-				throw new EOutOfResources(Elrevia.Delphi.Units.System.From(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sInsertError"));
+				throw new EOutOfResources(Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sInsertError"));
 			}
 			// Children are moved from last to first, each added as the first child. Working
 			// backwards keeps their original order under the new item.
@@ -458,7 +456,7 @@ namespace Elrevia.Vcl
 		{
 			System.Boolean Result = false;
 			
-			if (Elrevia.Delphi.Units.System.CompareStrings(Text, Node.Text) != 0 || !System.Object.Equals(Data, Node.Data))
+			if (Elrevia.Vcl.Units.SysUtils.CompareStr(Text, Node.Text) != 0 || !System.Object.Equals(Data, Node.Data))
 			{
 				Result = false;
 			}
@@ -475,7 +473,7 @@ namespace Elrevia.Vcl
 			System.Boolean Result = false;
 			TRect R = default(TRect);
 			
-			if (Deleting || Elrevia.Vcl.Units.CommCtrl.TreeView_GetItemRect(Handle, ItemId, ref R, true) == 0)
+			if (Deleting || Elrevia.Vcl.Units.CommCtrl.TreeView_GetItemRect(Handle, ItemId, ref R, Elrevia.Delphi.LongBool.MaxValue) == 0)
 			{
 				Result = false;
 			}
@@ -804,7 +802,7 @@ namespace Elrevia.Vcl
 			tagTVITEM Item = default(tagTVITEM);
 			TSortType SortType = default(TSortType);
 			
-			if (!Deleting && Elrevia.Delphi.Units.System.CompareStrings(S, Text) != 0)
+			if (!Deleting && Elrevia.Vcl.Units.SysUtils.CompareStr(S, Text) != 0)
 			{
 				FText = S;
 				Item.mask = Elrevia.Vcl.Units.CommCtrl.TVIF_TEXT;
@@ -1073,7 +1071,7 @@ namespace Elrevia.Vcl
 			{
 				Owner.ClearCache();
 				{
-					_SortContext Context = new _SortContext();
+					TSortRec Context = new TSortRec();
 					if (SortProc == null)
 					{
 						Context.SortProc = new TTVCompareProc(Owner.Owner.DefaultTreeViewSort);
@@ -1148,7 +1146,7 @@ namespace Elrevia.Vcl
 			
 			if (!Deleting)
 			{
-				Elrevia.Vcl.Units.CommCtrl.TreeView_GetItemRect(Handle, ItemId, ref Result, TextOnly);
+				Elrevia.Vcl.Units.CommCtrl.TreeView_GetItemRect(Handle, ItemId, ref Result, TextOnly ? Elrevia.Delphi.LongBool.MaxValue : Elrevia.Delphi.LongBool.MinValue);
 			}
 			
 			return Result;
@@ -1174,7 +1172,7 @@ namespace Elrevia.Vcl
 		{
 			if (!Deleting)
 			{
-				Elrevia.Vcl.Units.CommCtrl.TreeView_EndEditLabelNow(Handle, Cancel);
+				Elrevia.Vcl.Units.CommCtrl.TreeView_EndEditLabelNow(Handle, Cancel ? Elrevia.Delphi.LongBool.MaxValue : Elrevia.Delphi.LongBool.MinValue);
 			}
 		}
 
@@ -1879,7 +1877,7 @@ namespace Elrevia.Vcl
 			TPersistentHelper.AssignTo(this, Dest);
 		}
 		
-		void IPersistent.AssignTo(MarshalByRefObject Dest)
+		void IPersistentObject.AssignTo(MarshalByRefObject Dest)
 		{
 			this.AssignTo(Dest);
 		}
@@ -1889,7 +1887,7 @@ namespace Elrevia.Vcl
 			TPersistentHelper.DefineProperties(this, Filer);
 		}
 		
-		void IPersistent.DefineProperties(TFiler Filer)
+		void IPersistentObject.DefineProperties(TFiler Filer)
 		{
 			this.DefineProperties(Filer);
 		}
@@ -1899,7 +1897,7 @@ namespace Elrevia.Vcl
 			return TPersistentHelper.GetOwner(this);
 		}
 		
-		MarshalByRefObject IPersistent.GetOwner()
+		MarshalByRefObject IPersistentObject.GetOwner()
 		{
 			return this.GetOwner();
 		}

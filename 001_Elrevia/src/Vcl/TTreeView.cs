@@ -6,9 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
 using Elrevia.Delphi;
-using Elrevia.Delphi.Helpers.DesignIntf;
-using Elrevia.Delphi.System;
-using Elrevia.Delphi.Types;
 using Elrevia.Delphi.Units;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
@@ -1819,21 +1816,21 @@ namespace Elrevia.Vcl
     /// </summary>
     [ComVisibleAttribute (false)]
     [CLSCompliant (false)]
-    public class us : TCustomTreeView.ut
+    public class us : TCustomTreeView.TCustomTreeViewClass
     {
       public static new us ayv;
 
       /// <summary>
       /// Each us instance names TTreeView as the type it creates and links to the parent class
-      /// reference taken from TCustomTreeView.ut.ayw, so class lookups can climb from this class to
-      /// its ancestor.
+      /// reference taken from TCustomTreeView.TCustomTreeViewClass.ClassInstance, so class lookups
+      /// can climb from this class to its ancestor.
       /// </summary>
       public us ()
       {
         FInstanceTypeHandle = typeof(TTreeView).TypeHandle;
-        // This reads the parent's static field, which is only as current as TCustomTreeView.ut's
+        // This reads the parent's static field, which is only as current as TCustomTreeViewClass's
         // own static setup at this point.
-        FClassParent = TCustomTreeView.ut.ayw;
+        FClassParent = TCustomTreeView.TCustomTreeViewClass.ClassInstance;
       }
 
       /// <summary>

@@ -205,6 +205,9 @@ namespace Elrevia.Vcl {
             bool LHasAncestor;
             object LAncestorValue = AncestorValue(PropInfo, out LHasAncestor);
             TTypeKind LKind = TypInfo.KindOf(PropInfo);
+            // A record value (a rectangle, a point) has no value type of its own in the stream.
+            if (LKind == TTypeKind.tkRecord)
+                return;
             if (LKind == TTypeKind.tkMethod) {
                 TMethod LMethod = TypInfo.GetMethodProp(Instance, PropInfo);
                 // Only a method of the root can be named in its stream.
@@ -267,7 +270,7 @@ namespace Elrevia.Vcl {
                 WriteBoolean((bool)Value);
             else if (Kind == TTypeKind.tkSet)
                 WriteSet(Value);
-            else if (Value is Enum)
+            else if (Value is Enum && Enum.IsDefined(Value.GetType(), Value))
                 WriteIdent(Enum.GetName(Value.GetType(), Value));
             else if (Value is string)
                 WriteString(Value as string);

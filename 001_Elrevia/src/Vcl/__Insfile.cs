@@ -21,64 +21,6 @@ public enum TAddMode : byte
 
 public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 
-public enum TBalloonFlags : byte
-{
-	bfNone = 0,
-	bfInfo = 1,
-	bfWarning = 2,
-	bfError = 3
-}
-
-public enum TBitBtnKind : byte
-{
-	bkCustom = 0,
-	bkOK = 1,
-	bkCancel = 2,
-	bkHelp = 3,
-	bkYes = 4,
-	bkNo = 5,
-	bkClose = 6,
-	bkAbort = 7,
-	bkRetry = 8,
-	bkIgnore = 9,
-	bkAll = 10
-}
-
-/// <summary>
-/// A subrange over the first two TFormBorderStyle values, so these ordinals must stay equal to
-/// bsNone and bsSingle there.
-/// </summary>
-[Elrevia.Delphi.TSubrange]
-[Elrevia.Delphi.TUInt32Subrange(0, 1, typeof(Elrevia.Vcl.TFormBorderStyle))]
-public enum TBorderStyle : byte
-{
-	bsNone = 0,
-	bsSingle = 1
-}
-
-public enum TButtonLayout : byte
-{
-	blGlyphLeft = 0,
-	blGlyphRight = 1,
-	blGlyphTop = 2,
-	blGlyphBottom = 3
-}
-
-public enum TButtonState : byte
-{
-	bsUp = 0,
-	bsDisabled = 1,
-	bsDown = 2,
-	bsExclusive = 3
-}
-
-public enum TButtonStyle : byte
-{
-	bsAutoDetect = 0,
-	bsWin31 = 1,
-	bsNew = 2
-}
-
 public enum TCollectionNotification : byte
 {
 	cnAdded = 0,
@@ -168,12 +110,6 @@ public enum TEllipsisPosition : byte
 	epWordEllipsis = 3
 }
 
-public enum TFileEditStyle : byte
-{
-	fsEdit = 0,
-	fsComboBox = 1
-}
-
 public delegate void TFindAncestorEvent(TWriter Writer, System.ComponentModel.Component Component, string Name, ref System.ComponentModel.Component Ancestor, ref System.ComponentModel.Component RootAncestor);
 
 public delegate void TFindComponentClassEvent(TReader Reader, string ClassName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] ref Elrevia.Delphi.ClassReference ComponentClass);
@@ -230,17 +166,7 @@ public enum THitTests : ushort
 	htToRight = 2048
 }
 
-public delegate void TIncludeItemEvent([TOFNotifyEx] Elrevia.Vcl._OFNOTIFYEX OFN, ref bool Include);
-
 public delegate bool TIsUniqueGlobalComponentName(string Name);
-
-public enum TLabelPosition : byte
-{
-	lpAbove = 0,
-	lpBelow = 1,
-	lpLeft = 2,
-	lpRight = 3
-}
 
 /// <summary>
 /// A subrange over the first two TAlignment values, so taCenter is excluded; the ordinals must stay
@@ -336,13 +262,3 @@ public enum TNodeState : byte
 	nsExpanded = 4
 }
 
-/// <summary>
-/// The number of glyphs is limited to 1..4, so zero is out of range.
-/// </summary>
-[Elrevia.Delphi.TSubrange]
-[Elrevia.Delphi.TUInt32Subrange(1, 4, typeof(byte))]
-public enum TNumGlyphs : byte
-{
-	MinValue = 1,
-	MaxValue = 4
-}

@@ -407,10 +407,9 @@ namespace Elrevia.Vcl
 						if ((LDispInfo.item.mask & Elrevia.Vcl.Units.CommCtrl.TVIF_TEXT) != 0)
 						{
 							// The text is cut to cchTextMax - 1 characters and a terminator is
-							// added, so the copy fits the control's buffer. Copy is 1-based. For
-							// example, cchTextMax 5 and text "abcdefg" give "abcd" plus the
-							// terminator.
-							LBytes = Elrevia.Delphi.Units.System.PlatformBytesOf(Elrevia.Delphi.Units.System.Copy(LNode.Text, 1, LDispInfo.item.cchTextMax - 1) + "\0");
+							// added, so the copy fits the control's buffer. For example,
+							// cchTextMax 5 and text "abcdefg" give "abcd" plus the terminator.
+							LBytes = Elrevia.Delphi.Units.System.PlatformBytesOf(LNode.Text.Substring(0, Math.Min(LNode.Text.Length, Math.Max(0, LDispInfo.item.cchTextMax - 1))) + "\0");
 							// The byte count is the encoded length, not the character count. A
 							// null array copies nothing.
 							Marshal.Copy(LBytes, 0, LDispInfo.item.pszText, (LBytes != null) ? LBytes.Length : 0);
@@ -560,7 +559,7 @@ namespace Elrevia.Vcl
 										FCanvas.Font.set_OnChange(CanvasChanged);
 										FCanvas.Brush.set_OnChange(CanvasChanged);
 										FCanvasChanged = false;
-										LResult = CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.SetConvert((ushort)LCustomDrawInfo.uItemState, 2, 0, 2, 0)), Elrevia.Vcl.TCustomDrawStage.cdPrePaint, ref VoidableStage);
+										LResult = CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)LCustomDrawInfo.uItemState), Elrevia.Vcl.TCustomDrawStage.cdPrePaint, ref VoidableStage);
 										// The handler sets PaintImages to false to ask for an item
 										// drawn without images.
 										if (!VoidableStage)
@@ -629,7 +628,7 @@ namespace Elrevia.Vcl
 										FCanvas.Brush = Brush;
 										if (IsCustomDrawn(Elrevia.Vcl.TCustomDrawTarget.dtItem, Elrevia.Vcl.TCustomDrawStage.cdPostPaint))
 										{
-											CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.SetConvert((ushort)LCustomDrawInfo.uItemState, 2, 0, 2, 0)), Elrevia.Vcl.TCustomDrawStage.cdPostPaint, ref VoidableStage);
+											CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)LCustomDrawInfo.uItemState), Elrevia.Vcl.TCustomDrawStage.cdPostPaint, ref VoidableStage);
 										}
 									}
 									finally
@@ -654,7 +653,7 @@ namespace Elrevia.Vcl
 								{
 									if (IsCustomDrawn(Elrevia.Vcl.TCustomDrawTarget.dtItem, Elrevia.Vcl.TCustomDrawStage.cdPreErase))
 									{
-										CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.SetConvert((ushort)LCustomDrawInfo.uItemState, 2, 0, 2, 0)), Elrevia.Vcl.TCustomDrawStage.cdPreErase, ref VoidableStage);
+										CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)LCustomDrawInfo.uItemState), Elrevia.Vcl.TCustomDrawStage.cdPreErase, ref VoidableStage);
 									}
 									break;
 								}
@@ -663,7 +662,7 @@ namespace Elrevia.Vcl
 								{
 									if (IsCustomDrawn(Elrevia.Vcl.TCustomDrawTarget.dtItem, Elrevia.Vcl.TCustomDrawStage.cdPostErase))
 									{
-										CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.SetConvert((ushort)LCustomDrawInfo.uItemState, 2, 0, 2, 0)), Elrevia.Vcl.TCustomDrawStage.cdPostErase, ref VoidableStage);
+										CustomDrawItem(LNode, ((Elrevia.Vcl.TCustomDrawState)(ushort)LCustomDrawInfo.uItemState), Elrevia.Vcl.TCustomDrawStage.cdPostErase, ref VoidableStage);
 									}
 									break;
 								}
@@ -1719,12 +1718,12 @@ namespace Elrevia.Vcl
 		protected internal virtual Elrevia.Vcl.TTreeNode CreateNode()
 		{
 			var result = default(Elrevia.Vcl.TTreeNode);
-			Elrevia.Vcl.TTreeNode.TTreeNodeClass LClass = Elrevia.Vcl.TTreeNode.TTreeNodeClass.ClassInstance;
+			Elrevia.Vcl.TTreeNode.TTreeNodeClass LClass = Elrevia.Vcl.TTreeNode.TTreeNodeClass.Instance;
 			if (FOnCreateNodeClass != null)
 			{
 				FOnCreateNodeClass(this, ref LClass);
 			}
-			result = LClass.CreateInstance(Items) as Elrevia.Vcl.TTreeNode;
+			result = LClass.Create(Items) as Elrevia.Vcl.TTreeNode;
 			return result;
 		}
 		
@@ -1893,7 +1892,7 @@ namespace Elrevia.Vcl
 		{
 			FStateChanging = true;
 			FRClickNode = null;
-			if (FCreateWndRestores && Items.Count > 0 && (ControlState & Elrevia.Vcl.TControlState.csRecreating) != 0)
+			if ((ControlState & Elrevia.Vcl.TControlState.csRecreating) != 0 && FCreateWndRestores && Items.Count > 0)
 			{
 				FMemStream = new Elrevia.Vcl.TMemoryStream();
 				Items.WriteNodeData(FMemStream);
@@ -3192,12 +3191,12 @@ namespace Elrevia.Vcl
 			{
 				FTreeNodes.Free();
 				FTreeNodes = null;
-				FSaveIndexes.Free();
+				FSaveIndexes?.Free();
 				FSelections.Free();
 				FChangeTimer.Free();
-				FSaveItems.Free();
+				FSaveItems?.Free();
 				FDragImage.Free();
-				FMemStream.Free();
+				FMemStream?.Free();
 				if (FEditInstance != null)
 				{
 					if (FEditInstance.get_Handle() != null)

@@ -162,7 +162,7 @@ namespace Elrevia.Vcl.Units
 			byte[] LData;
 			try
 			{
-				LData = new ResourceManager("_VCLForms", TObjectHelper.ClassInfo(ClassType).Assembly).GetObject(TObjectHelper.ClassName(ClassType).ToUpper()) as byte[];
+				LData = new System.Resources.ResourceManager("_VCLForms", TObjectHelper.ClassInfo(ClassType).Assembly).GetObject(TObjectHelper.ClassName(ClassType).ToUpper()) as byte[];
 			}
 			catch (MissingManifestResourceException)
 			{

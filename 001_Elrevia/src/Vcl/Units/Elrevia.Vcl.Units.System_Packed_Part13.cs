@@ -58,7 +58,7 @@ namespace Elrevia.Vcl.Units
 				Result = CurPos;
 				while ((bool)((Result)<=(strLen)) && (bool)((Str[Result - 1])!=(',')))
 					Result += 1;
-				OutStr = Elrevia.Delphi.Units.System.Copy(Str, CurPos, Result - CurPos);
+				OutStr = Elrevia.Delphi.Units.System.DynStringSetCopy(Str, CurPos, Result - CurPos);
 				// Steps past the comma; at the end of the string this gives strLen+2, which the
 				// next call treats as out of range.
 				Result += 1;
