@@ -83,13 +83,6 @@ namespace Elrevia.Vcl
         soVertical = (byte) 2,
     }
 
-    public enum TSortType : byte
-    {
-        stNone = (byte) 0,
-        stData = (byte) 1,
-        stText = (byte) 2,
-        stBoth = (byte) 3,
-    }
     /// <summary>
     /// The handler may change NewSize or set Accept to false to refuse the resize.
     /// </summary>
@@ -171,49 +164,6 @@ namespace Elrevia.Vcl
     /// Button is by ref, so the handler can supply the button that gets inserted at Index.
     /// </summary>
     public delegate void TTBNewButtonEvent(Elrevia.Vcl.TToolBar Sender, int Index, ref Elrevia.Vcl.TToolButton Button);
-
-    public delegate void TTVAdvancedCustomDrawEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TRect ARect, Elrevia.Vcl.TCustomDrawStage Stage, ref bool DefaultDraw);
-
-    public delegate void TTVAdvancedCustomDrawItemEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TTreeNode Node, Elrevia.Vcl.TCustomDrawState State, Elrevia.Vcl.TCustomDrawStage Stage, ref bool PaintImages, ref bool DefaultDraw);
-
-    public delegate void TTVChangedEvent(object Sender, Elrevia.Vcl.TTreeNode Node);
-
-    public delegate void TTVChangingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowChange);
-
-    public delegate void TTVCollapsingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowCollapse);
-
-    /// <summary>
-    /// The handler writes the comparison result of Node1 against Node2 into Compare. Data is passed
-    /// through from the caller.
-    /// </summary>
-    public delegate void TTVCompareEvent(object Sender, Elrevia.Vcl.TTreeNode Node1, Elrevia.Vcl.TTreeNode Node2, [Variant()] object Data, ref int Compare);
-
-    /// <summary>
-    /// lParamSort is passed unchanged from the caller. The int result orders lParam1 against
-    /// lParam2.
-    /// </summary>
-    public delegate int TTVCompareProc(Elrevia.Vcl.TTreeNode lParam1, Elrevia.Vcl.TTreeNode lParam2, [Variant()] object lParamSort);
-
-    /// <summary>
-    /// NodeClass is by ref, so the handler can substitute the node class that the tree view will
-    /// create.
-    /// </summary>
-    public delegate void TTVCreateNodeClassEvent(Elrevia.Vcl.TCustomTreeView Sender, [TAliasType(typeof(Elrevia.Vcl.TTreeNode.MetaClass))] ref Elrevia.Vcl.TTreeNode.MetaClass NodeClass);
-
-    public delegate void TTVCustomDrawEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TRect ARect, ref bool DefaultDraw);
-
-    public delegate void TTVCustomDrawItemEvent(Elrevia.Vcl.TCustomTreeView Sender, Elrevia.Vcl.TTreeNode Node, Elrevia.Vcl.TCustomDrawState State, ref bool DefaultDraw);
-
-    /// <summary>
-    /// S is by ref, so the handler can change the edited text before it is stored.
-    /// </summary>
-    public delegate void TTVEditedEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref string S);
-
-    public delegate void TTVEditingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowEdit);
-
-    public delegate void TTVExpandedEvent(object Sender, Elrevia.Vcl.TTreeNode Node);
-
-    public delegate void TTVExpandingEvent(object Sender, Elrevia.Vcl.TTreeNode Node, ref bool AllowExpansion);
 
     public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
 

@@ -3,7 +3,7 @@ using Elrevia.Delphi;
 
 namespace Elrevia.Vcl
 {
-// Types of the Menus and ActnList units that their classes and their callers name.
+// Types of the Menus and ActnList units, with the help and hint types their classes name.
 /// <summary>
 /// Setting Handled to true stops further processing of the action.
 /// </summary>
@@ -60,9 +60,9 @@ public enum THelpType : byte
 public delegate void THintEvent(ref string HintStr, ref bool CanShow);
 public enum TPopupAlignment : byte
 {
-    paLeft = (byte) 0,
-    paRight = (byte) 1,
-    paCenter = (byte) 2,
+	paLeft = 0,
+	paRight = 1,
+	paCenter = 2
 }
 public enum TShortCut : ushort
 {

@@ -88,6 +88,17 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>
+		/// An AutoCheck action flips Checked before it runs (its clients follow through their
+		/// links); one of a group stays checked, like a radio item.
+		/// </summary>
+		public override bool Execute()
+		{
+			if (FAutoCheck)
+				Checked = !FChecked || FGroupIndex > 0;
+			return base.Execute();
+		}
+
+		/// <summary>
 		/// A shortcut of this action was pressed: the action runs as if its client was clicked.
 		/// </summary>
 		public virtual bool HandleShortCut()

@@ -12,13 +12,6 @@ public enum NaturalNumber : uint
 	MaxValue = 2147483647
 }
 
-public enum TAddMode : byte
-{
-	taAddFirst = 0,
-	taAdd = 1,
-	taInsert = 2
-}
-
 public delegate void TAncestorNotFoundEvent(TReader Reader, string ComponentName, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
 
 public enum TCollectionNotification : byte
@@ -29,40 +22,6 @@ public enum TCollectionNotification : byte
 }
 
 public delegate void TCreateComponentEvent(TReader Reader, [Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference ComponentClass, ref System.ComponentModel.Component Component);
-
-public enum TCustomDrawStage : byte
-{
-	cdPrePaint = 0,
-	cdPostPaint = 1,
-	cdPreErase = 2,
-	cdPostErase = 3
-}
-
-/// <summary>
-/// Nine flags need more than 8 bits, so the type is ushort; cdsIndeterminate is 0x100.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.CustomDrawState))]
-public enum TCustomDrawState : ushort
-{
-	cdsSelected = 0x1,
-	cdsGrayed = 0x2,
-	cdsDisabled = 0x4,
-	cdsChecked = 0x8,
-	cdsFocused = 0x10,
-	cdsDefault = 0x20,
-	cdsHot = 0x40,
-	cdsMarked = 0x80,
-	cdsIndeterminate = 0x100
-}
-
-public enum TCustomDrawTarget : byte
-{
-	dtControl = 0,
-	dtItem = 1,
-	dtSubItem = 2
-}
 
 internal enum TDragOperation : byte
 {
@@ -127,45 +86,6 @@ public delegate void TFindMethodNameEvent(TWriter Writer, Elrevia.Delphi.TMethod
 
 public delegate void TGetLookupInfoEvent(ref System.MarshalByRefObject Ancestor, ref System.ComponentModel.Component Root, ref System.ComponentModel.Component LookupRoot, ref System.ComponentModel.Component RootAncestor);
 
-public enum THitTest : byte
-{
-	htAbove = 0,
-	htBelow = 1,
-	htNowhere = 2,
-	htOnItem = 3,
-	htOnButton = 4,
-	htOnIcon = 5,
-	htOnIndent = 6,
-	htOnLabel = 7,
-	htOnRight = 8,
-	htOnStateIcon = 9,
-	htToLeft = 10,
-	htToRight = 11
-}
-
-/// <summary>
-/// Written in decimal but still 1 &lt;&lt; ordinal of THitTest; twelve members need 16 bits, so the
-/// largest value is 2048.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.THitTest))]
-public enum THitTests : ushort
-{
-	htAbove = 1,
-	htBelow = 2,
-	htNowhere = 4,
-	htOnItem = 8,
-	htOnButton = 16,
-	htOnIcon = 32,
-	htOnIndent = 64,
-	htOnLabel = 128,
-	htOnRight = 256,
-	htOnStateIcon = 512,
-	htToLeft = 1024,
-	htToRight = 2048
-}
-
 public delegate bool TIsUniqueGlobalComponentName(string Name);
 
 /// <summary>
@@ -220,45 +140,5 @@ public enum TMenuAnimations : byte
 	maTopToBottom = 2,
 	maBottomToTop = 3,
 	maNone = 4
-}
-
-/// <summary>
-/// The flags type is singular; the bit positions come from the ordinals of TMultiSelectStyles.
-/// </summary>
-[System.Flags]
-[System.Serializable]
-[Elrevia.Delphi.TSetElementType(typeof(Elrevia.Vcl.TMultiSelectStyles))]
-public enum TMultiSelectStyle : byte
-{
-	msControlSelect = 0x1,
-	msShiftSelect = 0x2,
-	msVisibleOnly = 0x4,
-	msSiblingOnly = 0x8
-}
-
-public enum TMultiSelectStyles : byte
-{
-	msControlSelect = 0,
-	msShiftSelect = 1,
-	msVisibleOnly = 2,
-	msSiblingOnly = 3
-}
-
-public enum TNodeAttachMode : byte
-{
-	naAdd = 0,
-	naAddFirst = 1,
-	naAddChild = 2,
-	naAddChildFirst = 3,
-	naInsert = 4
-}
-
-public enum TNodeState : byte
-{
-	nsCut = 0,
-	nsDropHilited = 1,
-	nsFocused = 2,
-	nsSelected = 3,
-	nsExpanded = 4
 }
 
