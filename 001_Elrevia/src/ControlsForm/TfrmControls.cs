@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using ControlsForm.Units;

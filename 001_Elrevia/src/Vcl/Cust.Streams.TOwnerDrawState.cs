@@ -119,20 +119,6 @@ namespace Elrevia.Vcl
     }
 
     /// <summary>
-    /// Flags and DefaultDraw are by ref: the handler can change how the default drawing is done, or
-    /// clear DefaultDraw to skip it.
-    /// </summary>
-    public delegate void TTBAdvancedCustomDrawBtnEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TToolButton Button, Elrevia.Vcl.TCustomDrawState State, Elrevia.Vcl.TCustomDrawStage Stage, ref Elrevia.Vcl.TTBCustomDrawFlags Flags, ref bool DefaultDraw);
-
-    public delegate void TTBAdvancedCustomDrawEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TRect ARect, Elrevia.Vcl.TCustomDrawStage Stage, ref bool DefaultDraw);
-
-    public delegate void TTBButtonEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TToolButton Button);
-
-    public delegate void TTBCustomDrawBtnEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TToolButton Button, Elrevia.Vcl.TCustomDrawState State, ref bool DefaultDraw);
-
-    public delegate void TTBCustomDrawEvent(Elrevia.Vcl.TToolBar Sender, Elrevia.Vcl.TRect ARect, ref bool DefaultDraw);
-
-    /// <summary>
     /// Flag set over ToolBarBorderStyle, five bits wide, from 1 (tbNoEdges) to 16
     /// (tbNoEtchedEffect).
     /// </summary>
@@ -146,8 +132,6 @@ namespace Elrevia.Vcl
         tbNoEtchedEffect = 16,
     }
 
-    public delegate void TTBCustomizeQueryEvent(Elrevia.Vcl.TToolBar Sender, int Index, ref bool Allow);
-
     public enum TTBDrawingStyle : byte
     {
         dsNormal = (byte) 0,
@@ -159,11 +143,6 @@ namespace Elrevia.Vcl
         gdoHotTrack = 1,
         gdoGradient = 2,
     }
-
-    /// <summary>
-    /// Button is by ref, so the handler can supply the button that gets inserted at Index.
-    /// </summary>
-    public delegate void TTBNewButtonEvent(Elrevia.Vcl.TToolBar Sender, int Index, ref Elrevia.Vcl.TToolButton Button);
 
     public delegate void TTabChangingEvent(object Sender, ref bool AllowChange);
 

@@ -786,10 +786,10 @@ namespace Elrevia.Vcl
         public static System.ComponentModel.Component Create(ClassReference Self, System.ComponentModel.Component AOwner)
         {
             System.ComponentModel.Component Result;
-            // The base component class, or a plain ClassReference meta, is built with a parameterless
-            // constructor and then initialised here. Any other class is expected to have a
-            // constructor that takes the owner and does that work itself.
-            if (object.Equals(Self, Elrevia.Delphi.Units.System.ClassTypeInfo(typeof(System.ComponentModel.Component).TypeHandle)) || object.Equals(Self.GetType(), typeof(ClassReference)))
+            // The base component class, or a plain ClassReference meta of a class without an owner
+            // constructor, is built with a parameterless constructor and then initialised here. Any
+            // other class is expected to have a constructor that takes the owner and does that work itself.
+            if (object.Equals(Self, Elrevia.Delphi.Units.System.ClassTypeInfo(typeof(System.ComponentModel.Component).TypeHandle)) || (object.Equals(Self.GetType(), typeof(ClassReference)) && Self.InstanceType().GetConstructor(new System.Type[] { typeof(System.ComponentModel.Component) }) == null))
                 Result = TComponentHelper.Create(System.Activator.CreateInstance(Self.InstanceType(), (object[])null) as System.ComponentModel.Component, AOwner);
             else
                 Result = (System.Activator.CreateInstance(Self.InstanceType(), new object[]{AOwner}) as System.ComponentModel.Component);

@@ -43,6 +43,8 @@ namespace Elrevia.Vcl
     public new int MaxLength { get { return base.MaxLength; } set { base.MaxLength = value; } }
     [Browsable(true)]
     public new int ItemHeight { get { return base.ItemHeight; } set { base.ItemHeight = value; } }
+    [Browsable(true)]
+    public new TStrings Items { get { return base.Items; } set { base.Items = value; } }
 
     public new event TNotifyEvent OnChange { add { base.OnChange += value; } remove { base.OnChange -= value; } }
     public new event TNotifyEvent OnSelect { add { base.OnSelect += value; } remove { base.OnSelect -= value; } }

@@ -556,6 +556,8 @@ namespace Elrevia.Vcl
     {
       if (Message.Msg >= 0x200 && Message.Msg <= 0x209) // WM_MOUSEFIRST..WM_MOUSELAST
       {
+        if ((ComponentState & TComponentState.csDesigning) == 0 && Forms.Application != null)
+          Forms.Application.HintMouseMessage(this, ref Message);
         if (Message.Msg == 0x201 || Message.Msg == 0x203) // WM_LBUTTONDOWN, WM_LBUTTONDBLCLK
         {
           bool Dragged = false;
@@ -589,6 +591,7 @@ namespace Elrevia.Vcl
     [MessageMethod(0x201)]
     public virtual void WMLButtonDown(ref TWMMouse Message)
     {
+      Inherited(Message);
       if ((FControlStyle & TControlStyle.csCaptureMouse) != 0) MouseCapture = true;
       if ((FControlStyle & TControlStyle.csClickEvents) != 0) FControlState |= TControlState.csClicked;
       DoMouseDown(Message, TMouseButton.mbLeft, 0);
@@ -597,6 +600,7 @@ namespace Elrevia.Vcl
     [MessageMethod(0x202)]
     public virtual void WMLButtonUp(ref TWMMouse Message)
     {
+      Inherited(Message);
       bool Clicked = (FControlState & TControlState.csClicked) != 0;
       FControlState &= ~TControlState.csClicked;
       if ((FControlStyle & TControlStyle.csCaptureMouse) != 0) MouseCapture = false;
@@ -607,6 +611,7 @@ namespace Elrevia.Vcl
     [MessageMethod(0x203)]
     public virtual void WMLButtonDblClk(ref TWMMouse Message)
     {
+      Inherited(Message);
       if ((FControlStyle & TControlStyle.csDoubleClicks) != 0) DblClick();
       DoMouseDown(Message, TMouseButton.mbLeft, 0);
     }
@@ -614,14 +619,15 @@ namespace Elrevia.Vcl
     [MessageMethod(0x200)]
     public virtual void WMMouseMove(ref TWMMouse Message)
     {
+      Inherited(Message);
       MouseMove(KeysToShiftState(Message.Keys), Message.XPos, Message.YPos);
     }
 
     [MessageMethod(0x204)]
-    public virtual void WMRButtonDown(ref TWMMouse Message) { DoMouseDown(Message, TMouseButton.mbRight, 0); }
+    public virtual void WMRButtonDown(ref TWMMouse Message) { Inherited(Message); DoMouseDown(Message, TMouseButton.mbRight, 0); }
 
     [MessageMethod(0x205)]
-    public virtual void WMRButtonUp(ref TWMMouse Message) { DoMouseUp(Message, TMouseButton.mbRight); }
+    public virtual void WMRButtonUp(ref TWMMouse Message) { Inherited(Message); DoMouseUp(Message, TMouseButton.mbRight); }
 
     [MessageMethod(45067)]
     public virtual void CMVisibleChanged(ref TMessage Message) { Invalidate(); }
@@ -637,6 +643,13 @@ namespace Elrevia.Vcl
 
     [MessageMethod(45074)]
     public virtual void CMTextChanged(ref TMessage Message) { Invalidate(); }
+
+    /// <summary>Hands a message to DefaultHandler, so the window's own procedure acts on it too.</summary>
+    internal void Inherited(TMessageCracker Message)
+    {
+      object Boxed = Message;
+      DefaultHandler(ref Boxed);
+    }
 
     internal static TShiftState KeysToShiftState(int Keys)
     {

@@ -263,7 +263,8 @@ namespace Elrevia.Vcl {
 
         /// <summary>
         /// One child: with ffInherited it already exists in the owner under its name, otherwise it
-        /// is created from its class and named. A child that fails while being read is freed.
+        /// is created from its class and named. Either way it joins the child parent of the
+        /// component whose children are read. A child that fails while being read is freed.
         /// </summary>
         internal Component ReadComponent() {
             TFilerFlags LFlags = 0;
@@ -283,6 +284,8 @@ namespace Elrevia.Vcl {
                 SetLoading(Result);
                 if (LCreated)
                     Host(Result).SetName(LName);
+                if (FParent != null)
+                    Host(Result).SetParentComponent(FParent);
                 if (FLoaded.IndexOf(Result) < 0)
                     FLoaded.Add(Result);
                 Host(Result).ReadState(this);
@@ -359,8 +362,10 @@ namespace Elrevia.Vcl {
                 case TTypeKind.tkEnumeration:
                     if (LType == typeof(bool))
                         TypInfo.SetObjectProp(Instance, PropInfo, ReadBoolean(), false);
-                    else
+                    else if (NextValue() == TValueType.vaIdent)
                         TypInfo.SetEnumProp(Instance, PropInfo, ReadIdent());
+                    else // a value without a name is written as its number
+                        TypInfo.SetOrdProp(Instance, PropInfo, ReadInteger());
                     break;
                 case TTypeKind.tkSet:
                     TypInfo.SetObjectProp(Instance, PropInfo, ReadSet(LType), false);

@@ -528,10 +528,21 @@ namespace Elrevia.Vcl
     }
 
     /// <summary>The window procedure that InitWndProc installs: every message goes to WindowProc.</summary>
+    /// <summary>
+    /// An exception of a handler goes to Application.HandleException here, as it must not run
+    /// out into the system's frames.
+    /// </summary>
     internal int MainWndProc([HWND] uint hWnd, uint Msg, int WParam, int LParam)
     {
       TMessage Message = new TMessage(Msg, WParam, LParam);
-      FWindowProc(ref Message);
+      try { FWindowProc(ref Message); }
+      catch (Exception E)
+      {
+        if (Forms.Application == null) throw;
+        Elrevia.Delphi.Units.System.ExceptObject = E is RuntimeWrappedException ? ((RuntimeWrappedException)E).WrappedException : E;
+        Forms.Application.HandleException(this);
+        Elrevia.Delphi.Units.System.ExceptObject = null;
+      }
       return Message.Result;
     }
 
@@ -558,7 +569,11 @@ namespace Elrevia.Vcl
       }
       switch (Message.Msg)
       {
-        case 7: DoEnter(); break; // WM_SETFOCUS
+        case 7: // WM_SETFOCUS: the form keeps its focused control
+          TCustomForm Form = Forms.GetParentForm(this, true);
+          if (Form != null && !Form.SetFocusedControl(this)) return;
+          DoEnter();
+          break;
         case 8: DoExit(); break; // WM_KILLFOCUS
         case 256: case 260: if (DoKeyDown(ref Message)) return; break; // WM_KEYDOWN, WM_SYSKEYDOWN
         case 257: case 261: if (DoKeyUp(ref Message)) return; break; // WM_KEYUP, WM_SYSKEYUP
@@ -580,6 +595,32 @@ namespace Elrevia.Vcl
       TPoint P = TPoint.Create(Message.XPos - Control.FLeft, Message.YPos - Control.FTop);
       Message.Result = Control.Perform((uint)Message.Msg, Message.Keys, (P.Y << 16) | (P.X & 0xFFFF));
       return true;
+    }
+
+    /// <summary>A child window's notice goes back to that child control as CN_NOTIFY.</summary>
+    [MessageMethod(78)]
+    public virtual void WMNotify(ref TWMNotify Message)
+    {
+      object Boxed = Message;
+      if (!Controls.DoControlMsg(Message.NMHdr.hwndFrom, ref Boxed)) DefaultHandler(ref Boxed);
+    }
+
+    /// <summary>
+    /// An owner-drawn child's WM_DRAWITEM and WM_MEASUREITEM go back to it (CN_DRAWITEM,
+    /// CN_MEASUREITEM); its control ID is its window handle.
+    /// </summary>
+    [MessageMethod(43)]
+    public virtual void WMDrawItem(ref TWMDrawItem Message)
+    {
+      object Boxed = Message;
+      if (!Controls.DoControlMsg((uint)Messages.UnwrapMessage(Message).WParam, ref Boxed)) DefaultHandler(ref Boxed);
+    }
+
+    [MessageMethod(44)]
+    public virtual void WMMeasureItem(ref TWMMeasureItem Message)
+    {
+      object Boxed = Message;
+      if (!Controls.DoControlMsg((uint)Messages.UnwrapMessage(Message).WParam, ref Boxed)) DefaultHandler(ref Boxed);
     }
 
     [MessageMethod(123)]

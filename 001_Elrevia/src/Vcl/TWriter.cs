@@ -234,6 +234,9 @@ namespace Elrevia.Vcl {
                 }
                 return;
             }
+            // A read-only reference (Owner, a menu's Items) cannot be set again when read.
+            if (!TypInfo.CanWrite(PropInfo))
+                return;
             object LDefault = LHasAncestor ? LAncestorValue : TypInfo.GetPropDefault(PropInfo);
             if (object.Equals(LValue, LDefault) || (!LHasAncestor && LDefault == null && IsEmpty(LKind, LValue)))
                 return;
@@ -270,7 +273,7 @@ namespace Elrevia.Vcl {
                 WriteBoolean((bool)Value);
             else if (Kind == TTypeKind.tkSet)
                 WriteSet(Value);
-            else if (Value is Enum && Enum.IsDefined(Value.GetType(), Value))
+            else if (Value is Enum && Kind == TTypeKind.tkEnumeration && Enum.IsDefined(Value.GetType(), Value))
                 WriteIdent(Enum.GetName(Value.GetType(), Value));
             else if (Value is string)
                 WriteString(Value as string);

@@ -30,8 +30,6 @@ internal enum TDragOperation : byte
 	dopDock = 2
 }
 
-public delegate void TDrawTabEvent(TCustomTabControl Control, int TabIndex, Elrevia.Vcl.TRect Rect, bool Active);
-
 public enum TEdgeBorder : byte
 {
 	ebLeft = 0,

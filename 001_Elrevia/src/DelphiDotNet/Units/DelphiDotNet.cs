@@ -46,7 +46,7 @@ namespace DelphiDotNet.Units
       object frmMainRef = MainForm.Units.MainForm.frmMain;
       // In VCL the first form passed to CreateForm becomes the main form, so frmMain must stay
       // first.
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.ShowMode.awz, ref frmMainRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.sw.awz, ref frmMainRef);
       MainForm.Units.MainForm.frmMain = frmMainRef as MainForm.TfrmMain;
       object langSelectionDlgRef = LangDlg.Units.LangDlg.LangSelectionDlg;
       Elrevia.Vcl.Units.Forms.Application.CreateForm(LangDlg.TLangSelectionDlg.LangSelectionKind.axs, ref langSelectionDlgRef);
@@ -55,7 +55,7 @@ namespace DelphiDotNet.Units
       Elrevia.Vcl.Units.Forms.Application.CreateForm(AlignForm.TfrmAlign.AlignStyle.aya, ref frmAlignRef);
       AlignForm.Units.AlignForm.frmAlign = frmAlignRef as AlignForm.TfrmAlign;
       object frmControlsRef = ControlsForm.Units.ControlsForm.frmControls;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.ControlsLayout.ayn, ref frmControlsRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.uk.ayn, ref frmControlsRef);
       ControlsForm.Units.ControlsForm.frmControls = frmControlsRef as ControlsForm.TfrmControls;
       // Run blocks in the message loop, so every form must be created before this call.
       Elrevia.Vcl.Units.Forms.Application.Run();

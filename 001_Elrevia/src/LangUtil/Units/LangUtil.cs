@@ -16,7 +16,7 @@ namespace LangUtil.Units
 		/// </summary>
 		internal struct ReloadInfo
 		{
-			public TClass RootAncestor;
+			public ClassReference RootAncestor;
 			public Component Instance;
 		}
 
@@ -29,7 +29,7 @@ namespace LangUtil.Units
 		internal static bool InternalReloadComponentRes(string ResName, ref Component Instance)
 		{
 			bool result;
-			ResourceManager resources = new ResourceManager("_VCLForms", Assembly.GetExecutingAssembly());
+			global::System.Resources.ResourceManager resources = new global::System.Resources.ResourceManager("_VCLForms", Assembly.GetExecutingAssembly());
 			string name;
 			if (!string.IsNullOrEmpty(ResName))
 			{
@@ -71,11 +71,11 @@ namespace LangUtil.Units
 		/// Recurses to the parent first so ancestor layouts load before descendant ones; stops at
 		/// Component or at RootAncestor, neither of which is loaded.
 		/// </summary>
-		internal static bool InternalReloadInheritedComponent(ref ReloadInfo b, TClass ClassType)
+		internal static bool InternalReloadInheritedComponent(ref ReloadInfo b, ClassReference ClassType)
 		{
 			bool result;
 			result = false;
-			if (!object.Equals(ClassType, Elrevia.Delphi.Units.System.TypeHandleToClass(typeof(Component).TypeHandle)) && !object.Equals(ClassType, b.RootAncestor))
+			if (!object.Equals(ClassType, Elrevia.Delphi.Units.System.ClassTypeInfo(typeof(Component).TypeHandle)) && !object.Equals(ClassType, b.RootAncestor))
 			{
 				result = InternalReloadInheritedComponent(ref b, TObjectHelper.ClassParent(ClassType));
 				// Placing result on the right of the | keeps the parent's outcome without skipping
@@ -89,7 +89,7 @@ namespace LangUtil.Units
 		/// With RootAncestor TForm, a form class derived directly from TForm loads only its own
 		/// layout.
 		/// </summary>
-		public static bool ReloadInheritedComponent(Component Instance, TClass RootAncestor)
+		public static bool ReloadInheritedComponent(Component Instance, ClassReference RootAncestor)
 		{
 			bool result;
 			var b = new ReloadInfo();
@@ -119,7 +119,7 @@ namespace LangUtil.Units
 				Top = Form.Top;
 				Width = Form.Width;
 				Height = Form.Height;
-				ReloadInheritedComponent(Form, Elrevia.Delphi.Units.System.TypeHandleToClass(typeof(TForm).TypeHandle));
+				ReloadInheritedComponent(Form, Elrevia.Delphi.Units.System.ClassTypeInfo(typeof(TForm).TypeHandle));
 				Form.Left = Left;
 				Form.Top = Top;
 				if (Form.BorderStyle == TFormBorderStyle.bsSizeable)

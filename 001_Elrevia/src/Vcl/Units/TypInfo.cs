@@ -679,6 +679,9 @@ namespace Elrevia.Vcl.Units
     				throw; 
     			}
             }
+            // A pair of special-name get_/set_ methods stands for a property they were declared for.
+            if (RESULT == null && ATypeInfo != null)
+                RESULT = TAccessorPropInfo.Find(ATypeInfo, APropName);
             if (RESULT != null && AKinds != 0)
             {
                 TTypeKind LTypeKind = KindOf(RESULT);
@@ -714,14 +717,15 @@ namespace Elrevia.Vcl.Units
         }
 
         /// <summary>
-        /// Public instance properties are listed first, then events, and members that fail
+        /// Public instance properties (with the get_/set_ pairs TAccessorPropInfo stands for) are
+        /// listed first, then events, and members that fail
         /// UsableProp are left out.
         /// </summary>
         internal static System.Collections.ArrayList GetArrayListOfBrowsableProps(Type ATypeInfo)
         {
             System.Collections.ArrayList RESULT; int P; int vCount1, Lp; PropertyInfo[] vArray1; EventInfo[] LEvents;
             
-            vArray1 = ATypeInfo.GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            vArray1 = TAccessorPropInfo.AddTo(ATypeInfo, ATypeInfo.GetProperties(BindingFlags.Public | BindingFlags.Instance));
             LEvents = ATypeInfo.GetEvents(BindingFlags.Public | BindingFlags.Instance);
             
             RESULT = new System.Collections.ArrayList();
