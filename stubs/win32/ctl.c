@@ -431,8 +431,209 @@ static int tree(U h, U m, I wp, I lp) {
   return DefWindowProc(h, m, wp, lp);
 }
 
+/* tab control: the tabs are items (text and lParam), cur is the selected tab; tabs lie in one row */
+typedef struct { U mask, state, stateMask; char *text; I cchTextMax, image, lParam; } TCITEM;
+static int tabrect(Wnd *w, int i, RECT *r) {
+  SIZE sz;
+  if (i < 0 || i >= w->nitems) return 0;
+  r->l = 2;
+  for (int k = 0; k <= i; k++) { textsize(w->font, w->items[k].text, strlen(w->items[k].text), &sz); r->r = r->l + sz.cx + 12; if (k < i) r->l = r->r; }
+  r->t = 2; r->b = 22;
+  return 1;
+}
+static int tabat(Wnd *w, I x, I y) { RECT r; for (int i = 0; tabrect(w, i, &r); i++) if (x >= r.l && x < r.r && y >= r.t && y < r.b) return i; return -1; }
+void tab_select(Wnd *w, int i) {   /* what a click on a tab does: ask, select, tell */
+  NMHDR nm;
+  if (i < 0 || i == w->cur) return;
+  if (notify_(w, -552, &nm, sizeof nm)) return;                        /* TCN_SELCHANGING */
+  w->cur = i;
+  InvalidateRect(w->self, NULL, 1);
+  notify_(w, -551, &nm, sizeof nm);                                    /* TCN_SELCHANGE */
+}
+static int tab(U h, U m, I wp, I lp) {
+  Wnd *w = W(h);
+  TCITEM *it = P(lp);
+  RECT *r = P(lp), c;
+  int ok;
+  if (!w) return 0;
+  if (w->kind != K_TAB) { w->kind = K_TAB; w->cur = -1; }
+  ok = wp >= 0 && wp < w->nitems;
+  switch (m) {
+  case 0x1304: return w->nitems;                                       /* TCM_GETITEMCOUNT */
+  case 0x1305: case 0x133C:                                            /* TCM_GETITEM */
+    if (!ok || !it) return 0;
+    if (it->mask & 1) puttext(it->text, it->cchTextMax, w->items[wp].text);
+    if (it->mask & 8) it->lParam = w->items[wp].data;
+    return 1;
+  case 0x1306: case 0x133D:                                            /* TCM_SETITEM */
+    if (!ok || !it) return 0;
+    if (it->mask & 1) { free(w->items[wp].text); w->items[wp].text = sdup(it->text); }
+    if (it->mask & 8) w->items[wp].data = it->lParam;
+    InvalidateRect(h, NULL, 1);
+    return 1;
+  case 0x1307: case 0x133E:                                            /* TCM_INSERTITEM: the first tab gets selected */
+    if (!it || wp < 0) return -1;
+    if (wp > w->nitems) wp = w->nitems;
+    w->items = realloc(w->items, (w->nitems + 1) * sizeof *w->items);
+    memmove(w->items + wp + 1, w->items + wp, (w->nitems++ - wp) * sizeof *w->items);
+    w->items[wp] = (Item){sdup(it->mask & 1 ? it->text : ""), it->mask & 8 ? it->lParam : 0, 0};
+    if (w->cur >= wp || w->nitems == 1) w->cur++;
+    InvalidateRect(h, NULL, 1);
+    return wp;
+  case 0x1308:                                                         /* TCM_DELETEITEM */
+    if (!ok) return 0;
+    free(w->items[wp].text);
+    memmove(w->items + wp, w->items + wp + 1, (--w->nitems - wp) * sizeof *w->items);
+    w->cur = w->cur == wp ? -1 : w->cur - (w->cur > wp);
+    InvalidateRect(h, NULL, 1);
+    return 1;
+  case 0x1309: for (int i = 0; i < w->nitems; i++) free(w->items[i].text); w->nitems = 0; w->cur = -1; InvalidateRect(h, NULL, 1); return 1;
+  case 0x130A: return r ? tabrect(w, wp, r) : 0;                       /* TCM_GETITEMRECT */
+  case 0x130B: return w->cur;                                          /* TCM_GETCURSEL */
+  case 0x130C: { I old = w->cur; if (!ok) return -1; w->cur = wp; InvalidateRect(h, NULL, 1); return old; }
+  case 0x130D: {                                                       /* TCM_HITTEST */
+    struct { POINT pt; U flags; } *ht = P(lp);
+    int i = ht ? tabat(w, ht->pt.x, ht->pt.y) : -1;
+    if (ht) ht->flags = i >= 0 ? 6 : 1;
+    return i;
+  }
+  case 0x1328:                                                         /* TCM_ADJUSTRECT: display area <-> window area */
+    if (!r) return 0;
+    if (wp) { r->l -= 4; r->t -= 26; r->r += 4; r->b += 4; } else { r->l += 4; r->t += 26; r->r -= 4; r->b -= 4; }
+    return 0;
+  case 0x132C: return w->nitems ? 1 : 0;                               /* TCM_GETROWCOUNT */
+  case WM_LBUTTONDOWN: tab_select(w, tabat(w, (short)lp, (short)(lp >> 16))); return 0;
+  case WM_PAINT: {
+    PAINTSTRUCT ps;
+    BeginPaint(h, &ps);
+    for (int i = 0; tabrect(w, i, &c); i++) rec_add(&w->recs, 0, c.l + 6, c.t + 3, c.r - c.l - 12, c.b - c.t - 6, w->items[i].text, -1);
+    EndPaint(h, &ps);
+    return 0;
+  }
+  }
+  return DefWindowProc(h, m, wp, lp);
+}
+
+/* tool bar: buttons with command id, state, style and text, laid out in one row; strings are items */
+typedef struct { I image, id; uint8_t state, style, r1, r2; I data, str; } TBBUTTON;
+typedef struct { U size, mask; I id, image; uint8_t state, style; uint16_t cx; U lParam; char *text; I cchText; } TBBUTTONINFO;
+static int tbfind(Wnd *w, I id) { for (int i = 0; i < w->ntb; i++) if (w->tb[i].id == id) return i; return -1; }
+static const char *tbtext(Wnd *w, TBtn *b) { return b->text ? b->text : b->str >= 0 && b->str < w->nitems ? w->items[b->str].text : ""; }
+static int tbrect(Wnd *w, int i, RECT *r) {
+  if (i < 0 || i >= w->ntb) return 0;
+  r->l = 0;
+  for (int k = 0; k <= i; k++) {
+    TBtn *b = &w->tb[k];
+    int cx = b->state & 8 ? 0 : b->style & 1 ? (b->image > 0 ? b->image : 8) : b->cx ? b->cx : w->bw;
+    r->r = r->l + cx;
+    if (k < i) r->l = r->r;
+  }
+  r->t = 0; r->b = w->bh;
+  return 1;
+}
+static int tbat(Wnd *w, I x, I y) { RECT r; for (int i = 0; tbrect(w, i, &r); i++) if (x >= r.l && x < r.r && y >= r.t && y < r.b) return i; return -1; }
+static void tbput(TBBUTTON *d, TBtn *b) { *d = (TBBUTTON){b->image, b->id, b->state, b->style, 0, 0, b->data, b->str}; }
+static int toolbar(U h, U m, I wp, I lp) {
+  Wnd *w = W(h);
+  TBBUTTON *tb = P(lp);
+  TBBUTTONINFO *bi = P(lp);
+  RECT c;
+  int i;
+  if (!w) return 0;
+  if (w->kind != K_TOOLBAR) { w->kind = K_TOOLBAR; w->hot = w->cur = -1; w->bw = 23; w->bh = 22; }
+  switch (m) {
+  case 0x415: case 0x443:                                              /* TB_INSERTBUTTON */
+    if (!tb) return 0;
+    if (wp < 0 || wp > w->ntb) wp = w->ntb;
+    w->tb = realloc(w->tb, (w->ntb + 1) * sizeof *w->tb);
+    memmove(w->tb + wp + 1, w->tb + wp, (w->ntb++ - wp) * sizeof *w->tb);
+    w->tb[wp] = (TBtn){tb->image, tb->id, tb->state, tb->style, tb->data, tb->str, 0, NULL};
+    InvalidateRect(h, NULL, 1);
+    return 1;
+  case 0x416:                                                          /* TB_DELETEBUTTON */
+    if (wp < 0 || wp >= w->ntb) return 0;
+    free(w->tb[wp].text);
+    memmove(w->tb + wp, w->tb + wp + 1, (--w->ntb - wp) * sizeof *w->tb);
+    InvalidateRect(h, NULL, 1);
+    return 1;
+  case 0x417: if (wp < 0 || wp >= w->ntb || !tb) return 0; tbput(tb, &w->tb[wp]); return 1;   /* TB_GETBUTTON */
+  case 0x418: return w->ntb;                                           /* TB_BUTTONCOUNT */
+  case 0x411: if ((i = tbfind(w, wp)) < 0) return 0; w->tb[i].state = lp; InvalidateRect(h, NULL, 1); return 1;   /* TB_SETSTATE */
+  case 0x412: return (i = tbfind(w, wp)) < 0 ? -1 : w->tb[i].state;   /* TB_GETSTATE */
+  case 0x41D: return tbrect(w, wp, P(lp));                             /* TB_GETITEMRECT */
+  case 0x41F: w->bw = lp & 0xFFFF; w->bh = (lp >> 16) & 0xFFFF; return 1;   /* TB_SETBUTTONSIZE */
+  case 0x43A: return MAKEL(w->bw, w->bh);                              /* TB_GETBUTTONSIZE */
+  case 0x41C: case 0x44D: {                                            /* TB_ADDSTRING: one or more null-separated strings */
+    const char *s = P(lp);
+    int first = w->nitems;
+    for (; s && *s; s += strlen(s) + 1) {
+      w->items = realloc(w->items, (w->nitems + 1) * sizeof *w->items);
+      w->items[w->nitems++] = (Item){sdup(s), 0, 0};
+    }
+    return first;
+  }
+  case 0x43F: case 0x440: case 0x441: case 0x442: {                    /* TB_GETBUTTONINFO, TB_SETBUTTONINFO (W, A) */
+    if (!bi) return -1;
+    i = bi->mask & 0x80000000u ? (int)wp : tbfind(w, wp);
+    if (i < 0 || i >= w->ntb) return -1;
+    TBtn *b = &w->tb[i];
+    if (m == 0x43F || m == 0x441) {
+      if (bi->mask & 1) bi->image = b->image;
+      if (bi->mask & 2) puttext(bi->text, bi->cchText, tbtext(w, b));
+      if (bi->mask & 4) bi->state = b->state;
+      if (bi->mask & 8) bi->style = b->style;
+      if (bi->mask & 0x10) bi->lParam = b->data;
+      if (bi->mask & 0x20) bi->id = b->id;
+      if (bi->mask & 0x40) bi->cx = b->cx;
+      return i;
+    }
+    if (bi->mask & 1) b->image = bi->image;
+    if (bi->mask & 2) { free(b->text); b->text = sdup(bi->text); }
+    if (bi->mask & 4) b->state = bi->state;
+    if (bi->mask & 8) b->style = bi->style;
+    if (bi->mask & 0x10) b->data = bi->lParam;
+    if (bi->mask & 0x20) b->id = bi->id;
+    if (bi->mask & 0x40) b->cx = bi->cx;
+    InvalidateRect(h, NULL, 1);
+    return 1;
+  }
+  case 0x447: return w->hot;                                           /* TB_GETHOTITEM */
+  case 0x448: { I old = w->hot; w->hot = wp; return old; }            /* TB_SETHOTITEM */
+  case 0x428: return 1;                                                /* TB_GETROWS */
+  case WM_LBUTTONDOWN:
+    i = tbat(w, (short)lp, (short)(lp >> 16));
+    if (i >= 0 && (w->tb[i].state & 4) && !(w->tb[i].style & 1)) { w->cur = i; w->tb[i].state |= 2; SetCapture(h); InvalidateRect(h, NULL, 1); }
+    return 0;
+  case WM_LBUTTONUP:                                                   /* a press and release on one button: check buttons toggle, the owner hears */
+    if (w->cur < 0) return 0;
+    i = tbat(w, (short)lp, (short)(lp >> 16));
+    TBtn *b = &w->tb[w->cur];
+    b->state &= ~2;
+    ReleaseCapture();
+    if (i == w->cur) {
+      if (b->style & 2) {
+        if ((b->style & 4) && !(b->state & 1))                         /* a check group: the others go up */
+          for (int k = 0; k < w->ntb; k++) if (k != i && (w->tb[k].style & 6) == 6) w->tb[k].state &= ~1;
+        if (!((b->style & 4) && (b->state & 1))) b->state ^= 1;
+      }
+      send(w->parent, WM_COMMAND, MAKEL(b->id, 0), h);
+    }
+    w->cur = -1;
+    InvalidateRect(h, NULL, 1);
+    return 0;
+  case WM_PAINT: {
+    PAINTSTRUCT ps;
+    BeginPaint(h, &ps);
+    for (i = 0; tbrect(w, i, &c); i++) if (*tbtext(w, &w->tb[i]) && !(w->tb[i].state & 8)) rec_add(&w->recs, 0, c.l + 2, c.t + 2, c.r - c.l - 4, c.b - c.t - 4, tbtext(w, &w->tb[i]), -1);
+    EndPaint(h, &ps);
+    return 0;
+  }
+  }
+  return DefWindowProc(h, m, wp, lp);
+}
+
 void sysprocs_init(void) {
-  static const char *ctrls[] = {"ToolbarWindow32", "SysTabControl32", "msctls_statusbar32", "msctls_progress32",
+  static const char *ctrls[] = {"msctls_statusbar32", "msctls_progress32",
     "msctls_trackbar32", "msctls_updown32", "tooltips_class32", "SysListView32", "SysHeader32", "SCROLLBAR",
     "MDICLIENT", "#32770", NULL};
   regsys("BUTTON", button);
@@ -441,5 +642,7 @@ void sysprocs_init(void) {
   regsys("LISTBOX", list);
   regsys("COMBOBOX", combo);
   regsys("SysTreeView32", tree);
+  regsys("SysTabControl32", tab);
+  regsys("ToolbarWindow32", toolbar);
   for (int i = 0; ctrls[i]; i++) regsys(ctrls[i], ctrl);
 }

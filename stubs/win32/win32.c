@@ -19,7 +19,7 @@
      click OK              click the window with that text or class name (a button, a check box)
                            in its middle, or else the place where that text was drawn; a message
                            box takes a click on one of its buttons (OK, Cancel, Yes, No, ...).
-     select List|Item      select an item of a list box, combo box or tree view; List is the
+     select List|Item      select an item of a list box, combo box, tree view or tab control; List is the
                            control's text or class name.
      choose /path/file     answer the next open-file dialog with that file;
      choose cancel         or cancel it.
@@ -142,6 +142,8 @@ static void select_(const char *a) {
     for (int i = 0; i < w->nitems; i++) if (ieq(w->items[i].text, item)) { setsel(w, i, 1); return; }
   if (w->kind == K_TREE)
     for (int i = 0; i < w->ntv; i++) if (ieq(tv_text(w, &w->tv[i], c, sizeof c), item)) { tv_select(w, w->tv[i].h, 1); return; }
+  if (w->kind == K_TAB)
+    for (int i = 0; i < w->nitems; i++) if (ieq(w->items[i].text, item)) { tab_select(w, i); return; }
   fprintf(stderr, "w32: '%s' has no item '%s'\n", win, item);
 }
 static void run(const char *ln) {

@@ -1,9 +1,4 @@
 using Elrevia.Delphi;
-using Elrevia.Delphi.System;
-using Elrevia.Vcl.Forms;
-using Elrevia.Vcl.ImgList;
-using Elrevia.Vcl.Menus;
-using Elrevia.Vcl.Types;
 using System;
 using System.Runtime.InteropServices;
 

@@ -558,7 +558,7 @@ public class TCustomComboBox : TCustomCombo {
   public override void Dispose() {
     if (!Disposed_) {
       FItems.Free();
-      FSaveItems.Free();
+      FSaveItems?.Free();
       base.Dispose();
       Disposed_ = true;
     }

@@ -164,6 +164,21 @@ namespace Elrevia.Vcl
       if (HandleAllocated()) UpdateShowing();
     }
 
+    /// <summary>
+    /// A form written as the root also writes the components it owns that have no parent control
+    /// (menus, dialogs, timers), after its controls.
+    /// </summary>
+    protected internal override void GetChildren(TGetChildProc Proc, Component Root)
+    {
+      base.GetChildren(Proc, Root);
+      if (object.Equals(Root, this))
+        for (int I = 0; I < TComponentHelper.get_ComponentCount(this); I++)
+        {
+          Component Child = TComponentHelper.get_Components(this, I);
+          if (!TReader.Host(Child).HasParent()) Proc(Child);
+        }
+    }
+
     public TFormBorderStyle BorderStyle
     {
       get { return FBorderStyle; }

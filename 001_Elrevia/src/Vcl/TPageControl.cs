@@ -1050,7 +1050,7 @@ namespace Elrevia.Vcl {
 		public virtual void CMDockNotification( ref Elrevia.Vcl.TCMDockNotification Message ) {
 			Elrevia.Vcl.TTabSheet Page = this.GetPageFromDockClient( (Elrevia.Vcl.TControl)Message.Client );
 			if (Page != null) {
-				int ClientMsg = Message.NotifyRec.ClientMsg;
+				int ClientMsg = (int)Message.NotifyRec.ClientMsg;
 				if (ClientMsg == 12) {
 					// The caption text is cut at the first line break, so a multi-line caption
 					// shows only its first line on the tab. For example, "Tools\r\nExtra" becomes
@@ -1165,7 +1165,7 @@ namespace Elrevia.Vcl {
 			Control = DockSource.Control;
 			for (int i = 0, last = this.PageCount - 1; i <= last; i++) {
 				if (object.Equals( Control.Parent, this[i] )) {
-					this[i].PageIndex = this.PageCount - 1;
+					this[i].set_PageIndex( this.PageCount - 1 );
 					return Result;
 				}
 			}
@@ -1359,7 +1359,7 @@ namespace Elrevia.Vcl {
 		}
 		
 		protected internal override void SetChildOrder( System.ComponentModel.Component Child, int Order ) {
-			( Child as Elrevia.Vcl.TTabSheet ).PageIndex = Order;
+			( Child as Elrevia.Vcl.TTabSheet ).set_PageIndex( Order );
 		}
 		
 		/// <summary>

@@ -167,7 +167,7 @@ namespace Elrevia.Vcl
                 int maxIndex = FPageControl.FPages.Count - 1;
                 if (Value > maxIndex)
                 {
-                    EListError.hp errorKind = EListError.hp.ama;
+                    EListError.MetaClass errorKind = EListError.MetaClass.Instance;
                     string message = Elrevia.Delphi.Units.System.LoadResString(typeof(Elrevia.Vcl.Units.ComStrs), "Elrevia.Vcl.ComStrs:sPageIndexError");
                     object[] args = new object[2];
                     args[0] = (object)Value;

@@ -1807,7 +1807,7 @@ namespace Elrevia.Vcl
 								FCanvasChanged = false;
 								// The control's item-state bits are converted into the
 								// TCustomDrawState set.
-								State = (TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.BitsBetween((ushort)CD.nmcd.uItemState, 2, 0, 2, 0);
+								State = (TCustomDrawState)(ushort)(ushort)CD.nmcd.uItemState;
 								Flags = 0;
 								Result = CustomDrawButton(Button, State, TCustomDrawStage.cdPrePaint, ref Flags);
 								if (Result && DrawingStyle == TTBDrawingStyle.dsGradient)
@@ -1866,7 +1866,7 @@ namespace Elrevia.Vcl
 								FCanvas.Brush = Brush;
 								if (Button != null)
 								{
-									State = (TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.BitsBetween((ushort)CD.nmcd.uItemState, 2, 0, 2, 0);
+									State = (TCustomDrawState)(ushort)(ushort)CD.nmcd.uItemState;
 									CustomDrawButton(Button, State, TCustomDrawStage.cdPostPaint, ref Flags);
 								}
 							}
@@ -1884,13 +1884,13 @@ namespace Elrevia.Vcl
 						case 65539:
 							if (Button == null)
 								break;
-							State = (TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.BitsBetween((ushort)CD.nmcd.uItemState, 2, 0, 2, 0);
+							State = (TCustomDrawState)(ushort)(ushort)CD.nmcd.uItemState;
 							CustomDrawButton(Button, State, TCustomDrawStage.cdPreErase, ref Flags);
 							break;
 						case 65540:
 							if (Button == null)
 								break;
-							State = (TCustomDrawState)(ushort)Elrevia.Delphi.Units.System.BitsBetween((ushort)CD.nmcd.uItemState, 2, 0, 2, 0);
+							State = (TCustomDrawState)(ushort)(ushort)CD.nmcd.uItemState;
 							CustomDrawButton(Button, State, TCustomDrawStage.cdPostErase, ref Flags);
 							break;
 						}
@@ -2132,7 +2132,7 @@ namespace Elrevia.Vcl
 						ParentMenu = Button.MenuItem.GetParentMenu();
 						if (ParentMenu != null)
 							FTempMenu.BiDiMode = ParentMenu.BiDiMode;
-						FTempMenu.HelpContext = Button.MenuItem.HelpContext;
+						FTempMenu.HelpContext = Button.MenuItem.get_HelpContext();
 						FTempMenu.TrackButton = TTrackButton.tbLeftButton;
 						ParentMenu = Button.MenuItem.GetParentMenu();
 						if (ParentMenu != null)

@@ -1983,7 +1983,9 @@ namespace Elrevia.Vcl
 				if (LDragImage != 0)
 				{
 					LDragImageList = FDragImage;
-					LDragImageList.Handle = LDragImage;
+					// The list takes over the control's drag image (Handle has no setter).
+					LDragImageList.FreeHandle();
+					LDragImageList.FHandle = LDragImage;
 					LDragImageList.SetDragImage(0, 2, 2);
 				}
 			}
