@@ -1,3 +1,6 @@
+using System;
+using Elrevia.Delphi;
+
 namespace Elrevia.Vcl;
 
 // The Classes and SysUtils unit types that the list, string and conversion code needs; taken out of
@@ -54,4 +57,38 @@ public struct TSysLocale
 {
 	public bool FarEast;
 	public bool MiddleEast;
+}
+
+// Types of the Classes unit that the controls name; taken out of __Insfile.cs and
+// Cust.Streams.TOwnerDrawState.cs.
+
+public enum TBiDiMode : byte
+{
+	bdLeftToRight = 0,
+	bdRightToLeft = 1,
+	bdRightToLeftNoAlign = 2,
+	bdRightToLeftReadingOnly = 3
+}
+
+/// <summary>
+/// ssShift, ssAlt and ssCtrl are keyboard modifiers; ssLeft, ssRight and ssMiddle are mouse
+/// buttons; ssDouble marks a double click. All of them share one byte set.
+/// </summary>
+[Serializable(), Flags(), TSetElementType(typeof(Elrevia.Vcl.ShiftState))]
+public enum TShiftState : byte
+{
+	ssShift = 1,
+	ssAlt = 2,
+	ssCtrl = 4,
+	ssLeft = 8,
+	ssRight = 16,
+	ssMiddle = 32,
+	ssDouble = 64,
+}
+
+public enum TAlignment : byte
+{
+	taLeftJustify = 0,
+	taRightJustify = 1,
+	taCenter = 2
 }

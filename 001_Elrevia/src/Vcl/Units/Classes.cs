@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
+using System.Resources;
 using Elrevia.Delphi;
+using DelphiSystem = Elrevia.Delphi.Units.System;
 
 namespace Elrevia.Vcl.Units
 {
@@ -7,7 +10,7 @@ namespace Elrevia.Vcl.Units
 	/// The Classes unit: identifier maps for integer constants, the hooks by which the application
 	/// takes over exception handling and main-thread wake-ups.
 	/// </summary>
-	public sealed partial class Classes
+	public sealed class Classes
 	{
 		internal static InternalSenderHandler ApplicationHandleException;
 		internal static InternalExceptionHandler ApplicationShowException;
@@ -17,6 +20,14 @@ namespace Elrevia.Vcl.Units
 		/// The integer types whose values have identifiers, in the order registered.
 		/// </summary>
 		internal static TThreadList IntConstList = new TThreadList();
+
+		internal static TRegGroups RegGroups = new TRegGroups();
+
+		/// <summary>
+		/// TFileStream mode that creates the file (or empties an existing one) for reading and
+		/// writing.
+		/// </summary>
+		public const ushort fmCreate = 0xFFFF;
 
 		static Classes()
 		{
@@ -72,6 +83,182 @@ namespace Elrevia.Vcl.Units
 		public static void RegisterIntegerConsts(Type AIntegerType, TIdentToInt AIdentToInt, TIntToIdent AIntToIdent)
 		{
 			IntConstList.Add(new TIntIdentMapping(AIntegerType, AIdentToInt, AIntToIdent));
+		}
+
+		/// <summary>
+		/// The group whose base classes fit AClass most closely, or null when none does.
+		/// </summary>
+		internal static TGroupList FindGroup(ClassReference AClass)
+		{
+			TGroupList Result = null;
+			for (int I = 0; I < RegGroups.FGroups.Count; I++)
+				Result = TGroupList.BestGroup(TGroupList.TGroupListClass.Instance, Result, RegGroups.FGroups[I] as TGroupList, AClass);
+			return Result;
+		}
+
+		/// <summary>
+		/// Registering a class again is harmless; another class of the same name is an error.
+		/// </summary>
+		public static void RegisterClass([TAliasType(typeof(ClassReference))] ClassReference AClass)
+		{
+			RegGroups.Lock();
+			try
+			{
+				TGroupList LGroup = FindGroup(AClass);
+				if (LGroup == null)
+					throw new EFilerError(SysUtils.Format(DelphiSystem.LoadResString(typeof(RTLConsts), RTLConsts.SUnknownGroup), new object[] { TObjectHelper.ClassName(AClass) }));
+				if (!object.Equals(LGroup.GetClass(TObjectHelper.ClassName(AClass)), AClass))
+					LGroup.RegisterClass(AClass);
+			}
+			finally
+			{
+				RegGroups.Unlock();
+			}
+		}
+
+		public static void RegisterClasses([TAliasType(typeof(ClassReference))] ClassReference[] AClasses)
+		{
+			foreach (ClassReference LClass in AClasses)
+				RegisterClass(LClass);
+		}
+
+		public static void UnRegisterClass([TAliasType(typeof(ClassReference))] ClassReference AClass)
+		{
+			RegGroups.Lock();
+			try
+			{
+				for (int I = 0; I < RegGroups.FGroups.Count; I++)
+					(RegGroups.FGroups[I] as TGroupList).UnregisterClass(AClass);
+			}
+			finally
+			{
+				RegGroups.Unlock();
+			}
+		}
+
+		/// <summary>
+		/// Only the active groups are searched; null when none knows the name.
+		/// </summary>
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference GetClass(string AClassName)
+		{
+			RegGroups.Lock();
+			try
+			{
+				for (int I = 0; I < RegGroups.FGroups.Count; I++)
+				{
+					TGroupList LGroup = RegGroups.FGroups[I] as TGroupList;
+					ClassReference Result = LGroup.Active ? LGroup.GetClass(AClassName) : null;
+					if (Result != null)
+						return Result;
+				}
+			}
+			finally
+			{
+				RegGroups.Unlock();
+			}
+			return null;
+		}
+
+		[return: TAliasType(typeof(ClassReference))]
+		public static ClassReference FindClass(string ClassName)
+		{
+			ClassReference Result = GetClass(ClassName);
+			if (Result == null)
+				throw EClassNotFound.Create(ClassName);
+			return Result;
+		}
+
+		/// <summary>
+		/// AClass and its descendants join the group AClassGroup belongs to.
+		/// </summary>
+		public static void GroupDescendentsWith([TAliasType(typeof(ClassReference))] ClassReference AClass, [TAliasType(typeof(ClassReference))] ClassReference AClassGroup)
+		{
+			RegGroups.Lock();
+			try
+			{
+				TGroupList LGroup = FindGroup(AClassGroup);
+				if (LGroup == null)
+					throw new EFilerError(SysUtils.Format(DelphiSystem.LoadResString(typeof(RTLConsts), RTLConsts.SUnknownGroup), new object[] { TObjectHelper.ClassName(AClassGroup) }));
+				LGroup.AddClass(AClass);
+			}
+			finally
+			{
+				RegGroups.Unlock();
+			}
+		}
+
+		internal static System.Collections.Generic.List<TFindGlobalComponent> FindGlobalComponentProcs = new System.Collections.Generic.List<TFindGlobalComponent>();
+
+		public static void RegisterFindGlobalComponentProc(TFindGlobalComponent AFindGlobalComponent)
+		{
+			if (!FindGlobalComponentProcs.Contains(AFindGlobalComponent))
+				FindGlobalComponentProcs.Add(AFindGlobalComponent);
+		}
+
+		/// <summary>
+		/// A root component (a form, a data module) by name, as the registered finders know it.
+		/// </summary>
+		internal static Component FindGlobalComponent(string Name)
+		{
+			foreach (TFindGlobalComponent LFind in FindGlobalComponentProcs)
+			{
+				Component Result = LFind(Name);
+				if (Result != null)
+					return Result;
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Reads the layouts stored for Instance's class and its ancestors below RootAncestor,
+		/// ancestors first; true when at least one was found.
+		/// </summary>
+		public static bool InitInheritedComponent(Component Instance, [TAliasType(typeof(ClassReference))] ClassReference RootAncestor)
+		{
+			return InitComponent(Instance, RootAncestor, TObjectHelper.ClassType(Instance));
+		}
+
+		internal static bool InitComponent(Component Instance, ClassReference RootAncestor, ClassReference ClassType)
+		{
+			bool Result = false;
+			if (ClassType != null && !object.Equals(ClassType, DelphiSystem.ClassTypeInfo(typeof(Component).TypeHandle)) && !object.Equals(ClassType, RootAncestor))
+			{
+				Result = InitComponent(Instance, RootAncestor, TObjectHelper.ClassParent(ClassType));
+				Result = ReadComponentRes(ClassType, Instance) | Result;
+			}
+			return Result;
+		}
+
+		/// <summary>
+		/// A layout is a component stream kept in the "_VCLForms" resources of the class's
+		/// assembly under the class name in upper case.
+		/// </summary>
+		internal static bool ReadComponentRes(ClassReference ClassType, Component Instance)
+		{
+			byte[] LData;
+			try
+			{
+				LData = new System.Resources.ResourceManager("_VCLForms", TObjectHelper.ClassInfo(ClassType).Assembly).GetObject(TObjectHelper.ClassName(ClassType).ToUpper()) as byte[];
+			}
+			catch (MissingManifestResourceException)
+			{
+				LData = null;
+			}
+			if (LData == null)
+				return false;
+			TMemoryStream LStream = new TMemoryStream();
+			try
+			{
+				LStream.Write(LData, LData.Length);
+				LStream.Seek(0L, TSeekOrigin.soBeginning);
+				LStream.ReadComponent(Instance);
+			}
+			finally
+			{
+				LStream.Free();
+			}
+			return true;
 		}
 	}
 }

@@ -10,11 +10,17 @@ namespace Elrevia.Vcl.Units
 	/// and the OS error check. Number and date texts follow the current culture, which stands for the
 	/// user's locale settings.
 	/// </summary>
-	public sealed partial class SysUtils
+	public sealed class SysUtils
 	{
 		internal static TSysLocale FSysLocale;
 		internal static int FWin32Platform, FWin32MajorVersion, FWin32MinorVersion;
 		internal static bool FPlatformRead;
+
+		/// <summary>
+		/// Open mode for TFileStream: the low nibble is the access (0 read, 1 write, 2 both), the
+		/// next one the sharing.
+		/// </summary>
+		public const ushort fmOpenRead = 0x0000;
 
 		static SysUtils()
 		{
@@ -55,6 +61,15 @@ namespace Elrevia.Vcl.Units
 			T Temp = Obj;
 			Obj = null;
 			TObjectHelper.Free(Temp);
+		}
+
+		/// <summary>
+		/// True when Instance implements the interface IID; Intf is then the instance, else null.
+		/// </summary>
+		public static bool Supports(object Instance, global::System.RuntimeTypeHandle IID, out object Intf)
+		{
+			Intf = Instance != null && global::System.Type.GetTypeFromHandle(IID).IsInstanceOfType(Instance) ? Instance : null;
+			return Intf != null;
 		}
 
 		public static bool CheckWin32Version(int AMajor, int AMinor)
@@ -119,6 +134,14 @@ namespace Elrevia.Vcl.Units
 		#region Strings
 
 		/// <summary>
+		/// Case-sensitive, by character code: "10" sorts before "9" and "B" before "a".
+		/// </summary>
+		public static int CompareStr(string S1, string S2)
+		{
+			return string.CompareOrdinal(S1 ?? "", S2 ?? "");
+		}
+
+		/// <summary>
 		/// Ordinal comparison with 'a'..'z' folded to upper case: below zero, zero or above zero.
 		/// </summary>
 		public static int CompareText(string S1, string S2)
@@ -145,6 +168,21 @@ namespace Elrevia.Vcl.Units
 		public static int WideCompareText(string S1, string S2)
 		{
 			return string.Compare(S1 ?? "", S2 ?? "", true, CultureInfo.CurrentCulture);
+		}
+
+		/// <summary>
+		/// The invariant form leaves the result independent of the current culture.
+		/// </summary>
+		public static string UpperCase(string S)
+		{
+			return UpperCase(S, TLocaleOptions.loInvariantLocale);
+		}
+
+		public static string UpperCase(string S, TLocaleOptions LocaleOptions)
+		{
+			if (S == null)
+				return "";
+			return LocaleOptions == TLocaleOptions.loUserLocale ? S.ToUpper() : S.ToUpperInvariant();
 		}
 
 		/// <summary>
@@ -249,6 +287,11 @@ namespace Elrevia.Vcl.Units
 			}
 			if (Neg) Value = -Value;
 			return true;
+		}
+
+		public static string IntToStr(int Value)
+		{
+			return Value.ToString(global::System.Globalization.CultureInfo.InvariantCulture);
 		}
 
 		public static bool TryStrToInt(string S, out int Value)
