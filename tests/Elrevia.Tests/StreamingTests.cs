@@ -112,7 +112,6 @@ namespace Elrevia.Tests
             public int Opened;
             public TLayoutForm() : base(null, 0, TCustomForm.vr.fmNormal) { }
             public void Open1Click(object Sender) { Opened++; }
-            protected override void GetChildren(TGetChildProc Proc, Component Root) { base.GetChildren(Proc, Root); Proc(MainMenu1); } // TEMP
         }
 
         [Fact]

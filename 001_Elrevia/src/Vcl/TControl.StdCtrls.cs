@@ -8,7 +8,7 @@ namespace Elrevia.Vcl
   [AttributeUsage(AttributeTargets.All)]
   public class TImeNameAttribute : Attribute { }
 
-  // Members of the Controls unit that the standard controls call.
+  // Members of the Controls unit that the standard and extra controls call.
   public partial class TControl
   {
     /// <summary>The text kept by the control itself, which a new window takes as its own.</summary>
@@ -19,6 +19,9 @@ namespace Elrevia.Vcl
 
     [MessageMethod(45065)]
     public virtual void CMParentColorChanged(ref TMessage Message) { ParentColorChanged(); }
+
+    /// <summary>Marks the control as a part of its owner, stored with it (a labelled edit's label).</summary>
+    public void SetSubComponent(bool IsSubComponent) { TComponentHelper.SetSubComponent(this, IsSubComponent); }
   }
 
   public partial class TWinControl
