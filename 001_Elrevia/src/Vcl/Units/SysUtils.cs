@@ -6,7 +6,7 @@ using Elrevia.Delphi;
 namespace Elrevia.Vcl.Units
 {
 	/// <summary>
-	/// The SysUtils unit: string and number conversions, Format, platform facts read once at start-up,
+	/// The SysUtils unit: string and number conversions, Format, platform facts read on first use,
 	/// and the OS error check. Number and date texts follow the current culture, which stands for the
 	/// user's locale settings.
 	/// </summary>
