@@ -225,9 +225,16 @@ namespace Elrevia.Vcl
 
     public void Realign() { AlignControl(null); }
 
+    /// <summary>Serves the alignment its children asked for while they were read.</summary>
+    protected internal override void Loaded()
+    {
+      base.Loaded();
+      if ((FControlState & TControlState.csAlignmentNeeded) != 0) Realign();
+    }
+
     /// <summary>
     /// Realigns the children unless alignment is disabled or a pass is running; a request made
-    /// meanwhile is remembered and served by EnableAlign.
+    /// meanwhile is remembered and served by EnableAlign, or by Loaded once the control is read.
     /// </summary>
     internal void AlignControl(TControl AControl)
     {
