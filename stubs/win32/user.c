@@ -447,8 +447,7 @@ static void kill_(U h) {
   if (w->sysmenu) DestroyMenu(w->sysmenu);
   for (int i = 0; i < w->nitems; i++) free(w->items[i].text);
   for (int i = 0; i < w->ntv; i++) free(w->tv[i].text);
-  for (int i = 0; i < w->ntb; i++) free(w->tb[i].text);
-  free(w->items); free(w->tv); free(w->tb); free(w->text); free(w->recs.r);
+  free(w->items); free(w->tv); free(w->text); free(w->recs.r);
   w->live = 0;
 }
 EX I DestroyWindow(U h) {

@@ -19,7 +19,7 @@
      click OK              click the window with that text or class name (a button, a check box)
                            in its middle, or else the place where that text was drawn; a message
                            box takes a click on one of its buttons (OK, Cancel, Yes, No, ...).
-     select List|Item      select an item of a list box, combo box, tree view or tab control; List is the
+     select List|Item      select an item of a list box, combo box or tree view; List is the
                            control's text or class name.
      choose /path/file     answer the next open-file dialog with that file;
      choose cancel         or cancel it.
@@ -36,19 +36,12 @@
 static char **lines;
 static int nl, li = -1, noscript, ended;
 static U waituntil;
-static char *answer, *loaded;
-/* (re)reads the script; a process that names another W32_SCRIPT (a test) starts on that one */
+static char *answer;
 static void load(void) {
   const char *fn = getenv("W32_SCRIPT");
   char b[4096];
   FILE *f = fn && *fn ? fopen(fn, "r") : NULL;
-  while (nl > 0) free(lines[--nl]);
-  free(loaded);
-  free(answer);
-  answer = NULL;
-  loaded = strdup(fn ? fn : "");
-  li = ended = 0;
-  waituntil = 0;
+  li = 0;
   noscript = !f;
   if (fn && *fn && !f) fprintf(stderr, "w32: cannot read script %s\n", fn);
   while (f && fgets(b, sizeof b, f)) {
@@ -61,11 +54,7 @@ static void load(void) {
   }
   if (f) fclose(f);
 }
-const char *script_peek(void) {
-  const char *fn = getenv("W32_SCRIPT");
-  if (li < 0 || strcmp(fn ? fn : "", loaded)) load();
-  return li < nl ? lines[li] : NULL;
-}
+const char *script_peek(void) { if (li < 0) load(); return li < nl ? lines[li] : NULL; }
 /* the argument of the next command when its verb is verb, which is then used up */
 const char *script_take(const char *verb) {
   const char *s = script_peek();
@@ -142,8 +131,6 @@ static void select_(const char *a) {
     for (int i = 0; i < w->nitems; i++) if (ieq(w->items[i].text, item)) { setsel(w, i, 1); return; }
   if (w->kind == K_TREE)
     for (int i = 0; i < w->ntv; i++) if (ieq(tv_text(w, &w->tv[i], c, sizeof c), item)) { tv_select(w, w->tv[i].h, 1); return; }
-  if (w->kind == K_TAB)
-    for (int i = 0; i < w->nitems; i++) if (ieq(w->items[i].text, item)) { tab_select(w, i); return; }
   fprintf(stderr, "w32: '%s' has no item '%s'\n", win, item);
 }
 static void run(const char *ln) {

@@ -53,10 +53,9 @@ enum { SWP_NOSIZE = 1, SWP_NOMOVE = 2, SWP_NOZORDER = 4, SWP_NOACTIVATE = 0x10, 
   SWP_SHOWWINDOW = 0x40, SWP_HIDEWINDOW = 0x80 };
 
 /* windows */
-enum { K_NONE, K_BUTTON, K_EDIT, K_STATIC, K_LIST, K_COMBO, K_TREE, K_CTRL, K_TAB, K_TOOLBAR };
+enum { K_NONE, K_BUTTON, K_EDIT, K_STATIC, K_LIST, K_COMBO, K_TREE, K_CTRL };
 typedef struct { char *text; I data, sel; } Item;
 typedef struct TItem { I h, parent, image, selImage, state, lParam, children; char *text; } TItem;
-typedef struct { I image, id; uint8_t state, style; I data, str, cx; char *text; } TBtn;   /* a tool bar button */
 typedef struct { I kind; I x, y, w, h; char *text; } Rec;     /* kind 0 text, 1 bitmap */
 typedef struct { Rec *r; int n; } Recs;
 typedef struct { I min, max, page, pos; } SBar;
@@ -66,7 +65,6 @@ typedef struct Wnd {
   I x, y, w, h, ih; RECT nc, normal; double z; WNDPROC proc; I user, extra[16];
   int invalid, erase, pressed, check, modified; I selS, selE, cur, top; U thread;
   Item *items; int nitems; TItem *tv; int ntv; SBar sb[2]; Recs recs;
-  TBtn *tb; int ntb, hot, bw, bh;
 } Wnd;
 
 extern U g_focus, g_active, g_capture, g_thread;
@@ -123,7 +121,6 @@ void sysprocs_init(void);
 void notify(Wnd *w, int code, void *nm, size_t size);
 void setsel(Wnd *w, int i, int notifyparent);
 void tv_select(Wnd *w, I item, int action);
-void tab_select(Wnd *w, int i);
 const char *tv_text(Wnd *w, TItem *t, char *buf, int n);
 
 /* gdi */

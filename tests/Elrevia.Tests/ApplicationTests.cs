@@ -24,8 +24,6 @@ namespace Elrevia.Tests
         static extern uint GetParent(uint hwnd);
         [DllImport("USER32.DLL", EntryPoint = "GetWindow")]
         static extern uint GetWindow(uint hwnd, uint cmd);
-        [DllImport("USER32.DLL", EntryPoint = "SetCursorPos")]
-        static extern int SetCursorPos(int x, int y);
 
         /// <summary>A form without a stored layout that makes a panel in its constructor.</summary>
         public class TPanelForm : TForm
@@ -111,52 +109,6 @@ namespace Elrevia.Tests
             finally
             {
                 app.set_OnException(null);
-                form.Free();
-            }
-        }
-
-        [Fact]
-        public void HintShowsAfterThePauseAndAKeyEndsIt()
-        {
-            TApplication app = Forms.Application;
-            TForm form = new TForm(null, 0, TCustomForm.vr.fmNormal);
-            form.SetBounds(900, 700, 200, 120); // away from the other tests' windows
-            TWinControl control = new TWinControl(form);
-            control.SetBounds(10, 10, 80, 30);
-            control.Parent = form;
-            control.ShowHint = true;
-            control.Hint = "Tip|The long tip";
-            form.Show();
-            int pause = app.HintPause;
-            try
-            {
-                app.HintPause = 10;
-                TPoint center = control.ClientToScreen(Types.Point(40, 15));
-                SetCursorPos(center.X, center.Y);
-                TMessage move = new TMessage(0x200, 0, (15 << 16) | 40); // WM_MOUSEMOVE
-                app.HintMouseMessage(control, ref move);
-                // The timer shows the short hint in the application's hint window; idling over the
-                // control makes the long one the application's hint.
-                THintWindow hint = null;
-                DateTime end = DateTime.Now.AddSeconds(5);
-                while (!(hint != null && hint.HandleAllocated() && IsWindowVisible(hint.Handle) != 0) && DateTime.Now < end)
-                {
-                    app.HandleMessage();
-                    for (int i = 0; i < TComponentHelper.get_ComponentCount(app); i++)
-                        hint = TComponentHelper.get_Components(app, i) as THintWindow ?? hint;
-                }
-                Assert.NotNull(hint);
-                Assert.NotEqual(0, IsWindowVisible(hint.Handle));
-                Assert.Equal("Tip", hint.Caption);
-                Assert.Equal("The long tip", app.Hint);
-
-                PostMessage(control.Handle, 0x100, 65, 0); // WM_KEYDOWN
-                app.ProcessMessages();
-                Assert.Equal(0, IsWindowVisible(hint.Handle));
-            }
-            finally
-            {
-                app.HintPause = pause;
                 form.Free();
             }
         }

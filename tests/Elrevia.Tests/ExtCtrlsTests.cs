@@ -93,53 +93,5 @@ namespace Elrevia.Tests
             image.Perform(WM_PAINT, (int)screen.Canvas.Handle, 0);
             Assert.Equal(red, screen.Canvas[50, 30]);
         }
-
-        [Fact]
-        public void BitButtonOpensTheDialogWithTheChosenFileOrNoneOnCancel()
-        {
-            string file = SavedBitmap(24, 16, (TColor)0x0000FF);
-            string script = Path.GetTempFileName();
-            File.WriteAllText(script, "choose " + file + "\nchoose cancel\n");
-            TForm form = new TForm(null, 0, TCustomForm.vr.fmNormal);
-            TImage image = new TImage(form);
-            image.AutoSize = true;
-            image.Parent = form;
-            TOpenDialog dialog = new TOpenDialog(form);
-            dialog.Filter = "Bitmaps (*.bmp)|*.bmp";
-            TBitBtn button = new TBitBtn(form);
-            button.Kind = TBitBtnKind.bkRetry;
-            button.Parent = form;
-            bool chosen = false;
-            // what the main form's BitBtn1Click does
-            button.OnClick += sender =>
-            {
-                chosen = dialog.Execute();
-                if (chosen) image.Picture.LoadFromFile(dialog.FileName);
-            };
-            button.HandleNeeded();
-
-            // the user stand-in answers the dialogs from its script
-            Environment.SetEnvironmentVariable("W32_SCRIPT", script);
-            try
-            {
-                button.Perform(WM_LBUTTONDOWN, 1, Pos(5, 5));
-                button.Perform(WM_LBUTTONUP, 0, Pos(5, 5));
-                Assert.True(chosen);
-                Assert.Equal(file, dialog.FileName);
-                Assert.Equal(24, image.Width);
-                Assert.Equal((TModalResult)4, form.ModalResult); // mrRetry
-
-                button.Perform(WM_LBUTTONDOWN, 1, Pos(5, 5));
-                button.Perform(WM_LBUTTONUP, 0, Pos(5, 5));
-                Assert.False(chosen);
-                Assert.Equal(file, dialog.FileName);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("W32_SCRIPT", null);
-                File.Delete(script);
-                File.Delete(file);
-            }
-        }
     }
 }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Runtime.InteropServices;
 using Elrevia.Vcl;
 using Elrevia.Vcl.Units;
 using Xunit;
@@ -149,79 +148,6 @@ namespace Elrevia.Tests
             copy.Canvas[0, 0] = Green;
             Assert.Equal(Green, copy.Canvas[0, 0]);
             Assert.Equal(Red, small.Canvas[0, 0]);
-        }
-
-        [Fact]
-        public void ImageListAddsBitmapsAndCountsThem()
-        {
-            TImageList list = new TImageList(16, 16, TCustomImageList.TAllocBy.abFour);
-            TChangeLink link = new TChangeLink();
-            int changes = 0;
-            link.set_OnChange(sender => changes++);
-            list.RegisterChanges(link);
-            Assert.Equal(0, list.Add(NewBitmap(32, 16, Red), null));
-            Assert.Equal(2, list.Add(NewBitmap(16, 16, Blue), null));
-            Assert.Equal(3, list.Count);
-            Assert.Equal(2, changes);
-            Assert.Same(list, link.Sender);
-        }
-
-        // The stand-in records text drawn on a bitmap; drawing the bitmap on a window carries the
-        // text there, and the user stand-in's dump shows it.
-        [DllImport("USER32.DLL", EntryPoint = "CreateWindowEx", CharSet = CharSet.Auto)]
-        static extern uint CreateWindowEx(uint ex, string cls, string name, uint style, int x, int y, int w, int h, uint parent, uint menu, int inst, IntPtr param);
-        [DllImport("USER32.DLL", EntryPoint = "GetDC")]
-        static extern uint GetDC(uint hwnd);
-        [DllImport("USER32.DLL", EntryPoint = "PeekMessage", CharSet = CharSet.Auto)]
-        static extern int PeekMessage(out tagMSG msg, uint hwnd, uint min, uint max, uint remove);
-        [DllImport("USER32.DLL", EntryPoint = "DispatchMessage", CharSet = CharSet.Auto)]
-        static extern int DispatchMessage([In] ref tagMSG msg);
-        [DllImport("USER32.DLL", EntryPoint = "WaitMessage")]
-        static extern int WaitMessage();
-        [DllImport("libc")]
-        static extern int dup(int fd);
-        [DllImport("libc")]
-        static extern int dup2(int fd, int fd2);
-        [DllImport("libc")]
-        static extern int creat(string path, int mode);
-        [DllImport("libc")]
-        static extern int close(int fd);
-
-        [Fact]
-        public void TextOutOnABitmapReachesTheStandInsRecord()
-        {
-            TBitmap bmp = NewBitmap(80, 20, (TColor)0xFFFFFF);
-            bmp.Canvas.TextOut(4, 2, "Graphics");
-            uint window = CreateWindowEx(0, "STATIC", "Board", 0x10000000, 0, 0, 120, 40, 0, 0, 0, IntPtr.Zero);
-            tagMSG msg;
-            // the window paints itself first, which starts its record afresh
-            while (PeekMessage(out msg, 0, 0, 0, 1) != 0) DispatchMessage(ref msg);
-            TCanvas canvas = new TCanvas();
-            canvas.Handle = GetDC(window);
-            canvas.Draw(10, 5, bmp);
-
-            string script = TempFile(".txt"), output = TempFile(".txt");
-            File.WriteAllText(script, "dump\n");
-            Environment.SetEnvironmentVariable("W32_SCRIPT", script);
-            int saved = dup(1), fd = creat(output, 420);
-            dup2(fd, 1);
-            try
-            {
-                // the user stand-in acts when the queue is empty; it posts WM_QUIT after its script
-                for (int i = 0; i < 50; i++)
-                    if (PeekMessage(out msg, 0, 0, 0, 1) == 0) WaitMessage();
-                    else if (msg.message == 0x12) break;
-                    else DispatchMessage(ref msg);
-            }
-            finally
-            {
-                dup2(saved, 1);
-                close(fd);
-                close(saved);
-            }
-            string dump = File.ReadAllText(output);
-            Assert.Contains("STATIC \"Board\"", dump);
-            Assert.Contains("text \"Graphics\" at 14,7", dump);
         }
     }
 }

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
 using Xunit;
 
 namespace Elrevia.Tests
@@ -11,8 +13,11 @@ namespace Elrevia.Tests
     /// </summary>
     public class ProgramTests
     {
-        /// <summary>The screens dumped while the script ran, and the exit code.</summary>
-        private static string[] Run(out int exitCode, params string[] script)
+        /// <summary>
+        /// The screens dumped while the script ran, and the exit code; onScreen hears the number of
+        /// each screen as it is printed. A program that hangs is killed and fails the test.
+        /// </summary>
+        private static string[] Run(out int exitCode, Action<int> onScreen, params string[] script)
         {
             string scriptFile = Path.GetTempFileName();
             File.WriteAllLines(scriptFile, script);
@@ -23,21 +28,35 @@ namespace Elrevia.Tests
             };
             start.EnvironmentVariables["W32_SCRIPT"] = scriptFile;
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
-            using (Process program = Process.Start(start))
+            var screens = new List<string>();
+            var screen = new StringBuilder();
+            using (Process program = new Process { StartInfo = start })
             {
-                string output = program.StandardOutput.ReadToEnd();
-                if (!program.WaitForExit(60000))
-                    program.Kill();
-                exitCode = program.ExitCode;
+                program.OutputDataReceived += (sender, e) =>
+                {
+                    if (e.Data == null) return;
+                    if (e.Data != "--") { screen.Append(e.Data).Append('\n'); return; }
+                    screens.Add(screen.ToString());
+                    screen.Clear();
+                    if (onScreen != null) onScreen(screens.Count);
+                };
+                program.Start();
+                program.BeginOutputReadLine();
+                bool ended = program.WaitForExit(60000);
+                if (!ended) program.Kill();
                 File.Delete(scriptFile);
-                return output.Split(new[] { "--\n" }, StringSplitOptions.None);
+                Assert.True(ended, "the program hung");
+                program.WaitForExit(); // the rest of the output
+                exitCode = program.ExitCode;
             }
+            screens.Add(screen.ToString());
+            return screens.ToArray();
         }
 
         private static string[] Run(params string[] script)
         {
             int exitCode;
-            string[] screens = Run(out exitCode, script);
+            string[] screens = Run(out exitCode, null, script);
             Assert.Equal(0, exitCode);
             return screens;
         }
@@ -80,19 +99,29 @@ namespace Elrevia.Tests
             Assert.DoesNotContain("TfrmControls", screens[2]);
         }
 
+        /// <summary>A 24-bit bitmap file of that size.</summary>
+        private static void WriteBitmap(string file, int width, int height)
+        {
+            int size = (width * 3 + 3) / 4 * 4 * height;
+            using (var writer = new BinaryWriter(File.Create(file)))
+            {
+                writer.Write((short)0x4D42); writer.Write(54 + size); writer.Write(0); writer.Write(54);
+                writer.Write(40); writer.Write(width); writer.Write(height); writer.Write((short)1); writer.Write((short)24);
+                writer.Write(new byte[24 + size]);
+            }
+        }
+
         [Fact]
         public void BitBtnLoadsTheChosenBitmapAndCancelKeepsIt()
         {
             string bitmap = Path.GetTempFileName() + ".bmp";
-            using (var writer = new BinaryWriter(File.Create(bitmap)))
-            {
-                // a 24-bit 40x30 bitmap: 120 bytes a row
-                writer.Write((short)0x4D42); writer.Write(54 + 3600); writer.Write(0); writer.Write(54);
-                writer.Write(40); writer.Write(40); writer.Write(30); writer.Write((short)1); writer.Write((short)24);
-                writer.Write(new byte[24 + 3600]);
-            }
-            string[] screens = Run("click Open bitmap...", "choose " + bitmap, "dump", "click Open bitmap...", "choose cancel", "dump");
+            WriteBitmap(bitmap, 40, 30);
+            int exitCode;
+            // Once the first bitmap shows, the file changes: a cancelled dialog must not load it again.
+            string[] screens = Run(out exitCode, n => { if (n == 1) WriteBitmap(bitmap, 20, 10); },
+                "click Open bitmap...", "choose " + bitmap, "dump", "wait 1000", "click Open bitmap...", "choose cancel", "dump");
             File.Delete(bitmap);
+            Assert.Equal(0, exitCode);
             Assert.Contains("TPanel \"\" at 188,0 size 324x334\n    bitmap 40x30 at 1,1", screens[0]);
             Assert.Equal(screens[0], screens[1]);
         }
@@ -116,7 +145,7 @@ namespace Elrevia.Tests
         public void ExitEndsTheProgram()
         {
             int exitCode;
-            string[] screens = Run(out exitCode, "menu Samples|Exit", "dump");
+            string[] screens = Run(out exitCode, null, "menu Samples|Exit", "dump");
             Assert.Equal(0, exitCode);
             Assert.Equal("", screens[0]);
         }

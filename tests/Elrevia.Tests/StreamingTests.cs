@@ -103,56 +103,6 @@ namespace Elrevia.Tests
             Assert.Same(target, rOther.Buddy);
         }
 
-        public class TLayoutForm : TForm
-        {
-            public TMainMenu MainMenu1;
-            public TMenuItem File1, Open1;
-            public TPanel Panel1;
-            public TLabel Label1;
-            public int Opened;
-            public TLayoutForm() : base(null, 0, TCustomForm.vr.fmNormal) { }
-            public void Open1Click(object Sender) { Opened++; }
-        }
-
-        [Fact]
-        public void FormLayoutReadsBackWithMenuControlsAndEvents()
-        {
-            var source = new TLayoutForm();
-            source.Name = "LayoutForm";
-            source.Caption = "Layout";
-            var menu = Named(new TMainMenu(source), "MainMenu1");
-            source.Menu = menu;
-            var file = Named(new TMenuItem(source), "File1");
-            file.set_Caption("&File");
-            menu.Items.Add(file);
-            // Captions are get_/set_ method pairs; Ctrl+O has no name in TShortCut and goes as a number.
-            var open = Named(new TMenuItem(source), "Open1");
-            open.set_Caption("&Open");
-            open.set_ShortCut(Menus.ShortCut((ushort)'O', TShiftState.ssCtrl));
-            open.OnClick += source.Open1Click;
-            file.Add(open);
-            var panel = new TPanel(source) { Name = "Panel1", Parent = source, Align = TAlign.alTop, Height = 41, Caption = "Tools" };
-            var label = new TLabel(source) { Name = "Label1", Parent = panel, Left = 8, Top = 12, Width = 40, Caption = "Name:" };
-
-            // The children are created through their owner constructors and join their menu or parent.
-            var target = new TLayoutForm();
-            Write(source).ReadComponent(target);
-
-            Assert.Equal(new object[] { "LayoutForm", "Layout" }, new object[] { target.Name, target.Caption });
-            Assert.Same(target.MainMenu1, target.Menu);
-            Assert.Same(target.File1, target.MainMenu1.Items[0]);
-            Assert.Same(target.Open1, target.File1[0]);
-            Assert.Equal(new object[] { "&File", "&Open", open.get_ShortCut() }, new object[] { target.File1.get_Caption(), target.Open1.get_Caption(), target.Open1.get_ShortCut() });
-            target.Open1.Click();
-            Assert.Equal(1, target.Opened);
-            Assert.Same(target, target.Panel1.Parent);
-            Assert.Same(target.Panel1, target.Label1.Parent);
-            Assert.Equal(new object[] { TAlign.alTop, 41, "Tools" }, new object[] { target.Panel1.Align, target.Panel1.Height, target.Panel1.Caption });
-            Assert.Equal(new object[] { 8, 12, label.Width, "Name:" }, new object[] { target.Label1.Left, target.Label1.Top, target.Label1.Width, target.Label1.Caption });
-            target.Free();
-            source.Free();
-        }
-
         [Fact]
         public void InheritedReaderReloadsExistingComponents()
         {

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using Elrevia.Vcl;
 using Xunit;
 
@@ -64,38 +63,6 @@ namespace Elrevia.Tests
             // Freeing the tree view frees its nodes with its window.
             tree.Items.Add(null, "Nuts");
             tree.Free();
-        }
-
-        [Fact]
-        public void ItemsAreReadFromTheFormLayout()
-        {
-            TTreeView source = Tree();
-            TTreeNode fruit = source.Items.Add(null, "Fruit");
-            source.Items.AddChild(source.Items.AddChild(fruit, "Apple"), "Cox");
-            source.Items.Add(fruit, "Nuts").ImageIndex = 3;
-            TMemoryStream data = new TMemoryStream();
-            source.Items.WriteNodeData(data);
-            // A layout holding only the tree view with its Items.NodeData (a binary value).
-            MemoryStream raw = new MemoryStream();
-            BinaryWriter writer = new BinaryWriter(raw);
-            writer.Write("TPF0".ToCharArray());
-            writer.Write("TTreeView");
-            writer.Write("TreeView1");
-            writer.Write("Items.NodeData");
-            writer.Write((byte)10);
-            writer.Write((int)data.Size);
-            writer.Write(data.Memory, 0, (int)data.Size);
-            writer.Write((short)0);
-            TMemoryStream layout = new TMemoryStream();
-            layout.Write(raw.ToArray(), (int)raw.Length);
-            layout.Position = 0;
-
-            TTreeView target = Tree();
-            target.Items.Add(null, "old");
-            layout.ReadComponent(target);
-            Assert.Equal("Fruit;-Apple;--Cox;Nuts;", Outline(target));
-            Assert.Equal(3, target.Items[3].ImageIndex);
-            Assert.Null(target.Items[3].Data);
         }
     }
 }

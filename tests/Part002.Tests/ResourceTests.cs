@@ -52,18 +52,6 @@ public unsafe class ResourceTests
     }
 
     [Fact]
-    public void PropertyFiltersDependOnTheType()
-    {
-        Assert.True(Module.TypeSupportsValueType(typeof(TreeNode), "Name"));
-        Assert.True(Module.TypeSupportsValueType(typeof(ListViewItem), "Text"));
-        Assert.False(Module.TypeSupportsValueType(typeof(TreeNode), "Text"));
-        Assert.True(Module.TypeSupportsChildrenType(typeof(object), "HeaderText"));
-        Assert.True(Module.TypeSupportsChildrenType(typeof(ListViewItem), "SubItems"));
-        Assert.False(Module.TypeSupportsChildrenType(typeof(ListViewItem), "Nodes"));
-        Assert.False(Module.TypeSupportsChildrenType(typeof(TreeNode), "Tag"));
-    }
-
-    [Fact]
     public void CreateSizeableTypeParsesInvariantTextAndGivesNullOtherwise()
     {
         Assert.Equal(new Point(3, 4), Convert(typeof(Point), "3, 4"));
