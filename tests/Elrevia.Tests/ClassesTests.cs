@@ -15,64 +15,17 @@ namespace Elrevia.Tests
         }
 
         [Fact]
-        public void SortedStringListKeepsOrderAndAppliesDuplicatesRule()
+        public void StringListTextSplitsAtLineBreaksAndObjectsMoveWithTheirStrings()
         {
             var list = new TStringList();
-            list.AddObject("pear", 1);
-            list.AddObject("Apple", 2);
-            list.AddObject("fig", 3);
-            list.Sorted = true;
-            // Objects travel with their strings; comparison ignores case by default.
-            Assert.Equal("Apple,fig,pear", list.CommaText);
-            Assert.Equal(3, list.get_Objects(1));
-            Assert.Equal(1, list.Add("banana"));
-            Assert.Equal(0, list.Add("APPLE"));
-            Assert.Equal(4, list.Count);
-            Assert.Equal(2, list.IndexOf("FIG"));
-            Assert.Throws<EStringListError>(() => list.Insert(0, "x"));
-            list.Duplicates = TDuplicates.dupError;
-            Assert.Throws<EStringListError>(() => list.Add("Pear"));
-            list.Duplicates = TDuplicates.dupAccept;
-            list.Add("Pear");
-            Assert.Equal(5, list.Count);
-            list.CaseSensitive = true;
-            Assert.Equal(-1, list.IndexOf("FIG"));
-            Assert.Throws<EStringListError>(() => list.get_Strings(5));
-        }
-
-        [Fact]
-        public void NameValuePairsAndDelimitedText()
-        {
-            var list = new TStringList();
-            list.Text = "a=1\r\nb\nc=3=4\r\n";
+            list.Text = "a=1\r\nb\nc\r\n";
             Assert.Equal(3, list.Count);
-            Assert.Equal("3=4", list.get_Values("C"));
-            Assert.Equal("", list.get_Names(1));
-            list.set_Values("b", "2");
-            list.set_Values("a", "");
-            Assert.Equal("b,c=3=4,b=2", list.CommaText);
-            // Blanks split unquoted parts; quotes keep them and double inner quotes.
-            list.CommaText = " x y , \"p \"\"q\"\"\",";
-            Assert.Equal(new[] { "x", "y", "p \"q\"", "" }, new[] { list[0], list[1], list[2], list[3] });
-            Assert.Equal("x,y,\"p \"\"q\"\"\",", list.CommaText);
-            list.Delimiter = ';';
-            Assert.Equal("x;y;\"p \"\"q\"\"\";", list.DelimitedText);
-        }
-
-        [Fact]
-        public void ChangeEventsWaitForEndUpdate()
-        {
-            var list = new TStringList();
-            int changes = 0;
-            list.OnChange += s => changes++;
-            list.Add("a");
-            list.BeginUpdate();
-            list.Add("b");
-            list.Move(1, 0);
-            Assert.Equal(1, changes);
-            list.EndUpdate();
-            Assert.Equal(2, changes);
-            Assert.Equal("b", list[0]);
+            list.AddObject("d", 4);
+            list.Move(3, 0);
+            Assert.Equal(4, list.get_Objects(0));
+            Assert.Equal("d\r\na=1\r\nb\r\nc\r\n", list.Text);
+            Assert.Equal(2, list.IndexOf("B"));
+            Assert.Throws<EStringListError>(() => list.get_Strings(4));
         }
 
         [Fact]

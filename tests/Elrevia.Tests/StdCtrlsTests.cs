@@ -46,7 +46,7 @@ namespace Elrevia.Tests
 
             // Sorted is a window style: the window is made again and the strings come back sorted.
             list.Sorted = true;
-            Assert.Equal("apple,pear,plum", list.Items.CommaText);
+            Assert.Equal("apple\r\npear\r\nplum\r\n", list.Items.Text);
             Assert.Same(data, list.Items.get_Objects(0));
             list.Items.Delete(1);
             Assert.Equal(1, list.Items.IndexOf("PLUM"));

@@ -34,7 +34,6 @@ namespace Elrevia.Vcl
     protected internal virtual bool GetChecked() { return false; }
     protected internal virtual void SetChecked(bool Value) { }
     protected internal bool Checked { get { return GetChecked(); } set { SetChecked(value); } }
-    protected internal bool ClicksDisabled { get { return FClicksDisabled; } set { FClicksDisabled = value; } }
   }
 
   /// <summary>A push button. Its Click hands ModalResult to the form it sits on.</summary>

@@ -505,7 +505,6 @@ namespace Elrevia.Vcl
 
     #region Messages
     [SpecialName] public TWndMethod get_WindowProc() { return FWindowProc; }
-    [SpecialName] public void set_WindowProc(TWndMethod Value) { FWindowProc = Value; }
 
     /// <summary>Sends a message to the control through WindowProc and returns its result.</summary>
     public int Perform(uint Msg, int WParam, int LParam)
@@ -714,7 +713,6 @@ namespace Elrevia.Vcl
     public void Refresh() { Repaint(); }
 
     public void BringToFront() { SetZOrder(true); }
-    public void SendToBack() { SetZOrder(false); }
 
     /// <summary>Moves the control to the end (top) or the start (bottom) of its parent's list.</summary>
     protected internal virtual void SetZOrder(bool TopMost)

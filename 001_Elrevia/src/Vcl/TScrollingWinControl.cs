@@ -51,9 +51,6 @@ namespace Elrevia.Vcl
       }
     }
 
-    public TControlScrollBar HorzScrollBar { get { return FHorzScrollBar; } set { FHorzScrollBar.Assign(value); } }
-    public TControlScrollBar VertScrollBar { get { return FVertScrollBar; } set { FVertScrollBar.Assign(value); } }
-
     public bool AutoScroll
     {
       get { return FAutoScroll; }
@@ -133,17 +130,6 @@ namespace Elrevia.Vcl
         FControlState &= ~TControlState.csAlignmentNeeded;
       }
       Invalidate();
-    }
-
-    /// <summary>Scrolls just far enough to show AControl whole.</summary>
-    public void ScrollInView(TControl AControl)
-    {
-      if (AControl == null || !ContainsControl(AControl)) return;
-      TRect R = AControl.BoundsRect;
-      if (R.Left < 0) FHorzScrollBar.Position += R.Left;
-      else if (R.Right > ClientWidth) FHorzScrollBar.Position += System.Math.Min(R.Right - ClientWidth, R.Left);
-      if (R.Top < 0) FVertScrollBar.Position += R.Top;
-      else if (R.Bottom > ClientHeight) FVertScrollBar.Position += System.Math.Min(R.Bottom - ClientHeight, R.Top);
     }
 
     [MessageMethod(276)]

@@ -9,17 +9,13 @@ namespace Elrevia.Vcl
 {
 	/// <summary>
 	/// A list of strings, each with an associated object. Descendants store the strings: they give
-	/// Get, GetCount, Insert, Delete and Clear, and GetObject/PutObject when they keep objects. A
-	/// string of the form Name=Value is read through get_Names and get_Values. Text joins the strings
-	/// with CR LF; DelimitedText joins them with Delimiter, quoting strings that hold blanks, quotes or
-	/// the delimiter.
+	/// Get, GetCount, Insert, Delete and Clear, and GetObject/PutObject when they keep objects. Text
+	/// joins the strings with CR LF.
 	/// </summary>
 	[TUnitName("Elrevia.Vcl.Classes")]
 	public abstract class TStrings
 	{
 		internal int FUpdateCount;
-		internal char FDelimiter = ',';
-		internal char FQuoteChar = '"';
 
 		static TStrings()
 		{
@@ -57,7 +53,7 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>
-		/// Case-insensitive in the user's locale; TStringList compares by its CaseSensitive.
+		/// Case-insensitive in the user's locale.
 		/// </summary>
 		protected internal virtual int CompareStrings(string S1, string S2)
 		{
@@ -96,8 +92,8 @@ namespace Elrevia.Vcl
 		}
 
 		/// <summary>
-		/// Strings and objects of another list replace the content, together with its delimiter
-		/// and quote character; any other source raises EConvertError.
+		/// Strings and objects of another list replace the content; any other source raises
+		/// EConvertError.
 		/// </summary>
 		public virtual void Assign(object Source)
 		{
@@ -108,8 +104,6 @@ namespace Elrevia.Vcl
 			try
 			{
 				Clear();
-				FDelimiter = Strings.FDelimiter;
-				FQuoteChar = Strings.FQuoteChar;
 				for (int I = 0; I < Strings.Count; I++)
 					AddObject(Strings.Get(I), Strings.GetObject(I));
 			}
@@ -138,18 +132,6 @@ namespace Elrevia.Vcl
 			for (int Result = 0; Result < GetCount(); Result++)
 				if (CompareStrings(Get(Result), S) == 0)
 					return Result;
-			return -1;
-		}
-
-		public virtual int IndexOfName(string Name)
-		{
-			for (int Result = 0; Result < GetCount(); Result++)
-			{
-				string S = Get(Result);
-				int P = S.IndexOf('=');
-				if (P >= 0 && CompareStrings(S.Substring(0, P), Name) == 0)
-					return Result;
-			}
 			return -1;
 		}
 
@@ -196,43 +178,6 @@ namespace Elrevia.Vcl
 		public object get_Objects(int Index)
 		{
 			return GetObject(Index);
-		}
-
-		public void set_Objects(int Index, object Value)
-		{
-			PutObject(Index, Value);
-		}
-
-		/// <summary>
-		/// The part before the first '='; empty when the string has none.
-		/// </summary>
-		public string get_Names(int Index)
-		{
-			string S = Get(Index);
-			int P = S.IndexOf('=');
-			return P >= 0 ? S.Substring(0, P) : "";
-		}
-
-		public string get_Values(string Name)
-		{
-			int I = IndexOfName(Name);
-			return I >= 0 ? Get(I).Substring(Name.Length + 1) : "";
-		}
-
-		/// <summary>
-		/// An empty value deletes the Name=Value string; a new name is added at the end.
-		/// </summary>
-		public void set_Values(string Name, string Value)
-		{
-			int I = IndexOfName(Name);
-			if (!string.IsNullOrEmpty(Value))
-			{
-				if (I < 0)
-					I = Add("");
-				Put(I, Name + "=" + Value);
-			}
-			else if (I >= 0)
-				Delete(I);
 		}
 
 		public string this[int Index]
@@ -282,126 +227,6 @@ namespace Elrevia.Vcl
 				finally
 				{
 					EndUpdate();
-				}
-			}
-		}
-
-		public char Delimiter
-		{
-			get { return FDelimiter; }
-			set { FDelimiter = value; }
-		}
-
-		/// <summary>
-		/// Get quotes a string (doubling its quote characters) when it holds a blank or control
-		/// character, the quote character or the delimiter; a list of one empty string gives two
-		/// quote characters. Set splits at the delimiter and at blanks outside quotes, drops blanks
-		/// around the parts, and a delimiter at the very end adds an empty string.
-		/// </summary>
-		public string DelimitedText
-		{
-			get
-			{
-				int Count = GetCount();
-				if (Count == 1 && Get(0) == "")
-					return new string(FQuoteChar, 2);
-				StringBuilder Result = new StringBuilder();
-				for (int I = 0; I < Count; I++)
-				{
-					string S = Get(I);
-					foreach (char C in S)
-						if (C <= ' ' || C == FQuoteChar || C == FDelimiter)
-						{
-							S = FQuoteChar + S.Replace(FQuoteChar.ToString(), new string(FQuoteChar, 2)) + FQuoteChar;
-							break;
-						}
-					if (I > 0)
-						Result.Append(FDelimiter);
-					Result.Append(S);
-				}
-				return Result.ToString();
-			}
-			set
-			{
-				BeginUpdate();
-				try
-				{
-					Clear();
-					string V = value ?? "";
-					int P = 0, N = V.Length;
-					while (P < N && V[P] <= ' ')
-						P++;
-					while (P < N)
-					{
-						StringBuilder S = new StringBuilder();
-						if (V[P] == FQuoteChar)
-						{
-							P++;
-							while (P < N && (V[P] != FQuoteChar || (P + 1 < N && V[P + 1] == FQuoteChar)))
-							{
-								if (V[P] == FQuoteChar)
-									P++;
-								S.Append(V[P++]);
-							}
-							if (P < N)
-								P++;
-						}
-						else
-							while (P < N && V[P] > ' ' && V[P] != FDelimiter)
-								S.Append(V[P++]);
-						Add(S.ToString());
-						while (P < N && V[P] <= ' ')
-							P++;
-						if (P < N && V[P] == FDelimiter)
-						{
-							if (P + 1 == N)
-								Add("");
-							do
-								P++;
-							while (P < N && V[P] <= ' ');
-						}
-					}
-				}
-				finally
-				{
-					EndUpdate();
-				}
-			}
-		}
-
-		/// <summary>
-		/// DelimitedText with ',' as delimiter and '"' as quote character.
-		/// </summary>
-		public string CommaText
-		{
-			get
-			{
-				char LDelimiter = FDelimiter, LQuoteChar = FQuoteChar;
-				FDelimiter = ',';
-				FQuoteChar = '"';
-				try
-				{
-					return DelimitedText;
-				}
-				finally
-				{
-					FDelimiter = LDelimiter;
-					FQuoteChar = LQuoteChar;
-				}
-			}
-			set
-			{
-				char LDelimiter = FDelimiter, LQuoteChar = FQuoteChar;
-				FDelimiter = ',';
-				FQuoteChar = '"';
-				try
-				{
-					DelimitedText = value;
-				}
-				finally
-				{
-					FDelimiter = LDelimiter;
-					FQuoteChar = LQuoteChar;
 				}
 			}
 		}

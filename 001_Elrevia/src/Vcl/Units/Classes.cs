@@ -116,12 +116,6 @@ namespace Elrevia.Vcl.Units
 			}
 		}
 
-		public static void RegisterClasses([TAliasType(typeof(ClassReference))] ClassReference[] AClasses)
-		{
-			foreach (ClassReference LClass in AClasses)
-				RegisterClass(LClass);
-		}
-
 		public static void UnRegisterClass([TAliasType(typeof(ClassReference))] ClassReference AClass)
 		{
 			RegGroups.Lock();
