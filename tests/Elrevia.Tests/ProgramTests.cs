@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Threading.Tasks;
 using Xunit;
 
 namespace Elrevia.Tests
@@ -30,23 +31,25 @@ namespace Elrevia.Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             var screens = new List<string>();
             var screen = new StringBuilder();
-            using (Process program = new Process { StartInfo = start })
+            using (Process program = Process.Start(start))
             {
-                program.OutputDataReceived += (sender, e) =>
+                // The output ends when the program does; a program that does not end is killed.
+                Task reading = Task.Run(() =>
                 {
-                    if (e.Data == null) return;
-                    if (e.Data != "--") { screen.Append(e.Data).Append('\n'); return; }
-                    screens.Add(screen.ToString());
-                    screen.Clear();
-                    if (onScreen != null) onScreen(screens.Count);
-                };
-                program.Start();
-                program.BeginOutputReadLine();
-                bool ended = program.WaitForExit(60000);
+                    string line;
+                    while ((line = program.StandardOutput.ReadLine()) != null)
+                    {
+                        if (line != "--") { screen.Append(line).Append('\n'); continue; }
+                        screens.Add(screen.ToString());
+                        screen.Clear();
+                        if (onScreen != null) onScreen(screens.Count);
+                    }
+                });
+                bool ended = reading.Wait(60000);
                 if (!ended) program.Kill();
                 File.Delete(scriptFile);
                 Assert.True(ended, "the program hung");
-                program.WaitForExit(); // the rest of the output
+                program.WaitForExit();
                 exitCode = program.ExitCode;
             }
             screens.Add(screen.ToString());

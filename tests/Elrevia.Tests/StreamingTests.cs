@@ -21,6 +21,7 @@ namespace Elrevia.Tests
             public double Ratio { get; set; }
             public long Big { get; set; }
             public Component Buddy { get; set; }
+            public TStrings Items { get; } = new TStringList();
             public TNotifyEvent get_OnClick() { return FOnClick; }
             public event TNotifyEvent OnClick { add { FOnClick = value; } remove { FOnClick = null; } }
         }
@@ -73,6 +74,7 @@ namespace Elrevia.Tests
             item1.Flags = TFilerFlags.ffInherited | TFilerFlags.ffInline; item1.Ratio = 2.5; item1.Big = 1L << 40;
             item1.Buddy = item2; item1.OnClick += source.ItemClick;
             item2.Caption = "Zw\u00f6lf"; item2.Count = -5; other.Buddy = source;
+            item1.Items.Text = "one\r\n\r\nthree";
             // A reference into another root is written as "Module2.Far" and found through the global finders.
             var module2 = new TTestModule();
             TComponentHelper.set_Name(module2, "Module2");
@@ -94,6 +96,7 @@ namespace Elrevia.Tests
             Assert.Equal(new object[] { 300, "Text", TSeekOrigin.soEnd, TFilerFlags.ffInherited | TFilerFlags.ffInline, 2.5, 1L << 40 },
                 new object[] { r1.Count, r1.Caption, r1.Origin, r1.Flags, r1.Ratio, r1.Big });
             Assert.Equal(new object[] { "Zw\u00f6lf", -5, (7 << 16) | 9 }, new object[] { r2.Caption, r2.Count, TComponentHelper.get_DesignInfo(r2) });
+            Assert.Equal("one\r\n\r\nthree\r\n", r1.Items.Text);
             Assert.Same(r2, r1.Buddy);
             Assert.Same(far, r2.Buddy);
             Assert.Same(target, r1.get_OnClick().Target);

@@ -231,6 +231,13 @@ namespace Elrevia.Vcl {
                         FPropPath = LPath;
                         FAncestor = LAncestor;
                     }
+                } else if (LValue is TStrings) {
+                    // A string list goes as its lines, in the form the layouts give them.
+                    string LText = ((TStrings)LValue).Text;
+                    if (LText != "" && LText != (LAncestorValue as TStrings)?.Text) {
+                        WritePropName(PropInfo.Name + ".Text");
+                        WriteString(LText);
+                    }
                 }
                 return;
             }
