@@ -31,27 +31,33 @@ namespace Elrevia.Tests
             start.EnvironmentVariables["MONO_IOMAP"] = "all";
             var screens = new List<string>();
             var screen = new StringBuilder();
-            using (Process program = Process.Start(start))
-            {
-                // The output ends when the program does; a program that does not end is killed.
-                Task reading = Task.Run(() =>
+            bool ended = false;
+            exitCode = -1;
+            // Mono here now and then stalls as it starts, before the program prints a line: such a
+            // start is killed and made once more. A program that does not end is killed and fails.
+            for (int attempt = 0; attempt < 2 && !ended && screens.Count == 0 && screen.Length == 0; attempt++)
+                using (Process program = Process.Start(start))
                 {
-                    string line;
-                    while ((line = program.StandardOutput.ReadLine()) != null)
+                    // The output ends when the program does.
+                    Task reading = Task.Run(() =>
                     {
-                        if (line != "--") { screen.Append(line).Append('\n'); continue; }
-                        screens.Add(screen.ToString());
-                        screen.Clear();
-                        if (onScreen != null) onScreen(screens.Count);
-                    }
-                });
-                bool ended = reading.Wait(60000);
-                if (!ended) program.Kill();
-                File.Delete(scriptFile);
-                Assert.True(ended, "the program hung");
-                program.WaitForExit();
-                exitCode = program.ExitCode;
-            }
+                        string line;
+                        while ((line = program.StandardOutput.ReadLine()) != null)
+                        {
+                            if (line != "--") { screen.Append(line).Append('\n'); continue; }
+                            screens.Add(screen.ToString());
+                            screen.Clear();
+                            if (onScreen != null) onScreen(screens.Count);
+                        }
+                    });
+                    ended = reading.Wait(30000);
+                    if (!ended) program.Kill();
+                    program.WaitForExit();
+                    reading.Wait();
+                    exitCode = program.ExitCode;
+                }
+            File.Delete(scriptFile);
+            Assert.True(ended, "the program hung");
             screens.Add(screen.ToString());
             return screens.ToArray();
         }
