@@ -14,8 +14,6 @@ namespace Elrevia.Vcl
   [TUnitName("Elrevia.Vcl.StdCtrls")]
   public class TButtonControl : TWinControl
   {
-    internal bool FClicksDisabled;
-
     static TButtonControl() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle); }
 
     public TButtonControl(Component AOwner) : base(AOwner)
@@ -102,14 +100,14 @@ namespace Elrevia.Vcl
       return HandleAllocated() ? (TCheckBoxState)StdCtrls.SendMessage(FHandle.Handle, 0xF0, 0, 0) : FState; // BM_GETCHECK
     }
 
-    /// <summary>A new state goes to the window and raises OnClick unless clicks are disabled.</summary>
+    /// <summary>A new state goes to the window and raises OnClick.</summary>
     protected internal virtual void SetState(TCheckBoxState Value)
     {
       if (GetState() != Value)
       {
         FState = Value;
         if (HandleAllocated()) StdCtrls.SendMessage(FHandle.Handle, 0xF1, (int)Value, 0); // BM_SETCHECK
-        if (!FClicksDisabled) Click();
+        Click();
       }
     }
 
