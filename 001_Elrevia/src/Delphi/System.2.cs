@@ -103,7 +103,8 @@ namespace Elrevia.Delphi
             bool Result = false;
             if (Mode == RtlSystem.fmInput)
             {
-                char c = (char)Reader.Peek();
+                int Peek = Reader.Peek();
+                char c = (Peek == -1) ? (char)26 : (char)Peek;
                 if (c <= (char)32)
                 {
                     while (true)
@@ -121,7 +122,8 @@ namespace Elrevia.Delphi
                         // The blank is consumed only after the line-end check, so a line break is
                         // never swallowed.
                         Reader.Read();
-                        c = (char)Reader.Peek();
+                        Peek = Reader.Peek();
+                        c = (Peek == -1) ? (char)26 : (char)Peek;
                         if (c > (char)32)
                         {
                             break;
@@ -176,6 +178,11 @@ namespace Elrevia.Delphi
         /// </summary>
         public int ReadInteger()
         {
+            if (Mode != RtlSystem.fmInput)
+            {
+                RtlSystem.SetInOutRes(104);
+                return 0;
+            }
             int Result;
             int I;
             int Code = 0;
@@ -237,6 +244,11 @@ namespace Elrevia.Delphi
         /// </summary>
         public long ReadInt64()
         {
+            if (Mode != RtlSystem.fmInput)
+            {
+                RtlSystem.SetInOutRes(104);
+                return 0;
+            }
             long Result;
             int I;
             int Code = 0;
@@ -290,6 +302,11 @@ namespace Elrevia.Delphi
         /// </summary>
         public ulong ReadUInt64()
         {
+            if (Mode != RtlSystem.fmInput)
+            {
+                RtlSystem.SetInOutRes(104);
+                return 0;
+            }
             ulong Result;
             int I;
             int Code = 0;
@@ -403,6 +420,11 @@ namespace Elrevia.Delphi
         /// </summary>
         public double ReadFloat()
         {
+            if (Mode != RtlSystem.fmInput)
+            {
+                RtlSystem.SetInOutRes(104);
+                return 0.0d;
+            }
             double Result;
             int Peek;
             StringBuilder t;
@@ -560,14 +582,14 @@ namespace Elrevia.Delphi
             Text Result;
             if (Prec > (int)0)
             {
-                Result=WriteWideString(string.Format("{0," + Width.ToString() + ":F" + Prec.ToString() + "}", Val), Width);
+                Result=WriteWideString(string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0," + Width.ToString() + ":F" + Prec.ToString() + "}", Val), Width);
             }
             else
             {
                 // Prec 0 or below selects scientific form with 14 fraction digits and a four-digit
                 // signed exponent. Example: 1.5 becomes "1.50000000000000E+0000".
                 Result = WriteWideString(Val.ToString("0." + RtlSystem.StringOfChar('0', 
-                    (int)14) + "E+" + RtlSystem.StringOfChar('0', (int)4)), 
+                    (int)14) + "E+" + RtlSystem.StringOfChar('0', (int)4), System.Globalization.CultureInfo.InvariantCulture), 
                     Width);
             }
             return Result;    
