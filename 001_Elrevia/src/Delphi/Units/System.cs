@@ -399,10 +399,8 @@ public sealed class System {
           break;
         }
         Test = (Result << 4) + (uint) DigVal;
-        // If a shift loses high bits, the new value is not larger than the old one, so the digit
-        // is rejected. Leading hex zeros also stop here, because 0 shifted with a 0 digit is not
-        // greater than 0.
-        if (Test <= Result) break;
+        // If the shift would lose high bits, the digit is rejected.
+        if ((Result >> 60) != 0) break;
         Result = Test;
         // A value above MaxValue is kept in Result, but i is not advanced, so Code reports the
         // digit that overflowed.
@@ -1043,7 +1041,7 @@ public sealed class System {
 
   /// <summary>Performs a Delphi SetLength on the 'Dest' on the Pascal dynamic array.</summary>
   public static void SetLengthDyn(ref byte[] Dest, int Len) {
-    Dest = new byte[ Len < 0 ? 0 : Len ];
+    Array.Resize(ref Dest, Len < 0 ? 0 : Len);
   }
 
   public static void DynArrayClear(ref byte[] Dest) {
@@ -1148,7 +1146,7 @@ public sealed class System {
     }
     if (Index > 0) {
       if (Dest == null) {
-        Dest = ShortStrInit(Size);
+        Dest = ShortStrInit(Size + 1);
       }
       Array.Copy(Src, 1, Dest, 1, Index);
     }
