@@ -775,7 +775,7 @@ namespace Elrevia.Vcl
 								{
 									a.Enabled = a.SavedEnabledState;
 								}
-								((TContainedAction) a).Update();
+								((TContainedAction) FActions.List[i]).Update();
 								break;
 							case TActionListState.asSuspendedEnabled:
 								if (a != null)
@@ -1256,7 +1256,7 @@ namespace Elrevia.Vcl
 		public virtual void GetChildren(TGetChildProc Proc, Component Root)
 		{
 			int i211;
-			TCustomAction a;
+			TContainedAction a;
 			{
 				int iend210 = FActions.Count - 1;
 				i211 = 0;
@@ -1264,7 +1264,7 @@ namespace Elrevia.Vcl
 				{
 					do
 					{
-						a = FActions.List[i211] as TCustomAction;
+						a = FActions.List[i211] as TContainedAction;
 						if (Object.Equals(TComponentHelper.get_Owner(a),Root))
 						{
 							Proc(a);
