@@ -96,7 +96,7 @@ namespace Elrevia.Vcl
       TDockNotifyRec NotifyRec = Message.NotifyRec;
       uint ClientMsg = NotifyRec.ClientMsg;
       
-      if (ClientMsg != Elrevia.Vcl.Units.Messages.WM_GETTEXT)
+      if (ClientMsg != Elrevia.Vcl.Units.Messages.WM_SETTEXT)
       {
         if (ClientMsg == Elrevia.Vcl.Units.Messages.CM_VISIBLECHANGED)
         {

@@ -17,6 +17,7 @@ namespace Elrevia.Vcl.Units
         [DllImport("user32.dll", EntryPoint = "SendMessage", CharSet = CharSet.Auto)]
         [SuppressUnmanagedCodeSecurity]
         internal static extern int SendMessage([HWND] uint hWnd, uint Msg, int wParam, int lParam);
+        public const int WM_SETTEXT = 0x000C;
         public const int WM_GETTEXT = 0x000D;
         public const int WM_ERASEBKGND = 0x0014;
         public const int WM_SYSCOLORCHANGE = 0x0015;
