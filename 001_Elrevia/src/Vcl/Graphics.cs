@@ -288,10 +288,11 @@ namespace Elrevia.Vcl
     {
       uint Result;
       TIconImage I;
+      HandleNeeded();
       I = FImage;
       // When the image is shared, the icon is cloned into a private image first, so freeing the
       // icon below leaves other TIcon instances untouched.
-      if (I.FRefCount > 1) NewImage((System.Drawing.Icon) I.FIcon.Clone(), null);
+      if (I.FRefCount > 1) { NewImage((System.Drawing.Icon) I.FIcon.Clone(), null); I = FImage; }
       // The caller owns the returned handle, which is a copy made before the managed icon is
       // freed.
       Result = Elrevia.Vcl.Units.Windows.CopyIcon((uint) I.FIcon.Handle.ToInt64());
