@@ -945,7 +945,7 @@ namespace Elrevia.Vcl
             if (!result)
             {
                 f = Elrevia.Vcl.Units.Forms.Screen.ActiveCustomForm;
-                if ((TComponentHelper.get_ComponentState(f) & TComponentState.csDesigning) != 0)
+                if (f != null && (TComponentHelper.get_ComponentState(f) & TComponentState.csDesigning) != 0)
                 {
                     CallHelp = false;
                 }
