@@ -95,7 +95,7 @@ namespace Elrevia.Vcl
 			if (Value is TFontData)
 			{
 				font = (TFontData) Value;
-				if ((Height != font.Height || this.Style != font.Style || this.Charset != font.Charset || (this.Name ?? "") != (font.Name ?? "") || Orientation != font.Orientation))
+				if ((Height != font.Height || this.Pitch != font.Pitch || this.Style != font.Style || this.Charset != font.Charset || (this.Name ?? "") != (font.Name ?? "") || Orientation != font.Orientation))
 				{
 					t0 = 0;
 				}
