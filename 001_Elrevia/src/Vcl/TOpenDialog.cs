@@ -291,7 +291,7 @@ namespace Elrevia.Vcl
                 {
                     Sep.Separator = ' ';
                 }
-                Break_filenames(this, ref Sep, OpenFileName.lpstrFile, (int)OpenFileName.nMaxFile);
+                Break_filenames(this, ref Sep, OpenFileName.lpstrFile, (int)OpenFileName.nMaxFile * Marshal.SystemDefaultCharSize);
                 // The first entry becomes FileName: the single chosen file, or the first full path
                 // built from the directory.
                 FFileName = FFiles.get_Strings(0);
