@@ -767,7 +767,7 @@ namespace Elrevia.Vcl
 				{
 					// Setting Selected to true on an already selected node in a multi-select tree
 					// with several selections narrows the selection to this node.
-					if (TreeView.MultiSelect && TreeView.FSelections.Count > 1)
+					if (Value && TreeView.MultiSelect && TreeView.FSelections.Count > 1)
 					{
 						TreeView.Select(this, 0);
 					}
