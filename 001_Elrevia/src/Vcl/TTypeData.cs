@@ -410,8 +410,9 @@ namespace Elrevia.Vcl
         else
         {
           Attribute dummyObjLocal;
-          if (Elrevia.Vcl.Units.TypInfo.FindAttribute(paramLocal.ParameterType, 
-                typeof(global::Elrevia.Delphi.TConstantParamAttribute), out dummyObjLocal))
+          dummyObjLocal = System.Attribute.GetCustomAttribute(paramLocal, 
+                typeof(global::Elrevia.Delphi.TConstantParamAttribute), false);
+          if ((object)dummyObjLocal != null)
           {
             result = TParamFlags.pfConst;
           }
