@@ -1152,6 +1152,7 @@ namespace Elrevia.Vcl.Units
     {
       tagWNDCLASS Result = default(tagWNDCLASS);
       Result.style = WndClassInfo.style;
+      Result.lpfnWndProc = IntPtrToWndProc(WndClassInfo.lpfnWndProc);
       Result.cbClsExtra = WndClassInfo.cbClsExtra;
       Result.cbWndExtra = WndClassInfo.cbWndExtra;
       Result.hInstance = WndClassInfo.hInstance;
@@ -1159,6 +1160,7 @@ namespace Elrevia.Vcl.Units
       Result.hCursor = WndClassInfo.hCursor;
       Result.hbrBackground = WndClassInfo.hbrBackground;
       Result.lpszMenuName = Marshal.PtrToStringAuto(WndClassInfo.lpszMenuName);
+      Result.lpszClassName = Marshal.PtrToStringAuto(WndClassInfo.lpszClassName);
       return Result;
     }
 
