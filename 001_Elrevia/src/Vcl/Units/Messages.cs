@@ -278,6 +278,9 @@ namespace Elrevia.Vcl.Units
             {
                 if (InitFromLParam)
                     Marshal.StructureToPtr(LParam, LParamP, false);
+                else
+                    for (int i = 0; i < Size; i++)
+                        Marshal.WriteByte(LParamP, i, 0);
                 SendGetStructMessage_result = SendMessage(Handle, Msg, WParam, unchecked((int)(LParamP)));
                 // The runtime type of the incoming LParam decides the layout, so the reassigned
                 // object has the same type.
