@@ -57,7 +57,7 @@ namespace Elrevia.Vcl.Units
 
 
         public static String DupeString([In()] String AText, int ACount) {
-            System.Text.StringBuilder Tmp = new System.Text.StringBuilder((AText?.Length ?? 0) * ACount);
+            System.Text.StringBuilder Tmp = new System.Text.StringBuilder(ACount > 0 ? (AText?.Length ?? 0) * ACount : 0);
             // A count of zero or less gives an empty string.
             if (ACount > 0) {
                 do {
