@@ -791,9 +791,9 @@ namespace Elrevia.Vcl.Units
 
         /// <summary>
         /// A NonSerialized attribute means the property is never stored. If a
-        /// DesignerSerializationVisibility attribute is present, only Content counts as stored, so
-        /// Visible gives false here. With neither attribute, a bool accessor whose name starts with
-        /// "stored_" decides, and if there is no such accessor the property is stored.
+        /// DesignerSerializationVisibility attribute is present, only Hidden counts as not stored, so
+        /// Visible and Content give true here. With neither attribute, a bool accessor whose name
+        /// starts with "stored_" decides, and if there is no such accessor the property is stored.
         /// </summary>
         public static bool IsStoredProp(object AInstance, MemberInfo APropInfo)
         {
@@ -843,7 +843,7 @@ namespace Elrevia.Vcl.Units
                     }
                 }
                 if (LAttribute != null)
-                    RESULT = (LAttribute as System.ComponentModel.DesignerSerializationVisibilityAttribute).Visibility == System.ComponentModel.DesignerSerializationVisibility.Content;
+                    RESULT = (LAttribute as System.ComponentModel.DesignerSerializationVisibilityAttribute).Visibility != System.ComponentModel.DesignerSerializationVisibility.Hidden;
                 else if (APropInfo is PropertyInfo)
                 {
                     vArray2 = (APropInfo as PropertyInfo).GetAccessors();
