@@ -86,7 +86,7 @@ namespace Elrevia.Vcl.Units
             // The app domain hash goes into the class name so that each domain in the process
             // registers its own class and uses its own module handle.
             UtilWindowClass.lpszClassName = String.Format("{0}.{1}", new object[] {
-            UtilWindowClass.lpszClassName,
+            "TPUtilWindow",
             (AppDomain.CurrentDomain).GetHashCode()});
             // Registration happens only when the class is not already known for this instance,
             // because a second RegisterClass of the same name would fail.
