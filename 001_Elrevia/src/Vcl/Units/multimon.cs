@@ -312,10 +312,9 @@ namespace Elrevia.Vcl.Units
                 }
 
                 Windows.OffsetRect(ref rcVirtual, -ptOrg.X, -ptOrg.Y);
-                // Because && binds tighter than ||, continuing needs either a non-empty clip
-                // intersection with no caller rectangle, or a non-empty intersection with the
-                // caller rectangle.
-                if (!(Windows.IntersectRect(out rcVirtual, ref rcVirtual, ref rcClip) != 0 && lprcIntersect == System.IntPtr.Zero || Windows.IntersectRect(out rcVirtual, ref rcVirtual, lprcIntersect) != 0))
+                // Continuing needs a non-empty clip intersection and, when a caller rectangle is
+                // given, a non-empty intersection with the caller rectangle.
+                if (!(Windows.IntersectRect(out rcVirtual, ref rcVirtual, ref rcClip) != 0 && (lprcIntersect == System.IntPtr.Zero || Windows.IntersectRect(out rcVirtual, ref rcVirtual, lprcIntersect) != 0)))
                 {
                     if (RegResult == 1)
                     {
