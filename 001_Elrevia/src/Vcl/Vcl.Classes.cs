@@ -435,8 +435,8 @@ namespace Elrevia.Vcl
     public void RegisterClassAlias([TAliasType(typeof(TClass))] TClass AClass, [In] CString Alias) {
       TGroupListEntry Entry;
       // The class is registered first so an entry exists under its own name. The alias then shares
-      // that same entry object. If the class is already bound, RegisterClass raises the duplicate
-      // error before any alias is added.
+      // that same entry object. If the name is already bound to a different class, RegisterClass
+      // raises the duplicate error before any alias is added.
       RegisterClass(AClass);
       Entry = FClassList[(String)(TObjectHelper.ClassName(AClass))] as TGroupListEntry;
       if (Entry != null) {
@@ -536,7 +536,7 @@ namespace Elrevia.Vcl
       // An entry holds only one live class. Registering a second class under a name or alias that
       // is already bound raises EFilerError with the duplicate-class message. Clearing with null
       // is always allowed.
-      if ((Value != null) && (FClassRef != null)) {
+      if ((Value != null) && (FClassRef != null) && !FClassRef.Equals(Value)) {
         throw EStreamError.CreateFmt(EFilerError.EFilerErrorClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(Units.RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateClass"), new object[] {TObjectHelper.ClassName(Value)});
       }
       // Assigning null here is how UnregisterClass detaches an entry. Any alias key that still
