@@ -4202,7 +4202,7 @@ internal partial class Module1
 						{
 							// Fallback when the large growth fails: try for only four extra slots
 							// (16 bytes) beyond the current capacity.
-							System.IntPtr value3 = new System.IntPtr((int)(*__pexit_list_size * 4 + 8));
+							System.IntPtr value3 = new System.IntPtr((int)(*__pexit_list_size * 4 + 16));
 							System.IntPtr intPtr3 = new System.IntPtr(begin);
 							System.IntPtr value4 = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(intPtr3, value3);
 							// Rebases the old end pointer onto the moved block by adding its
