@@ -1922,7 +1922,7 @@ internal partial class Module1
 
     internal static unsafe int FormEditorExPreTranslateMessage(CFormEditorEx* editor, tagMSG* pMsg)
     {
-        if (*(int*)((nint)pMsg + 4) == 257)
+        if (*(int*)((nint)pMsg + 4) == 256)
         {
             int repeatCount = (ushort)*(int*)((nint)pMsg + 12);
             if (*(int*)((nint)pMsg + 8) == 27)
