@@ -124,14 +124,20 @@ namespace Elrevia.Tests
         [Fact]
         public void TextReadsTokensAndPadsWrites()
         {
-            Text t = new Text { Mode = SystemUnit.fmInput, Reader = new StringReader("  42\r\n-7 x") };
+            Text t = new Text { Mode = SystemUnit.fmInput, Reader = new StringReader("  42\r\n-7 $0F x") };
             Assert.Equal(42, t.ReadInteger());
             Assert.Equal(-7L, t.ReadInt64());
+            Assert.Equal(15UL, t.ReadUInt64()); // a leading hex zero is a digit
+            Assert.False(t.SeekEoln());
+            Assert.Equal('x', t.ReadWideChar());
+            Assert.True(t.SeekEoln()); // the end of the stream ends the line
             StringWriter w = new StringWriter();
             Text o = new Text { Mode = SystemUnit.fmOutput, Writer = w };
             o.WriteInteger(5, 3).WriteWideChar('z', 2).WriteWideString("long", 2);
             Assert.Equal("  5 zlong", w.ToString());
             Assert.Equal((char)26, o.ReadWideChar()); // wrong mode reads as end of file
+            Assert.Equal(0, o.ReadInteger());
+            Assert.Throws<EFileNotOpenForInput>(() => SystemUnit.IOResult());
         }
 
         [Fact]

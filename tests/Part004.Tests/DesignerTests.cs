@@ -108,6 +108,13 @@ public unsafe class DesignerTests
         Assert.Equal(4, Module1.FormEditorExGetSelectionState(fe));
         ss.SetSelectedComponents(new[] { host.RootComponent, host.Container.Components["button1"] });
         Assert.Equal(0, Module1.FormEditorExGetSelectionState(fe));
+
+        // Escape is taken on its key-down message (WM_KEYDOWN, VK_ESCAPE, repeat count 1).
+        int* msg = stackalloc int[7];
+        msg[1] = 256;
+        msg[2] = 27;
+        msg[3] = 1;
+        Assert.Equal(1, Module1.FormEditorExPreTranslateMessage(fe, (tagMSG*)msg));
     }
 
     [Fact]
