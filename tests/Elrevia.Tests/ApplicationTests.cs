@@ -39,10 +39,10 @@ namespace Elrevia.Tests
             [MessageMethod(0x400)]
             public void WMUser(ref TMessage Message) { throw Message.WParam == 0 ? new EAbort("") : new Exception("failed"); }
 
-            public class Meta : TForm.mc
+            public class Meta : TForm.TFormClass
             {
                 public static readonly Meta Instance = new Meta();
-                public Meta() { FInstanceTypeHandle = typeof(TPanelForm).TypeHandle; FClassParent = TForm.mc.aql; }
+                public Meta() { FInstanceTypeHandle = typeof(TPanelForm).TypeHandle; FClassParent = TForm.TFormClass.aql; }
                 public override object __n44d8890f883820620ec58307(Component AOwner) { return new TPanelForm(AOwner); }
             }
         }

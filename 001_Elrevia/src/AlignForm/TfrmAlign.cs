@@ -34,13 +34,13 @@ namespace AlignForm
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class AlignStyle : TForm.mc
+		public class AlignStyle : TForm.TFormClass
 		{
 			public static TfrmAlign.AlignStyle aya;
 			public AlignStyle()
 			{
 				FInstanceTypeHandle = typeof(AlignForm.TfrmAlign).TypeHandle;
-				FClassParent = Elrevia.Vcl.TForm.mc.aql;
+				FClassParent = Elrevia.Vcl.TForm.TFormClass.aql;
 			}
 
 			static AlignStyle()

@@ -49,14 +49,14 @@ namespace ControlsForm
 		}
 
 		[CLSCompliant(false), ComVisible(false)]
-		public new class uk: TForm.mc
+		public new class uk: TForm.TFormClass
 		{
 			public static new uk ayn;
 			public uk() : 
 				base()
 			{
 				FInstanceTypeHandle = typeof(TfrmControls).TypeHandle;
-				FClassParent = TForm.mc.aql;
+				FClassParent = TForm.TFormClass.aql;
 			}
 
 			public override object __n44d8890f883820620ec58307(Component AOwner)

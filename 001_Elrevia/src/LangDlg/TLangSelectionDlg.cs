@@ -61,13 +61,13 @@ namespace LangDlg
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class LangSelectionKind : TForm.mc
+		public class LangSelectionKind : TForm.TFormClass
 		{
 			public static TLangSelectionDlg.LangSelectionKind axs;
 			public LangSelectionKind()
 			{
 				FInstanceTypeHandle = typeof(LangDlg.TLangSelectionDlg).TypeHandle;
-				FClassParent = Elrevia.Vcl.TForm.mc.aql;
+				FClassParent = Elrevia.Vcl.TForm.TFormClass.aql;
 			}
 
 			static LangSelectionKind()

@@ -87,18 +87,18 @@ namespace MainForm
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class sw : TForm.mc
+		public class TfrmMainClass : TForm.TFormClass
 		{
-			public static TfrmMain.sw awz;
-			public sw()
+			public static TfrmMain.TfrmMainClass awz;
+			public TfrmMainClass()
 			{
 				FInstanceTypeHandle = typeof(MainForm.TfrmMain).TypeHandle;
-				FClassParent = Elrevia.Vcl.TForm.mc.aql;
+				FClassParent = Elrevia.Vcl.TForm.TFormClass.aql;
 			}
 
-			static sw()
+			static TfrmMainClass()
 			{
-				awz = new MainForm.TfrmMain.sw();
+				awz = new MainForm.TfrmMain.TfrmMainClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MainForm.TfrmMain).TypeHandle);
 			}
 

@@ -87,14 +87,14 @@ namespace Elrevia.Vcl
 
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
-        public class PaddingFactory : Elrevia.Vcl.TMargins.mj
+        public class PaddingFactory : Elrevia.Vcl.TMargins.TMarginsClass
         {
 
             public static PaddingFactory PaddingPrototype;
             public PaddingFactory()
             {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.TPadding).TypeHandle;
-                FClassParent = Elrevia.Vcl.TMargins.mj.aqs;
+                FClassParent = Elrevia.Vcl.TMargins.TMarginsClass.aqs;
             }
 
             /// <summary>

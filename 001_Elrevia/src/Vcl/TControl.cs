@@ -844,13 +844,13 @@ namespace Elrevia.Vcl
     internal TMarginSize FLeft, FTop, FRight, FBottom;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class mj : ClassReference
+    public class TMarginsClass : ClassReference
     {
-      public static TMargins.mj aqs;
-      public mj() { FInstanceTypeHandle = typeof(TMargins).TypeHandle; }
-      static mj()
+      public static TMargins.TMarginsClass aqs;
+      public TMarginsClass() { FInstanceTypeHandle = typeof(TMargins).TypeHandle; }
+      static TMarginsClass()
       {
-        aqs = new TMargins.mj();
+        aqs = new TMargins.TMarginsClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMargins).TypeHandle);
       }
       protected internal virtual void InitDefaults(TMargins Margins)
@@ -866,7 +866,7 @@ namespace Elrevia.Vcl
     public TMargins(TControl Control)
     {
       FControl = Control;
-      if (GetType() == typeof(TMargins)) mj.aqs.InitDefaults(this);
+      if (GetType() == typeof(TMargins)) TMarginsClass.aqs.InitDefaults(this);
     }
 
     private void SetMargin(ref TMarginSize Field, TMarginSize Value)

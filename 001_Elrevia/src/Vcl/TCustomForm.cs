@@ -53,10 +53,10 @@ namespace Elrevia.Vcl
     }
 
     [CLSCompliant(false), ComVisible(false)]
-    public class CustomFormClass : TScrollingWinControl.me
+    public class CustomFormClass : TScrollingWinControl.TScrollingWinControlClass
     {
       public static TCustomForm.CustomFormClass aqm;
-      public CustomFormClass() { FInstanceTypeHandle = typeof(TCustomForm).TypeHandle; FClassParent = TScrollingWinControl.me.aqn; }
+      public CustomFormClass() { FInstanceTypeHandle = typeof(TCustomForm).TypeHandle; FClassParent = TScrollingWinControl.TScrollingWinControlClass.aqn; }
       static CustomFormClass()
       {
         aqm = new TCustomForm.CustomFormClass();
@@ -77,12 +77,12 @@ namespace Elrevia.Vcl
     /// </summary>
     public TCustomForm(Component AOwner) : this(AOwner, 0, vr.acDefault)
     {
-      if (!object.Equals(TObjectHelper.ClassType(this), TForm.mc.aql) && (ComponentState & TComponentState.csDesignInstance) == 0)
+      if (!object.Equals(TObjectHelper.ClassType(this), TForm.TFormClass.aql) && (ComponentState & TComponentState.csDesignInstance) == 0)
       {
         FFormState |= TFormState.fsCreating;
         try
         {
-          if (!Classes.InitInheritedComponent(this, TForm.mc.aql))
+          if (!Classes.InitInheritedComponent(this, TForm.TFormClass.aql))
             throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
         }
         finally { FFormState &= ~TFormState.fsCreating; }
@@ -574,13 +574,13 @@ namespace Elrevia.Vcl
   public class TForm : TCustomForm
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class mc : TCustomForm.CustomFormClass
+    public class TFormClass : TCustomForm.CustomFormClass
     {
-      public static TForm.mc aql;
-      public mc() { FInstanceTypeHandle = typeof(TForm).TypeHandle; FClassParent = TCustomForm.CustomFormClass.aqm; }
-      static mc()
+      public static TForm.TFormClass aql;
+      public TFormClass() { FInstanceTypeHandle = typeof(TForm).TypeHandle; FClassParent = TCustomForm.CustomFormClass.aqm; }
+      static TFormClass()
       {
-        aql = new TForm.mc();
+        aql = new TForm.TFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
@@ -603,13 +603,13 @@ namespace Elrevia.Vcl
   public class TFrame : TCustomFrame
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class qa : TCustomFrame.pz
+    public class TFrameClass : TCustomFrame.TCustomFrameClass
     {
-      public static TFrame.qa aue;
-      public qa() { FInstanceTypeHandle = typeof(TFrame).TypeHandle; FClassParent = TCustomFrame.pz.aud; }
-      static qa()
+      public static TFrame.TFrameClass aue;
+      public TFrameClass() { FInstanceTypeHandle = typeof(TFrame).TypeHandle; FClassParent = TCustomFrame.TCustomFrameClass.aud; }
+      static TFrameClass()
       {
-        aue = new TFrame.qa();
+        aue = new TFrame.TFrameClass();
         RuntimeHelpers.RunClassConstructor(typeof(TFrame).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TFrame(AOwner); }

@@ -20,13 +20,13 @@ namespace Elrevia.Vcl
     internal int FUpdatingScrollBars;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class me : TWinControl.TWinControlClass
+    public class TScrollingWinControlClass : TWinControl.TWinControlClass
     {
-      public static TScrollingWinControl.me aqn;
-      public me() { FInstanceTypeHandle = typeof(TScrollingWinControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
-      static me()
+      public static TScrollingWinControl.TScrollingWinControlClass aqn;
+      public TScrollingWinControlClass() { FInstanceTypeHandle = typeof(TScrollingWinControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
+      static TScrollingWinControlClass()
       {
-        aqn = new TScrollingWinControl.me();
+        aqn = new TScrollingWinControl.TScrollingWinControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TScrollingWinControl).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TScrollingWinControl(AOwner); }

@@ -71,11 +71,11 @@ namespace Elrevia.Vcl
 			// Only a subclass created outside the designer loads its stored layout; the base frame
 			// class itself, or a design instance, skips loading and takes the default size
 			// instead.
-			if (!object.Equals((object) ClassType(), (object) TFrame.qa.aue) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0))
+			if (!object.Equals((object) ClassType(), (object) TFrame.TFrameClass.aue) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0))
 			{
 				// Attempt to load the resource, or raise an exception
-				if (!Classes.InitInheritedComponent(this, TFrame.qa.aue))
-					throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.pz)});
+				if (!Classes.InitInheritedComponent(this, TFrame.TFrameClass.aue))
+					throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.TCustomFrameClass)});
 			}
 			else
 			{
@@ -87,21 +87,21 @@ namespace Elrevia.Vcl
 		
 		[CLSCompliant(false)]
 		[ComVisible(false)]
-		public class pz : TScrollingWinControl.me   
+		public class TCustomFrameClass : TScrollingWinControl.TScrollingWinControlClass   
 		{
 			
-			static pz()
+			static TCustomFrameClass()
 			{
-				aud = new TCustomFrame.pz();
+				aud = new TCustomFrame.TCustomFrameClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomFrame).TypeHandle);
 			}
 			
-			public pz()
+			public TCustomFrameClass()
 			{
 				FInstanceTypeHandle = typeof(TCustomFrame).TypeHandle;
-				FClassParent = TScrollingWinControl.me.aqn;
+				FClassParent = TScrollingWinControl.TScrollingWinControlClass.aqn;
 			}
-			public static TCustomFrame.pz aud;
+			public static TCustomFrame.TCustomFrameClass aud;
 			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{
 				object frame = new TCustomFrame(AOwner); return frame;

@@ -46,7 +46,7 @@ namespace DelphiDotNet.Units
       object frmMainRef = MainForm.Units.MainForm.frmMain;
       // In VCL the first form passed to CreateForm becomes the main form, so frmMain must stay
       // first.
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.sw.awz, ref frmMainRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.TfrmMainClass.awz, ref frmMainRef);
       MainForm.Units.MainForm.frmMain = frmMainRef as MainForm.TfrmMain;
       object langSelectionDlgRef = LangDlg.Units.LangDlg.LangSelectionDlg;
       Elrevia.Vcl.Units.Forms.Application.CreateForm(LangDlg.TLangSelectionDlg.LangSelectionKind.axs, ref langSelectionDlgRef);
