@@ -113,7 +113,7 @@ namespace Elrevia.Vcl
 		/// class reference, and it builds instances from an owner.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public new class uj: TCustomLabel.to
+		public new class uj: TCustomLabel.TCustomLabelClass
 		{
 			public static new uj aym;
 			/// <summary>
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof(TBoundLabel).TypeHandle;
 				// Links this class reference to the one for TCustomLabel, mirroring the
 				// inheritance chain.
-				FClassParent = TCustomLabel.to.axr;
+				FClassParent = TCustomLabel.TCustomLabelClass.axr;
 			}
 
 			/// <summary>

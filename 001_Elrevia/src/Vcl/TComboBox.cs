@@ -11,9 +11,9 @@ namespace Elrevia.Vcl
   public class TCustomComboBoxStrings : TWindowStrings
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class uq : ClassReference
+    public class TCustomComboBoxStringsClass : ClassReference
     {
-      public uq() { FInstanceTypeHandle = typeof(TCustomComboBoxStrings).TypeHandle; }
+      public TCustomComboBoxStringsClass() { FInstanceTypeHandle = typeof(TCustomComboBoxStrings).TypeHandle; }
       public virtual object __n44d8890f883820620ec58307() { return new TCustomComboBoxStrings(); }
     }
 

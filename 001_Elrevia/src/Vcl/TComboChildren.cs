@@ -11,16 +11,16 @@ namespace Elrevia.Vcl
 	public class TComboChildren
 	{
 		[System.CLSCompliantAttribute(false),System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class uo : Elrevia.Delphi.ClassReference
+		public class TComboChildrenClass : Elrevia.Delphi.ClassReference
 		{
-			public static TComboChildren.uo ayr;
-			public uo()
+			public static TComboChildren.TComboChildrenClass ayr;
+			public TComboChildrenClass()
 			{
 				FInstanceTypeHandle = typeof(TComboChildren).TypeHandle;
 			}
-			static uo() 
+			static TComboChildrenClass() 
 			{
-				TComboChildren.uo.ayr = new TComboChildren.uo();
+				TComboChildren.TComboChildrenClass.ayr = new TComboChildren.TComboChildrenClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComboChildren).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307()
@@ -40,44 +40,44 @@ namespace Elrevia.Vcl
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static string ClassName(TComboChildren.uo Self)
+		public static string ClassName(TComboChildren.TComboChildrenClass Self)
 		{
 			string result = TObjectHelper.ClassName(Self);
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static bool ClassNameIs(TComboChildren.uo Self, [In]string Name)
+		public static bool ClassNameIs(TComboChildren.TComboChildrenClass Self, [In]string Name)
 		{
 			bool result = TObjectHelper.ClassNameIs(Self, Name);
 			return result;
 		}
 		[TMethodAttribute(4)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(TComboChildren.uo Self)
+		public static ClassReference ClassParent(TComboChildren.TComboChildrenClass Self)
 		{
 			ClassReference result = TObjectHelper.ClassParent(Self);
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static Type ClassInfo(TComboChildren.uo Self)
+		public static Type ClassInfo(TComboChildren.TComboChildrenClass Self)
 		{
 			Type result = TObjectHelper.ClassInfo(Self);
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static bool InheritsFrom(TComboChildren.uo Self, ClassReference AClass)
+		public static bool InheritsFrom(TComboChildren.TComboChildrenClass Self, ClassReference AClass)
 		{
 			bool result = TObjectHelper.InheritsFrom(Self, AClass);
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static MemberInfo MethodAddress(TComboChildren.uo Self, [In]string AName)
+		public static MemberInfo MethodAddress(TComboChildren.TComboChildrenClass Self, [In]string AName)
 		{
 			MemberInfo result = TObjectHelper.MethodAddress(Self, AName);
 			return result;
 		}
 		[TMethodAttribute(4)]
-		public static string MethodName(TComboChildren.uo Self, MemberInfo ACode)
+		public static string MethodName(TComboChildren.TComboChildrenClass Self, MemberInfo ACode)
 		{
 			string result = TObjectHelper.MethodName(Self, ACode);
 			return result;

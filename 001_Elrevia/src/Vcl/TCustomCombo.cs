@@ -11,17 +11,17 @@ namespace Elrevia.Vcl
 	public abstract class TCustomCombo : TCustomListControl
 	{
 		[System.CLSCompliantAttribute(false),System.Runtime.InteropServices.ComVisibleAttribute(false)]
-		public class un : TCustomListControl.tt
+		public class TCustomComboClass : TCustomListControl.TCustomListControlClass
 		{
-			public static TCustomCombo.un ayq;
-			public un()
+			public static TCustomCombo.TCustomComboClass ayq;
+			public TCustomComboClass()
 			{
 				FInstanceTypeHandle = typeof(TCustomCombo).TypeHandle;
-				FClassParent = TCustomListControl.tt.axw;
+				FClassParent = TCustomListControl.TCustomListControlClass.axw;
 			}
-			static un() 
+			static TCustomComboClass() 
 			{
-				TCustomCombo.un.ayq = new TCustomCombo.un();
+				TCustomCombo.TCustomComboClass.ayq = new TCustomCombo.TCustomComboClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomCombo).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
@@ -52,8 +52,8 @@ namespace Elrevia.Vcl
 		protected internal bool FFocusChanged;
 		protected internal bool FIsFocused;
 		protected internal int FSaveIndex;
-		[return: TAliasType(typeof(TCustomComboBoxStrings.uq))]
-		protected internal abstract TCustomComboBoxStrings.uq GetItemsClass();
+		[return: TAliasType(typeof(TCustomComboBoxStrings.TCustomComboBoxStringsClass))]
+		protected internal abstract TCustomComboBoxStrings.TCustomComboBoxStringsClass GetItemsClass();
 		protected internal abstract int GetItemHt();
 		protected internal abstract int GetItemCount();
 		internal TFNWndProc GetEditInstance()

@@ -34,7 +34,7 @@ public class TCustomComboBox : TCustomCombo {
   [System.CLSCompliantAttribute(false)]
   [System.Runtime.InteropServices.ComVisibleAttribute(false)]
   #pragma warning disable 1591
-  public class Meta : TCustomCombo.un {
+  public class Meta : TCustomCombo.TCustomComboClass {
     #pragma warning restore 1591
 
     public static TCustomComboBox.Meta Instance;
@@ -46,7 +46,7 @@ public class TCustomComboBox : TCustomCombo {
 
     public Meta() {
       FInstanceTypeHandle = typeof(TCustomComboBox).TypeHandle;
-      FClassParent = TCustomCombo.un.ayq;
+      FClassParent = TCustomCombo.TCustomComboClass.ayq;
     }
 
     public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
@@ -339,9 +339,9 @@ public class TCustomComboBox : TCustomCombo {
     return b;
   }
 
-  [return: Elrevia.Delphi.TAliasType( typeof(TCustomComboBoxStrings.uq) )]
-  protected internal override TCustomComboBoxStrings.uq GetItemsClass() {
-    TCustomComboBoxStrings.uq b = StdCtrlsUnit.ur.ayu;
+  [return: Elrevia.Delphi.TAliasType( typeof(TCustomComboBoxStrings.TCustomComboBoxStringsClass) )]
+  protected internal override TCustomComboBoxStrings.TCustomComboBoxStringsClass GetItemsClass() {
+    TCustomComboBoxStrings.TCustomComboBoxStringsClass b = StdCtrlsUnit.TCustomComboBoxStringsClass.ayu;
     return b;
   }
 

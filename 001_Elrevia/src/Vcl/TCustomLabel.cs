@@ -20,13 +20,13 @@ namespace Elrevia.Vcl
     internal bool FTransparentSet;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class to : TGraphicControl.GraphicControlFactory
+    public class TCustomLabelClass : TGraphicControl.GraphicControlFactory
     {
-      public static TCustomLabel.to axr;
-      public to() { FInstanceTypeHandle = typeof(TCustomLabel).TypeHandle; FClassParent = TGraphicControl.GraphicControlFactory.Instance; }
-      static to()
+      public static TCustomLabel.TCustomLabelClass axr;
+      public TCustomLabelClass() { FInstanceTypeHandle = typeof(TCustomLabel).TypeHandle; FClassParent = TGraphicControl.GraphicControlFactory.Instance; }
+      static TCustomLabelClass()
       {
-        axr = new TCustomLabel.to();
+        axr = new TCustomLabel.TCustomLabelClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomLabel).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomLabel(AOwner); }

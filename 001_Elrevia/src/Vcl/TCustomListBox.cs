@@ -37,13 +37,13 @@ namespace Elrevia.Vcl
     internal TLBGetDataObjectEvent FOnDataObject;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class tr : TCustomListControl.tt
+    public class TCustomListBoxClass : TCustomListControl.TCustomListControlClass
     {
-      public static TCustomListBox.tr axu;
-      public tr() { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle; FClassParent = TCustomListControl.tt.axw; }
-      static tr()
+      public static TCustomListBox.TCustomListBoxClass axu;
+      public TCustomListBoxClass() { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle; FClassParent = TCustomListControl.TCustomListControlClass.axw; }
+      static TCustomListBoxClass()
       {
-        axu = new TCustomListBox.tr();
+        axu = new TCustomListBox.TCustomListBoxClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomListBox).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomListBox(AOwner); }

@@ -14,13 +14,13 @@ namespace Elrevia.Vcl
   public abstract class TCustomListControl : TWinControl
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class tt : TWinControl.TWinControlClass
+    public class TCustomListControlClass : TWinControl.TWinControlClass
     {
-      public static TCustomListControl.tt axw;
-      public tt() { FInstanceTypeHandle = typeof(TCustomListControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
-      static tt()
+      public static TCustomListControl.TCustomListControlClass axw;
+      public TCustomListControlClass() { FInstanceTypeHandle = typeof(TCustomListControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
+      static TCustomListControlClass()
       {
-        axw = new TCustomListControl.tt();
+        axw = new TCustomListControl.TCustomListControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomListControl).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(typeof(TCustomListControl), AOwner); }

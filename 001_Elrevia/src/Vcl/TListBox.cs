@@ -1347,7 +1347,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		[System.Runtime.InteropServices.ComVisible(false)]
 		[System.CLSCompliant(false)]
-		public class MetaTListBox : TCustomListBox.tr
+		public class MetaTListBox : TCustomListBox.TCustomListBoxClass
 		{
 			/// <summary>
 			/// Shared single class reference, set once in the static constructor. It stays null
@@ -1361,7 +1361,7 @@ namespace Elrevia.Vcl
 				this.FInstanceTypeHandle = typeof(TListBox).TypeHandle;
 				// The parent class reference is taken from the base list box's class reference,
 				// which keeps the class chain matching the inheritance chain.
-				this.FClassParent = TCustomListBox.tr.axu;
+				this.FClassParent = TCustomListBox.TCustomListBoxClass.axu;
 			}
 			static MetaTListBox()
 			{

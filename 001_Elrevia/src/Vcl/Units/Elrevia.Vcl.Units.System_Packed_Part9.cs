@@ -60,10 +60,10 @@ namespace Elrevia.Vcl.Units
 		/// Class reference of the strings a combo box keeps its items in.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public class ur : TCustomComboBoxStrings.uq
+		public class TCustomComboBoxStringsClass : TCustomComboBoxStrings.TCustomComboBoxStringsClass
 		{
-			public static StdCtrls.ur ayu;
-			static ur() { ayu = new StdCtrls.ur(); }
+			public static StdCtrls.TCustomComboBoxStringsClass ayu;
+			static TCustomComboBoxStringsClass() { ayu = new StdCtrls.TCustomComboBoxStringsClass(); }
 			public override object __n44d8890f883820620ec58307() { return new TCustomComboBoxStrings(); }
 		}
 	}   // Class StdCtrls
