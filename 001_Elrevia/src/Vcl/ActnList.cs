@@ -17,7 +17,7 @@ namespace Elrevia.Vcl
 		#region RTTI
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class MetaClass : TBasicAction.hy
+		public class MetaClass : TBasicAction.TBasicActionClass
 		{
 			public static MetaClass Instance;
 			static MetaClass()
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TContainedAction).TypeHandle;
-				FClassParent = TBasicAction.hy.amj;
+				FClassParent = TBasicAction.TBasicActionClass.amj;
 			}
 			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{

@@ -121,20 +121,20 @@ namespace Elrevia.Vcl
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class su : TControlActionLink.lo
+		public class TToolButtonActionLinkClass : TControlActionLink.TControlActionLinkClass
 		{
-			public static TToolButtonActionLink.su awx;
-			public su()
+			public static TToolButtonActionLink.TToolButtonActionLinkClass awx;
+			public TToolButtonActionLinkClass()
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TToolButtonActionLink).TypeHandle;
-				FClassParent = Elrevia.Vcl.TControlActionLink.lo.apx;
+				FClassParent = Elrevia.Vcl.TControlActionLink.TControlActionLinkClass.apx;
 			}
 
-			static su()
+			static TToolButtonActionLinkClass()
 			{
 				// The single metaclass instance is created before the class's own static
 				// constructor is forced, so awx exists when that runs.
-				awx = new Elrevia.Vcl.TToolButtonActionLink.su();
+				awx = new Elrevia.Vcl.TToolButtonActionLink.TToolButtonActionLinkClass();
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TToolButtonActionLink).TypeHandle);
 			}
 

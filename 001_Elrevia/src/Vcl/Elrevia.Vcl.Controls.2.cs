@@ -230,20 +230,20 @@ namespace Elrevia.Vcl
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class sv : TCustomControlAction.rr
+		public class TControlActionClass : TCustomControlAction.TCustomControlActionClass
 		{
-			public static TControlAction.sv awy;
-			public sv()
+			public static TControlAction.TControlActionClass awy;
+			public TControlActionClass()
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TControlAction).TypeHandle;
 				// The parent metaclass links this type into the class hierarchy used for creation
 				// by metaclass.
-				FClassParent = Elrevia.Vcl.TCustomControlAction.rr.avu;
+				FClassParent = Elrevia.Vcl.TCustomControlAction.TCustomControlActionClass.avu;
 			}
 
-			static sv()
+			static TControlActionClass()
 			{
-				awy = new Elrevia.Vcl.TControlAction.sv();
+				awy = new Elrevia.Vcl.TControlAction.TControlActionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TControlAction).TypeHandle);
 			}
 

@@ -10,11 +10,11 @@ namespace Elrevia.Vcl
     public class TBasicAction : System.ComponentModel.Component, IDisposable, IPersistentObject, IComponentHost
     {
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-        public class hy : Elrevia.Delphi.ClassReference
+        public class TBasicActionClass : Elrevia.Delphi.ClassReference
         {
-            public static TBasicAction.hy amj;
+            public static TBasicAction.TBasicActionClass amj;
 
-            public hy()
+            public TBasicActionClass()
             {
                 FInstanceTypeHandle = typeof(TBasicAction).TypeHandle;
             }
@@ -23,9 +23,9 @@ namespace Elrevia.Vcl
 			/// Creates the single shared instance held in amj, then forces TBasicAction's own
 			/// static initialisation to run.
 			/// </summary>
-			static hy()
+			static TBasicActionClass()
 		    {
-		        amj = new TBasicAction.hy();
+		        amj = new TBasicAction.TBasicActionClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBasicAction).TypeHandle);
 			}
 		
@@ -829,7 +829,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static string ClassName(TBasicAction.hy Self)
+		public static string ClassName(TBasicAction.TBasicActionClass Self)
 		{
 			string __result;
 			__result = TObjectHelper.ClassName(Self);
@@ -837,7 +837,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TBasicAction.hy Self, [In] string Name)
+		public static bool ClassNameIs(TBasicAction.TBasicActionClass Self, [In] string Name)
 		{
 			bool __result;
 			__result = TObjectHelper.ClassNameIs(Self, Name);
@@ -846,7 +846,7 @@ namespace Elrevia.Vcl
 		
 		[TMethod(4u)]
 		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
-		public static ClassReference ClassParent(TBasicAction.hy Self)
+		public static ClassReference ClassParent(TBasicAction.TBasicActionClass Self)
 		{
 			ClassReference __result;
 			__result = TObjectHelper.ClassParent(Self);
@@ -854,7 +854,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Type ClassInfo(TBasicAction.hy Self)
+		public static System.Type ClassInfo(TBasicAction.TBasicActionClass Self)
 		{
 			System.Type __result;
 			__result = TObjectHelper.ClassInfo(Self);
@@ -862,7 +862,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TBasicAction.hy Self, Elrevia.Delphi.ClassReference AClass)
+		public static bool InheritsFrom(TBasicAction.TBasicActionClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool __result;
 			__result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -870,7 +870,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TBasicAction.hy Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TBasicAction.TBasicActionClass Self, [In] string AName)
 		{
 			System.Reflection.MemberInfo __result;
 			__result = TObjectHelper.MethodAddress(Self, AName);
@@ -878,7 +878,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static string MethodName(TBasicAction.hy Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TBasicAction.TBasicActionClass Self, System.Reflection.MemberInfo ACode)
 		{
 			string __result;
 			__result = TObjectHelper.MethodName(Self, ACode);
@@ -914,18 +914,18 @@ namespace Elrevia.Vcl
 	public class TBasicActionLink : System.IDisposable
 	{
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class hz : Elrevia.Delphi.ClassReference
+		public class TBasicActionLinkClass : Elrevia.Delphi.ClassReference
 		{
-			public static TBasicActionLink.hz amk;
+			public static TBasicActionLink.TBasicActionLinkClass amk;
 
-			public hz()
+			public TBasicActionLinkClass()
 			{
 				FInstanceTypeHandle = typeof(TBasicActionLink).TypeHandle;
 			}
 			
-			static hz()
+			static TBasicActionLinkClass()
 		    {
-		        amk = new TBasicActionLink.hz();
+		        amk = new TBasicActionLink.TBasicActionLinkClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBasicActionLink).TypeHandle);
 			}
 		
@@ -1103,7 +1103,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static string ClassName(TBasicActionLink.hz Self)
+		public static string ClassName(TBasicActionLink.TBasicActionLinkClass Self)
 		{
 			string __result;
 			__result = TObjectHelper.ClassName(Self);
@@ -1111,7 +1111,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(TBasicActionLink.hz Self, [In] string Name)
+		public static bool ClassNameIs(TBasicActionLink.TBasicActionLinkClass Self, [In] string Name)
 		{
 			bool __result;
 			__result = TObjectHelper.ClassNameIs(Self, Name);
@@ -1120,7 +1120,7 @@ namespace Elrevia.Vcl
 		
 		[TMethod(4u)]
 		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
-		public static ClassReference ClassParent(TBasicActionLink.hz Self)
+		public static ClassReference ClassParent(TBasicActionLink.TBasicActionLinkClass Self)
 		{
 			ClassReference __result;
 			__result = TObjectHelper.ClassParent(Self);
@@ -1128,7 +1128,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Type ClassInfo(TBasicActionLink.hz Self)
+		public static System.Type ClassInfo(TBasicActionLink.TBasicActionLinkClass Self)
 		{
 			System.Type __result;
 			__result = TObjectHelper.ClassInfo(Self);
@@ -1136,7 +1136,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(TBasicActionLink.hz Self, Elrevia.Delphi.ClassReference AClass)
+		public static bool InheritsFrom(TBasicActionLink.TBasicActionLinkClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool __result;
 			__result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -1144,7 +1144,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(TBasicActionLink.hz Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TBasicActionLink.TBasicActionLinkClass Self, [In] string AName)
 		{
 			System.Reflection.MemberInfo __result;
 			__result = TObjectHelper.MethodAddress(Self, AName);
@@ -1152,7 +1152,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static string MethodName(TBasicActionLink.hz Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TBasicActionLink.TBasicActionLinkClass Self, System.Reflection.MemberInfo ACode)
 		{
 			string __result;
 			__result = TObjectHelper.MethodName(Self, ACode);
@@ -1181,18 +1181,18 @@ namespace Elrevia.Vcl
 	public class EComponentError : System.Exception
 	{
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
-		public class ia : Elrevia.Delphi.ClassReference
+		public class EComponentErrorClass : Elrevia.Delphi.ClassReference
 		{
-			public static EComponentError.ia aml;
+			public static EComponentError.EComponentErrorClass aml;
 
-			public ia()
+			public EComponentErrorClass()
 			{
 				FInstanceTypeHandle = typeof(EComponentError).TypeHandle;
 			}
 			
-			static ia()
+			static EComponentErrorClass()
 		    {
-		        aml = new EComponentError.ia();
+		        aml = new EComponentError.EComponentErrorClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EComponentError).TypeHandle);
 			}
 		
@@ -1220,7 +1220,7 @@ namespace Elrevia.Vcl
         /// that the instance it returns can be of this exception type.
         /// </summary>
         [TMethod(4u)]
-        public static System.Exception CreateFmt(EComponentError.ia Self, [In] string Msg, [In] params object[] Args)
+        public static System.Exception CreateFmt(EComponentError.EComponentErrorClass Self, [In] string Msg, [In] params object[] Args)
         {
             System.Exception __result;
             __result = ExceptionHelper.CreateFmt(Self, Msg, Args);
@@ -1228,7 +1228,7 @@ namespace Elrevia.Vcl
         }
 		
 		[TMethod(4u)]
-		public static System.Exception CreateHelp(EComponentError.ia Self, [In] string Msg, int AHelpContext)
+		public static System.Exception CreateHelp(EComponentError.EComponentErrorClass Self, [In] string Msg, int AHelpContext)
 		{
 			System.Exception __result;
 			__result = ExceptionHelper.CreateHelp(Self, Msg, AHelpContext);
@@ -1236,7 +1236,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Exception CreateFmtHelp(EComponentError.ia Self, [In] string Msg, [In] object[] Args, int AHelpContext)
+		public static System.Exception CreateFmtHelp(EComponentError.EComponentErrorClass Self, [In] string Msg, [In] object[] Args, int AHelpContext)
 		{
 			System.Exception __result;
 			__result = ExceptionHelper.CreateFmtHelp(Self, Msg, Args, AHelpContext);
@@ -1257,7 +1257,7 @@ namespace Elrevia.Vcl
         }
 		
 		[TMethod(4u)]
-		public static string ClassName(EComponentError.ia Self)
+		public static string ClassName(EComponentError.EComponentErrorClass Self)
 		{
 			string __result;
 			__result = TObjectHelper.ClassName(Self);
@@ -1265,7 +1265,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool ClassNameIs(EComponentError.ia Self, [In] string Name)
+		public static bool ClassNameIs(EComponentError.EComponentErrorClass Self, [In] string Name)
 		{
 			bool __result;
 			__result = TObjectHelper.ClassNameIs(Self, Name);
@@ -1274,7 +1274,7 @@ namespace Elrevia.Vcl
 		
 		[TMethod(4u)]
 		[return: TAliasType(typeof(Elrevia.Delphi.ClassReference))]
-		public static ClassReference ClassParent(EComponentError.ia Self)
+		public static ClassReference ClassParent(EComponentError.EComponentErrorClass Self)
 		{
 			ClassReference __result;
 			__result = TObjectHelper.ClassParent(Self);
@@ -1282,7 +1282,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Type ClassInfo(EComponentError.ia Self)
+		public static System.Type ClassInfo(EComponentError.EComponentErrorClass Self)
 		{
 			System.Type __result;
 			__result = TObjectHelper.ClassInfo(Self);
@@ -1290,7 +1290,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static bool InheritsFrom(EComponentError.ia Self, Elrevia.Delphi.ClassReference AClass)
+		public static bool InheritsFrom(EComponentError.EComponentErrorClass Self, Elrevia.Delphi.ClassReference AClass)
 		{
 			bool __result;
 			__result = TObjectHelper.InheritsFrom(Self, AClass);
@@ -1298,7 +1298,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static System.Reflection.MemberInfo MethodAddress(EComponentError.ia Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(EComponentError.EComponentErrorClass Self, [In] string AName)
 		{
 			System.Reflection.MemberInfo __result;
 			__result = TObjectHelper.MethodAddress(Self, AName);
@@ -1306,7 +1306,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[TMethod(4u)]
-		public static string MethodName(EComponentError.ia Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(EComponentError.EComponentErrorClass Self, System.Reflection.MemberInfo ACode)
 		{
 			string __result;
 			__result = TObjectHelper.MethodName(Self, ACode);

@@ -10,26 +10,26 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class ti : lo 
+        public class TBitBtnActionLinkClass : TControlActionLinkClass 
         {
 
 
-            public static ti axl;
+            public static TBitBtnActionLinkClass axl;
 
             public
-            ti()
+            TBitBtnActionLinkClass()
             {
 
                 FInstanceTypeHandle = typeof(TBitBtnActionLink).TypeHandle;
-                FClassParent = TControlActionLink.lo.apx;
+                FClassParent = TControlActionLink.TControlActionLinkClass.apx;
             }
 
             static
-            ti()
+            TBitBtnActionLinkClass()
             {
 
 
-                axl = new TBitBtnActionLink.ti();
+                axl = new TBitBtnActionLink.TBitBtnActionLinkClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBitBtnActionLink).TypeHandle);
             }
 

@@ -16,13 +16,13 @@ namespace Elrevia.Vcl
     protected internal TControl FClient;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class lo : TBasicActionLink.hz
+    public class TControlActionLinkClass : TBasicActionLink.TBasicActionLinkClass
     {
-      public static TControlActionLink.lo apx;
-      public lo() { FInstanceTypeHandle = typeof(TControlActionLink).TypeHandle; FClassParent = TBasicActionLink.hz.amk; }
-      static lo()
+      public static TControlActionLink.TControlActionLinkClass apx;
+      public TControlActionLinkClass() { FInstanceTypeHandle = typeof(TControlActionLink).TypeHandle; FClassParent = TBasicActionLink.TBasicActionLinkClass.amk; }
+      static TControlActionLinkClass()
       {
-        apx = new TControlActionLink.lo();
+        apx = new TControlActionLink.TControlActionLinkClass();
         RuntimeHelpers.RunClassConstructor(typeof(TControlActionLink).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(object AClient) { return new TControlActionLink(AClient); }

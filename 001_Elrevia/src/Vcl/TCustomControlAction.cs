@@ -64,19 +64,19 @@ namespace Elrevia.Vcl
 		public TPopupMenu PopupMenu { get { return FPopupMenu; } set { FPopupMenu = value; } }
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class rr : TContainedAction.MetaClass
+		public class TCustomControlActionClass : TContainedAction.MetaClass
 		{
-			public static TCustomControlAction.rr avu;
+			public static TCustomControlAction.TCustomControlActionClass avu;
 
-			public rr()
+			public TCustomControlActionClass()
 			{
 				FInstanceTypeHandle = typeof(TCustomControlAction).TypeHandle;
 				FClassParent = Elrevia.Delphi.Units.System.ClassTypeInfo(typeof(TCustomAction).TypeHandle);
 			}
 
-			static rr()
+			static TCustomControlActionClass()
 			{
-				avu = new TCustomControlAction.rr();
+				avu = new TCustomControlAction.TCustomControlActionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TCustomControlAction).TypeHandle);
 			}
 

@@ -48,7 +48,7 @@ namespace Elrevia.Vcl
 		protected internal override void SetOnExecute(TNotifyEvent Value) { if (IsOnExecuteLinked()) FClient.set_OnClick(Value); }
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class MenuActionLinkClass : TBasicActionLink.hz
+		public class MenuActionLinkClass : TBasicActionLink.TBasicActionLinkClass
 		{
 			public static MenuActionLinkClass ClassDescriptor;
 
