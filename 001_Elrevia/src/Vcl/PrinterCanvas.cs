@@ -51,7 +51,7 @@ namespace Elrevia.Vcl
 		}
 		
 		[System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
-		public class PrinterCanvasFactory : TCanvas.kf
+		public class PrinterCanvasFactory : TCanvas.TCanvasClass
 		{
 			public static Elrevia.Vcl.PrinterCanvas.PrinterCanvasFactory Instance;
 			
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl
 			public PrinterCanvasFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.PrinterCanvas).TypeHandle;
-				FClassParent = Elrevia.Vcl.TCanvas.kf.aoo;
+				FClassParent = Elrevia.Vcl.TCanvas.TCanvasClass.aoo;
 			}
 			
 			public virtual object CreateInstance(TPrinter APrinter)

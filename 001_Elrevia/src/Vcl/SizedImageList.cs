@@ -83,11 +83,11 @@ namespace Elrevia.Vcl {
 		}
 		[CLSCompliant(false)]
 			[ComVisible (false)]
-			public class SizedImageListClass : TImageList.ob {
+			public class SizedImageListClass : TImageList.TImageListClass {
 				public static SizedImageList.SizedImageListClass Instance;
 				public SizedImageListClass () {
 					this.FInstanceTypeHandle = typeof (SizedImageList).TypeHandle;
-					this.FClassParent = TImageList.ob.asj;
+					this.FClassParent = TImageList.TImageListClass.asj;
 				}
 				static SizedImageListClass () {
 					SizedImageList.SizedImageListClass.Instance = new SizedImageList.SizedImageListClass (); 

@@ -110,19 +110,19 @@ namespace Elrevia.Vcl
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class kr : TGraphic.GraphicClass
+    public class TBitmapClass : TGraphic.GraphicClass
     {
-      public static kr apa;
+      public static TBitmapClass apa;
 
-      public kr()
+      public TBitmapClass()
       {
         FInstanceTypeHandle = typeof(TBitmap).TypeHandle;
         FClassParent = TGraphic.GraphicClass.Instance2;
       }
 
-      static kr()
+      static TBitmapClass()
       {
-        apa = new kr();
+        apa = new TBitmapClass();
         RuntimeHelpers.RunClassConstructor(typeof(TBitmap).TypeHandle);
       }
 

@@ -18,18 +18,18 @@ namespace Elrevia.Vcl
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class kf : ClassReference
+    public class TCanvasClass : ClassReference
     {
-      public static kf aoo;
+      public static TCanvasClass aoo;
 
-      public kf()
+      public TCanvasClass()
       {
         FInstanceTypeHandle = typeof(TCanvas).TypeHandle;
       }
 
-      static kf()
+      static TCanvasClass()
       {
-        aoo = new kf();
+        aoo = new TCanvasClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCanvas).TypeHandle);
       }
 

@@ -236,13 +236,13 @@ namespace Elrevia.Vcl
     internal TDockZone FTopZone;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class kb : ClassReference
+    public class TDockTreeClass : ClassReference
     {
-      public static TDockTree.kb aok;
-      public kb() { FInstanceTypeHandle = typeof(TDockTree).TypeHandle; }
-      static kb()
+      public static TDockTree.TDockTreeClass aok;
+      public TDockTreeClass() { FInstanceTypeHandle = typeof(TDockTree).TypeHandle; }
+      static TDockTreeClass()
       {
-        aok = new TDockTree.kb();
+        aok = new TDockTree.TDockTreeClass();
         RuntimeHelpers.RunClassConstructor(typeof(TDockTree).TypeHandle);
       }
       public virtual object CreateInstance(TWinControl DockSite) { return new TDockTree(DockSite); }

@@ -238,19 +238,19 @@ namespace Elrevia.Vcl
   {
     [ComVisible(false)]
     [CLSCompliant(false)]
-    public class ob : TCustomImageList.TCustomImageListClass
+    public class TImageListClass : TCustomImageList.TCustomImageListClass
     {
-      public static ob asj;
+      public static TImageListClass asj;
 
-      public ob()
+      public TImageListClass()
       {
         FInstanceTypeHandle = typeof(TImageList).TypeHandle;
         FClassParent = TCustomImageList.TCustomImageListClass.Instance;
       }
 
-      static ob()
+      static TImageListClass()
       {
-        asj = new ob();
+        asj = new TImageListClass();
         RuntimeHelpers.RunClassConstructor(typeof(TImageList).TypeHandle);
       }
 

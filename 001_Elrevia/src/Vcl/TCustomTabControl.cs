@@ -15,13 +15,13 @@ namespace Elrevia.Vcl
   public abstract class TCustomTabControl : TWinControl
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class tz : TWinControl.TWinControlClass
+    public class TCustomTabControlClass : TWinControl.TWinControlClass
     {
-      public static TCustomTabControl.tz ayc;
-      public tz() { FInstanceTypeHandle = typeof(TCustomTabControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
-      static tz()
+      public static TCustomTabControl.TCustomTabControlClass ayc;
+      public TCustomTabControlClass() { FInstanceTypeHandle = typeof(TCustomTabControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
+      static TCustomTabControlClass()
       {
-        ayc = new TCustomTabControl.tz();
+        ayc = new TCustomTabControl.TCustomTabControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomTabControl).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(typeof(TCustomTabControl), AOwner); }

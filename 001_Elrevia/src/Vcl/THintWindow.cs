@@ -25,12 +25,12 @@ namespace Elrevia.Vcl
 
     /// <summary>The other name of HintWindowMetaclass; awl is the one instance.</summary>
     [CLSCompliant(false), ComVisible(false)]
-    public class si : HintWindowMetaclass
+    public class THintWindowClass : HintWindowMetaclass
     {
-      public static THintWindow.si awl;
-      static si()
+      public static THintWindow.THintWindowClass awl;
+      static THintWindowClass()
       {
-        awl = new THintWindow.si();
+        awl = new THintWindow.THintWindowClass();
         RuntimeHelpers.RunClassConstructor(typeof(THintWindow).TypeHandle);
       }
     }

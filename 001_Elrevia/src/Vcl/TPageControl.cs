@@ -12,14 +12,14 @@ namespace Elrevia.Vcl {
 		
 		[System.CLSCompliantAttribute( false )]
 		[System.Runtime.InteropServices.ComVisibleAttribute( false )]
-		public class MetaClass : Elrevia.Vcl.TCustomTabControl.tz {
+		public class MetaClass : Elrevia.Vcl.TCustomTabControl.TCustomTabControlClass {
 			/// <summary>
 			/// Creating the MetaClass instance also runs TPageControl's static constructor, so the
 			/// unit set-up above has run before any instance is made.
 			/// </summary>
 			public MetaClass( ) {
 				this.FInstanceTypeHandle = typeof( Elrevia.Vcl.TPageControl ).TypeHandle;
-				this.FClassParent = Elrevia.Vcl.TCustomTabControl.tz.ayc;
+				this.FClassParent = Elrevia.Vcl.TCustomTabControl.TCustomTabControlClass.ayc;
 			}
 			
 			static MetaClass( ) {

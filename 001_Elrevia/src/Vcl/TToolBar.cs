@@ -13,14 +13,14 @@ namespace Elrevia.Vcl
 	{
 		[ComVisible(false)]
 		[CLSCompliant(false)]
-		public class TToolBarMeta : TToolWindow.sp
+		public class TToolBarMeta : TToolWindow.TToolWindowClass
 		{
 			public static TToolBar.TToolBarMeta Instance;
 
 			public TToolBarMeta()
 			{
 				FInstanceTypeHandle = typeof(TToolBar).TypeHandle;
-				FClassParent = TToolWindow.sp.aws;
+				FClassParent = TToolWindow.TToolWindowClass.aws;
 			}
 
 			static TToolBarMeta()
@@ -2885,7 +2885,7 @@ namespace Elrevia.Vcl
 			FNullBitmap.Height = 1;
 			FNullBitmap.Canvas.Brush.Color = (TColor)(-16777201);
 			FNullBitmap.Canvas.FillRect(Elrevia.Vcl.Units.Types.Rect(0, 0, 1, 1));
-			FloatingDockSiteClass = TToolDockForm.ss.awv;
+			FloatingDockSiteClass = TToolDockForm.TToolDockFormClass.awv;
 			FTransparent = Elrevia.Vcl.Units.Themes.ThemeServices().ThemesEnabled;
 			FBitmap = new TBitmap();
 			GradientStartColor = (TColor)(-16777211);

@@ -12,13 +12,13 @@ namespace Elrevia.Vcl
   public class TToolWindow : TWinControl
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class sp : TWinControl.TWinControlClass
+    public class TToolWindowClass : TWinControl.TWinControlClass
     {
-      public static TToolWindow.sp aws;
-      public sp() { FInstanceTypeHandle = typeof(TToolWindow).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
-      static sp()
+      public static TToolWindow.TToolWindowClass aws;
+      public TToolWindowClass() { FInstanceTypeHandle = typeof(TToolWindow).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
+      static TToolWindowClass()
       {
-        aws = new TToolWindow.sp();
+        aws = new TToolWindow.TToolWindowClass();
         RuntimeHelpers.RunClassConstructor(typeof(TToolWindow).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TToolWindow(AOwner); }
@@ -63,13 +63,13 @@ namespace Elrevia.Vcl
   public class TToolDockForm : TCustomDockForm
   {
     [CLSCompliant(false), ComVisible(false)]
-    public class ss : TCustomDockForm.DockFormClass
+    public class TToolDockFormClass : TCustomDockForm.DockFormClass
     {
-      public static TToolDockForm.ss awv;
-      public ss() { FInstanceTypeHandle = typeof(TToolDockForm).TypeHandle; FClassParent = TCustomDockForm.DockFormClass.Instance; }
-      static ss()
+      public static TToolDockForm.TToolDockFormClass awv;
+      public TToolDockFormClass() { FInstanceTypeHandle = typeof(TToolDockForm).TypeHandle; FClassParent = TCustomDockForm.DockFormClass.Instance; }
+      static TToolDockFormClass()
       {
-        awv = new TToolDockForm.ss();
+        awv = new TToolDockForm.TToolDockFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TToolDockForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TToolDockForm(AOwner); }

@@ -1811,21 +1811,21 @@ namespace Elrevia.Vcl
 
     #region Nested Types
     /// <summary>
-    /// us is the class reference for TTreeView; it stays hidden from COM and is marked non CLS
+    /// TTreeViewClass is the class reference for TTreeView; it stays hidden from COM and is marked non CLS
     /// compliant, so languages that enforce CLS rules may not be able to use it.
     /// </summary>
     [ComVisibleAttribute (false)]
     [CLSCompliant (false)]
-    public class us : TCustomTreeView.TCustomTreeViewClass
+    public class TTreeViewClass : TCustomTreeView.TCustomTreeViewClass
     {
-      public static new us ayv;
+      public static new TTreeViewClass ayv;
 
       /// <summary>
-      /// Each us instance names TTreeView as the type it creates and links to the parent class
+      /// Each TTreeViewClass instance names TTreeView as the type it creates and links to the parent class
       /// reference taken from TCustomTreeView.TCustomTreeViewClass.ClassInstance, so class lookups
       /// can climb from this class to its ancestor.
       /// </summary>
-      public us ()
+      public TTreeViewClass ()
       {
         FInstanceTypeHandle = typeof(TTreeView).TypeHandle;
         // This reads the parent's static field, which is only as current as TCustomTreeViewClass's
@@ -1838,11 +1838,11 @@ namespace Elrevia.Vcl
       /// class constructor, so the class reference and the unit initialization it pulls in exist
       /// before any factory call.
       /// </summary>
-      static us ()
+      static TTreeViewClass ()
       {
         // ayv has to be assigned before TTreeView's class constructor runs, so code reached from
-        // there that reads us.ayv finds it already set.
-        ayv = new us ();
+        // there that reads TTreeViewClass.ayv finds it already set.
+        ayv = new TTreeViewClass ();
         RuntimeHelpers.RunClassConstructor (typeof(TTreeView).TypeHandle);
       }
 

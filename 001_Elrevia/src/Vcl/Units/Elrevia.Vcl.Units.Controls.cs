@@ -34,8 +34,8 @@ namespace Elrevia.Vcl.Units
     public static TMouse Mouse;
     public static bool SupportsAnimateWindow;
     public static TWinControl CreationControl;
-    [TAliasType(typeof(TDockTree.kb))]
-    public static TDockTree.kb DefaultDockTreeClass;
+    [TAliasType(typeof(TDockTree.TDockTreeClass))]
+    public static TDockTree.TDockTreeClass DefaultDockTreeClass;
     public static readonly TFNWndProc InitProcDelegate;
     public static readonly TFNWndProc WindowProcDelegate;
     public static TAnchors[] AnchorAlign;
@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.Units
     {
       //Variable Initializers
       SupportsAnimateWindow = false;
-      DefaultDockTreeClass = TDockTree.kb.aok;
+      DefaultDockTreeClass = TDockTree.TDockTreeClass.aok;
       InitProcDelegate = new TFNWndProc(InitWndProc);
       WindowProcDelegate = new TFNWndProc(Windows.DefWindowProc);
       AnchorAlign = new TAnchors[]{TAnchors.akLeft | TAnchors.akTop, TAnchors.akLeft | TAnchors.akTop | 

@@ -3,8 +3,8 @@ namespace Elrevia.Vcl.Units {
 public sealed class Forms {
 public static TApplication Application;
 public static TScreen Screen;
-[global::Elrevia.Delphi.TAliasType(typeof(THintWindow.si))]
-public static THintWindow.si HintWindowClass;
+[global::Elrevia.Delphi.TAliasType(typeof(THintWindow.THintWindowClass))]
+public static THintWindow.THintWindowClass HintWindowClass;
 public static bool SupportsLayeredWindowAttributes;
 internal static bool FocusMessages;
 internal static int FocusCount;
@@ -38,7 +38,7 @@ internal static extern int CallWindowProc(TFNWndProc lpPrevWndFunc, [HWND()]uint
 [global::System.Security.SuppressUnmanagedCodeSecurityAttribute()]
 internal static extern int CallWindowProc(global::System.IntPtr lpPrevWndFunc, [HWND()]uint hWnd, uint Msg, int wParam, int lParam);
 static Forms() {
-HintWindowClass = THintWindow.si.awl;
+HintWindowClass = THintWindow.THintWindowClass.awl;
 SupportsLayeredWindowAttributes = false;
 FocusMessages = true;
 FocusCount = 0;
