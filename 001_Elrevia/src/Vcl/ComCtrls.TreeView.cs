@@ -294,13 +294,13 @@ public class TTreeStrings
 public class ETreeViewError : Exception
 {
 	[CLSCompliant(false), ComVisible(false)]
-	public class uw : ClassReference
+	public class ETreeViewErrorClass : ClassReference
 	{
-		public static uw ayz;
-		public uw() { FInstanceTypeHandle = typeof(ETreeViewError).TypeHandle; }
-		static uw()
+		public static ETreeViewErrorClass ayz;
+		public ETreeViewErrorClass() { FInstanceTypeHandle = typeof(ETreeViewError).TypeHandle; }
+		static ETreeViewErrorClass()
 		{
-			ayz = new uw();
+			ayz = new ETreeViewErrorClass();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ETreeViewError).TypeHandle);
 		}
 	}
@@ -308,7 +308,7 @@ public class ETreeViewError : Exception
 	public ETreeViewError(String message) : base(message) { }
 
 	[TMethod(TMethodKinds.mkClassProcedure)]
-	public static Exception CreateFmt(uw Self, [In] String Msg, [In] params Object[] Args)
+	public static Exception CreateFmt(ETreeViewErrorClass Self, [In] String Msg, [In] params Object[] Args)
 	{
 		return ExceptionHelper.CreateFmt(Self, Msg, Args);
 	}

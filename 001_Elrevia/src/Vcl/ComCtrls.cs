@@ -7,7 +7,7 @@ namespace Elrevia.Vcl
 	[StructLayout(LayoutKind.Auto)]
 	public struct TConversionFormat
 	{
-		public TConversion.sl ConversionClass;
+		public TConversion.TConversionClass ConversionClass;
 		public string Extension;
 
 		/// <summary>
@@ -29,23 +29,23 @@ namespace Elrevia.Vcl
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Units.ComCtrls).TypeHandle);
 		}
 
-		#region --sl--
+		#region --TConversionClass--
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class sl : ClassReference
+		public class TConversionClass : ClassReference
 			{
-			public static sl awo;
-			public sl()
+			public static TConversionClass awo;
+			public TConversionClass()
 				{
 				// Ties this metaclass instance to TConversion, which the class-level helpers below
 				// rely on to answer ClassName, ClassParent and InheritsFrom.
 				FInstanceTypeHandle = typeof(TConversion).TypeHandle;
 				}
-			static sl()
+			static TConversionClass()
 				{
 				// The shared awo instance is created before forcing the TConversion static
 				// constructor, so the unit initializer it triggers can already see awo.
-				awo = new sl();
+				awo = new TConversionClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConversion).TypeHandle);
 				}
 			public virtual object __n44d8890f883820620ec58307()
@@ -89,44 +89,44 @@ namespace Elrevia.Vcl
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static string ClassName(sl Self)
+		public static string ClassName(TConversionClass Self)
 		{
 			return TObjectHelper.ClassName(Self);
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static bool ClassNameIs(sl Self, [In] string Name)
+		public static bool ClassNameIs(TConversionClass Self, [In] string Name)
 		{
 			return TObjectHelper.ClassNameIs(Self, Name);
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
 		[return: TAliasType(typeof(ClassReference))]
-		public static ClassReference ClassParent(sl Self)
+		public static ClassReference ClassParent(TConversionClass Self)
 		{
 			return TObjectHelper.ClassParent(Self);
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static System.Type ClassInfo(sl Self)
+		public static System.Type ClassInfo(TConversionClass Self)
 		{
 			return TObjectHelper.ClassInfo(Self);
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static bool InheritsFrom(sl Self, ClassReference AClass)
+		public static bool InheritsFrom(TConversionClass Self, ClassReference AClass)
 		{
 			return TObjectHelper.InheritsFrom(Self, AClass);
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static System.Reflection.MemberInfo MethodAddress(sl Self, [In] string AName)
+		public static System.Reflection.MemberInfo MethodAddress(TConversionClass Self, [In] string AName)
 		{
 			return TObjectHelper.MethodAddress(Self, AName);
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static string MethodName(sl Self, System.Reflection.MemberInfo ACode)
+		public static string MethodName(TConversionClass Self, System.Reflection.MemberInfo ACode)
 		{
 			return TObjectHelper.MethodName(Self, ACode);
 		}

@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
         }
         [CLSCompliant(false)]
         [ComVisible(false)]
-        public class TCMHintInfoClass : TCMObjectMsg.no
+        public class TCMHintInfoClass : TCMObjectMsg.TCMObjectMsgClass
         {
             public static TCMHintInfo.TCMHintInfoClass Instance;
             public TCMHintInfoClass()
@@ -61,7 +61,7 @@ namespace Elrevia.Vcl
                 FInstanceTypeHandle = typeof(TCMHintInfo).TypeHandle;
                 // Links this metaclass to the parent message metaclass so class-level lookups can
                 // walk up the hierarchy.
-                FClassParent = TCMObjectMsg.no.Instance;
+                FClassParent = TCMObjectMsg.TCMObjectMsgClass.Instance;
             }
             static TCMHintInfoClass()
             {

@@ -43,13 +43,13 @@ namespace Elrevia.Vcl
     }
     ~TCMObjectMsg() { FreeHandles(); }
     [ComVisible(false), CLSCompliant(false)]
-    public class no : TMessageCracker.M
+    public class TCMObjectMsgClass : TMessageCracker.M
     {
-      public static new TCMObjectMsg.no Instance;
-      public no() { FInstanceTypeHandle = typeof(TCMObjectMsg).TypeHandle; FClassParent = TMessageCracker.M.Instance; }
-      static no()
+      public static new TCMObjectMsg.TCMObjectMsgClass Instance;
+      public TCMObjectMsgClass() { FInstanceTypeHandle = typeof(TCMObjectMsg).TypeHandle; FClassParent = TMessageCracker.M.Instance; }
+      static TCMObjectMsgClass()
       {
-        Instance = new TCMObjectMsg.no();
+        Instance = new TCMObjectMsg.TCMObjectMsgClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCMObjectMsg).TypeHandle);
       }
       public override object Create() { return new TCMObjectMsg(); }

@@ -1226,14 +1226,14 @@ namespace Elrevia.Vcl
 
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
-        public class CMDragFactory : Elrevia.Vcl.TCMObjectMsg.no
+        public class CMDragFactory : Elrevia.Vcl.TCMObjectMsg.TCMObjectMsgClass
         {
             public static CMDragFactory CMDragPrototype;
 
             public CMDragFactory()
             {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.TCMDrag).TypeHandle;
-                FClassParent = Elrevia.Vcl.TCMObjectMsg.no.Instance;
+                FClassParent = Elrevia.Vcl.TCMObjectMsg.TCMObjectMsgClass.Instance;
             }
 
             static CMDragFactory()

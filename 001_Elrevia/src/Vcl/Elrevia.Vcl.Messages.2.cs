@@ -37,13 +37,13 @@ namespace Elrevia.Vcl
     [Browsable(false)]
     public TSmallPoint Pos { get { return TSmallPoint.Create(XPos, YPos); } [param: In] set { XPos = value.X; YPos = value.Y; } }
     [ComVisible(false), CLSCompliant(false)]
-    public class ml : TMessageCracker.M
+    public class TWMPositionClass : TMessageCracker.M
     {
-      public static new TWMPosition.ml Instance;
-      public ml() { FInstanceTypeHandle = typeof(TWMPosition).TypeHandle; FClassParent = TMessageCracker.M.Instance; }
-      static ml()
+      public static new TWMPosition.TWMPositionClass Instance;
+      public TWMPositionClass() { FInstanceTypeHandle = typeof(TWMPosition).TypeHandle; FClassParent = TMessageCracker.M.Instance; }
+      static TWMPositionClass()
       {
-        Instance = new TWMPosition.ml();
+        Instance = new TWMPosition.TWMPositionClass();
         RuntimeHelpers.RunClassConstructor(typeof(TWMPosition).TypeHandle);
       }
       public override object Create() { return new TWMPosition(); }
@@ -97,14 +97,14 @@ namespace Elrevia.Vcl
 
         [CLSCompliantAttribute(false)]
         [ComVisibleAttribute(false)]
-        public class WMMouseFactory : Elrevia.Vcl.TWMPosition.ml
+        public class WMMouseFactory : Elrevia.Vcl.TWMPosition.TWMPositionClass
         {
             public static WMMouseFactory WMMousePrototype;
 
             public WMMouseFactory()
             {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.TWMMouse).TypeHandle;
-                FClassParent = Elrevia.Vcl.TWMPosition.ml.Instance;
+                FClassParent = Elrevia.Vcl.TWMPosition.TWMPositionClass.Instance;
             }
 
             static WMMouseFactory()

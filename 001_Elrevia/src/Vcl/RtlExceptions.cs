@@ -47,24 +47,24 @@ namespace Elrevia.Vcl
 	public class EResNotFound : Exception
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class ng : ClassReference
+		public class EResNotFoundClass : ClassReference
 		{
-			public static ng aro;
+			public static EResNotFoundClass aro;
 
-			public ng()
+			public EResNotFoundClass()
 			{
 				FInstanceTypeHandle = typeof(EResNotFound).TypeHandle;
 			}
 
-			static ng()
+			static EResNotFoundClass()
 			{
-				aro = new ng();
+				aro = new EResNotFoundClass();
 				RuntimeHelpers.RunClassConstructor(typeof(EResNotFound).TypeHandle);
 			}
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static Exception CreateFmt(ng Self, [In] string Msg, [In] params object[] Args)
+		public static Exception CreateFmt(EResNotFoundClass Self, [In] string Msg, [In] params object[] Args)
 		{
 			return ExceptionHelper.CreateFmt(Self, Msg, Args);
 		}
@@ -81,24 +81,24 @@ namespace Elrevia.Vcl
 	public class EInvalidOperation : Exception
 	{
 		[CLSCompliant(false), ComVisible(false)]
-		public class kx : ClassReference
+		public class EInvalidOperationClass : ClassReference
 		{
-			public static kx apg;
+			public static EInvalidOperationClass apg;
 
-			public kx()
+			public EInvalidOperationClass()
 			{
 				FInstanceTypeHandle = typeof(EInvalidOperation).TypeHandle;
 			}
 
-			static kx()
+			static EInvalidOperationClass()
 			{
-				apg = new kx();
+				apg = new EInvalidOperationClass();
 				RuntimeHelpers.RunClassConstructor(typeof(EInvalidOperation).TypeHandle);
 			}
 		}
 
 		[TMethod(TMethodKinds.mkClassProcedure)]
-		public static Exception CreateFmt(kx Self, [In] string Msg, [In] params object[] Args)
+		public static Exception CreateFmt(EInvalidOperationClass Self, [In] string Msg, [In] params object[] Args)
 		{
 			return ExceptionHelper.CreateFmt(Self, Msg, Args);
 		}

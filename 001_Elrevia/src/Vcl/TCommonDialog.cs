@@ -22,13 +22,13 @@ namespace Elrevia.Vcl
     protected internal bool Disposed_;
 
     [CLSCompliant(false), ComVisible(false)]
-    public class tk : ClassReference
+    public class TCommonDialogClass : ClassReference
     {
-      public static TCommonDialog.tk axn;
-      public tk() { FInstanceTypeHandle = typeof(TCommonDialog).TypeHandle; }
-      static tk()
+      public static TCommonDialog.TCommonDialogClass axn;
+      public TCommonDialogClass() { FInstanceTypeHandle = typeof(TCommonDialog).TypeHandle; }
+      static TCommonDialogClass()
       {
-        axn = new TCommonDialog.tk();
+        axn = new TCommonDialog.TCommonDialogClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCommonDialog).TypeHandle);
       }
       public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TCommonDialog(AOwner); }

@@ -83,7 +83,7 @@ namespace Elrevia.Vcl
         try
         {
           if (!Classes.InitInheritedComponent(this, TForm.TFormClass.aql))
-            throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
+            throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
         }
         finally { FFormState &= ~TFormState.fsCreating; }
       }

@@ -24,10 +24,10 @@ namespace Elrevia.Vcl {
 
         #region Class Reference
         [CLSCompliant(false), ComVisible(false)]
-        public class ib : ClassReference {
-            public static ib amm;
+        public class TFilerClass : ClassReference {
+            public static TFilerClass amm;
 
-            public ib() : base() {
+            public TFilerClass() : base() {
                 FInstanceTypeHandle = typeof(TFiler).TypeHandle;
             }
 
@@ -40,13 +40,13 @@ namespace Elrevia.Vcl {
             /// <summary>
             /// The single shared instance is kept in amm and built once per type load.
             /// </summary>
-            static ib() {
-                amm = new ib();
+            static TFilerClass() {
+                amm = new TFilerClass();
                 // Forces TFiler's static constructor to run so the Classes unit is initialized
                 // before any filer is used through this reference.
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFiler).TypeHandle);
             }
-        } // ib
+        } // TFilerClass
         #endregion Class Reference
 
         /// <summary>
@@ -128,20 +128,20 @@ namespace Elrevia.Vcl {
         [return: TAliasType(typeof(ClassReference))]
         public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
         [TMethodAttribute(4u)]
-        public static string ClassName(ib Self) { return TObjectHelper.ClassName(Self); }
+        public static string ClassName(TFilerClass Self) { return TObjectHelper.ClassName(Self); }
         [TMethodAttribute(4u)]
-        public static bool ClassNameIs(ib Self, [In]string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+        public static bool ClassNameIs(TFilerClass Self, [In]string Name) { return TObjectHelper.ClassNameIs(Self, Name); }
         [TMethodAttribute(4u)]
         [return: TAliasType(typeof(ClassReference))]
-        public static ClassReference ClassParent(ib Self) { return TObjectHelper.ClassParent(Self); }
+        public static ClassReference ClassParent(TFilerClass Self) { return TObjectHelper.ClassParent(Self); }
         [TMethodAttribute(4u)]
-        public static System.Type ClassInfo(ib Self) { return TObjectHelper.ClassInfo(Self); }
+        public static System.Type ClassInfo(TFilerClass Self) { return TObjectHelper.ClassInfo(Self); }
         [TMethodAttribute(4u)]
-        public static bool InheritsFrom(ib Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+        public static bool InheritsFrom(TFilerClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
         [TMethodAttribute(4u)]
-        public static MemberInfo MethodAddress(ib Self, [In]string AName) { return TObjectHelper.MethodAddress(Self, AName); }
+        public static MemberInfo MethodAddress(TFilerClass Self, [In]string AName) { return TObjectHelper.MethodAddress(Self, AName); }
         [TMethodAttribute(4u)]
-        public static string MethodName(ib Self, MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+        public static string MethodName(TFilerClass Self, MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
         public object FieldAddress([In]string AName) { return TObjectHelper.FieldAddress(this, AName); }
         public void Dispatch(ref object Message) { TObjectHelper.Dispatch(this, ref Message); }
         static TFiler() {

@@ -14,26 +14,26 @@ namespace Elrevia.Vcl
     {
         [ComVisible(false)]
         [CLSCompliant(false)]
-        public class tj : tk 
+        public class TOpenDialogClass : TCommonDialogClass 
         {
 
 
-            public static tj axm;
+            public static TOpenDialogClass axm;
 
             public
-            tj()
+            TOpenDialogClass()
             {
 
                 FInstanceTypeHandle = typeof(TOpenDialog).TypeHandle;
-                FClassParent = TCommonDialog.tk.axn;
+                FClassParent = TCommonDialog.TCommonDialogClass.axn;
             }
 
             static
-            tj()
+            TOpenDialogClass()
             {
 
 
-                axm = new TOpenDialog.tj();
+                axm = new TOpenDialog.TOpenDialogClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOpenDialog).TypeHandle);
             }
 

@@ -75,7 +75,7 @@ namespace Elrevia.Vcl
 			{
 				// Attempt to load the resource, or raise an exception
 				if (!Classes.InitInheritedComponent(this, TFrame.TFrameClass.aue))
-					throw EResNotFound.CreateFmt(EResNotFound.ng.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.TCustomFrameClass)});
+					throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.TCustomFrameClass)});
 			}
 			else
 			{

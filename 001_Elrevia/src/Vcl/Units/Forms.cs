@@ -418,7 +418,7 @@ public static TCustomForm ValidParentForm(TControl Control, [global::System.Runt
 TCustomForm Result;
 Result = GetParentForm(Control, TopForm);
 if (Result == null) {
-throw EInvalidOperation.CreateFmt(EInvalidOperation.kx.apg, global::Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Control.Name });
+throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationClass.apg, global::Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Control.Name });
 }
 return Result;
 }
