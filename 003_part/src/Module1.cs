@@ -418,7 +418,7 @@ internal partial class Module1
 	/// Builds an SQL literal for value v. Single quotes are doubled first so the value cannot end
 	/// the literal early; for example O'Brien becomes 'O''Brien'.
 	/// </summary>
-	internal static unsafe string qt(FieldInfo* fi, ATL.x* v)
+	internal static unsafe string SqlValueLiteral(FieldInfo* fi, ATL.x* v)
 	{
 		string text = null;
 		text = new string(ank((ATL.ax*)v));
@@ -461,7 +461,7 @@ internal partial class Module1
 	/// Appends a field to a comma-separated list. A null or empty list yields the field alone, so
 	/// there is no leading comma: "" and "a" give "a", and "a" and "b" give "a, b".
 	/// </summary>
-	internal static string qu(string sql, string fieldName)
+	internal static string AppendToFieldList(string sql, string fieldName)
 	{
 		string result;
 		if (string.IsNullOrEmpty(sql))
@@ -476,7 +476,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool qv(string field)
+	internal static bool IsPlainIdentifier(string field)
 	{
 		if (string.IsNullOrEmpty(field))
 		{
@@ -497,10 +497,10 @@ internal partial class Module1
 		return true;
 	}
 
-	internal static string qw(string fieldName)
+	internal static string QuoteFieldName(string fieldName)
 	{
 		string text;
-		if (qv(fieldName))
+		if (IsPlainIdentifier(fieldName))
 		{
 			text = fieldName;
 		}
@@ -515,10 +515,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static string qx(string tableName)
+	internal static string QuoteTableName(string tableName)
 	{
 		string text;
-		if (qv(tableName))
+		if (IsPlainIdentifier(tableName))
 		{
 			text = tableName;
 		}
@@ -540,7 +540,7 @@ internal partial class Module1
 	internal static unsafe FieldInfo* rw(FieldInfo* a, FieldInfo* b)
 	{
 		// Member-wise copy of one 16-byte FieldInfo: the string at 0, a byte at 4, the kind int at
-		// 8 (the one qt reads), and a second string at 12.
+		// 8 (the one SqlValueLiteral reads), and a second string at 12.
 		ani((ATL.x*)a, (ATL.x*)b);
 		*(byte*)((nint)a + 4) = *(byte*)((nint)b + 4);
 		*(int*)((nint)a + 8) = *(int*)((nint)b + 8);

@@ -2,16 +2,16 @@ using Xunit;
 
 namespace Part003.Tests
 {
-    // The SQL text builders of part 003: field lists (qu), identifier test (qv) and quoting (qw, qx).
-    // qt is not here: it reads its text through the native ank, which cannot run without the host.
+    // The SQL text builders of part 003: field lists (AppendToFieldList), identifier test (IsPlainIdentifier) and quoting (QuoteFieldName, QuoteTableName).
+    // SqlValueLiteral is not here: it reads its text through the native ank, which cannot run without the host.
     public class SqlTextTests
     {
         [Fact]
         public void FieldListJoinsWithoutLeadingComma()
         {
-            Assert.Equal("a", Module1.qu(null, "a"));
-            Assert.Equal("a", Module1.qu("", "a"));
-            Assert.Equal("a, b, c", Module1.qu(Module1.qu("a", "b"), "c"));
+            Assert.Equal("a", Module1.AppendToFieldList(null, "a"));
+            Assert.Equal("a", Module1.AppendToFieldList("", "a"));
+            Assert.Equal("a, b, c", Module1.AppendToFieldList(Module1.AppendToFieldList("a", "b"), "c"));
         }
 
         [Theory]
@@ -21,7 +21,7 @@ namespace Part003.Tests
         [InlineData("a b", false)]
         public void PlainIdentifierIsAsciiLetterOrUnderscoreThenAlnum(string name, bool plain)
         {
-            Assert.Equal(plain, Module1.qv(name));
+            Assert.Equal(plain, Module1.IsPlainIdentifier(name));
         }
 
         [Theory]
@@ -29,8 +29,8 @@ namespace Part003.Tests
         [InlineData("my\"col", "\"my\"\"col\"")]
         public void FieldAndTableNamesQuoteAlikeDoublingQuotes(string name, string quoted)
         {
-            Assert.Equal(quoted, Module1.qw(name));
-            Assert.Equal(quoted, Module1.qx(name));
+            Assert.Equal(quoted, Module1.QuoteFieldName(name));
+            Assert.Equal(quoted, Module1.QuoteTableName(name));
         }
     }
 }
