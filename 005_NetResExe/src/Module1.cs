@@ -15,7 +15,7 @@ using System.Windows.Markup.Localizer;
 using NetResExe;
 using System.Windows;
 using NetResUtil;
-using b;
+using CrtImplementationDetails;
 using System.Threading;
 
 internal unsafe partial class Module1

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
-using b;
+using CrtImplementationDetails;
 
 /// <summary>
 /// The start-up state and exit lists of the module that Module1's start-up code works on: the

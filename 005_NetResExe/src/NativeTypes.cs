@@ -15,7 +15,7 @@ namespace ATL
 // gcroot<String^>: one GCHandle slot holding the load-failure message.
 internal struct at { }
 
-namespace b
+namespace CrtImplementationDetails
 {
     internal struct LanguageSupport { }
     internal struct ThisModule { }

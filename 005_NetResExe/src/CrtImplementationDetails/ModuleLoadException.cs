@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Thrown when a stage of the module's start-up fails; the message names the stage.

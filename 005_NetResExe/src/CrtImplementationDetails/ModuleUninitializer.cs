@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>
     /// Runs the module's unload handlers, last added first, when the domain unloads or the
