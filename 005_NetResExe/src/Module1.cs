@@ -261,7 +261,7 @@ internal unsafe partial class Module1
 
     static unsafe void RegisterExitHandler()
     {
-        _atexit_m(&hh);
+        _atexit_m(&DestroyAppAtExit);
     }
 
     static bool CanInitialize()
@@ -309,12 +309,12 @@ internal unsafe partial class Module1
     [SecuritySafeCritical]
     static bool NeedsInitialization()
     {
-        return ht() && !fa || (hu() && !fd) && __native_startup_state == __enative_startup_state.__uninitialized;
+        return HasPerProcess() && !perProcessInitialized || (HasNative() && !nativeInitialized) && __native_startup_state == __enative_startup_state.__uninitialized;
     }
 
     static bool NeedsUninitialization()
     {
-        return fc;
+        return defaultDomainEntered;
     }
 
     static void ResetModuleInitialized()
@@ -355,16 +355,16 @@ internal unsafe partial class Module1
     [SecurityCritical]
     static unsafe void InitializeDefaultDomain(LanguageSupport* t)
     {
-        SetMessage((at*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetMessage((MessageRoot*)t, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 
-        hx();
+        DoInitializeDefaultDomain();
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     static unsafe void InitializeUnloadHandler(LanguageSupport* t)
     {
-        SetMessage((at*)t, "The C++ module failed to load during registration for the unload events.\n");
+        SetMessage((MessageRoot*)t, "The C++ module failed to load during registration for the unload events.\n");
 
         AddUninitializeHandler(new EventHandler(OnDomainUnload));
     }
@@ -379,16 +379,16 @@ internal unsafe partial class Module1
     static unsafe int UninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
-        fa = false;
+        perProcessInitialized = false;
 
-        if (fh)
+        if (nativeInitializedByConstructor)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.__uninitialized;
-            fh = false;
+            nativeInitializedByConstructor = false;
         }
 
-        fd = false;
+        nativeInitialized = false;
         return 0;
     }
 
@@ -406,12 +406,12 @@ internal unsafe partial class Module1
         {
             // The decrement comes before the callbacks, so the shared teardown runs only when the
             // last initialized domain leaves.
-            bool zero = Interlocked.Decrement(ref fe) == 0;
+            bool zero = Interlocked.Decrement(ref initializedDomainCount) == 0;
 
             RunExitCallbacks();
 
             if (zero)
-                iq();
+                UninitializeDefaultDomainIfEntered();
         }
     }
 
@@ -424,12 +424,12 @@ internal unsafe partial class Module1
         // wrapped together with the first, so neither is lost.
         try
         {
-            bool zero = Interlocked.Decrement(ref fe) == 0;
+            bool zero = Interlocked.Decrement(ref initializedDomainCount) == 0;
 
             RunExitCallbacks();
 
             if (zero)
-                iq();
+                UninitializeDefaultDomainIfEntered();
         }
         catch (Exception exception)
         {
@@ -444,14 +444,14 @@ internal unsafe partial class Module1
     [SecurityCritical]
     static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport * t)
     {
-        AllocMessageHandle((at*)t);
+        AllocMessageHandle((MessageRoot*)t);
         return t;
     }
 
     [SecurityCritical]
     static unsafe void DestroyLanguageSupport(LanguageSupport* t)
     {
-        FreeMessageHandle((at*)t);
+        FreeMessageHandle((MessageRoot*)t);
     }
 
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
@@ -465,7 +465,7 @@ internal unsafe partial class Module1
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetMessage((at*)t, "The C++ module failed to load.\n");
+            SetMessage((MessageRoot*)t, "The C++ module failed to load.\n");
 
             // Doing the increment in a finally block of a constrained region means a thread abort
             // cannot split the increment from setting the flag.
@@ -473,11 +473,11 @@ internal unsafe partial class Module1
             try { }
             finally
             {
-                Interlocked.Increment(ref fe);
+                Interlocked.Increment(ref initializedDomainCount);
                 flag = true;
             }
 
-            im(t);
+            InitializeStages(t);
         }
         catch (Exception exception1)
         {
@@ -486,20 +486,20 @@ internal unsafe partial class Module1
 
             // The message reported is whichever step last called SetMessage, so it names the stage
             // that failed.
-            ThrowModuleLoadException(GetMessage((at*)t), exception1);
+            ThrowModuleLoadException(GetMessage((MessageRoot*)t), exception1);
         }
         catch
         {
             if (flag)
                 Cleanup(t, null);
 
-            ThrowModuleLoadException(GetMessage((at*)t), null);
+            ThrowModuleLoadException(GetMessage((MessageRoot*)t), null);
         }
     }
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    static unsafe at* AllocMessageHandle(at* t)
+    static unsafe MessageRoot* AllocMessageHandle(MessageRoot* t)
     {
         // The handle starts with a null target and is stored in the first 8 bytes of the caller's
         // block. SetMessage and GetMessage read that slot back, so it must be freed exactly once,
@@ -511,7 +511,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    static unsafe void FreeMessageHandle(at* t)
+    static unsafe void FreeMessageHandle(MessageRoot* t)
     {
         IntPtr handle;
         GCHandle gcHandle;
@@ -525,7 +525,7 @@ internal unsafe partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    static unsafe at* SetMessage(at* t, string ErrorMessage)
+    static unsafe MessageRoot* SetMessage(MessageRoot* t, string ErrorMessage)
     {
         IntPtr handle;
         GCHandle gcHandle;
@@ -537,7 +537,7 @@ internal unsafe partial class Module1
     }
 
     [SecuritySafeCritical]
-    static unsafe String GetMessage(at* t)
+    static unsafe String GetMessage(MessageRoot* t)
     {
         IntPtr handle;
         GCHandle gcHandle;
@@ -566,14 +566,14 @@ internal unsafe partial class Module1
     static unsafe void SetLock(object value)
     {
         lockHandle = null;
-        jd(value);
+        AllocLockHandle(value);
     }
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
     static bool IsLockInitialized()
     {
-        return je() != null;
+        return GetLockObject() != null;
     }
 
     [SecurityCritical]
@@ -599,21 +599,21 @@ internal unsafe partial class Module1
         // The lock is torn down only when the count returns to zero. An extra release would drive
         // the count negative and skip teardown.
         if (lockRefCount == 0)
-            jf();
+            FreeLockHandle();
     }
 
     [SecurityCritical]
     [DebuggerStepThrough]
     static void EnterLock()
     {
-        Monitor.Enter(je());
+        Monitor.Enter(GetLockObject());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     static void ExitLock()
     {
-        Monitor.Exit(je());
+        Monitor.Exit(GetLockObject());
     }
 
     [SecurityCritical]
@@ -672,9 +672,9 @@ internal unsafe partial class Module1
             IntPtr allocatedPointer = Marshal.AllocHGlobal(0x100);
             // The list start is kept encoded, so it must be decoded with DecodePointer before use.
             // Begin and end start equal, meaning the list is empty.
-            fp = (delegate*<void>*)EncodePointer((void*)allocatedPointer);
-            fq = fp;
-            fo = 0x20;
+            __onexitbegin_m = (delegate*<void>*)EncodePointer((void*)allocatedPointer);
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 0x20;
             result = 1;
         }
 

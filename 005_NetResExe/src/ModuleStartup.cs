@@ -17,37 +17,37 @@ internal unsafe partial class Module1
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;
 
-    // Default domain: per-process part done (fa), entered (fc), native part done (fd), done by
-    // this module's constructor (fh); fe counts the domains that initialized the module.
-    internal static bool fa;
-    internal static bool fc;
-    internal static bool fd;
-    internal static bool fh;
-    internal static int fe;
+    // Default domain: per-process part done, entered, native part done, native part done by this
+    // module's constructor; initializedDomainCount counts the domains that initialized the module.
+    internal static bool perProcessInitialized;
+    internal static bool defaultDomainEntered;
+    internal static bool nativeInitialized;
+    internal static bool nativeInitializedByConstructor;
+    internal static int initializedDomainCount;
 
     // The process exit list: capacity in slots, encoded begin and end.
-    internal static ulong fo;
-    internal static delegate*<void>* fp;
-    internal static delegate*<void>* fq;
+    internal static ulong __exit_list_size;
+    internal static delegate*<void>* __onexitbegin_m;
+    internal static delegate*<void>* __onexitend_m;
 
     // The program's application object, built by the native start-up through CreateApp.
     [FixedAddressValueType]
     internal static CWinApp theApp;
 
     // Destroys the application object at process exit (registered by RegisterExitHandler).
-    static void hh()
+    static void DestroyAppAtExit()
     {
         fixed (CWinApp* app = &theApp)
             DestroyApp(app);
     }
 
     // The module has per-process work (its exit list) and native work (the application object).
-    static bool ht() => true;
+    static bool HasPerProcess() => true;
 
-    static bool hu() => true;
+    static bool HasNative() => true;
 
     [SecurityCritical]
-    static void im(LanguageSupport* t)
+    static void InitializeStages(LanguageSupport* t)
     {
         isDefaultDomain = AppDomain.CurrentDomain.IsDefaultAppDomain();
         if (isDefaultDomain)
@@ -60,46 +60,46 @@ internal unsafe partial class Module1
     }
 
     [SecurityCritical]
-    static void hx()
+    static void DoInitializeDefaultDomain()
     {
-        fc = true;
+        defaultDomainEntered = true;
         if (!NeedsInitialization())
             return;
-        if (ht() && !fa)
+        if (HasPerProcess() && !perProcessInitialized)
         {
             processState = Progress.State.Started;
             _initatexit_m();
-            fa = true;
+            perProcessInitialized = true;
             processState = Progress.State.Completed;
         }
 
-        if (hu() && !fd && __native_startup_state == __enative_startup_state.__uninitialized)
+        if (HasNative() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized)
         {
             nativeState = Progress.State.Completed;
             __native_startup_state = __enative_startup_state.__initialized;
-            fd = true;
-            fh = true;
+            nativeInitialized = true;
+            nativeInitializedByConstructor = true;
         }
     }
 
     [SecurityCritical]
-    static void iq()
+    static void UninitializeDefaultDomainIfEntered()
     {
         if (NeedsUninitialization())
             UninitializeDefaultDomain(null);
     }
 
-    static void jd(object value)
+    static void AllocLockHandle(object value)
     {
         lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    static object je()
+    static object GetLockObject()
     {
         return lockHandle == null ? null : GCHandle.FromIntPtr(new IntPtr(lockHandle)).Target;
     }
 
-    static void jf()
+    static void FreeLockHandle()
     {
         if (lockHandle == null)
             return;
@@ -110,13 +110,13 @@ internal unsafe partial class Module1
     [SecurityCritical]
     static int _atexit_m(delegate*<void> func)
     {
-        return AddExitCallback(func, ref fp, ref fq, ref fo);
+        return AddExitCallback(func, ref __onexitbegin_m, ref __onexitend_m, ref __exit_list_size);
     }
 
     [SecurityCritical]
     static void _exit_callback()
     {
-        RunExitList(ref fp, ref fq);
+        RunExitList(ref __onexitbegin_m, ref __onexitend_m);
         ReleaseLock();
     }
 

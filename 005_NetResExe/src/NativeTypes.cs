@@ -13,7 +13,7 @@ namespace ATL
 }
 
 // gcroot<String^>: one GCHandle slot holding the load-failure message.
-internal struct at { }
+internal struct MessageRoot { }
 
 namespace CrtImplementationDetails
 {
