@@ -10,25 +10,25 @@ internal partial class Module1
 	internal static c.dj iv;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static int oj;
+	internal static int unloadStarted;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress.State om;
+	internal static CrtImplementationDetails.Progress.State om;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static bool op;
+	internal static bool isDefaultDomain;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress.State ot;
+	internal static CrtImplementationDetails.Progress.State ot;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static int ov;
+	internal static int moduleInitialized;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress.State oy;
+	internal static CrtImplementationDetails.Progress.State oy;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static d.Progress.State pb;
+	internal static CrtImplementationDetails.Progress.State pb;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
 	internal static uint __exit_list_size_app_domain;
@@ -40,10 +40,10 @@ internal partial class Module1
 	internal static unsafe delegate*<void>* __onexitend_app_domain;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static unsafe void* pq;
+	internal static unsafe void* lockHandle;
 
 	[System.Runtime.CompilerServices.FixedAddressValueType]
-	internal static int pr;
+	internal static int lockRefCount;
 
 	[System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
@@ -3712,7 +3712,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool akc()
+	internal static bool CanInitialize()
 	{
 		int num;
 		if (__native_dllmain_reason == uint.MaxValue)
@@ -3754,28 +3754,28 @@ internal partial class Module1
 		return (byte)num3 != 0;
 	}
 
-	internal static void akd(System.Exception innerException, System.Exception nestedException)
+	internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
 	{
-		throw new d.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+		throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
 	}
 
-	internal static void ake(string errorMessage)
+	internal static void ThrowModuleLoadException(string errorMessage)
 	{
-		throw new d.ModuleLoadException(errorMessage);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
 	}
 
-	internal static void ake(string errorMessage, System.Exception innerException)
+	internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException)
 	{
-		throw new d.ModuleLoadException(errorMessage, innerException);
+		throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
 	}
 
-	internal static void akf(System.EventHandler handler)
+	internal static void AddUninitializeHandler(System.EventHandler handler)
 	{
-		d.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+		CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
 	}
 
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe System.Guid akg(_GUID* guid)
+	internal static unsafe System.Guid FromGUID(_GUID* guid)
 	{
 		// Rebuilds a GUID from the native 16-byte layout: a 4-byte field, two 2-byte fields, then
 		// 8 single bytes.
@@ -3784,7 +3784,7 @@ internal partial class Module1
 	}
 
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe int akj(void* cookie)
+	internal static unsafe int KeepAliveCallback(void* cookie)
 	{
 		System.GC.KeepAlive((object)int.MaxValue);
 		return 0;
@@ -3792,14 +3792,14 @@ internal partial class Module1
 
 	[System.Security.SecuritySafeCritical]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool akm()
+	internal static bool NeedsInitialization()
 	{
 		int num;
-		if (akk() && !pd)
+		if (akk() && !perProcessInitialized)
 		{
 			num = 1;
 		}
-		else if (akl() && !pf && __native_startup_state == __enative_startup_state.__uninitialized)
+		else if (akl() && !nativeInitialized && __native_startup_state == __enative_startup_state.__uninitialized)
 		{
 			num = 1;
 		}
@@ -3811,100 +3811,100 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool akn()
+	internal static bool NeedsUninitialization()
 	{
-		return pe;
+		return defaultDomainEntered;
 	}
 
-	internal static void akp()
+	internal static void ResetModuleInitialized()
 	{
-		ov = 0;
+		moduleInitialized = 0;
 	}
 
-	internal static void akq()
+	internal static void ResetUnloadStarted()
 	{
-		oj = 0;
+		unloadStarted = 0;
 	}
 
-	internal static void akr()
+	internal static void ResetDefaultDomainFlag()
 	{
-		op = false;
+		isDefaultDomain = false;
 	}
 
 	internal static void aks()
 	{
-		oy = d.Progress.State.Uninitialized;
+		oy = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void akt()
 	{
-		ot = d.Progress.State.Uninitialized;
+		ot = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void aku()
 	{
-		pb = d.Progress.State.Uninitialized;
+		pb = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	internal static void akv()
 	{
-		om = d.Progress.State.Uninitialized;
+		om = CrtImplementationDetails.Progress.State.Uninitialized;
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe void akx(d.LanguageSupport* _ls)
+	internal static unsafe void InitializeDefaultDomain(CrtImplementationDetails.LanguageSupport* _ls)
 	{
-		aln((gg*)_ls, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+		SetMessage((MessageRoot*)_ls, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
 		ako();
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void alb(d.LanguageSupport* _ls)
+	internal static unsafe void InitializeUnloadHandler(CrtImplementationDetails.LanguageSupport* _ls)
 	{
-		aln((gg*)_ls, "The C++ module failed to load during registration for the unload events.\n");
-		akf(alg);
+		SetMessage((MessageRoot*)_ls, "The C++ module failed to load during registration for the unload events.\n");
+		AddUninitializeHandler(OnDomainUnload);
 	}
 
 	[System.Security.SecurityCritical]
-	internal static void ald()
+	internal static void RunExitCallbacks()
 	{
 		_app_exit_callback();
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe int ale(void* cookie)
+	internal static unsafe int UninitializeDefaultDomain(void* cookie)
 	{
-		// Per-domain exit callbacks run before the native CRT is torn down. _cexit runs only if pj
+		// Per-domain exit callbacks run before the native CRT is torn down. _cexit runs only if nativeInitializedByConstructor
 		// shows this path started it.
 		_exit_callback();
-		pd = false;
-		if (pj)
+		perProcessInitialized = false;
+		if (nativeInitializedByConstructor)
 		{
 			_cexit();
 			__native_startup_state = __enative_startup_state.__uninitialized;
-			pj = false;
+			nativeInitializedByConstructor = false;
 		}
-		pf = false;
+		nativeInitialized = false;
 		return 0;
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 	[System.Runtime.ConstrainedExecution.PrePrepareMethod]
-	internal static void alg(object source, System.EventArgs arguments)
+	internal static void OnDomainUnload(object source, System.EventArgs arguments)
 	{
-		// Runs unload at most once. The Interlocked.Exchange on oj lets only the first caller pass
-		// when ov is set.
-		if (ov != 0 && System.Threading.Interlocked.Exchange(ref oj, 1) == 0)
+		// Runs unload at most once. The Interlocked.Exchange on unloadStarted lets only the first caller pass
+		// when moduleInitialized is set.
+		if (moduleInitialized != 0 && System.Threading.Interlocked.Exchange(ref unloadStarted, 1) == 0)
 		{
-			// The shared count pg is decremented before the exit callbacks, so alf runs only for
+			// The shared count initializedDomainCount is decremented before the exit callbacks, so UninitializeDefaultDomainIfEntered runs only for
 			// the last domain, after its callbacks.
-			bool flag = System.Threading.Interlocked.Decrement(ref pg) == 0;
-			ald();
+			bool flag = System.Threading.Interlocked.Decrement(ref initializedDomainCount) == 0;
+			RunExitCallbacks();
 			if (flag)
 			{
-				alf();
+				UninitializeDefaultDomainIfEntered();
 			}
 		}
 	}
@@ -3912,57 +3912,57 @@ internal partial class Module1
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
-	internal static unsafe void alh(d.LanguageSupport* _ls, System.Exception innerException)
+	internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* _ls, System.Exception innerException)
 	{
-		// Undoes the increment from alk after a failed load. A second failure during cleanup is
+		// Undoes the increment from Initialize after a failed load. A second failure during cleanup is
 		// wrapped together with the first.
 		try
 		{
-			bool flag = System.Threading.Interlocked.Decrement(ref pg) == 0;
-			ald();
+			bool flag = System.Threading.Interlocked.Decrement(ref initializedDomainCount) == 0;
+			RunExitCallbacks();
 			if (flag)
 			{
-				alf();
+				UninitializeDefaultDomainIfEntered();
 			}
 		}
 		catch (System.Exception ex)
 		{
-			akd(innerException, ex);
+			ThrowNestedModuleLoadException(innerException, ex);
 		}
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe d.LanguageSupport* ali(d.LanguageSupport* _ls)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* _ls)
 	{
-		all((gg*)_ls);
+		AllocMessageHandle((MessageRoot*)_ls);
 		return _ls;
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe void alj(d.LanguageSupport* _ls)
+	internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* _ls)
 	{
-		alm((gg*)_ls);
+		FreeMessageHandle((MessageRoot*)_ls);
 	}
 
 	[System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void alk(d.LanguageSupport* _ls)
+	internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* _ls)
 	{
 		bool flag = false;
-		// The increment of pg sits in a finally so it cannot be cut off by a thread abort. The
+		// The increment of initializedDomainCount sits in a finally so it cannot be cut off by a thread abort. The
 		// flag records whether it happened, so the catch undoes only what was done.
 		System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
-			aln((gg*)_ls, "The C++ module failed to load.\n");
+			SetMessage((MessageRoot*)_ls, "The C++ module failed to load.\n");
 			System.Runtime.CompilerServices.RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				System.Threading.Interlocked.Increment(ref pg);
+				System.Threading.Interlocked.Increment(ref initializedDomainCount);
 				flag = true;
 			}
 			alc(_ls);
@@ -3971,16 +3971,16 @@ internal partial class Module1
 		{
 			if (flag)
 			{
-				alh(_ls, ex);
+				Cleanup(_ls, ex);
 			}
-			// The rethrown load error carries the stage message last stored by aln.
-			ake(alo((gg*)_ls), ex);
+			// The rethrown load error carries the stage message last stored by SetMessage.
+			ThrowModuleLoadException(GetMessage((MessageRoot*)_ls), ex);
 		}
 	}
 
 	[System.Security.SecuritySafeCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe gg* all(gg* this_)
+	internal static unsafe MessageRoot* AllocMessageHandle(MessageRoot* this_)
 	{
 		System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(int*)this_ = (int)value.ToPointer();
@@ -3989,7 +3989,7 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void alm(gg* this_)
+	internal static unsafe void FreeMessageHandle(MessageRoot* this_)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
@@ -3999,7 +3999,7 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe gg* aln(gg* this_, string t)
+	internal static unsafe MessageRoot* SetMessage(MessageRoot* this_, string t)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
@@ -4008,7 +4008,7 @@ internal partial class Module1
 	}
 
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe string alo(gg* this_)
+	internal static unsafe string GetMessage(MessageRoot* this_)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
@@ -4017,12 +4017,12 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe System.ValueType alq()
+	internal static unsafe System.ValueType GetLock()
 	{
-		// Null pq means no lock object exists yet.
-		if (pq != null)
+		// Null lockHandle means no lock object exists yet.
+		if (lockHandle != null)
 		{
-			System.IntPtr value = new System.IntPtr(pq);
+			System.IntPtr value = new System.IntPtr(lockHandle);
 			return (System.ValueType)System.Runtime.InteropServices.GCHandle.FromIntPtr(value);
 		}
 		return null;
@@ -4030,19 +4030,19 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void alr(object value)
+	internal static unsafe void SetLock(object value)
 	{
-		pq = null;
-		als(value);
+		lockHandle = null;
+		SetLockObject(value);
 	}
 
 	[System.Security.SecuritySafeCritical]
 	[System.Diagnostics.DebuggerStepThrough]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool alv()
+	internal static bool IsLockInitialized()
 	{
 		int num;
-		if (alt() == null)
+		if (GetLockObject() == null)
 		{
 			num = 0;
 		}
@@ -4055,52 +4055,52 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void alw()
+	internal static void AddLockRef()
 	{
-		// The lock object is created lazily and reference-counted by pr. alx drops it at zero, so
-		// calls must pair with amd.
-		if (!alv())
+		// The lock object is created lazily and reference-counted by lockRefCount. ReleaseLockRef drops it at zero, so
+		// calls must pair with ReleaseLock.
+		if (!IsLockInitialized())
 		{
-			alr(new object());
-			pr = 0;
+			SetLock(new object());
+			lockRefCount = 0;
 		}
-		pr++;
+		lockRefCount++;
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
-	internal static void alx()
+	internal static void ReleaseLockRef()
 	{
-		pr--;
-		if (pr == 0)
+		lockRefCount--;
+		if (lockRefCount == 0)
 		{
-			alu();
+			FreeLockHandle();
 		}
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
-	internal static void aly()
+	internal static void EnterLock()
 	{
-		System.Threading.Monitor.Enter(alt());
+		System.Threading.Monitor.Enter(GetLockObject());
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void alz()
+	internal static void ExitLock()
 	{
-		System.Threading.Monitor.Exit(alt());
+		System.Threading.Monitor.Exit(GetLockObject());
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool ama()
+	internal static bool TryEnterLock()
 	{
 		bool flag = false;
-		if (alv())
+		if (IsLockInitialized())
 		{
-			aly();
+			EnterLock();
 			flag = true;
 		}
 		return flag;
@@ -4109,12 +4109,12 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecurityCritical]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool amb()
+	internal static bool TryExitLock()
 	{
 		bool flag = false;
-		if (alv())
+		if (IsLockInitialized())
 		{
-			alz();
+			ExitLock();
 			flag = true;
 		}
 		return flag;
@@ -4123,17 +4123,17 @@ internal partial class Module1
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static bool amc()
+	internal static bool InitializeLock()
 	{
-		alw();
-		return alv();
+		AddLockRef();
+		return IsLockInitialized();
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static void amd()
+	internal static void ReleaseLock()
 	{
-		alx();
+		ReleaseLockRef();
 	}
 
 	[System.Security.SecurityCritical]
@@ -4145,9 +4145,9 @@ internal partial class Module1
 		{
 			return -1;
 		}
-		// The list is only touched while holding the monitor taken by ama; amb in the finally
+		// The list is only touched while holding the monitor taken by TryEnterLock; TryExitLock in the finally
 		// releases it even when an allocation throws.
-		if (ama() == flag)
+		if (TryEnterLock() == flag)
 		{
 			try
 			{
@@ -4228,7 +4228,7 @@ internal partial class Module1
 			}
 			finally
 			{
-				amb();
+				TryExitLock();
 			}
 			if (aa2 != null)
 			{
@@ -4244,15 +4244,15 @@ internal partial class Module1
 	{
 		bool flag = true;
 		int result = 0;
-		// The list is created only if amc could set up and count a lock object. Otherwise this
+		// The list is created only if InitializeLock could set up and count a lock object. Otherwise this
 		// returns 0 and the list stays unset.
-		if (amc() == flag)
+		if (InitializeLock() == flag)
 		{
 			// 128 bytes gives 32 four-byte slots, which matches the size of 32 stored next.
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
-			po = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			pp = po;
-			pn = 32u;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32u;
 			result = 1;
 		}
 		return result;
@@ -4263,10 +4263,10 @@ internal partial class Module1
 	internal static unsafe int _initatexit_app_domain()
 	{
 		bool flag = true;
-		if (amc() == flag)
+		if (InitializeLock() == flag)
 		{
 			// Same 32-slot setup for the app-domain list. Unlike _initatexit_m, this returns 1
-			// even when amc fails.
+			// even when InitializeLock fails.
 			System.IntPtr intPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
 			__onexitbegin_app_domain = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
 			__onexitend_app_domain = __onexitbegin_app_domain;
@@ -4276,18 +4276,18 @@ internal partial class Module1
 	}
 
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static System.ModuleHandle ame()
+	internal static System.ModuleHandle GetModuleHandle()
 	{
-		return typeof(d.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe delegate*<void*> amf(delegate*<void*> methodToken)
+	internal static unsafe delegate*<void*> ResolveMethod(delegate*<void*> methodToken)
 	{
 		// The value passed in is a metadata token and not a real pointer. It is resolved against
 		// this module's handle into a callable address.
-		System.IntPtr functionPointer = ame().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
+		System.IntPtr functionPointer = GetModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
 		return (delegate*<void*>)functionPointer.ToPointer();
 	}
 }

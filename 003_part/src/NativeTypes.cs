@@ -22,7 +22,7 @@ internal struct _GUID { }
 internal struct _RTL_CRITICAL_SECTION { }
 internal struct _s__ThrowInfo { }
 internal struct bk { }
-internal struct gg { }
+internal struct MessageRoot { }
 internal struct l { }
 internal struct m { }
 

@@ -1,7 +1,7 @@
 // The managed side of the C++ module start-up (the CRT's implementation details) that this part's
 // start-up code calls: the load exceptions, the unload handler list and the progress states.
 
-namespace d
+namespace CrtImplementationDetails
 {
 	internal struct LanguageSupport { }
 
@@ -30,7 +30,7 @@ namespace d
 	}
 
 	/// <summary>
-	/// Runs the handlers added by akf once, last added first, when the domain unloads or the process exits.
+	/// Runs the handlers added by AddUninitializeHandler once, last added first, when the domain unloads or the process exits.
 	/// </summary>
 	internal class ModuleUninitializer
 	{
@@ -69,24 +69,24 @@ internal partial class Module1
 
 	internal static __enative_startup_state __native_startup_state;
 
-	// Default-domain state: per-process initializers ran (pd), the module was entered (pe), native
-	// initializers ran (pf) and were started from the class constructor (pj); pg counts the loaded domains.
-	internal static bool pd;
+	// Default-domain state: per-process initializers ran, the module was entered, native initializers
+	// ran and were started from the class constructor; initializedDomainCount counts the loaded domains.
+	internal static bool perProcessInitialized;
 
-	internal static bool pe;
+	internal static bool defaultDomainEntered;
 
-	internal static bool pf;
+	internal static bool nativeInitialized;
 
-	internal static int pg;
+	internal static int initializedDomainCount;
 
-	internal static bool pj;
+	internal static bool nativeInitializedByConstructor;
 
 	// The process exit list: slot capacity, then the encoded begin and end pointers.
-	internal static uint pn;
+	internal static uint __exit_list_size;
 
-	internal static unsafe delegate*<void>* po;
+	internal static unsafe delegate*<void>* __onexitbegin_m;
 
-	internal static unsafe delegate*<void>* pp;
+	internal static unsafe delegate*<void>* __onexitend_m;
 
 	// Whether initializers of each kind exist is read from the native initializer tables.
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -105,17 +105,17 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void alc(d.LanguageSupport* _ls);
+	internal static extern unsafe void alc(CrtImplementationDetails.LanguageSupport* _ls);
 
 	/// <summary>
 	/// Runs after the last domain unloads: the default domain is uninitialized once if it was entered.
 	/// </summary>
 	[System.Security.SecurityCritical]
-	internal static unsafe void alf()
+	internal static unsafe void UninitializeDefaultDomainIfEntered()
 	{
-		if (akn())
+		if (NeedsUninitialization())
 		{
-			ale(null);
+			UninitializeDefaultDomain(null);
 		}
 	}
 
@@ -133,11 +133,11 @@ internal partial class Module1
 	[System.Security.SecurityCritical]
 	internal static unsafe void _exit_callback()
 	{
-		if (pn != 0)
+		if (__exit_list_size != 0)
 		{
-			RunExitList(po, pp);
-			po = pp = null;
-			pn = 0;
+			RunExitList(__onexitbegin_m, __onexitend_m);
+			__onexitbegin_m = __onexitend_m = null;
+			__exit_list_size = 0;
 		}
 	}
 
@@ -165,20 +165,20 @@ internal partial class Module1
 		finally
 		{
 			System.Runtime.InteropServices.Marshal.FreeHGlobal(new System.IntPtr(begin));
-			amd();
+			ReleaseLock();
 		}
 	}
 
 	/// <summary>
-	/// Stores the lock object; alr has cleared pq before, so the object gets a new handle.
+	/// Stores the lock object; SetLock has cleared lockHandle before, so the object gets a new handle.
 	/// </summary>
 	[System.Security.SecurityCritical]
-	internal static unsafe void als(object value)
+	internal static unsafe void SetLockObject(object value)
 	{
-		System.ValueType handle = alq();
+		System.ValueType handle = GetLock();
 		if (handle == null)
 		{
-			pq = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(value)).ToPointer();
+			lockHandle = System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(value)).ToPointer();
 		}
 		else
 		{
@@ -188,20 +188,20 @@ internal partial class Module1
 	}
 
 	[System.Security.SecurityCritical]
-	internal static object alt()
+	internal static object GetLockObject()
 	{
-		System.ValueType handle = alq();
+		System.ValueType handle = GetLock();
 		return handle == null ? null : ((System.Runtime.InteropServices.GCHandle)handle).Target;
 	}
 
 	[System.Security.SecurityCritical]
-	internal static unsafe void alu()
+	internal static unsafe void FreeLockHandle()
 	{
-		System.ValueType handle = alq();
+		System.ValueType handle = GetLock();
 		if (handle != null)
 		{
 			((System.Runtime.InteropServices.GCHandle)handle).Free();
-			pq = null;
+			lockHandle = null;
 		}
 	}
 }
