@@ -9,7 +9,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.v* adm(std.v* p0, std.v* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void adq(std.an* p0);
+    public static extern unsafe void adq(std.IntVector* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int* aem(int* p0, int* p1, int* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -43,9 +43,9 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void aft(int p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CResItem** ahn(std.dh* p0);
+    public static extern unsafe CResItem** ahn(std.ResItemVector* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CResItem** axl(std.dh* p0);
+    public static extern unsafe CResItem** axl(std.ResItemVector* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void alp(CControl* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -73,7 +73,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void arf(CResItem* p0, ATL.ah* p1);
 
-    internal static bool oi;
+    internal static bool showGrid;
 
     internal static void WriteOpCode(System.IO.BinaryWriter writer, System.Reflection.Emit.OpCode code)
     {
@@ -86,7 +86,7 @@ internal partial class Module1
     }
 
     // vector<unsigned char>::resize(_Newsize, _Val): grows by half the capacity at least, fills the new tail.
-    internal static unsafe void aru(std.ai* vector, uint _Newsize, byte _Val)
+    internal static unsafe void ByteVectorResize(std.ByteVector* vector, uint _Newsize, byte _Val)
     {
         int first = *(int*)((nint)vector + 4);
         uint size = first == 0 ? 0u : (uint)(*(int*)((nint)vector + 8) - first);

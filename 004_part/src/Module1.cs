@@ -115,9 +115,9 @@ internal partial class Module1
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern unsafe bool RegexMatcherFind(boost.re_detail.cw* p0);
+    public static extern unsafe bool RegexMatcherFind(boost.re_detail.RegexMatcher* p0);
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public static extern unsafe boost.re_detail.cw* RegexMatcherCtor(boost.re_detail.cw* p0, char* p1, char* p2, boost.da* p3, boost.ct* p4, boost.regex_constants._match_flags p5, char* p6);
+    public static extern unsafe boost.re_detail.RegexMatcher* RegexMatcherCtor(boost.re_detail.RegexMatcher* p0, char* p1, char* p2, boost.MatchResults* p3, boost.Regex* p4, boost.regex_constants._match_flags p5, char* p6);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* calloc(uint p0, uint p1);
@@ -131,7 +131,7 @@ internal partial class Module1
     public static extern unsafe int lstrlenA(sbyte* p0);
 
     [SuppressUnmanagedCodeSecurity, MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    public static extern unsafe boost.ct* RegexAssign(boost.ct* p0, char* p1, char* p2, uint p3);
+    public static extern unsafe boost.Regex* RegexAssign(boost.Regex* p0, char* p1, char* p2, uint p3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint WideStringLength(char* p0);
@@ -167,7 +167,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _wtoi(char* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.dh* ResItemGetChildren(CResItem* p0);
+    public static extern unsafe std.ResItemVector* ResItemGetChildren(CResItem* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CPropName* PropNameCtor(CPropName* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -178,7 +178,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringFind(ATL.ah* p0, char* p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.ai* DataHolderGetData(ak* p0);
+    public static extern unsafe std.ByteVector* DataHolderGetData(ak* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, ATL.ah* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -244,7 +244,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.ah* GetAbsolutePath(ATL.ah* p0, ATL.ah* p1, ATL.ah* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.fa* ReadConfigProps(std.fa* p0, CResItem* p1, ATL.ah* p2);
+    public static extern unsafe std.PropItemVector* ReadConfigProps(std.PropItemVector* p0, CResItem* p1, ATL.ah* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int PathFileExistsW(char* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -294,7 +294,7 @@ internal partial class Module1
 
     internal static unsafe CFormEditorParam* FormEditorParamAssign(CFormEditorParam* target, CFormEditorParam* source)
     {
-        IntVectorAssign((std.an*)target, (std.an*)source);
+        IntVectorAssign((std.IntVector*)target, (std.IntVector*)source);
         *(byte*)((nint)target + 16) = *(byte*)((nint)source + 16);
         *(int*)((nint)target + 20) = *(int*)((nint)source + 20);
         CControlMappingHelper* targetHelper = (CControlMappingHelper*)((nint)target + 24);
@@ -519,24 +519,24 @@ internal partial class Module1
         return adf();
     }
 
-    internal static unsafe object ObjectRootGet(am* root)
+    internal static unsafe object ObjectRootGet(ObjectRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
         return handle.Target;
     }
 
-    internal static unsafe void ByteVectorDestroy(std.ai* vector)
+    internal static unsafe void ByteVectorDestroy(std.ByteVector* vector)
     {
         ByteVectorTidy(vector);
     }
 
-    internal static unsafe void IntVectorDestroy(std.an* vector)
+    internal static unsafe void IntVectorDestroy(std.IntVector* vector)
     {
         IntVectorTidy(vector);
     }
 
-    internal static unsafe std.an* IntVectorAssign(std.an* vector, std.an* _Right)
+    internal static unsafe std.IntVector* IntVectorAssign(std.IntVector* vector, std.IntVector* _Right)
     {
         if ((nint)vector != (nint)_Right)
         {
@@ -608,7 +608,7 @@ internal partial class Module1
         return vector;
     }
 
-    internal static unsafe bool ByteVectorBuy(std.ai* vector, uint _Capacity)
+    internal static unsafe bool ByteVectorBuy(std.ByteVector* vector, uint _Capacity)
     {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -643,7 +643,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void ByteVectorTidy(std.ai* vector)
+    internal static unsafe void ByteVectorTidy(std.ByteVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -655,7 +655,7 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe bool IntVectorBuy(std.an* vector, uint _Capacity)
+    internal static unsafe bool IntVectorBuy(std.IntVector* vector, uint _Capacity)
     {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -690,7 +690,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void IntVectorTidy(std.an* vector)
+    internal static unsafe void IntVectorTidy(std.IntVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -702,7 +702,7 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe void ByteAllocatorDeallocate(std.ap* allocator, byte* _Ptr, uint count)
+    internal static unsafe void ByteAllocatorDeallocate(std.ByteAllocator* allocator, byte* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
@@ -763,7 +763,7 @@ internal partial class Module1
         StringDtor((ATL.ah*)value);
     }
 
-    internal static unsafe int* IntVectorUninitializedCopy(std.an* vector, int* _First, int* _Last, int* _Ptr)
+    internal static unsafe int* IntVectorUninitializedCopy(std.IntVector* vector, int* _First, int* _Last, int* _Ptr)
     {
         return aeu(_First, _Last, _Ptr, (std.aq*)vector);
     }
@@ -828,7 +828,7 @@ internal partial class Module1
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void ObjectRootFree(am* root)
+    internal static unsafe void ObjectRootFree(ObjectRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -860,7 +860,7 @@ internal partial class Module1
         aeb((std.v*)((nint)helper + 16));
     }
 
-    internal static unsafe void RegexRelease(boost.ct* regex)
+    internal static unsafe void RegexRelease(boost.Regex* regex)
     {
         boost.detail.shared_count* count = (boost.detail.shared_count*)((nint)regex + 4);
         if (*(int*)count != 0)
@@ -964,22 +964,22 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void MatchResultsDestroy(boost.da* results)
+    internal static unsafe void MatchResultsDestroy(boost.MatchResults* results)
     {
-        SubMatchVectorTidy((std.de*)results);
+        SubMatchVectorTidy((std.SubMatchVector*)results);
     }
 
     internal static unsafe void MatchResultsPtrDestroy(boost.db* holder)
     {
-        MatchResultsDelete((boost.da*)*(int*)holder);
+        MatchResultsDelete((boost.MatchResults*)*(int*)holder);
     }
 
-    internal static unsafe void SubMatchVectorDestroy(std.de* vector)
+    internal static unsafe void SubMatchVectorDestroy(std.SubMatchVector* vector)
     {
         SubMatchVectorTidy(vector);
     }
 
-    internal static unsafe bool SubMatchVectorBuy(std.de* vector, uint _Capacity)
+    internal static unsafe bool SubMatchVectorBuy(std.SubMatchVector* vector, uint _Capacity)
     {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -1014,7 +1014,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void SubMatchVectorTidy(std.de* vector)
+    internal static unsafe void SubMatchVectorTidy(std.SubMatchVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -1026,11 +1026,11 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe void MatchResultsDelete(boost.da* x)
+    internal static unsafe void MatchResultsDelete(boost.MatchResults* x)
     {
         if (x != null)
         {
-            SubMatchVectorTidy((std.de*)x);
+            SubMatchVectorTidy((std.SubMatchVector*)x);
             delete((void*)x);
         }
     }
@@ -1132,7 +1132,7 @@ internal partial class Module1
         return null;
     }
 
-    internal static unsafe int* IntVectorAt(std.an* vector, uint _Pos)
+    internal static unsafe int* IntVectorAt(std.IntVector* vector, uint _Pos)
     {
         int size;
         if (*(int*)((nint)vector + 4) == 0)
@@ -1152,7 +1152,7 @@ internal partial class Module1
         return (int*)(*(int*)((nint)vector + 4) + (int)(_Pos * 4u));
     }
 
-    internal static unsafe std.di* ResItemVectorBegin(std.dh* vector, std.di* result)
+    internal static unsafe std.ResItemIterator* ResItemVectorBegin(std.ResItemVector* vector, std.ResItemIterator* result)
     {
         CResItem** first = (CResItem**)*(int*)((nint)vector + 4);
         *(int*)result = 0;
@@ -1166,7 +1166,7 @@ internal partial class Module1
         return result;
     }
 
-    internal static unsafe CControl** ControlVectorAt(std.dj* vector, uint _Pos)
+    internal static unsafe CControl** ControlVectorAt(std.ControlVector* vector, uint _Pos)
     {
         int size;
         if (*(int*)((nint)vector + 4) == 0)
@@ -1186,21 +1186,21 @@ internal partial class Module1
         return (CControl**)(*(int*)((nint)vector + 4) + (int)(_Pos * 4u));
     }
 
-    internal static unsafe System.Collections.Hashtable HashtableRootGet(dl* root)
+    internal static unsafe System.Collections.Hashtable HashtableRootGet(HashtableRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
         return (System.Collections.Hashtable)handle.Target;
     }
 
-    internal static unsafe System.Collections.Hashtable HashtableRootDeref(dl* root)
+    internal static unsafe System.Collections.Hashtable HashtableRootDeref(HashtableRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
         return (System.Collections.Hashtable)handle.Target;
     }
 
-    internal static unsafe bool ResItemIteratorNotEquals(std.di* iterator, std.di* _Right)
+    internal static unsafe bool ResItemIteratorNotEquals(std.ResItemIterator* iterator, std.ResItemIterator* _Right)
     {
         if (*(int*)iterator == 0 || *(int*)iterator != *(int*)_Right)
         {
@@ -1210,7 +1210,7 @@ internal partial class Module1
         return *(int*)((nint)iterator + 4) != *(int*)((nint)_Right + 4);
     }
 
-    internal static unsafe std.di* ResItemIteratorCtor(std.di* iterator, CResItem** _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.ResItemIterator* ResItemIteratorCtor(std.ResItemIterator* iterator, CResItem** _Ptr, std._Container_base* _Pvector)
     {
         *(int*)iterator = 0;
         if (_Pvector == null || (uint)*(int*)((nint)_Pvector + 4) > (uint)(nint)_Ptr || (uint)(nint)_Ptr > (uint)*(int*)((nint)_Pvector + 8))
@@ -1223,7 +1223,7 @@ internal partial class Module1
         return iterator;
     }
 
-    internal static unsafe bool ResItemIteratorEquals(std.di* iterator, std.di* _Right)
+    internal static unsafe bool ResItemIteratorEquals(std.ResItemIterator* iterator, std.ResItemIterator* _Right)
     {
         if (*(int*)iterator == 0 || *(int*)iterator != *(int*)_Right)
         {
@@ -1235,7 +1235,7 @@ internal partial class Module1
 
     internal static unsafe bool ControlSetIntProp(CControl* pControl, CPropName* PropName, int* Value, int lang, bool canGenerate)
     {
-        CResItem* item = (CResItem*)*(int*)ahn((std.dh*)((nint)pControl + 24));
+        CResItem* item = (CResItem*)*(int*)ahn((std.ResItemVector*)((nint)pControl + 24));
         if (item != null && (canGenerate || ResItemHasProp(item, PropName)))
         {
             ResItemSetProp(item, PropName, aia(Value), lang);
@@ -1247,7 +1247,7 @@ internal partial class Module1
 
     internal static unsafe bool ControlSetStringProp(CControl* pControl, CPropName* PropName, ATL.ah* Value, int lang, bool canGenerate)
     {
-        CResItem* item = (CResItem*)*(int*)ahn((std.dh*)((nint)pControl + 24));
+        CResItem* item = (CResItem*)*(int*)ahn((std.ResItemVector*)((nint)pControl + 24));
         if (item != null && (canGenerate || ResItemHasProp(item, PropName)))
         {
             ResItemSetProp(item, PropName, aib(Value), lang);
@@ -1270,7 +1270,7 @@ internal partial class Module1
         return control;
     }
 
-    internal static unsafe byte* ByteVectorAt(std.ai* vector, uint _Pos)
+    internal static unsafe byte* ByteVectorAt(std.ByteVector* vector, uint _Pos)
     {
         int size;
         if (*(int*)((nint)vector + 4) == 0)
@@ -1290,18 +1290,18 @@ internal partial class Module1
         return (byte*)(*(int*)((nint)vector + 4) + (int)_Pos);
     }
 
-    internal static unsafe void ResItemVectorDestroy(std.dh* vector)
+    internal static unsafe void ResItemVectorDestroy(std.ResItemVector* vector)
     {
         ResItemVectorTidy(vector);
     }
 
-    internal static unsafe void ControlVectorDestroy(std.dj* vector)
+    internal static unsafe void ControlVectorDestroy(std.ControlVector* vector)
     {
         ControlVectorTidy(vector);
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void HashtableRootFree(dl* root)
+    internal static unsafe void HashtableRootFree(HashtableRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -1309,7 +1309,7 @@ internal partial class Module1
         *(int*)root = 0;
     }
 
-    internal static unsafe bool StringVectorBuy(std.dv* vector, uint _Capacity)
+    internal static unsafe bool StringVectorBuy(std.StringVector* vector, uint _Capacity)
     {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -1344,7 +1344,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void StringVectorTidy(std.dv* vector)
+    internal static unsafe void StringVectorTidy(std.StringVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -1362,7 +1362,7 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe bool ResItemVectorBuy(std.dh* vector, uint _Capacity)
+    internal static unsafe bool ResItemVectorBuy(std.ResItemVector* vector, uint _Capacity)
     {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -1397,7 +1397,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void ResItemVectorTidy(std.dh* vector)
+    internal static unsafe void ResItemVectorTidy(std.ResItemVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -1409,7 +1409,7 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe bool ControlVectorBuy(std.dj* vector, uint _Capacity)
+    internal static unsafe bool ControlVectorBuy(std.ControlVector* vector, uint _Capacity)
     {
         *(int*)((nint)vector + 4) = 0;
         *(int*)((nint)vector + 8) = 0;
@@ -1444,7 +1444,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe void ControlVectorTidy(std.dj* vector)
+    internal static unsafe void ControlVectorTidy(std.ControlVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -1456,22 +1456,22 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe void StringAllocatorDeallocate(std.au* allocator, ATL.ah* _Ptr, uint count)
+    internal static unsafe void StringAllocatorDeallocate(std.StringAllocator* allocator, ATL.ah* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void ResItemAllocatorDeallocate(std.dn* allocator, CResItem** _Ptr, uint count)
+    internal static unsafe void ResItemAllocatorDeallocate(std.ResItemAllocator* allocator, CResItem** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe void ControlAllocatorDeallocate(std.dp* allocator, CControl** _Ptr, uint count)
+    internal static unsafe void ControlAllocatorDeallocate(std.ControlAllocator* allocator, CControl** _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.dw* StringIteratorCtor(std.dw* iterator, ATL.ah* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.StringIterator* StringIteratorCtor(std.StringIterator* iterator, ATL.ah* _Ptr, std._Container_base* _Pvector)
     {
         *(int*)iterator = 0;
         if (_Pvector == null || (uint)*(int*)((nint)_Pvector + 4) > (uint)(nint)_Ptr || (uint)(nint)_Ptr > (uint)*(int*)((nint)_Pvector + 8))
@@ -1865,8 +1865,8 @@ internal partial class Module1
 
     internal static unsafe void FormEditorExToggleGrid(CFormEditorEx* editor)
     {
-        oi = !oi;
-        FormEditorExShowGrid(editor, oi);
+        showGrid = !showGrid;
+        FormEditorExShowGrid(editor, showGrid);
     }
 
     internal static unsafe void FormEditorExSetCallback(CFormEditorEx* editor, void* callbackfunc, void* baseclass)
@@ -1889,7 +1889,7 @@ internal partial class Module1
         ss.GetSelectedComponents().CopyTo(selectedObjects, 0);
         if (ss.SelectionCount == 1)
         {
-            am* root = (am*)*(int*)((nint)editor + 176);
+            ObjectRoot* root = (ObjectRoot*)*(int*)((nint)editor + 176);
             System.Runtime.InteropServices.GCHandle rootHandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)root);
             if (selectedObjects[0] == rootHandle.Target)
             {
@@ -1897,7 +1897,7 @@ internal partial class Module1
             }
         }
 
-        am* form = (am*)*(int*)((nint)editor + 176);
+        ObjectRoot* form = (ObjectRoot*)*(int*)((nint)editor + 176);
         System.Runtime.InteropServices.GCHandle formHandle = (System.Runtime.InteropServices.GCHandle)new System.IntPtr(*(int*)form);
         if (System.Array.IndexOf(selectedObjects, formHandle.Target) != -1)
         {
@@ -1955,7 +1955,7 @@ internal partial class Module1
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe am* ObjectRootSet(am* root, object t)
+    internal static unsafe ObjectRoot* ObjectRootSet(ObjectRoot* root, object t)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -1963,7 +1963,7 @@ internal partial class Module1
         return root;
     }
 
-    internal static unsafe bool ControlIteratorNotEquals(std.dm* iterator, std.dm* _Right)
+    internal static unsafe bool ControlIteratorNotEquals(std.ControlIterator* iterator, std.ControlIterator* _Right)
     {
         if (*(int*)iterator == 0 || *(int*)iterator != *(int*)_Right)
         {
@@ -1974,7 +1974,7 @@ internal partial class Module1
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void DelegatesRootFree(ee* root)
+    internal static unsafe void DelegatesRootFree(DelegatesRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -1982,14 +1982,14 @@ internal partial class Module1
         *(int*)root = 0;
     }
 
-    internal static unsafe CDelegates DelegatesRootGet(ee* root)
+    internal static unsafe CDelegates DelegatesRootGet(DelegatesRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         return (CDelegates)((System.Runtime.InteropServices.GCHandle)ptr).Target;
     }
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void DesignSurfaceRootFree(ef* root)
+    internal static unsafe void DesignSurfaceRootFree(DesignSurfaceRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         System.Runtime.InteropServices.GCHandle handle = (System.Runtime.InteropServices.GCHandle)ptr;
@@ -1997,13 +1997,13 @@ internal partial class Module1
         *(int*)root = 0;
     }
 
-    internal static unsafe System.ComponentModel.Design.DesignSurface DesignSurfaceRootGet(ef* root)
+    internal static unsafe System.ComponentModel.Design.DesignSurface DesignSurfaceRootGet(DesignSurfaceRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         return (System.ComponentModel.Design.DesignSurface)((System.Runtime.InteropServices.GCHandle)ptr).Target;
     }
 
-    internal static unsafe System.ComponentModel.Design.DesignSurface DesignSurfaceRootDeref(ef* root)
+    internal static unsafe System.ComponentModel.Design.DesignSurface DesignSurfaceRootDeref(DesignSurfaceRoot* root)
     {
         nint ptr = new System.IntPtr(*(int*)root);
         return (System.ComponentModel.Design.DesignSurface)((System.Runtime.InteropServices.GCHandle)ptr).Target;
@@ -2240,7 +2240,7 @@ internal partial class Module1
 
     internal static unsafe CResItem* NetActionGetResItem(CNetAction* action, CControl* pControl)
     {
-        CResItem* item = (CResItem*)*(int*)ahn((std.dh*)((nint)pControl + 24));
+        CResItem* item = (CResItem*)*(int*)ahn((std.ResItemVector*)((nint)pControl + 24));
         return item;
     }
 
@@ -2266,12 +2266,12 @@ internal partial class Module1
         NetResUtil.AssemblyResolver.InstallHandler();
     }
 
-    internal static unsafe void PropItemVectorDestroy(std.fa* vector)
+    internal static unsafe void PropItemVectorDestroy(std.PropItemVector* vector)
     {
         PropItemVectorTidy(vector);
     }
 
-    internal static unsafe bool PropItemIteratorNotEquals(std.fc* iterator, std.fc* _Right)
+    internal static unsafe bool PropItemIteratorNotEquals(std.PropItemIterator* iterator, std.PropItemIterator* _Right)
     {
         if (*(int*)iterator == 0 || *(int*)iterator != *(int*)_Right)
         {
@@ -2281,7 +2281,7 @@ internal partial class Module1
         return *(int*)((nint)iterator + 4) != *(int*)((nint)_Right + 4);
     }
 
-    internal static unsafe void PropItemVectorTidy(std.fa* vector)
+    internal static unsafe void PropItemVectorTidy(std.PropItemVector* vector)
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
@@ -2299,7 +2299,7 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe std.fc* PropItemIteratorCtor(std.fc* iterator, CCfgHolder.CPropItem* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.PropItemIterator* PropItemIteratorCtor(std.PropItemIterator* iterator, CCfgHolder.CPropItem* _Ptr, std._Container_base* _Pvector)
     {
         *(int*)iterator = 0;
         if (_Pvector == null || (uint)*(int*)((nint)_Pvector + 4) > (uint)(nint)_Ptr || (uint)(nint)_Ptr > (uint)*(int*)((nint)_Pvector + 8))
@@ -2335,7 +2335,7 @@ internal partial class Module1
         return control;
     }
 
-    internal static unsafe bool SaveObjectToData(object o, std.ai* buf)
+    internal static unsafe bool SaveObjectToData(object o, std.ByteVector* buf)
     {
         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = null;
         System.IO.MemoryStream stream = null;
@@ -2345,7 +2345,7 @@ internal partial class Module1
             stream = new System.IO.MemoryStream();
             formatter.Serialize(stream, o);
             uint length = (uint)stream.Length;
-            aru(buf, length, 0);
+            ByteVectorResize(buf, length, 0);
             System.IntPtr data = (System.IntPtr)(void*)ByteVectorAt(buf, 0u);
             int size;
             if (*(int*)((nint)buf + 4) == 0)
@@ -2368,7 +2368,7 @@ internal partial class Module1
         return true;
     }
 
-    internal static unsafe object LoadObjectFromData(std.ai* const_data)
+    internal static unsafe object LoadObjectFromData(std.ByteVector* const_data)
     {
         System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = null;
         byte[] bytes = null;

@@ -40,10 +40,10 @@ internal struct _RTL_CRITICAL_SECTION { }
 internal struct _s__ThrowInfo { }
 internal struct aj { }
 internal struct ak { }
-internal struct am { }
-internal struct dl { }
-internal struct ee { }
-internal struct ef { }
+internal struct ObjectRoot { }
+internal struct HashtableRoot { }
+internal struct DelegatesRoot { }
+internal struct DesignSurfaceRoot { }
 internal struct tagCREATESTRUCTW { }
 internal struct tagMSG { }
 internal struct tagPOINT { }
@@ -65,42 +65,42 @@ namespace std
 {
     internal struct _Container_base { }
     internal struct ag { }
-    internal struct ai { }
-    internal struct an { }
+    internal struct ByteVector { }
+    internal struct IntVector { }
     internal struct ao { }
-    internal struct ap { }
+    internal struct ByteAllocator { }
     internal struct aq { }
-    internal struct au { }
+    internal struct StringAllocator { }
     internal struct av { internal struct _Node { } }
     internal struct aw { }
     internal struct ax { }
-    internal struct de { }
-    internal struct dh { }
-    internal struct di { }
-    internal struct dj { }
-    internal struct dm { }
-    internal struct dn { }
-    internal struct dp { }
-    internal struct dv { }
-    internal struct dw { }
+    internal struct SubMatchVector { }
+    internal struct ResItemVector { }
+    internal struct ResItemIterator { }
+    internal struct ControlVector { }
+    internal struct ControlIterator { }
+    internal struct ResItemAllocator { }
+    internal struct ControlAllocator { }
+    internal struct StringVector { }
+    internal struct StringIterator { }
     internal struct ej { internal struct const_iterator { } }
     internal struct eq { internal struct _Node { } }
     internal struct et { }
     internal struct exception { }
-    internal struct fa { }
-    internal struct fc { }
+    internal struct PropItemVector { }
+    internal struct PropItemIterator { }
     internal struct u { }
     internal struct v { internal struct const_iterator { } }
 }
 
 namespace boost
 {
-    internal struct ct { }
-    internal struct da { }
+    internal struct Regex { }
+    internal struct MatchResults { }
     internal struct db { }
     internal struct el { }
     namespace detail { internal struct eu { } internal struct shared_count { } }
-    namespace re_detail { internal struct cw { } }
+    namespace re_detail { internal struct RegexMatcher { } }
     namespace regex_constants { internal enum _match_flags { } }
 }
 

@@ -169,11 +169,11 @@ public unsafe class DesignerTests
         *(int*)(vector + 12) = data + 4000;
         Hashtable value = new Hashtable { { "Text", "OK" }, { "Size", new Size(3, 4) } };
 
-        Assert.True(Module1.SaveObjectToData(value, (std.ai*)vector));
-        Assert.Equal(new Size(3, 4), ((Hashtable)Module1.LoadObjectFromData((std.ai*)vector))["Size"]);
-        Assert.False(Module1.SaveObjectToData(new Button(), (std.ai*)vector));
+        Assert.True(Module1.SaveObjectToData(value, (std.ByteVector*)vector));
+        Assert.Equal(new Size(3, 4), ((Hashtable)Module1.LoadObjectFromData((std.ByteVector*)vector))["Size"]);
+        Assert.False(Module1.SaveObjectToData(new Button(), (std.ByteVector*)vector));
         *(int*)(vector + 8) = data + 20;
-        Assert.Null(Module1.LoadObjectFromData((std.ai*)vector));
+        Assert.Null(Module1.LoadObjectFromData((std.ByteVector*)vector));
     }
 
     [Fact]
