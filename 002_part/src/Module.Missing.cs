@@ -89,7 +89,7 @@ internal unsafe partial class Module
     {
         // The source file gives every original resource; the children of pItem give the translations.
         Hashtable table;
-        using (ResourceReader reader = new ResourceReader(new string(GetChars((ATL.bh*)GetResSourcePath(GetTheSource(tmp), true)))))
+        using (ResourceReader reader = new ResourceReader(new string(GetChars((ATL.CSimpleStringT*)GetResSourcePath(GetTheSource(tmp), true)))))
             table = ReadResources(reader);
 
         Hashtable trans = new Hashtable();
@@ -110,12 +110,12 @@ internal unsafe partial class Module
     static unsafe object TranslatedValue(CResItem* item, object original)
     {
         int type = GetResType(item);
-        ATL.q text;
+        ATL.CStringT text;
         if (type == ResTypeString || (type == ResTypeObject && original != null && !HasChildren(item)))
         {
             if (!ReadStringProperty(item, "Text", &text))
                 return null;
-            object value = type == ResTypeString ? new string(GetChars((ATL.bh*)&text)) : CreateSizeableType(original.GetType(), &text);
+            object value = type == ResTypeString ? new string(GetChars((ATL.CSimpleStringT*)&text)) : CreateSizeableType(original.GetType(), &text);
             ReleaseString(&text);
             return value;
         }
@@ -148,7 +148,7 @@ internal unsafe partial class Module
     static unsafe CResItem* NewResItem(string key, int type, int lang)
     {
         CResItem* item = ConstructResItem((CResItem*)@new((uint)sizeof(CResItem)));
-        ATL.q name;
+        ATL.CStringT name;
         fixed (char* chars = key)
             ToUnifiedFmt(&name, chars);
         SetItemName(item, &name);
@@ -160,19 +160,19 @@ internal unsafe partial class Module
 
     static unsafe string GetItemText(CResItem* item)
     {
-        ATL.q name, text;
+        ATL.CStringT name, text;
         GetItemName(item, &name);
-        StrFromUnified(&text, GetChars((ATL.bh*)&name));
+        StrFromUnified(&text, GetChars((ATL.CSimpleStringT*)&name));
         ReleaseString(&name);
-        string result = new string(GetChars((ATL.bh*)&text));
+        string result = new string(GetChars((ATL.CSimpleStringT*)&text));
         ReleaseString(&text);
         return result;
     }
 
     static unsafe CResItem*[] GetChildItems(CResItem* item)
     {
-        std.bb* children = GetChildren(item);
-        std.bb.const_iterator it, end;
+        std.ResItemVector* children = GetChildren(item);
+        std.ResItemVector.const_iterator it, end;
         ChildrenBegin(children, &it);
         ChildrenEnd(children, &end);
         CResItem*[] items = new CResItem*[end._Ptr - it._Ptr];
@@ -193,7 +193,7 @@ internal unsafe partial class Module
 
     static unsafe void SetStringProperty(CResItem* item, string name, string value, int lang)
     {
-        ATL.q text;
+        ATL.CStringT text;
         fixed (char* chars = value)
             ToUnifiedFmt(&text, chars);
         CStrProp prop;
@@ -213,7 +213,7 @@ internal unsafe partial class Module
 
     static unsafe void SetBinaryProperty(CResItem* item, string name, byte[] value, int lang)
     {
-        std.d data = default(std.d);
+        std.ByteVector data = default(std.ByteVector);
         ResizeByteVector(&data, (uint)value.Length);
         if (value.Length != 0)
             Marshal.Copy(value, 0, (IntPtr)(*(int*)((byte*)&data + 4)), value.Length);
@@ -224,7 +224,7 @@ internal unsafe partial class Module
         TidyByteVector(&data);
     }
 
-    static unsafe bool ReadStringProperty(CResItem* item, string name, ATL.q* result)
+    static unsafe bool ReadStringProperty(CResItem* item, string name, ATL.CStringT* result)
     {
         CPropName propName;
         fixed (char* chars = name)
@@ -233,7 +233,7 @@ internal unsafe partial class Module
         DestroyPropName(&propName);
         if (prop == null)
             return false;
-        StrFromUnified(result, GetChars((ATL.bh*)GetStringValue((s*)prop)));
+        StrFromUnified(result, GetChars((ATL.CSimpleStringT*)GetStringValue((s*)prop)));
         return true;
     }
 
@@ -290,12 +290,12 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe void ReleaseString(ATL.q* str)
+    public static unsafe void ReleaseString(ATL.CStringT* str)
     {
         ReleaseStringData((ATL.CStringData*)(*(int*)str - 16));
     }
 
-    public static unsafe void ForkString(ATL.bh* str, int nLength)
+    public static unsafe void ForkString(ATL.CSimpleStringT* str, int nLength)
     {
         // The private copy keeps the old length and as many characters as fit, plus the zero.
         ATL.CStringData* old = (ATL.CStringData*)(*(int*)str - 16);
@@ -308,7 +308,7 @@ internal unsafe partial class Module
         *(int*)str = (int)((byte*)data + 16);
     }
 
-    public static unsafe void ReallocateString(ATL.bh* str, int nLength)
+    public static unsafe void ReallocateString(ATL.CSimpleStringT* str, int nLength)
     {
         ATL.CStringData* old = (ATL.CStringData*)(*(int*)str - 16);
         if (*(int*)((byte*)old + 8) >= nLength || nLength <= 0)
@@ -320,7 +320,7 @@ internal unsafe partial class Module
         *(int*)str = (int)((byte*)data + 16);
     }
 
-    public static unsafe void ResizeByteVector(std.d* _Vec, uint _Newsize, byte _Val)
+    public static unsafe void ResizeByteVector(std.ByteVector* _Vec, uint _Newsize, byte _Val)
     {
         // A larger size fills the new tail with _Val, growing the buffer by half its capacity or to
         // the new size; a smaller one drops the tail.
@@ -348,10 +348,10 @@ internal unsafe partial class Module
     public static unsafe void DestroyNodeValue(std.eo._Node* _Pnode)
     {
         // The node's value, a CString, sits at offset 12 after the three links.
-        ReleaseString((ATL.q*)((byte*)_Pnode + 12));
+        ReleaseString((ATL.CStringT*)((byte*)_Pnode + 12));
     }
 
-    public static unsafe byte* CopyIteratorRangeImpl(std.d.const_iterator _First, std.d.const_iterator _Last, byte* _Dest, std.bk* _Al, std._Nonscalar_ptr_iterator_tag tag)
+    public static unsafe byte* CopyIteratorRangeImpl(std.ByteVector.const_iterator _First, std.ByteVector.const_iterator _Last, byte* _Dest, std.ByteAllocator* _Al, std._Nonscalar_ptr_iterator_tag tag)
     {
         for (; _First._Ptr != _Last._Ptr; _First._Ptr++, _Dest++)
             *_Dest = *_First._Ptr;
@@ -361,6 +361,6 @@ internal unsafe partial class Module
     public static unsafe void DestroyPropItem(CCfgHolder.CPropItem* item)
     {
         // A prop item starts with its name; the rest needs no destruction.
-        ReleaseString((ATL.q*)item);
+        ReleaseString((ATL.CStringT*)item);
     }
 }

@@ -14,7 +14,7 @@ internal unsafe partial class Module
     public static extern unsafe int InterlockedIncrement(int* lpAddend);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.p* ConstructString(std.p* str, std.p* right);
+    public static extern unsafe std.basic_string* ConstructString(std.basic_string* str, std.basic_string* right);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe exception* ConstructException(exception* ex);
@@ -23,10 +23,10 @@ internal unsafe partial class Module
     public static extern unsafe void DestroyException(exception* ex);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DestroyString(std.p* str);
+    public static extern unsafe void DestroyString(std.basic_string* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe sbyte* StringCStr(std.p* str);
+    public static extern unsafe sbyte* StringCStr(std.basic_string* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* block);
@@ -86,7 +86,7 @@ internal unsafe partial class Module
     public static extern unsafe void DestroyFilter(CFilter* filter);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.p* ConstructString(std.p* str, sbyte* text);
+    public static extern unsafe std.basic_string* ConstructString(std.basic_string* str, sbyte* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe exception* ConstructException(exception* ex, exception* right);
@@ -98,7 +98,7 @@ internal unsafe partial class Module
     public static extern unsafe uint wcslen(char* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CStrProp* ConstructStrProp(CStrProp* prop, ATL.q* value);
+    public static extern unsafe CStrProp* ConstructStrProp(CStrProp* prop, ATL.CStringT* value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyStrProp(CStrProp* prop);
@@ -140,13 +140,13 @@ internal unsafe partial class Module
     public static extern unsafe CPropName* ConstructPropName(CPropName* name, char* str);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* StrFromUnified(ATL.q* result, char* text);
+    public static extern unsafe ATL.CStringT* StrFromUnified(ATL.CStringT* result, char* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CProp* AddProperty(CResItem* item, CPropName* name, int param2, int param3);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.bb* GetChildren(CResItem* item);
+    public static extern unsafe std.ResItemVector* GetChildren(CResItem* item);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetResType(CResItem* item);
@@ -165,7 +165,7 @@ internal unsafe partial class Module
     public static extern unsafe void* __RTDynamicCast(void* volatile_ptr, int offset, void* src, void* dst, int isRef);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* GetItemName(CResItem* item, ATL.q* result);
+    public static extern unsafe ATL.CStringT* GetItemName(CResItem* item, ATL.CStringT* result);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void AddChild(CResItem* item, CResItem* child);
@@ -174,10 +174,10 @@ internal unsafe partial class Module
     public static extern unsafe void SetResType(CResItem* item, int type);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void SetItemName(CResItem* item, ATL.q* name);
+    public static extern unsafe void SetItemName(CResItem* item, ATL.CStringT* name);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* ToUnifiedFmt(ATL.q* result, char* text);
+    public static extern unsafe ATL.CStringT* ToUnifiedFmt(ATL.CStringT* result, char* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void SetLanguage(CResItem* item, int lang);
@@ -187,10 +187,10 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern unsafe bool FilterMatches(CFilter* filter, ATL.q* text, bool param2);
+    public static extern unsafe bool FilterMatches(CFilter* filter, ATL.CStringT* text, bool param2);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CBinaryProp* ConstructBinaryProp(CBinaryProp* prop, std.d* data);
+    public static extern unsafe CBinaryProp* ConstructBinaryProp(CBinaryProp* prop, std.ByteVector* data);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyBinaryProp(CBinaryProp* prop);
@@ -223,7 +223,7 @@ internal unsafe partial class Module
     public static extern unsafe MiscUtil.RunReportFile* AddBase(MiscUtil.RunReportFile* report, uint code);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe MiscUtil.RunReportFile* AddProgramExit(MiscUtil.RunReportFile* report, ATL.q* text);
+    public static extern unsafe MiscUtil.RunReportFile* AddProgramExit(MiscUtil.RunReportFile* report, ATL.CStringT* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
@@ -234,13 +234,13 @@ internal unsafe partial class Module
     public static extern unsafe bool SerializeResItem(CResItem* item, Serial.ISerialStream* serial);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void DestroyPropItemVector(std.iq* vec);
+    public static extern unsafe void DestroyPropItemVector(std.PropItemVector* vec);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* GetAbsolutePath(ATL.q* result, ATL.q* path, ATL.q* basePath);
+    public static extern unsafe ATL.CStringT* GetAbsolutePath(ATL.CStringT* result, ATL.CStringT* path, ATL.CStringT* basePath);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.iq* CollectPropItems(std.iq* vec, CResItem* item, ATL.q* name);
+    public static extern unsafe std.PropItemVector* CollectPropItems(std.PropItemVector* vec, CResItem* item, ATL.CStringT* name);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DestroyGZFileStreamOut(Serial.GZFileStreamOut* stream);
@@ -283,13 +283,13 @@ internal unsafe partial class Module
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern unsafe bool CreateTempFile(CreateLocalizedTempFile* tmp, ATL.q* fileName);
+    public static extern unsafe bool CreateTempFile(CreateLocalizedTempFile* tmp, ATL.CStringT* fileName);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SpecialName, SuppressUnmanagedCodeSecurity]
     public static extern unsafe CreateLocalizedTempFile* ConstructLocalizedTempFile(CreateLocalizedTempFile* tmp);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe MiscUtil.RunReportFile* AddReportText(MiscUtil.RunReportFile* report, ATL.q* text);
+    public static extern unsafe MiscUtil.RunReportFile* AddReportText(MiscUtil.RunReportFile* report, ATL.CStringT* text);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int GetCORVersion(char* pbuffer, uint cchBuffer, uint* dwLength);
@@ -298,7 +298,7 @@ internal unsafe partial class Module
     public static extern unsafe char* wcsstr(char* str, char* strSearch);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* GetStringValue(s* value);
+    public static extern unsafe ATL.CStringT* GetStringValue(s* value);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CLangMap* GetLangMap();
@@ -313,13 +313,13 @@ internal unsafe partial class Module
     public static extern unsafe bool* OpenResAssembly(CResItem* item, bool open);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* GetResAssemblyPath(CResItem* item, bool param1);
+    public static extern unsafe ATL.CStringT* GetResAssemblyPath(CResItem* item, bool param1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool* OpenResSource(CResItem* item, bool open);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.q* GetResSourcePath(CResItem* item, bool param1);
+    public static extern unsafe ATL.CStringT* GetResSourcePath(CResItem* item, bool param1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe bool* OpenResTarget(CResItem* item, bool open);
@@ -348,7 +348,7 @@ internal unsafe partial class Module
     {
     }
 
-    public static unsafe object CreateSizeableType(Type type, ATL.q* cValue)
+    public static unsafe object CreateSizeableType(Type type, ATL.CStringT* cValue)
     {
         TypeConverter cvt;
 
@@ -360,7 +360,7 @@ internal unsafe partial class Module
                 // The conversion uses the invariant culture, so values stored as text parse the
                 // same way on every system locale. Any conversion failure, or a type that has no
                 // string converter, yields null.
-                return cvt.ConvertFromInvariantString(new string(GetChars((ATL.bh*)cValue)));
+                return cvt.ConvertFromInvariantString(new string(GetChars((ATL.CSimpleStringT*)cValue)));
             }
         }
         catch (Exception)
@@ -464,7 +464,7 @@ internal unsafe partial class Module
     }
 
     [SpecialName]
-    public static unsafe ATL.q* CopyString(ATL.q* bstrDest, ATL.q* strSrc)
+    public static unsafe ATL.CStringT* CopyString(ATL.CStringT* bstrDest, ATL.CStringT* strSrc)
     {
         // The source pointer points at the characters. Subtracting 16 gives its header, which is
         // cloned, and the destination is set 16 bytes past the clone so it points at the
@@ -476,18 +476,18 @@ internal unsafe partial class Module
 
     [SpecialName]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool StringEquals(ATL.q* str1, char* psz2)
+    public static unsafe bool StringEquals(ATL.CStringT* str1, char* psz2)
     {
         // Exact, case-sensitive comparison of the character buffers.
         return wcscmp(*(char**)str1, psz2) == 0;
     }
 
-    public static unsafe char* GetChars(ATL.bh* a)
+    public static unsafe char* GetChars(ATL.CSimpleStringT* a)
     {
         return *(char**)a;
     }
 
-    public static unsafe void ClearByteVector(std.d* _Vec)
+    public static unsafe void ClearByteVector(std.ByteVector* _Vec)
     {
         // The vector's first pointer is at offset 4 and its end pointer at offset 8. A null first
         // pointer means nothing was allocated. After the buffer is freed, the three pointers are
@@ -502,12 +502,12 @@ internal unsafe partial class Module
         *((int*)_Vec + 3) = 0;
     }
 
-    public static unsafe void ResizeByteVector(std.d* _Vec, uint _Newsize)
+    public static unsafe void ResizeByteVector(std.ByteVector* _Vec, uint _Newsize)
     {
         ResizeByteVector(_Vec, _Newsize, (byte)0);
     }
 
-    public static unsafe uint ByteVectorSize(std.d* _Vec)
+    public static unsafe uint ByteVectorSize(std.ByteVector* _Vec)
     {
         // A null first pointer counts as size 0. Otherwise the size is the byte distance from
         // first to end, for example 0x1010 - 0x1000 = 16.
@@ -521,7 +521,7 @@ internal unsafe partial class Module
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool ByteVectorEmpty(std.d* _Vec)
+    public static unsafe bool ByteVectorEmpty(std.ByteVector* _Vec)
     {
         uint first = *(uint*)((byte*)_Vec + 4);
         int size;
@@ -532,32 +532,32 @@ internal unsafe partial class Module
         return size == 0;
     }
 
-    public static unsafe std.bb.const_iterator* ChildrenBegin(std.bb* list, std.bb.const_iterator* it)
+    public static unsafe std.ResItemVector.const_iterator* ChildrenBegin(std.ResItemVector* list, std.ResItemVector.const_iterator* it)
     {
         *(int*)it = *(int*)((byte*)list + 4);
         return it;
     }
 
-    public static unsafe std.bb.const_iterator* ChildrenEnd(std.bb* list, std.bb.const_iterator* it)
+    public static unsafe std.ResItemVector.const_iterator* ChildrenEnd(std.ResItemVector* list, std.ResItemVector.const_iterator* it)
     {
         *(int*)it = *(int*)((byte*)list + 8);
         return it;
     }
 
-    public static unsafe CResItem** DereferenceIterator(std.bb.const_iterator* it)
+    public static unsafe CResItem** DereferenceIterator(std.ResItemVector.const_iterator* it)
     {
         return *(CResItem***)it;
     }
 
     [SpecialName]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static unsafe bool IteratorNotEqual(std.bb.const_iterator* it, std.bb.const_iterator* _Right)
+    public static unsafe bool IteratorNotEqual(std.ResItemVector.const_iterator* it, std.ResItemVector.const_iterator* _Right)
     {
         // Iterators are equal only when they hold the same element pointer.
         return *(int*)it != *(int*)_Right;
     }
 
-    public static unsafe void TidyByteVector(std.d* _Vec)
+    public static unsafe void TidyByteVector(std.ByteVector* _Vec)
     {
         uint first = *(uint*)((byte*)_Vec + 4);
         if (first != 0u)
@@ -574,7 +574,7 @@ internal unsafe partial class Module
         ThrowHResult(-2147024882);
     }
 
-    public static unsafe void PrepareWrite(ATL.bh* str, int nLength)
+    public static unsafe void PrepareWrite(ATL.CSimpleStringT* str, int nLength)
     {
         // The string header sits 16 bytes before the character pointer. Offset 4 holds the current
         // length, offset 8 the allocated length and offset 12 the reference count.
@@ -612,11 +612,11 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe byte* FillBytes(std.d* _First, byte* _Ptr, uint _Count, byte* _Val)
+    public static unsafe byte* FillBytes(std.ByteVector* _First, byte* _Ptr, uint _Count, byte* _Val)
     {
         std._Scalar_ptr_iterator_tag tag = default(std._Scalar_ptr_iterator_tag);
 
-        FillRange(_Ptr, _Count, _Val, (std.bk*)_First, tag);
+        FillRange(_Ptr, _Count, _Val, (std.ByteAllocator*)_First, tag);
         return _Ptr + _Count;
     }
 
@@ -642,19 +642,19 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe byte* UninitializedCopyIterators(std.d* _Vec, std.d.const_iterator _First, std.d.const_iterator _Last, byte* _Ptr)
+    public static unsafe byte* UninitializedCopyIterators(std.ByteVector* _Vec, std.ByteVector.const_iterator _First, std.ByteVector.const_iterator _Last, byte* _Ptr)
     {
-        return CopyIteratorRange(_First, _Last, _Ptr, (std.bk*)_Vec);
+        return CopyIteratorRange(_First, _Last, _Ptr, (std.ByteAllocator*)_Vec);
     }
 
-    public static unsafe byte* UninitializedCopyBytes(std.d* _Vec, byte* _First, byte* _Last, byte* _Ptr)
+    public static unsafe byte* UninitializedCopyBytes(std.ByteVector* _Vec, byte* _First, byte* _Last, byte* _Ptr)
     {
         std._Scalar_ptr_iterator_tag tag = default(std._Scalar_ptr_iterator_tag);
 
-        return UninitializedCopyRange(_First, _Last, _Ptr, (std.bk*)_Vec, tag);
+        return UninitializedCopyRange(_First, _Last, _Ptr, (std.ByteAllocator*)_Vec, tag);
     }
 
-    public static unsafe byte* CopyIteratorRange(std.d.const_iterator _First, std.d.const_iterator _Last, byte* _Dest, std.bk* _Al)
+    public static unsafe byte* CopyIteratorRange(std.ByteVector.const_iterator _First, std.ByteVector.const_iterator _Last, byte* _Dest, std.ByteAllocator* _Al)
     {
         std._Nonscalar_ptr_iterator_tag tag = default(std._Nonscalar_ptr_iterator_tag);
 
@@ -677,7 +677,7 @@ internal unsafe partial class Module
         return (byte*)memmove((void*)(_Dest - count), (void*)_First, (uint)count);
     }
 
-    public static unsafe void FillRange(byte* _First, uint _Count, byte* _Val, std.bk* _Al, std._Scalar_ptr_iterator_tag tag)
+    public static unsafe void FillRange(byte* _First, uint _Count, byte* _Val, std.ByteAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
         byte* ptr = _First;
         // A count of zero writes nothing. Without this check the do-while would write once and
@@ -695,7 +695,7 @@ internal unsafe partial class Module
         }
     }
 
-    public static unsafe byte* UninitializedCopyRange(byte* _First, byte* _Last, byte* _Dest, std.bk* _Al, std._Scalar_ptr_iterator_tag tag)
+    public static unsafe byte* UninitializedCopyRange(byte* _First, byte* _Last, byte* _Dest, std.ByteAllocator* _Al, std._Scalar_ptr_iterator_tag tag)
     {
         uint count = (uint)(int)(_Last - _First);
         return (byte*)memmove((void*)_Dest, (void*)_First, count) + (int)count;
@@ -703,10 +703,10 @@ internal unsafe partial class Module
 
     public static unsafe sbyte* LogicErrorWhat(std.logic_error* a)
     {
-        return StringCStr((std.p*)((byte*)a + 12));
+        return StringCStr((std.basic_string*)((byte*)a + 12));
     }
 
-    public static unsafe void Exit(uint code, ATL.q* text)
+    public static unsafe void Exit(uint code, ATL.CStringT* text)
     {
         // The exit code and text are recorded in the run report before the process ends, because
         // exit does not return.
@@ -714,7 +714,7 @@ internal unsafe partial class Module
         exit((int)code);
     }
 
-    public static unsafe void DestroyPropItems(std.iq* _Vec)
+    public static unsafe void DestroyPropItems(std.PropItemVector* _Vec)
     {
         // Each item is destroyed before its storage is deleted. Items are 12 bytes apart, from the
         // first pointer at offset 4 up to the end pointer at offset 8.

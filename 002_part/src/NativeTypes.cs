@@ -34,8 +34,8 @@ namespace ATL
     internal struct CAtlBaseModule { }
     internal struct CComCriticalSection { }
     internal struct CStringData { }
-    internal struct bh { }
-    internal unsafe struct q { internal char* m_pszData; }
+    internal struct CSimpleStringT { }
+    internal unsafe struct CStringT { internal char* m_pszData; }
 }
 
 namespace MiscUtil
@@ -63,13 +63,13 @@ namespace std
     internal struct _Nonscalar_ptr_iterator_tag { }
     internal struct _Scalar_ptr_iterator_tag { }
     internal struct au { }
-    internal unsafe struct bb { internal struct const_iterator { internal CResItem** _Ptr; } }
-    internal struct bk { }
+    internal unsafe struct ResItemVector { internal struct const_iterator { internal CResItem** _Ptr; } }
+    internal struct ByteAllocator { }
     internal struct cu { }
-    [StructLayout(LayoutKind.Sequential, Size = 16)] internal unsafe struct d { internal struct const_iterator { internal byte* _Ptr; } }
+    [StructLayout(LayoutKind.Sequential, Size = 16)] internal unsafe struct ByteVector { internal struct const_iterator { internal byte* _Ptr; } }
     internal struct eo { internal struct _Node { } }
-    internal struct iq { }
+    internal struct PropItemVector { }
     internal struct iy { }
     internal struct logic_error { }
-    internal struct p { }
+    internal struct basic_string { }
 }

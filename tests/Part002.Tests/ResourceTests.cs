@@ -84,7 +84,7 @@ public unsafe class ResourceTests
         fixed (char* chars = text)
         {
             char* str = chars;
-            return Module.CreateSizeableType(type, (ATL.q*)&str);
+            return Module.CreateSizeableType(type, (ATL.CStringT*)&str);
         }
     }
 
