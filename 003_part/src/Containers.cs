@@ -19,9 +19,9 @@ internal partial class Module1
 		return ptr;
 	}
 
-	internal static unsafe ATL.x* adq(uint _Count, int @__formal)
+	internal static unsafe ATL.CStringT* adq(uint _Count, int @__formal)
 	{
-		return (ATL.x*)Allocate(_Count, 4u);
+		return (ATL.CStringT*)Allocate(_Count, 4u);
 	}
 
 	internal static unsafe CResItem** adt(uint _Count, int @__formal)
@@ -45,7 +45,7 @@ internal partial class Module1
 		return (std.ck._Node*)Allocate(_Count, 24u);
 	}
 
-	internal static unsafe void aej(std.bv* _Alval, ATL.x* _Pdest, ATL.x* _Src)
+	internal static unsafe void aej(std.bv* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
 	{
 		anp(_Pdest, _Src);
 	}
@@ -80,34 +80,34 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void agm(FieldInfo* _Ptr, FieldInfo* _Val)
 	{
-		anp((ATL.x*)_Ptr, (ATL.x*)_Val);
+		anp((ATL.CStringT*)_Ptr, (ATL.CStringT*)_Val);
 		*(byte*)((nint)_Ptr + 4) = *(byte*)((nint)_Val + 4);
 		*(int*)((nint)_Ptr + 8) = *(int*)((nint)_Val + 8);
-		anp((ATL.x*)((nint)_Ptr + 12), (ATL.x*)((nint)_Val + 12));
+		anp((ATL.CStringT*)((nint)_Ptr + 12), (ATL.CStringT*)((nint)_Val + 12));
 	}
 
 	internal static unsafe void qq(FieldInfo* this_)
 	{
-		anq((ATL.x*)((nint)this_ + 12));
-		anq((ATL.x*)this_);
+		anq((ATL.CStringT*)((nint)this_ + 12));
+		anq((ATL.CStringT*)this_);
 	}
 
 	/// <summary>
 	/// Constructs [first, last) into the uninitialized _Dest; on failure the ones built are destroyed.
 	/// </summary>
-	internal static unsafe ATL.x* ahl(ATL.x* _First, ATL.x* _Last, ATL.x* _Dest, std.bv* _Al, ATL.x* @__formal, std._Nonscalar_ptr_iterator_tag __Uninit)
+	internal static unsafe ATL.CStringT* ahl(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std.bv* _Al, ATL.CStringT* @__formal, std._Nonscalar_ptr_iterator_tag __Uninit)
 	{
-		ATL.x* next = _Dest;
+		ATL.CStringT* next = _Dest;
 		try
 		{
-			for (; _First != _Last; _First = (ATL.x*)((nint)_First + 4), _Dest = (ATL.x*)((nint)_Dest + 4))
+			for (; _First != _Last; _First = (ATL.CStringT*)((nint)_First + 4), _Dest = (ATL.CStringT*)((nint)_Dest + 4))
 			{
 				acm(_Al, _Dest, _First);
 			}
 		}
 		catch
 		{
-			for (; next != _Dest; next = (ATL.x*)((nint)next + 4))
+			for (; next != _Dest; next = (ATL.CStringT*)((nint)next + 4))
 			{
 				adp(_Al, next);
 			}
@@ -161,10 +161,10 @@ internal partial class Module1
 	internal static unsafe void yf(std.ar* this_, uint _Count)
 	{
 		std.bv* al = (std.bv*)((nint)this_ + 12);
-		ATL.x* ptr = aah(al, _Count);
+		ATL.CStringT* ptr = aah(al, _Count);
 		try
 		{
-			adg(this_, (ATL.x*)*(int*)this_, (ATL.x*)*(int*)((nint)this_ + 4), ptr);
+			adg(this_, (ATL.CStringT*)*(int*)this_, (ATL.CStringT*)*(int*)((nint)this_ + 4), ptr);
 		}
 		catch
 		{
@@ -174,8 +174,8 @@ internal partial class Module1
 		uint size = sl(this_);
 		if (*(int*)this_ != 0)
 		{
-			yk(this_, (ATL.x*)*(int*)this_, (ATL.x*)*(int*)((nint)this_ + 4));
-			ye(al, (ATL.x*)*(int*)this_, yg(this_));
+			yk(this_, (ATL.CStringT*)*(int*)this_, (ATL.CStringT*)*(int*)((nint)this_ + 4));
+			ye(al, (ATL.CStringT*)*(int*)this_, yg(this_));
 		}
 		amv((std._Container_base0*)this_);
 		*(int*)((nint)this_ + 8) = (int)ptr + (int)(_Count * 4);
@@ -258,26 +258,26 @@ internal partial class Module1
 	/// <summary>
 	/// Builds pair(key, vector): the key is copied, the vector's storage changes owner.
 	/// </summary>
-	internal static unsafe std.ca* zu(std.ca* this_, ATL.x* _Val1, std.au* _Val2)
+	internal static unsafe std.ca* zu(std.ca* this_, ATL.CStringT* _Val1, std.au* _Val2)
 	{
-		anp((ATL.x*)this_, _Val1);
+		anp((ATL.CStringT*)this_, _Val1);
 		MoveWords((int*)((nint)this_ + 4), (int*)_Val2);
 		return this_;
 	}
 
-	internal static unsafe std.ca* aoj(std.ca* this_, ATL.x* _Val1, std.au* _Val2)
+	internal static unsafe std.ca* aoj(std.ca* this_, ATL.CStringT* _Val1, std.au* _Val2)
 	{
 		return zu(this_, _Val1, _Val2);
 	}
 
-	internal static unsafe std.cb* aae(std.cb* this_, ATL.x* _Val1, CResItem** _Val2)
+	internal static unsafe std.cb* aae(std.cb* this_, ATL.CStringT* _Val1, CResItem** _Val2)
 	{
-		anp((ATL.x*)this_, _Val1);
+		anp((ATL.CStringT*)this_, _Val1);
 		*(int*)((nint)this_ + 4) = *(int*)_Val2;
 		return this_;
 	}
 
-	internal static unsafe std.ct* aig(std.ct* this_, ATL.x* _Val1, CResItem** _Val2)
+	internal static unsafe std.ct* aig(std.ct* this_, ATL.CStringT* _Val1, CResItem** _Val2)
 	{
 		aae((std.cb*)this_, _Val1, _Val2);
 		return this_;
@@ -286,7 +286,7 @@ internal partial class Module1
 	internal static unsafe void vp(std.ca* this_)
 	{
 		wc((std.au*)((nint)this_ + 4));
-		anq((ATL.x*)this_);
+		anq((ATL.CStringT*)this_);
 	}
 
 	internal static unsafe void afh(std.cr* this_, std.bn* _Val1, bool* _Val2)
@@ -399,13 +399,13 @@ internal partial class Module1
 		for (byte* p = Link(head, 4); p[color + 1] == 0; p = Link(p, addLeft ? 0 : 8))
 		{
 			where = p;
-			addLeft = sf((ATL.x*)(n + 12), (ATL.x*)(p + 12));
+			addLeft = sf((ATL.CStringT*)(n + 12), (ATL.CStringT*)(p + 12));
 			if (!addLeft)
 			{
 				below = p;
 			}
 		}
-		inserted = below == null || sf((ATL.x*)(below + 12), (ATL.x*)(n + 12));
+		inserted = below == null || sf((ATL.CStringT*)(below + 12), (ATL.CStringT*)(n + 12));
 		if (!inserted)
 		{
 			return (TNode*)below;
@@ -482,5 +482,5 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CProp* acd(ATL.x* val);
+	internal static extern unsafe CProp* acd(ATL.CStringT* val);
 }

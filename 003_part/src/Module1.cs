@@ -69,7 +69,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CStrProp* amg(CStrProp* __MIDL__CPropName0000, ATL.x* this_);
+	internal static extern unsafe CStrProp* amg(CStrProp* __MIDL__CPropName0000, ATL.CStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -77,15 +77,15 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* ami(CDBSROFFieldCfg* this_, ATL.x* _result, int index);
+	internal static extern unsafe ATL.CStringT* ami(CDBSROFFieldCfg* this_, ATL.CStringT* _result, int index);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe std.ap* amj(CDBSROFFieldsCfg* this_, std.ap* _result, int index, ATL.x* a);
+	internal static extern unsafe std.ap* amj(CDBSROFFieldsCfg* this_, std.ap* _result, int index, ATL.CStringT* a);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* amk(CLangIdSchemeCfg* this_, ATL.x* _result, int index);
+	internal static extern unsafe ATL.CStringT* amk(CLangIdSchemeCfg* this_, ATL.CStringT* _result, int index);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -93,7 +93,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CMessagePanelMsg* amm(CMessagePanelMsg* __MIDL__CMessagePanelMsg0000, char* msg, CMessagePanelMsg.CMsgType type, CResItem* item, ATL.x* @__formal, ATL.x* @__formal_1, int @__formal_2);
+	internal static extern unsafe CMessagePanelMsg* amm(CMessagePanelMsg* __MIDL__CMessagePanelMsg0000, char* msg, CMessagePanelMsg.CMsgType type, CResItem* item, ATL.CStringT* @__formal, ATL.CStringT* @__formal_1, int @__formal_2);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -101,16 +101,16 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void amo(ATL.ax* this_, char* @__formal);
+	internal static extern unsafe void amo(ATL.CSimpleStringT* this_, char* @__formal);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void amo(ATL.ax* this_, ATL.ax* @__formal);
+	internal static extern unsafe void amo(ATL.CSimpleStringT* this_, ATL.CSimpleStringT* @__formal);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static extern unsafe bool amp(ATL.ax* this_);
+	internal static extern unsafe bool amp(ATL.CSimpleStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -122,7 +122,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe int ams(ATL.x* this_, char* tStr);
+	internal static extern unsafe int ams(ATL.CStringT* this_, char* tStr);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -146,11 +146,11 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* amx(CResItem* this_, ATL.x* _result);
+	internal static extern unsafe ATL.CStringT* amx(CResItem* this_, ATL.CStringT* _result);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* StrFromUnified(ATL.x* _result, char* name);
+	internal static extern unsafe ATL.CStringT* StrFromUnified(ATL.CStringT* _result, char* name);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -190,19 +190,19 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* ToUnifiedFmt(ATL.x* _result, char* name);
+	internal static extern unsafe ATL.CStringT* ToUnifiedFmt(ATL.CStringT* _result, char* name);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void anh(CResItem* this_, ATL.x* _result);
+	internal static extern unsafe void anh(CResItem* this_, ATL.CStringT* _result);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* L(ATL.x* _result, int @__formal);
+	internal static extern unsafe ATL.CStringT* L(ATL.CStringT* _result, int @__formal);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* ani(ATL.x* _result, ATL.x* this_);
+	internal static extern unsafe ATL.CStringT* ani(ATL.CStringT* _result, ATL.CStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -218,7 +218,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe char* ank(ATL.ax* this_);
+	internal static extern unsafe char* ank(ATL.CSimpleStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -230,7 +230,7 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe CPropName* anc(CPropName* _result, ATL.x* name);
+	internal static extern unsafe CPropName* anc(CPropName* _result, ATL.CStringT* name);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -242,23 +242,23 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* anp(ATL.x* _result, ATL.x* this_);
+	internal static extern unsafe ATL.CStringT* anp(ATL.CStringT* _result, ATL.CStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* ani(ATL.x* _result, char* this_);
+	internal static extern unsafe ATL.CStringT* ani(ATL.CStringT* _result, char* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* anp(ATL.x* _result, char* _Src);
+	internal static extern unsafe ATL.CStringT* anp(ATL.CStringT* _result, char* _Src);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void anq(ATL.x* this_);
+	internal static extern unsafe void anq(ATL.CStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.ax* anr(ATL.ax* _result, ATL.IAtlStringMgr* __formal);
+	internal static extern unsafe ATL.CSimpleStringT* anr(ATL.CSimpleStringT* _result, ATL.IAtlStringMgr* __formal);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -266,11 +266,11 @@ internal partial class Module1
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe void ans(ATL.ax* this_);
+	internal static extern unsafe void ans(ATL.CSimpleStringT* this_);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
-	internal static extern unsafe ATL.x* anp(ATL.x* _result);
+	internal static extern unsafe ATL.CStringT* anp(ATL.CStringT* _result);
 
 	[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[System.Security.SuppressUnmanagedCodeSecurity]
@@ -386,7 +386,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe FieldInfo.EqualByName* qh(FieldInfo.EqualByName* @this, ATL.x* name)
+	internal static unsafe FieldInfo.EqualByName* qh(FieldInfo.EqualByName* @this, ATL.CStringT* name)
 	{
 		*(int*)@this = (int)name;
 		return @this;
@@ -397,7 +397,7 @@ internal partial class Module1
 	{
 		// Compares the leading string of FieldInfo against the stored name. This relies on the
 		// name being the first member of FieldInfo.
-		bool result = se((ATL.x*)fi, (ATL.x*)*(int*)@this);
+		bool result = se((ATL.CStringT*)fi, (ATL.CStringT*)*(int*)@this);
 		return result;
 	}
 
@@ -418,10 +418,10 @@ internal partial class Module1
 	/// Builds an SQL literal for value v. Single quotes are doubled first so the value cannot end
 	/// the literal early; for example O'Brien becomes 'O''Brien'.
 	/// </summary>
-	internal static unsafe string SqlValueLiteral(FieldInfo* fi, ATL.x* v)
+	internal static unsafe string SqlValueLiteral(FieldInfo* fi, ATL.CStringT* v)
 	{
 		string text = null;
-		text = new string(ank((ATL.ax*)v));
+		text = new string(ank((ATL.CSimpleStringT*)v));
 		text = text.Replace("'", "''");
 		string result;
 		// The int at offset 8 of FieldInfo selects the form. A value of 2 gives a Unicode N'...'
@@ -541,24 +541,24 @@ internal partial class Module1
 	{
 		// Member-wise copy of one 16-byte FieldInfo: the string at 0, a byte at 4, the kind int at
 		// 8 (the one SqlValueLiteral reads), and a second string at 12.
-		ani((ATL.x*)a, (ATL.x*)b);
+		ani((ATL.CStringT*)a, (ATL.CStringT*)b);
 		*(byte*)((nint)a + 4) = *(byte*)((nint)b + 4);
 		*(int*)((nint)a + 8) = *(int*)((nint)b + 8);
-		ani((ATL.x*)((nint)a + 12), (ATL.x*)((nint)b + 12));
+		ani((ATL.CStringT*)((nint)a + 12), (ATL.CStringT*)((nint)b + 12));
 		FieldInfo* result = a;
 		return result;
 	}
 
-	internal static unsafe NetODBCAccess.e.EqualName* rz(NetODBCAccess.e.EqualName* this_, ATL.x* name)
+	internal static unsafe NetODBCAccess.e.EqualName* rz(NetODBCAccess.e.EqualName* this_, ATL.CStringT* name)
 	{
-		anp((ATL.x*)this_, name);
+		anp((ATL.CStringT*)this_, name);
 		return this_;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 	internal static unsafe bool sa(NetODBCAccess.e.EqualName* this_, CDBTableCfg.CKeyFieldDecl* decl)
 	{
-		bool result = se((ATL.x*)decl, (ATL.x*)this_);
+		bool result = se((ATL.CStringT*)decl, (ATL.CStringT*)this_);
 		return result;
 	}
 
@@ -569,23 +569,23 @@ internal partial class Module1
 
 	internal static unsafe void sd(NetODBCAccess.e.EqualName* this_)
 	{
-		anq((ATL.x*)this_);
+		anq((ATL.CStringT*)this_);
 	}
 
 	[System.Runtime.CompilerServices.SpecialName]
 	internal static unsafe NetODBCAccess.e.EqualName* rz(NetODBCAccess.e.EqualName* dest, NetODBCAccess.e.EqualName* src)
 	{
-		anp((ATL.x*)dest, (ATL.x*)src);
+		anp((ATL.CStringT*)dest, (ATL.CStringT*)src);
 		return dest;
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool se(ATL.x* str1, ATL.x* str2)
+	internal static unsafe bool se(ATL.CStringT* str1, ATL.CStringT* str2)
 	{
 		int num;
 		// Equality is decided by the native Compare returning 0. sf below treats a negative result
 		// as "less" and is the ordering used by the tree lookups.
-		if (ams(str1, ank((ATL.ax*)str2)) == 0)
+		if (ams(str1, ank((ATL.CSimpleStringT*)str2)) == 0)
 		{
 			num = 1;
 		}
@@ -598,10 +598,10 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool sf(ATL.x* str1, ATL.x* str2)
+	internal static unsafe bool sf(ATL.CStringT* str1, ATL.CStringT* str2)
 	{
 		int num;
-		if (ams(str1, ank((ATL.ax*)str2)) < 0)
+		if (ams(str1, ank((ATL.CSimpleStringT*)str2)) < 0)
 		{
 			num = 1;
 		}
@@ -618,7 +618,7 @@ internal partial class Module1
 	/// its index is saved first, because growing the vector may move the storage and leave the
 	/// pointer dangling.
 	/// </summary>
-	internal static unsafe void sh(std.ar* this_, ATL.x* _Val)
+	internal static unsafe void sh(std.ar* this_, ATL.CStringT* _Val)
 	{
 		if (vu(this_, ack(_Val)))
 		{
@@ -631,8 +631,8 @@ internal partial class Module1
 			{
 				vv(this_, 1u);
 			}
-			vx(this_, (ATL.x*)*(int*)((nint)this_ + 4), (ATL.x*)*(int*)((nint)this_ + 4));
-			acm((std.bv*)((nint)this_ + 12), (ATL.x*)*(int*)((nint)this_ + 4), acl((ATL.x*)(*(int*)this_ + (int)(num * 4))));
+			vx(this_, (ATL.CStringT*)*(int*)((nint)this_ + 4), (ATL.CStringT*)*(int*)((nint)this_ + 4));
+			acm((std.bv*)((nint)this_ + 12), (ATL.CStringT*)*(int*)((nint)this_ + 4), acl((ATL.CStringT*)(*(int*)this_ + (int)(num * 4))));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 		else
@@ -641,22 +641,22 @@ internal partial class Module1
 			{
 				vv(this_, 1u);
 			}
-			vx(this_, (ATL.x*)*(int*)((nint)this_ + 4), (ATL.x*)*(int*)((nint)this_ + 4));
-			acm((std.bv*)((nint)this_ + 12), (ATL.x*)*(int*)((nint)this_ + 4), acl(_Val));
+			vx(this_, (ATL.CStringT*)*(int*)((nint)this_ + 4), (ATL.CStringT*)*(int*)((nint)this_ + 4));
+			acm((std.bv*)((nint)this_ + 12), (ATL.CStringT*)*(int*)((nint)this_ + 4), acl(_Val));
 			*(int*)((nint)this_ + 4) += 4;
 		}
 	}
 
 	internal static unsafe std.ag* sj(std.ar* this_, std.ag* result)
 	{
-		xp(result, (ATL.x*)*(int*)this_, (std._Container_base0*)this_);
+		xp(result, (ATL.CStringT*)*(int*)this_, (std._Container_base0*)this_);
 		std.ag* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.ag* sk(std.ar* this_, std.ag* result)
 	{
-		xp(result, (ATL.x*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		xp(result, (ATL.CStringT*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.ag* result2 = result;
 		return result2;
 	}
@@ -669,10 +669,10 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* sm(std.ar* this_, uint _Pos)
+	internal static unsafe ATL.CStringT* sm(std.ar* this_, uint _Pos)
 	{
 		// No bounds check: _Pos must be below the size from sl.
-		ATL.x* result = (ATL.x*)(*(int*)this_ + (int)(_Pos * 4));
+		ATL.CStringT* result = (ATL.CStringT*)(*(int*)this_ + (int)(_Pos * 4));
 		return result;
 	}
 
@@ -1175,9 +1175,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* uy(std.ag* this_)
+	internal static unsafe ATL.CStringT* uy(std.ag* this_)
 	{
-		ATL.x* result = (ATL.x*)*(int*)this_;
+		ATL.CStringT* result = (ATL.CStringT*)*(int*)this_;
 		return result;
 	}
 
@@ -1301,7 +1301,7 @@ internal partial class Module1
 
 	internal static unsafe void vq(std.cb* this_)
 	{
-		anq((ATL.x*)this_);
+		anq((ATL.CStringT*)this_);
 	}
 
 	internal static unsafe std.bv* vr(std.bv* this_)
@@ -1316,7 +1316,7 @@ internal partial class Module1
 	}
 
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool vs(std.am* this_, ATL.x* _Left, ATL.x* _Right)
+	internal static unsafe bool vs(std.am* this_, ATL.CStringT* _Left, ATL.CStringT* _Right)
 	{
 		bool result = sf(_Left, _Right);
 		return result;
@@ -1327,7 +1327,7 @@ internal partial class Module1
 	/// index-saving path in sh.
 	/// </summary>
 	[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-	internal static unsafe bool vu(std.ar* this_, ATL.x* _Ptr)
+	internal static unsafe bool vu(std.ar* this_, ATL.CStringT* _Ptr)
 	{
 		int num;
 		if (!((nuint)(nint)_Ptr >= (uint)(*(int*)((nint)this_ + 4))) && !((uint)(*(int*)this_) > (nuint)(nint)_Ptr))
@@ -1372,15 +1372,15 @@ internal partial class Module1
 		if (*(int*)this_ != 0)
 		{
 			amv((std._Container_base0*)this_);
-			yk(this_, (ATL.x*)*(int*)this_, (ATL.x*)*(int*)((nint)this_ + 4));
-			ye((std.bv*)((nint)this_ + 12), (ATL.x*)*(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 4));
+			yk(this_, (ATL.CStringT*)*(int*)this_, (ATL.CStringT*)*(int*)((nint)this_ + 4));
+			ye((std.bv*)((nint)this_ + 12), (ATL.CStringT*)*(int*)this_, (uint)((*(int*)((nint)this_ + 8) - *(int*)this_) / 4));
 		}
 		*(int*)this_ = 0;
 		*(int*)((nint)this_ + 4) = 0;
 		*(int*)((nint)this_ + 8) = 0;
 	}
 
-	internal static unsafe void vx(std.ar* this_, ATL.x* _Oldfirst, ATL.x* _Oldlast)
+	internal static unsafe void vx(std.ar* this_, ATL.CStringT* _Oldfirst, ATL.CStringT* _Oldlast)
 	{
 	}
 
@@ -1635,7 +1635,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.bn* xb(std.bm* this_, std.bn* result, ATL.x* _Keyval)
+	internal static unsafe std.bn* xb(std.bm* this_, std.bn* result, ATL.CStringT* _Keyval)
 	{
 		xl(result, zj(this_, _Keyval), (std.ch*)this_);
 		std.bn* result2 = result;
@@ -1653,9 +1653,9 @@ internal partial class Module1
 		zr((std.cl*)((nint)this_ + 12), (std.cg._Node*)*(int*)((nint)this_ + 4), 1u);
 	}
 
-	internal static unsafe ATL.x* xf(std.cg._Node* _Pnode)
+	internal static unsafe ATL.CStringT* xf(std.cg._Node* _Pnode)
 	{
-		ATL.x* result = adb(zp(_Pnode));
+		ATL.CStringT* result = adb(zp(_Pnode));
 		return result;
 	}
 
@@ -1736,7 +1736,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.bp* xn(std.bp* _Val, ATL.x* _Val1, std.au* _Val2)
+	internal static unsafe std.bp* xn(std.bp* _Val, ATL.CStringT* _Val1, std.au* _Val2)
 	{
 		zu((std.ca*)_Val, _Val1, adc(_Val2));
 		return _Val;
@@ -1748,7 +1748,7 @@ internal partial class Module1
 		return this_;
 	}
 
-	internal static unsafe std.ag* xp(std.ag* this_, ATL.x* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.ag* xp(std.ag* this_, ATL.CStringT* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)this_ = (int)_Parg;
 		aim((std._Iterator_base0*)this_, _Pvector);
@@ -1772,7 +1772,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.br* xs(std.bq* this_, std.br* result, ATL.x* _Keyval)
+	internal static unsafe std.br* xs(std.bq* this_, std.br* result, ATL.CStringT* _Keyval)
 	{
 		ya(result, zy(this_, _Keyval), (std.cj*)this_);
 		std.br* result2 = result;
@@ -1784,9 +1784,9 @@ internal partial class Module1
 		aab((std.cm*)((nint)this_ + 12), (std.ck._Node*)*(int*)((nint)this_ + 4), 1u);
 	}
 
-	internal static unsafe ATL.x* xv(std.ck._Node* _Pnode)
+	internal static unsafe ATL.CStringT* xv(std.ck._Node* _Pnode)
 	{
-		ATL.x* result = ade(aaa(_Pnode));
+		ATL.CStringT* result = ade(aaa(_Pnode));
 		return result;
 	}
 
@@ -1841,13 +1841,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe std.bz* yd(std.bz* this_, ATL.x* _Val1, CResItem** _Val2)
+	internal static unsafe std.bz* yd(std.bz* this_, ATL.CStringT* _Val1, CResItem** _Val2)
 	{
 		aae((std.cb*)this_, acv(_Val1), adf(_Val2));
 		return this_;
 	}
 
-	internal static unsafe void ye(std.bv* this_, ATL.x* _Ptr, uint __MIDL__Container_base0002)
+	internal static unsafe void ye(std.bv* this_, ATL.CStringT* _Ptr, uint __MIDL__Container_base0002)
 	{
 		delete(_Ptr);
 	}
@@ -1860,14 +1860,14 @@ internal partial class Module1
 
 	internal static unsafe std.aq* sj(std.ar* this_, std.aq* result)
 	{
-		abg(result, (ATL.x*)*(int*)this_, (std._Container_base0*)this_);
+		abg(result, (ATL.CStringT*)*(int*)this_, (std._Container_base0*)this_);
 		std.aq* result2 = result;
 		return result2;
 	}
 
 	internal static unsafe std.aq* sk(std.ar* this_, std.aq* result)
 	{
-		abg(result, (ATL.x*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
+		abg(result, (ATL.CStringT*)*(int*)((nint)this_ + 4), (std._Container_base0*)this_);
 		std.aq* result2 = result;
 		return result2;
 	}
@@ -1885,7 +1885,7 @@ internal partial class Module1
 		return result2;
 	}
 
-	internal static unsafe void yk(std.ar* this_, ATL.x* _First, ATL.x* _Last)
+	internal static unsafe void yk(std.ar* this_, ATL.CStringT* _First, ATL.CStringT* _Last)
 	{
 		adh(_First, _Last, (std.bv*)((nint)this_ + 12));
 	}
@@ -2071,7 +2071,7 @@ internal partial class Module1
 	/// Lower-bound search in the tree. It returns the first node whose key is not less than
 	/// _Keyval, or the head node when there is none.
 	/// </summary>
-	internal static unsafe std.cg._Node* zj(std.bm* this_, ATL.x* _Keyval)
+	internal static unsafe std.cg._Node* zj(std.bm* this_, ATL.CStringT* _Keyval)
 	{
 		std.cg._Node* ptr = (std.cg._Node*)*(int*)aap(this_);
 		std.cg._Node* ptr2 = (std.cg._Node*)*(int*)((nint)this_ + 4);
@@ -2173,7 +2173,7 @@ internal partial class Module1
 	/// <summary>
 	/// Lower bound for the second tree type, whose sentinel flag sits at offset 21.
 	/// </summary>
-	internal static unsafe std.ck._Node* zy(std.bq* this_, ATL.x* _Keyval)
+	internal static unsafe std.ck._Node* zy(std.bq* this_, ATL.CStringT* _Keyval)
 	{
 		std.ck._Node* ptr = (std.ck._Node*)*(int*)aaw(this_);
 		std.ck._Node* ptr2 = (std.ck._Node*)*(int*)((nint)this_ + 4);
@@ -2220,9 +2220,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* aaf(std.aq* this_)
+	internal static unsafe ATL.CStringT* aaf(std.aq* this_)
 	{
-		ATL.x* result = uy((std.ag*)this_);
+		ATL.CStringT* result = uy((std.ag*)this_);
 		return result;
 	}
 
@@ -2233,9 +2233,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* aah(std.bv* _Alval, uint _Count)
+	internal static unsafe ATL.CStringT* aah(std.bv* _Alval, uint _Count)
 	{
-		ATL.x* result = adq(_Count, 0);
+		ATL.CStringT* result = adq(_Count, 0);
 		return result;
 	}
 
@@ -2420,7 +2420,7 @@ internal partial class Module1
 		return this_;
 	}
 
-	internal static unsafe std.aq* abg(std.aq* this_, ATL.x* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.aq* abg(std.aq* this_, ATL.CStringT* _Parg, std._Container_base0* _Pvector)
 	{
 		xp((std.ag*)this_, _Parg, _Pvector);
 		return this_;
@@ -2700,7 +2700,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void acg(CPropContainer* this_, CPropName* name, ATL.x* val)
+	internal static unsafe void acg(CPropContainer* this_, CPropName* name, ATL.CStringT* val)
 	{
 		anl(this_, name, acd(val));
 	}
@@ -2711,19 +2711,19 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* ack(ATL.x* _Val)
+	internal static unsafe ATL.CStringT* ack(ATL.CStringT* _Val)
 	{
-		ATL.x* result = _Val;
+		ATL.CStringT* result = _Val;
 		return result;
 	}
 
-	internal static unsafe ATL.x* acl(ATL.x* _Arg)
+	internal static unsafe ATL.CStringT* acl(ATL.CStringT* _Arg)
 	{
-		ATL.x* result = _Arg;
+		ATL.CStringT* result = _Arg;
 		return result;
 	}
 
-	internal static unsafe void acm(std.bv* _Alval, ATL.x* _Pdest, ATL.x* _Src)
+	internal static unsafe void acm(std.bv* _Alval, ATL.CStringT* _Pdest, ATL.CStringT* _Src)
 	{
 		aej(_Alval, _Pdest, acl(_Src));
 	}
@@ -2773,9 +2773,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* acv(ATL.x* _Arg)
+	internal static unsafe ATL.CStringT* acv(ATL.CStringT* _Arg)
 	{
-		ATL.x* result = _Arg;
+		ATL.CStringT* result = _Arg;
 		return result;
 	}
 
@@ -2832,9 +2832,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* adb(std.bp* _Val)
+	internal static unsafe ATL.CStringT* adb(std.bp* _Val)
 	{
-		ATL.x* result = (ATL.x*)_Val;
+		ATL.CStringT* result = (ATL.CStringT*)_Val;
 		return result;
 	}
 
@@ -2844,9 +2844,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* ade(std.bt* _Val)
+	internal static unsafe ATL.CStringT* ade(std.bt* _Val)
 	{
-		ATL.x* result = (ATL.x*)_Val;
+		ATL.CStringT* result = (ATL.CStringT*)_Val;
 		return result;
 	}
 
@@ -2856,13 +2856,13 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* adg(std.ar* this_, ATL.x* _First, ATL.x* _Last, ATL.x* _Ptr)
+	internal static unsafe ATL.CStringT* adg(std.ar* this_, ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Ptr)
 	{
-		ATL.x* result = agd(_First, _Last, _Ptr, (std.bv*)((nint)this_ + 12));
+		ATL.CStringT* result = agd(_First, _Last, _Ptr, (std.bv*)((nint)this_ + 12));
 		return result;
 	}
 
-	internal static unsafe void adh(ATL.x* _First, ATL.x* _Last, std.bv* _Al)
+	internal static unsafe void adh(ATL.CStringT* _First, ATL.CStringT* _Last, std.bv* _Al)
 	{
 		std._Nonscalar_ptr_iterator_tag __Unpacked = age(_First, _Last);
 		adh(_First, _Last, _Al, __Unpacked);
@@ -2903,14 +2903,14 @@ internal partial class Module1
 		adn(_First, _Last, _Al, __Unpacked);
 	}
 
-	internal static unsafe void adp(std.bv* _Alval, ATL.x* _Pdest)
+	internal static unsafe void adp(std.bv* _Alval, ATL.CStringT* _Pdest)
 	{
 		aek(_Alval, _Pdest);
 	}
 
-	internal static unsafe ATL.x* adr(ATL.x* _First, ATL.x* _Last, ATL.x* _Dest)
+	internal static unsafe ATL.CStringT* adr(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest)
 	{
-		ATL.x* result;
+		ATL.CStringT* result;
 		std._Nonscalar_ptr_iterator_tag __Unpacked = age(_First, _Dest);
 		result = adr(_First, _Last, _Dest, __Unpacked);
 		return result;
@@ -2995,7 +2995,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void aek(std.bv* this_, ATL.x* _Ptr)
+	internal static unsafe void aek(std.bv* this_, ATL.CStringT* _Ptr)
 	{
 		agk(_Ptr);
 	}
@@ -3298,26 +3298,26 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* agd(ATL.x* _First, ATL.x* _Last, ATL.x* _Dest, std.bv* _Al)
+	internal static unsafe ATL.CStringT* agd(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std.bv* _Al)
 	{
-		ATL.x* result;
+		ATL.CStringT* result;
 		std._Nonscalar_ptr_iterator_tag __Unpacked = age(_First, _Dest);
 		result = ahl(_First, _Last, _Dest, _Al, ahk(_First), __Unpacked);
 		return result;
 	}
 
-	internal static unsafe std._Nonscalar_ptr_iterator_tag age(ATL.x* @__formal, ATL.x* __formal_1)
+	internal static unsafe std._Nonscalar_ptr_iterator_tag age(ATL.CStringT* @__formal, ATL.CStringT* __formal_1)
 	{
 		std._Nonscalar_ptr_iterator_tag result = default(std._Nonscalar_ptr_iterator_tag);
 		return result;
 	}
 
-	internal static unsafe void adh(ATL.x* _First, ATL.x* _Last, std.bv* _Al, std._Nonscalar_ptr_iterator_tag __Uninit)
+	internal static unsafe void adh(ATL.CStringT* _First, ATL.CStringT* _Last, std.bv* _Al, std._Nonscalar_ptr_iterator_tag __Uninit)
 	{
 		while ((nint)_First != (nint)_Last)
 		{
 			adp(_Al, _First);
-			_First = (ATL.x*)((nint)_First + 4);
+			_First = (ATL.CStringT*)((nint)_First + 4);
 		}
 	}
 
@@ -3362,15 +3362,15 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* adr(ATL.x* _First, ATL.x* _Last, ATL.x* _Dest, std._Nonscalar_ptr_iterator_tag __Uninit)
+	internal static unsafe ATL.CStringT* adr(ATL.CStringT* _First, ATL.CStringT* _Last, ATL.CStringT* _Dest, std._Nonscalar_ptr_iterator_tag __Uninit)
 	{
 		while ((nint)_First != (nint)_Last)
 		{
 			ani(_Dest, acv(_First));
-			_Dest = (ATL.x*)((nint)_Dest + 4);
-			_First = (ATL.x*)((nint)_First + 4);
+			_Dest = (ATL.CStringT*)((nint)_Dest + 4);
+			_First = (ATL.CStringT*)((nint)_First + 4);
 		}
-		ATL.x* result = _Dest;
+		ATL.CStringT* result = _Dest;
 		return result;
 	}
 
@@ -3393,7 +3393,7 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe void agk(ATL.x* _Ptr)
+	internal static unsafe void agk(ATL.CStringT* _Ptr)
 	{
 		agu(_Ptr, 0u);
 	}
@@ -3442,7 +3442,7 @@ internal partial class Module1
 	/// Destroys the string. Bit 0 of the flags also frees the memory, and callers here pass 0 to
 	/// destroy in place.
 	/// </summary>
-	internal static unsafe void* agu(ATL.x* this_, uint __get_flags)
+	internal static unsafe void* agu(ATL.CStringT* this_, uint __get_flags)
 	{
 		anq(this_);
 		if ((__get_flags & 1) != 0)
@@ -3482,7 +3482,7 @@ internal partial class Module1
 
 	internal static unsafe void agy(std.ct* this_)
 	{
-		anq((ATL.x*)this_);
+		anq((ATL.CStringT*)this_);
 	}
 
 	internal static unsafe std.aa* agz(std.aa* this_, CDBTableCfg.CKeyFieldDecl* _Right)
@@ -3568,9 +3568,9 @@ internal partial class Module1
 		return result;
 	}
 
-	internal static unsafe ATL.x* ahk(ATL.x* _Source)
+	internal static unsafe ATL.CStringT* ahk(ATL.CStringT* _Source)
 	{
-		ATL.x* result = null;
+		ATL.CStringT* result = null;
 		return result;
 	}
 
@@ -3628,7 +3628,7 @@ internal partial class Module1
 
 	internal static unsafe std.bp* aia(std.bp* this_, std.bp* _Right)
 	{
-		aoj((std.ca*)this_, aid((ATL.x*)_Right), ads((std.au*)((nint)_Right + 4)));
+		aoj((std.ca*)this_, aid((ATL.CStringT*)_Right), ads((std.au*)((nint)_Right + 4)));
 		return this_;
 	}
 
@@ -3645,19 +3645,19 @@ internal partial class Module1
 
 	internal static unsafe std.bt* aic(std.bt* this_, std.bz* _Right)
 	{
-		aig((std.ct*)this_, acl((ATL.x*)_Right), aif((CResItem**)((nint)_Right + 4)));
+		aig((std.ct*)this_, acl((ATL.CStringT*)_Right), aif((CResItem**)((nint)_Right + 4)));
 		return this_;
 	}
 
-	internal static unsafe ATL.x* aid(ATL.x* _Arg)
+	internal static unsafe ATL.CStringT* aid(ATL.CStringT* _Arg)
 	{
-		ATL.x* result = _Arg;
+		ATL.CStringT* result = _Arg;
 		return result;
 	}
 
-	internal static unsafe ATL.x* aie(ATL.x* _Arg)
+	internal static unsafe ATL.CStringT* aie(ATL.CStringT* _Arg)
 	{
-		ATL.x* result = _Arg;
+		ATL.CStringT* result = _Arg;
 		return result;
 	}
 

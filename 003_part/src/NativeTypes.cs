@@ -31,7 +31,7 @@ namespace ATL
     internal struct CAtlReleaseManagedClassFactories { }
     internal struct CComCriticalSection { }
     internal struct IAtlStringMgr { }
-    internal struct ax { } internal struct x { }
+    internal struct CSimpleStringT { } internal struct CStringT { }
 }
 
 namespace NetODBCAccess

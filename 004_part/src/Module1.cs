@@ -19,7 +19,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ag* StdErrorCtor(std.ag* p0, sbyte* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int StringCompare(ATL.ah* p0, char* p1);
+    public static extern unsafe int StringCompare(ATL.CStringT* p0, char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int EnableWindow(HWND__* p0, int p1);
@@ -46,9 +46,9 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int CWndDefault(CWnd* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StrFromUnified(ATL.ah* p0, char* p1);
+    public static extern unsafe ATL.CStringT* StrFromUnified(ATL.CStringT* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe char* StringGetString(ATL.cd* p0);
+    public static extern unsafe char* StringGetString(ATL.CSimpleStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CProp* ResItemGetProp(CResItem* p0, CPropName* p1, int p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -66,7 +66,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CWnd* CWndCtor(CWnd* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0, ATL.ah* p1);
+    public static extern unsafe ATL.CStringT* StringCtor(ATL.CStringT* p0, ATL.CStringT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern void _invalid_parameter_noinfo();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -99,15 +99,15 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void StringDtor(ATL.ah* p0);
+    public static extern unsafe void StringDtor(ATL.CStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CMessagePanelMsg* MessagePanelMsgCtor(CMessagePanelMsg* p0, char* p1, CMessagePanelMsg.CMsgType p2, CResItem* p3, ATL.ah* p4);
+    public static extern unsafe CMessagePanelMsg* MessagePanelMsgCtor(CMessagePanelMsg* p0, char* p1, CMessagePanelMsg.CMsgType p2, CResItem* p3, ATL.CStringT* p4);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void MessagePanelMsgDtor(CMessagePanelMsg* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringAppend(ATL.ah* p0, char* p1);
+    public static extern unsafe ATL.CStringT* StringAppend(ATL.CStringT* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int StringReplace(ATL.ah* p0, char* p1, char* p2);
+    public static extern unsafe int StringReplace(ATL.CStringT* p0, char* p1, char* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.u* VectorBegin(std.ao* p0, std.u* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -144,13 +144,13 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void free(void* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0);
+    public static extern unsafe ATL.CStringT* StringCtor(ATL.CStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe CStrProp* StrPropCtor(CStrProp* p0, ATL.ah* p1);
+    public static extern unsafe CStrProp* StrPropCtor(CStrProp* p0, ATL.CStringT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CIntProp* IntPropCtor(CIntProp* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* PropGetString(aj* p0);
+    public static extern unsafe ATL.CStringT* PropGetString(aj* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void ResItemSetProp(CResItem* p0, CPropName* p1, CProp* p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -161,9 +161,9 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int ResItemGetIntProp(CResItem* p0, CPropName* p1, int p2, int p3);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, char* p1);
+    public static extern unsafe ATL.CStringT* StringAssign(ATL.CStringT* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* ResItemGetStringProp(ATL.ah* p0, CResItem* p1, CPropName* p2, int p3, int p4);
+    public static extern unsafe ATL.CStringT* ResItemGetStringProp(ATL.CStringT* p0, CResItem* p1, CPropName* p2, int p3, int p4);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int _wtoi(char* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -171,16 +171,16 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CPropName* PropNameCtor(CPropName* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0, char* p1);
+    public static extern unsafe ATL.CStringT* StringCtor(ATL.CStringT* p0, char* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
-    public static extern unsafe bool StringIsEmpty(ATL.cd* p0);
+    public static extern unsafe bool StringIsEmpty(ATL.CSimpleStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int StringFind(ATL.ah* p0, char* p1, int p2);
+    public static extern unsafe int StringFind(ATL.CStringT* p0, char* p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe std.ByteVector* DataHolderGetData(ak* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, ATL.ah* p1);
+    public static extern unsafe ATL.CStringT* StringAssign(ATL.CStringT* p0, ATL.CStringT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     [return: MarshalAs(UnmanagedType.U1)]
     public static extern unsafe bool DfmDealerCanHandle(CDfmDealer* p0, CResItem* p1);
@@ -196,27 +196,27 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CResItem* DfmDealerPrepareItem(CDfmDealer* p0, CResItem* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringAppend(ATL.ah* p0, ATL.cd* p1);
+    public static extern unsafe ATL.CStringT* StringAppend(ATL.CStringT* p0, ATL.CSimpleStringT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void StringCopyChars(ATL.cd* p0, char* p1, int p2, char* p3, int p4);
+    public static extern unsafe void StringCopyChars(ATL.CSimpleStringT* p0, char* p1, int p2, char* p3, int p4);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringCtor(ATL.ah* p0, ATL.IAtlStringMgr* p1);
+    public static extern unsafe ATL.CStringT* StringCtor(ATL.CStringT* p0, ATL.IAtlStringMgr* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.IAtlStringMgr* StringGetManager(ATL.ah* p0);
+    public static extern unsafe ATL.IAtlStringMgr* StringGetManager(ATL.CStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe ATL.IAtlStringMgr* AfxGetStringManager();
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void SimpleStringDtor(ATL.cd* p0);
+    public static extern unsafe void SimpleStringDtor(ATL.CSimpleStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.cd* SimpleStringCtor(ATL.cd* p0, ATL.IAtlStringMgr* p1);
+    public static extern unsafe ATL.CSimpleStringT* SimpleStringCtor(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int StringLength(char* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int SimpleStringGetLength(ATL.cd* p0);
+    public static extern unsafe int SimpleStringGetLength(ATL.CSimpleStringT* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* ResItemGetName(CResItem* p0, ATL.ah* p1);
+    public static extern unsafe ATL.CStringT* ResItemGetName(CResItem* p0, ATL.CStringT* p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* LoadLocalizedString(ATL.ah* p0, int p1);
+    public static extern unsafe ATL.CStringT* LoadLocalizedString(ATL.CStringT* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe CResItem* ResItemGetParent(CResItem* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -232,19 +232,19 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern short GetKeyState(int p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void SimpleStringReleaseBuffer(ATL.cd* p0, int p1);
+    public static extern unsafe void SimpleStringReleaseBuffer(ATL.CSimpleStringT* p0, int p1);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe int StringFind(ATL.ah* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
+    public static extern unsafe int StringFind(ATL.CStringT* p0, [MarshalAs(UnmanagedType.U2)] char p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringLeft(ATL.ah* p0, ATL.ah* p1, int p2);
+    public static extern unsafe ATL.CStringT* StringLeft(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringRight(ATL.ah* p0, ATL.ah* p1, int p2);
+    public static extern unsafe ATL.CStringT* StringRight(ATL.CStringT* p0, ATL.CStringT* p1, int p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* GetItemFilePath(ATL.ah* p0, CResItem* p1, ATL.ah* p2);
+    public static extern unsafe ATL.CStringT* GetItemFilePath(ATL.CStringT* p0, CResItem* p1, ATL.CStringT* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* GetAbsolutePath(ATL.ah* p0, ATL.ah* p1, ATL.ah* p2);
+    public static extern unsafe ATL.CStringT* GetAbsolutePath(ATL.CStringT* p0, ATL.CStringT* p1, ATL.CStringT* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe std.PropItemVector* ReadConfigProps(std.PropItemVector* p0, CResItem* p1, ATL.ah* p2);
+    public static extern unsafe std.PropItemVector* ReadConfigProps(std.PropItemVector* p0, CResItem* p1, ATL.CStringT* p2);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe int PathFileExistsW(char* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
@@ -258,7 +258,7 @@ internal partial class Module1
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void DeleteCriticalSection(_RTL_CRITICAL_SECTION* p0);
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-    public static extern unsafe ATL.ah* StringAssign(ATL.ah* p0, sbyte* p1);
+    public static extern unsafe ATL.CStringT* StringAssign(ATL.CStringT* p0, sbyte* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* GetProcessHeap();
@@ -739,7 +739,7 @@ internal partial class Module1
         {
             TreeErase(tree, (std.av._Node*)*(int*)((nint)node + 8));
             std.av._Node* next = (std.av._Node*)*(int*)node;
-            StringDtor((ATL.ah*)((nint)node + 12));
+            StringDtor((ATL.CStringT*)((nint)node + 12));
             delete((void*)node);
             node = next;
         }
@@ -760,7 +760,7 @@ internal partial class Module1
 
     internal static unsafe void TreeValueDestroy(std.ax* value)
     {
-        StringDtor((ATL.ah*)value);
+        StringDtor((ATL.CStringT*)value);
     }
 
     internal static unsafe int* IntVectorUninitializedCopy(std.IntVector* vector, int* _First, int* _Last, int* _Ptr)
@@ -1079,7 +1079,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe object ConvertFromString(System.Type type, ATL.ah* cValue)
+    internal static unsafe object ConvertFromString(System.Type type, ATL.CStringT* cValue)
     {
         System.ComponentModel.TypeConverter cvt = null;
         try
@@ -1089,7 +1089,7 @@ internal partial class Module1
             {
                 if (cvt.CanConvertFrom(typeof(string)))
                 {
-                    return cvt.ConvertFromInvariantString(new string(StringGetString((ATL.cd*)cValue)));
+                    return cvt.ConvertFromInvariantString(new string(StringGetString((ATL.CSimpleStringT*)cValue)));
                 }
             }
         }
@@ -1114,11 +1114,11 @@ internal partial class Module1
         return h["Type"].Equals("System.Windows.Forms.Form");
     }
 
-    internal static unsafe object ControlGetProperty(CControl* pControl, ATL.ah* key)
+    internal static unsafe object ControlGetProperty(CControl* pControl, ATL.CStringT* key)
     {
         string strKey = null;
         System.Collections.Hashtable h = null;
-        strKey = new string(StringGetString((ATL.cd*)key));
+        strKey = new string(StringGetString((ATL.CSimpleStringT*)key));
         nint checkPtr = new System.IntPtr(*(int*)((nint)pControl + 20));
         System.Runtime.InteropServices.GCHandle checkHandle = (System.Runtime.InteropServices.GCHandle)checkPtr;
         if (((System.Collections.Hashtable)checkHandle.Target).Contains(strKey))
@@ -1245,7 +1245,7 @@ internal partial class Module1
         return false;
     }
 
-    internal static unsafe bool ControlSetStringProp(CControl* pControl, CPropName* PropName, ATL.ah* Value, int lang, bool canGenerate)
+    internal static unsafe bool ControlSetStringProp(CControl* pControl, CPropName* PropName, ATL.CStringT* Value, int lang, bool canGenerate)
     {
         CResItem* item = (CResItem*)*(int*)ahn((std.ResItemVector*)((nint)pControl + 24));
         if (item != null && (canGenerate || ResItemHasProp(item, PropName)))
@@ -1348,8 +1348,8 @@ internal partial class Module1
     {
         if (*(int*)((nint)vector + 4) != 0)
         {
-            ATL.ah* last = (ATL.ah*)*(int*)((nint)vector + 8);
-            for (ATL.ah* item = (ATL.ah*)*(int*)((nint)vector + 4); item != last; item = (ATL.ah*)((nint)item + 4))
+            ATL.CStringT* last = (ATL.CStringT*)*(int*)((nint)vector + 8);
+            for (ATL.CStringT* item = (ATL.CStringT*)*(int*)((nint)vector + 4); item != last; item = (ATL.CStringT*)((nint)item + 4))
             {
                 StringDtor(item);
             }
@@ -1456,7 +1456,7 @@ internal partial class Module1
         *(int*)((nint)vector + 12) = 0;
     }
 
-    internal static unsafe void StringAllocatorDeallocate(std.StringAllocator* allocator, ATL.ah* _Ptr, uint count)
+    internal static unsafe void StringAllocatorDeallocate(std.StringAllocator* allocator, ATL.CStringT* _Ptr, uint count)
     {
         delete((void*)_Ptr);
     }
@@ -1471,7 +1471,7 @@ internal partial class Module1
         delete((void*)_Ptr);
     }
 
-    internal static unsafe std.StringIterator* StringIteratorCtor(std.StringIterator* iterator, ATL.ah* _Ptr, std._Container_base* _Pvector)
+    internal static unsafe std.StringIterator* StringIteratorCtor(std.StringIterator* iterator, ATL.CStringT* _Ptr, std._Container_base* _Pvector)
     {
         *(int*)iterator = 0;
         if (_Pvector == null || (uint)*(int*)((nint)_Pvector + 4) > (uint)(nint)_Ptr || (uint)(nint)_Ptr > (uint)*(int*)((nint)_Pvector + 8))
@@ -2259,7 +2259,7 @@ internal partial class Module1
         }
     }
 
-    internal static unsafe void InitAssemblyResolution(CResItem* item, ATL.ah* projectDir)
+    internal static unsafe void InitAssemblyResolution(CResItem* item, ATL.CStringT* projectDir)
     {
         are();
         arf(item, projectDir);
@@ -2288,7 +2288,7 @@ internal partial class Module1
             CCfgHolder.CPropItem* last = (CCfgHolder.CPropItem*)*(int*)((nint)vector + 8);
             for (CCfgHolder.CPropItem* item = (CCfgHolder.CPropItem*)*(int*)((nint)vector + 4); item != last; item = (CCfgHolder.CPropItem*)((nint)item + 12))
             {
-                StringDtor((ATL.ah*)item);
+                StringDtor((ATL.CStringT*)item);
             }
 
             delete((void*)*(int*)((nint)vector + 4));

@@ -55,8 +55,8 @@ namespace ATL
 {
     internal struct CRegKey { }
     internal struct IAtlStringMgr { }
-    internal struct ah { }
-    internal struct cd { }
+    internal struct CStringT { }
+    internal struct CSimpleStringT { }
     internal struct cu { }
     internal struct ec { }
 }

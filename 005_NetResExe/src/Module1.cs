@@ -69,7 +69,7 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    static extern unsafe ATL.h* CreateString(ATL.h* p0, char* p1);
+    static extern unsafe ATL.CStringT* CreateString(ATL.CStringT* p0, char* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
@@ -77,19 +77,19 @@ internal unsafe partial class Module1
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    static extern unsafe ATL.j* CreateBuffer(ATL.j* p0, ATL.IAtlStringMgr* p1);
+    static extern unsafe ATL.CSimpleStringT* CreateBuffer(ATL.CSimpleStringT* p0, ATL.IAtlStringMgr* p1);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    static extern unsafe void DestroyBuffer(ATL.j* p0);
+    static extern unsafe void DestroyBuffer(ATL.CSimpleStringT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    static extern unsafe void DestroyString(ATL.h* p0);
+    static extern unsafe void DestroyString(ATL.CStringT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]
-    static extern unsafe char* GetBufferText(ATL.j* p0);
+    static extern unsafe char* GetBufferText(ATL.CSimpleStringT* p0);
 
     [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
     [SuppressUnmanagedCodeSecurity]

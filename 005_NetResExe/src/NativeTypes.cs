@@ -7,8 +7,8 @@ internal struct _EXCEPTION_POINTERS { }
 
 namespace ATL
 {
-    internal struct h { }
-    internal struct j { }
+    internal struct CStringT { }
+    internal struct CSimpleStringT { }
     internal struct IAtlStringMgr { }
 }
 
