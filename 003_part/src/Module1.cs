@@ -406,12 +406,11 @@ internal partial class Module1
 		qj((NetODBCAccess.CScheme*)this_);
 	}
 
-	internal static unsafe System.Data.Odbc.OdbcConnection qs(NetODBCAccess.CNetODBCAccess* this_)
+	internal static unsafe System.Data.Odbc.OdbcConnection GetConnection(NetODBCAccess.CNetODBCAccess* this_)
 	{
 		// The connection is held through a GCHandle stored 4 bytes into the native object. It must
-		// have been allocated with ts and not yet freed with tt.
-		System.Data.Odbc.OdbcConnection result = tv((bk*)((nint)this_ + 4));
-		return result;
+		// have been allocated with ConnectionRootAlloc and not yet freed with ConnectionRootFree.
+		return ConnectionRootGet((ConnectionRoot*)((nint)this_ + 4));
 	}
 
 	/// <summary>
@@ -931,10 +930,10 @@ internal partial class Module1
 
 	[System.Diagnostics.DebuggerStepThrough]
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe bk* ts(bk* this_)
+	internal static unsafe ConnectionRoot* ConnectionRootAlloc(ConnectionRoot* this_)
 	{
-		// Allocates an empty strong GCHandle and stores its handle in the native slot. tu fills in
-		// the target, and tt must free it, or the handle leaks.
+		// Allocates an empty strong GCHandle and stores its handle in the native slot. ConnectionRootSet fills in
+		// the target, and ConnectionRootFree must free it, or the handle leaks.
 		System.IntPtr value = (System.IntPtr)System.Runtime.InteropServices.GCHandle.Alloc(null);
 		*(int*)this_ = (int)value.ToPointer();
 		return this_;
@@ -942,7 +941,7 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe void tt(bk* this_)
+	internal static unsafe void ConnectionRootFree(ConnectionRoot* this_)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
@@ -953,7 +952,7 @@ internal partial class Module1
 
 	[System.Security.SecurityCritical]
 	[System.Diagnostics.DebuggerStepThrough]
-	internal static unsafe bk* tu(bk* this_, System.Data.Odbc.OdbcConnection t)
+	internal static unsafe ConnectionRoot* ConnectionRootSet(ConnectionRoot* this_, System.Data.Odbc.OdbcConnection t)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
@@ -962,7 +961,7 @@ internal partial class Module1
 	}
 
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe System.Data.Odbc.OdbcConnection tv(bk* this_)
+	internal static unsafe System.Data.Odbc.OdbcConnection ConnectionRootGet(ConnectionRoot* this_)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;
@@ -970,7 +969,7 @@ internal partial class Module1
 	}
 
 	[System.Security.SecuritySafeCritical]
-	internal static unsafe System.Data.Odbc.OdbcConnection tw(bk* this_)
+	internal static unsafe System.Data.Odbc.OdbcConnection ConnectionRootDeref(ConnectionRoot* this_)
 	{
 		System.IntPtr value = new System.IntPtr(*(int*)this_);
 		System.Runtime.InteropServices.GCHandle gCHandle = (System.Runtime.InteropServices.GCHandle)value;

@@ -21,7 +21,7 @@ internal struct _EXCEPTION_POINTERS { }
 internal struct _GUID { }
 internal struct _RTL_CRITICAL_SECTION { }
 internal struct _s__ThrowInfo { }
-internal struct bk { }
+internal struct ConnectionRoot { }
 internal struct MessageRoot { }
 internal struct l { }
 internal struct m { }
