@@ -11,7 +11,7 @@ namespace Elrevia.Vcl.Units
     internal enum vq : byte { dopNone, dopDrag, dopDock }
 
     /// <summary>The locals of GetDockSiteAtPos, shared with its nested checks.</summary>
-    internal struct dr
+    internal struct TGetDockSiteAtPosFrame
     {
       public TControl Client;
       public TPoint MousePos;
@@ -20,7 +20,7 @@ namespace Elrevia.Vcl.Units
     }
 
     /// <summary>The locals of IsDockSiteUncovered with the window enumeration it runs.</summary>
-    internal class dv
+    internal class TIsDockSiteUncoveredFrame
     {
       public uint CurrentWnd;
       public uint TargetWnd;
@@ -41,15 +41,15 @@ namespace Elrevia.Vcl.Units
     }
 
     /// <summary>A window procedure given by its address, called through CallWindowProc.</summary>
-    internal class eb
+    internal class TNativeWndProc
     {
       private IntPtr FProc;
-      public eb(IntPtr Proc) { FProc = Proc; }
+      public TNativeWndProc(IntPtr Proc) { FProc = Proc; }
       public int WndProc([HWND] uint hWnd, uint Msg, int WParam, int LParam) { return CallWindowProc(FProc, hWnd, Msg, WParam, LParam); }
     }
 
     /// <summary>The locals of DragDone.</summary>
-    internal struct dw
+    internal struct TDragDoneFrame
     {
       public bool Drop;
     }

@@ -323,13 +323,13 @@ namespace Elrevia.Vcl.Units
     /// rectangle the target offers. With no window under the mouse, or one that belongs to no known
     /// control, the site counts as uncovered.
     /// </summary>
-    internal static System.Boolean IsDockSiteUncovered([In] ref dr Params, TWinControl Target)
+    internal static System.Boolean IsDockSiteUncovered([In] ref TGetDockSiteAtPosFrame Params, TWinControl Target)
     {
       TRect R = default(TRect);
       TWinControl LTargetWinControl;
-      dv F;
+      TIsDockSiteUncoveredFrame F;
       System.Boolean Result = true;
-      F = new dv();
+      F = new TIsDockSiteUncoveredFrame();
       F.CurrentWnd = DragFindWindow(Params.MousePos);
       // Windows not owned by the application window are walked up to their top-level control, so
       // z-order is compared between top-level windows.
@@ -399,7 +399,7 @@ namespace Elrevia.Vcl.Units
       return Result;
     }
 
-    internal static System.Boolean IsSiteInsideClient([In] ref dr Params)
+    internal static System.Boolean IsSiteInsideClient([In] ref TGetDockSiteAtPosFrame Params)
     {
       System.Boolean Result;
       if (Params.Client is TWinControl)
@@ -415,7 +415,7 @@ namespace Elrevia.Vcl.Units
 
     internal static TWinControl GetDockSiteAtPos(TPoint MousePos, TControl Client)
     {
-      dr Params = default(dr);
+      TGetDockSiteAtPosFrame Params = default(TGetDockSiteAtPosFrame);
       Params.Client = Client;
       Params.MousePos = MousePos;
       System.Int32 Index, StopIndex;
@@ -845,7 +845,7 @@ namespace Elrevia.Vcl.Units
       }
     }
 
-    internal static System.Boolean CanUndockClient([In] ref dw Params)
+    internal static System.Boolean CanUndockClient([In] ref TDragDoneFrame Params)
     {
       System.Boolean Result = DragObject.DragTarget != null;
       if (Params.Drop && ActiveDrag == vq.dopDock)
@@ -872,7 +872,7 @@ namespace Elrevia.Vcl.Units
     /// </summary>
     public static void DragDone(System.Boolean Drop)
     {
-      dw Params = default(dw);
+      TDragDoneFrame Params = default(TDragDoneFrame);
       Params.Drop = Drop;
       TDragDockObject DockObj = null;
       System.Boolean Accepted = false;
@@ -1143,7 +1143,7 @@ namespace Elrevia.Vcl.Units
 
     internal static TFNWndProc IntPtrToWndProc(System.IntPtr WndProc)
     {
-      eb A = new eb(WndProc);
+      TNativeWndProc A = new TNativeWndProc(WndProc);
       TFNWndProc Result = new TFNWndProc(A.WndProc);
       return Result;
     }
