@@ -8,7 +8,7 @@ namespace Elrevia.Vcl.Units
   public sealed partial class Controls
   {
     /// <summary>What the running drag does: nothing yet, drag, or dock.</summary>
-    internal enum vq : byte { dopNone, dopDrag, dopDock }
+    internal enum TActiveDragKind : byte { dopNone, dopDrag, dopDock }
 
     /// <summary>The locals of GetDockSiteAtPos, shared with its nested checks.</summary>
     internal struct TGetDockSiteAtPosFrame
@@ -68,7 +68,7 @@ namespace Elrevia.Vcl.Units
       DragCapture = DragObject.Capture();
       DragThreshold = Immediate ? 0 : Threshold >= 0 ? Threshold : Mouse.DragThreshold;
       DragImageList = DragObject.GetDragImages();
-      ActiveDrag = vq.dopNone;
+      ActiveDrag = TActiveDragKind.dopNone;
       if (QualifyingSites == null) QualifyingSites = new Elrevia.Vcl.DockSiteList();
       if (Immediate) DragTo(DragStartPos);
     }

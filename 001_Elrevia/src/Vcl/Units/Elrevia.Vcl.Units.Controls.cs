@@ -52,7 +52,7 @@ namespace Elrevia.Vcl.Units
     internal static TPoint DragStartPos;
     internal static System.UInt32 DragSaveCursor;
     internal static System.Int32 DragThreshold;
-    internal static vq ActiveDrag;
+    internal static TActiveDragKind ActiveDrag;
     internal static TDragImageList DragImageList;
     internal static TList DockSiteList;
     internal static Elrevia.Vcl.DockSiteList QualifyingSites;
@@ -507,7 +507,7 @@ namespace Elrevia.Vcl.Units
         DragRec.Pos = Pos;
         DragRec.Target = Target;
         DragRec.Source = Source;
-        DragRec.Docking = ActiveDrag == vq.dopDock;
+        DragRec.Docking = ActiveDrag == TActiveDragKind.dopDock;
         DragMsg = new TCMDrag();
         DragMsg.DragMessage = Msg;
         DragMsg.DragRec = DragRec;
@@ -535,7 +535,7 @@ namespace Elrevia.Vcl.Units
         DragRec.Pos = Pos;
         DragRec.Target = null;
         DragRec.Source = Source;
-        DragRec.Docking = ActiveDrag == vq.dopDock;
+        DragRec.Docking = ActiveDrag == TActiveDragKind.dopDock;
         DragMsg = new TCMDrag();
         DragMsg.DragMessage = Msg;
         DragMsg.DragRec = DragRec;
@@ -661,25 +661,25 @@ namespace Elrevia.Vcl.Units
       // Once a drag is active, every move is handled. Before that, the pointer must move at least
       // DragThreshold pixels on one axis; e.g. threshold 5 starting at (100,100) first fires at x
       // = 105 or y = 105.
-      if (ActiveDrag != vq.dopNone || System.Math.Abs(DragStartPos.X - Pos.X) >= DragThreshold || System.Math.Abs(DragStartPos.Y - Pos.Y) >= 
+      if (ActiveDrag != TActiveDragKind.dopNone || System.Math.Abs(DragStartPos.X - Pos.X) >= DragThreshold || System.Math.Abs(DragStartPos.Y - Pos.Y) >= 
         DragThreshold)
       {
         Target = (TControl) DragFindTarget(Pos, ref Handle, DragControl.DragKind, DragControl);
-        if (ActiveDrag == vq.dopNone && DragImageList != null)
+        if (ActiveDrag == TActiveDragKind.dopNone && DragImageList != null)
         {
           DragImageList.BeginDrag(Windows.GetDesktopWindow(), DragStartPos.X, DragStartPos.Y);
         }
         if (DragControl.DragKind == TDragKind.dkDrag)
         {
-          ActiveDrag = vq.dopDrag;
+          ActiveDrag = TActiveDragKind.dopDrag;
           WasDock = false;
         }
         else
         {
           // WasDock is true only after the first docking move, so an erase is never tried before
           // any dock image has been drawn.
-          WasDock = ActiveDrag != vq.dopNone;
-          ActiveDrag = vq.dopDock;
+          WasDock = ActiveDrag != TActiveDragKind.dopNone;
+          ActiveDrag = TActiveDragKind.dopDock;
         }
         // Leave and Enter handlers can end the drag by calling DragDone or CancelDrag, which sets
         // DragObject to null. It is checked after each one.
@@ -730,7 +730,7 @@ namespace Elrevia.Vcl.Units
           }
         }
         Windows.SetCursor(Forms.Screen.get_Cursors((System.Int16)CursorShape));
-        if (ActiveDrag == vq.dopDock)
+        if (ActiveDrag == TActiveDragKind.dopDock)
         {
           Dock = DragObject as TDragDockObject;
           if (Target == null)
@@ -848,7 +848,7 @@ namespace Elrevia.Vcl.Units
     internal static System.Boolean CanUndockClient([In] ref TDragDoneFrame Params)
     {
       System.Boolean Result = DragObject.DragTarget != null;
-      if (Params.Drop && ActiveDrag == vq.dopDock)
+      if (Params.Drop && ActiveDrag == TActiveDragKind.dopDock)
       {
         if (DragControl.Floating || DragControl.FHostDockSite == null)
         {
@@ -890,7 +890,7 @@ namespace Elrevia.Vcl.Units
             DragObject.Cancelling = true;
             DragObject.FDropped = Params.Drop;
             DragObject.ReleaseCapture(DragCapture);
-            if (ActiveDrag == vq.dopDock)
+            if (ActiveDrag == TActiveDragKind.dopDock)
             {
               DockObj = (TDragDockObject) DragObject;
               DockObj.EraseDragDockImage();
@@ -908,9 +908,9 @@ namespace Elrevia.Vcl.Units
             // A dock that leaves the control floating is accepted without asking a target.
             // Otherwise the target must accept dmDragLeave. Either way there must be a real drop,
             // and an undock from the old host must be allowed.
-            Accepted = CanUndockClient(ref Params) && (ActiveDrag == vq.dopDock && DockObj.Floating || (ActiveDrag != 
-              vq.dopNone && DoDragOver(TDragMessage.dmDragLeave))) && Params.Drop;
-            if (ActiveDrag == vq.dopDock)
+            Accepted = CanUndockClient(ref Params) && (ActiveDrag == TActiveDragKind.dopDock && DockObj.Floating || (ActiveDrag != 
+              TActiveDragKind.dopNone && DoDragOver(TDragMessage.dmDragLeave))) && Params.Drop;
+            if (ActiveDrag == TActiveDragKind.dopDock)
             {
               if (Accepted && DockObj.Floating)
               {
@@ -981,7 +981,7 @@ namespace Elrevia.Vcl.Units
         {
           DragControl = null;
           DragSave = null;
-          ActiveDrag = vq.dopNone;
+          ActiveDrag = TActiveDragKind.dopNone;
         }
       }
     }
