@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Units
     public sealed class WinUtils
     {
         internal static tagWNDCLASS UtilWindowClass;
-        private sealed class wm
+        private sealed class TypeReferences
         {
 #pragma warning disable 169
             private TWndMethod TWndMethod;
@@ -29,11 +29,11 @@ namespace Elrevia.Vcl.Units
         /// The object behind a window procedure made by MakeObjectInstance: each call becomes a
         /// TMessage for the method, and the Result it leaves is the answer to the window.
         /// </summary>
-        private sealed class di
+        private sealed class TObjectInstance
         {
             private TWndMethod FMethod;
 
-            public di(TWndMethod Method)
+            public TObjectInstance(TWndMethod Method)
             {
                 FMethod = Method;
             }
@@ -71,7 +71,7 @@ namespace Elrevia.Vcl.Units
         public static TFNWndProc MakeObjectInstance(TWndMethod Method)
         {
             TFNWndProc MakeObjectInstance_result;
-            var Instance = new di(Method);
+            var Instance = new TObjectInstance(Method);
             MakeObjectInstance_result = new TFNWndProc(Instance.WndProc);
             return MakeObjectInstance_result;
         }
