@@ -17,7 +17,7 @@ namespace Elrevia.Vcl.Units
         /// The fields here name each interop type with the identifiers its callers use; nothing in
         /// this class reads them.
         /// </summary>
-        private sealed class wl
+        private sealed class TypeAliases
         {
 #pragma warning disable 649, 169
             private Guid TIID;

@@ -47,7 +47,7 @@ namespace Elrevia.Vcl.Units
         public const int CM_BASE = 0xB000;
         public const int CM_VISIBLECHANGED = CM_BASE + 11;
 
-        private sealed class wk
+        private sealed class TypeReferences
         {
             private TMessageBase TMessageBase;
             private TMessage TMessage;
