@@ -2231,7 +2231,7 @@ namespace Elrevia.Vcl
 			// The style always includes 0x4E (CCS_NORESIZE, CCS_NOPARENTALIGN, CCS_NODIVIDER), so
 			// the VCL manages the bar's size and placement rather than the native control. 0x8000
 			// is added for text labels.
-			Params.Style = Params.Style | 78u | fg.FlatStyles[FFlat ? 1 : 0] | fg.ListStyles[FList ? 1 : 0] | fg.TransparentStyles[FTransparent ? 1 : 0] | fg.CustomizeStyles[FCustomizable ? 1 : 0] | fg.FlatOnXp[Elrevia.Vcl.Units.Themes.ThemeServices().ThemesEnabled ? 1 : 0];
+			Params.Style = Params.Style | 78u | TCreateParamsStyles.FlatStyles[FFlat ? 1 : 0] | TCreateParamsStyles.ListStyles[FList ? 1 : 0] | TCreateParamsStyles.TransparentStyles[FTransparent ? 1 : 0] | TCreateParamsStyles.CustomizeStyles[FCustomizable ? 1 : 0] | TCreateParamsStyles.FlatOnXp[Elrevia.Vcl.Units.Themes.ThemeServices().ThemesEnabled ? 1 : 0];
 			if (ShowCaptions || AllowTextButtons)
 				Params.Style = Params.Style | 32768u;
 			WindowClass = Params.WindowClass;

@@ -111,7 +111,7 @@ namespace Elrevia.Vcl
   public partial class TToolBar
   {
     /// <summary>The window styles CreateParams adds for Flat, List, Transparent, Customizable and themes.</summary>
-    internal static class fg
+    internal static class TCreateParamsStyles
     {
       internal static readonly uint[] FlatStyles = { 0, 0x800 };
       internal static readonly uint[] ListStyles = { 0, 0x1000 };
