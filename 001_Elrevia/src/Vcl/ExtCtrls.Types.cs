@@ -91,7 +91,7 @@ public class TOFNotifyEx : TUniqueTypeModifier
 /// The frame of TOpenDialog.GetFileNames for its nested procedures: the character between the
 /// names of a multiple selection.
 /// </summary>
-internal struct fq
+internal struct TGetFileNamesFrame
 {
 	public char Separator;
 }

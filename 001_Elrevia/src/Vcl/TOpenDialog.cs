@@ -275,7 +275,7 @@ namespace Elrevia.Vcl
         /// </summary>
         protected internal void GetFileNames(ref tagOFN OpenFileName)
         {
-            fq Sep;
+            TGetFileNamesFrame Sep;
 
             // Explorer-style multi-select returns NUL-separated names. Old-style or non-new-style
             // dialogs use spaces instead, as set below.
@@ -712,7 +712,7 @@ namespace Elrevia.Vcl
         /// returns the offset just past it. A separator at the start moves to MaxPos and leaves
         /// Name empty, which ends the list.
         /// </summary>
-        private static int ExtractFileName([System.Runtime.InteropServices.In] ref fq Sep, nint Str, int Idx, int MaxPos, [TFileName] out string Name)
+        private static int ExtractFileName([System.Runtime.InteropServices.In] ref TGetFileNamesFrame Sep, nint Str, int Idx, int MaxPos, [TFileName] out string Name)
         {
             Name = "";
             int I = Idx;
@@ -753,7 +753,7 @@ namespace Elrevia.Vcl
         /// only selected file.
         /// </summary>
         private static void Break_filenames([System.Runtime.InteropServices.In]
-          TOpenDialog Self, [System.Runtime.InteropServices.In] ref fq Sep,
+          TOpenDialog Self, [System.Runtime.InteropServices.In] ref TGetFileNamesFrame Sep,
           nint buffer, int maxLen)
         {
             int I = 0;
