@@ -30,7 +30,7 @@ namespace Elrevia.Tests
         {
             public TWinControl Panel;
 
-            public TPanelForm(Component AOwner) : base(AOwner, 0, TCustomForm.vr.fmNormal)
+            public TPanelForm(Component AOwner) : base(AOwner, 0, TCustomForm.TCreateMode.fmNormal)
             {
                 Panel = new TWinControl(this);
                 Panel.Parent = this;

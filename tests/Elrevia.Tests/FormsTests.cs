@@ -18,7 +18,7 @@ namespace Elrevia.Tests
         /// <summary>A bare form whose posted WM_USER sets ModalResult to its WParam, as a button would.</summary>
         class TResultForm : TForm
         {
-            public TResultForm() : base(null, 0, TCustomForm.vr.fmNormal) { }
+            public TResultForm() : base(null, 0, TCustomForm.TCreateMode.fmNormal) { }
 
             [MessageMethod(0x400)]
             public void WMUser(ref TMessage Message) { ModalResult = (TModalResult)Message.WParam; }
@@ -48,7 +48,7 @@ namespace Elrevia.Tests
         [Fact]
         public void CloseAppliesTheCloseActionUnlessCloseQueryRefuses()
         {
-            var form = new TForm(null, 0, TCustomForm.vr.acDefault);
+            var form = new TForm(null, 0, TCustomForm.TCreateMode.acDefault);
             bool allow = false;
             TCloseAction action = TCloseAction.caHide;
             form.OnCloseQuery += (object Sender, ref bool CanClose) => CanClose = allow;

@@ -100,7 +100,7 @@ namespace Elrevia.Tests
         [Fact]
         public void ButtonClickGivesTheFormItsModalResult()
         {
-            TForm form = new TForm(null, 0, TCustomForm.vr.fmNormal);
+            TForm form = new TForm(null, 0, TCustomForm.TCreateMode.fmNormal);
             TButton button = new TButton(null);
             button.Parent = form;
             button.ModalResult = (TModalResult)1; // mrOk

@@ -29,7 +29,7 @@ namespace AlignForm
 		}
 
 		[TIdentifier("CreateNew")]
-		public TfrmAlign(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr b) : base(AOwner, Dummy, b)
+		public TfrmAlign(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode b) : base(AOwner, Dummy, b)
 		{
 		}
 
@@ -54,7 +54,7 @@ namespace AlignForm
 				return new TfrmAlign(AOwner);
 			}
 
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] Elrevia.Vcl.TCustomForm.vr b)
+			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
 			{
 				return new TfrmAlign(AOwner, Dummy, b);
 			}

@@ -70,10 +70,10 @@ namespace ControlsForm
 			/// Builds the form through the CreateNew-style constructor. The extra arguments are
 			/// passed through unchanged.
 			/// </summary>
-			public override object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TCustomForm.vr ACreateMode)
+			public override object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TCustomForm.TCreateMode ACreateMode)
 			{
 				object result;
-				result = new TfrmControls(AOwner, (int)Dummy, (TCustomForm.vr)ACreateMode);
+				result = new TfrmControls(AOwner, (int)Dummy, (TCustomForm.TCreateMode)ACreateMode);
 				return result;
 			}
 
@@ -97,8 +97,8 @@ namespace ControlsForm
 		/// without loading its form resource.
 		/// </summary>
 		[TIdentifier("CreateNew")]
-		public TfrmControls(Component AOwner, [DefaultParameterValue(0)]int Dummy, [In, DefaultParameterValue(TCustomForm.vr.fmNormal)]TCustomForm.vr ACreateMode) : 
-			base(AOwner, (int)Dummy, (TCustomForm.vr)ACreateMode)
+		public TfrmControls(Component AOwner, [DefaultParameterValue(0)]int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.fmNormal)]TCustomForm.TCreateMode ACreateMode) : 
+			base(AOwner, (int)Dummy, (TCustomForm.TCreateMode)ACreateMode)
 		{
 		}
 	}

@@ -56,7 +56,7 @@ namespace LangDlg
 		}
 
 		[TIdentifier("CreateNew")]
-		public TLangSelectionDlg(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr b) : base(AOwner, Dummy, b)
+		public TLangSelectionDlg(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode b) : base(AOwner, Dummy, b)
 		{
 		}
 
@@ -81,7 +81,7 @@ namespace LangDlg
 				return new TLangSelectionDlg(AOwner);
 			}
 
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] Elrevia.Vcl.TCustomForm.vr b)
+			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
 			{
 				return new TLangSelectionDlg(AOwner, Dummy, b);
 			}

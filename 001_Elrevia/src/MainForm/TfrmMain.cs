@@ -82,7 +82,7 @@ namespace MainForm
 		/// the one-argument constructor.
 		/// </summary>
 		[TIdentifier("CreateNew")]
-		public TfrmMain(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr b) : base(AOwner, Dummy, b)
+		public TfrmMain(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode b) : base(AOwner, Dummy, b)
 		{
 		}
 
@@ -111,7 +111,7 @@ namespace MainForm
 			/// <summary>
 			/// Metaclass factory for the CreateNew overload, passing through its arguments.
 			/// </summary>
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] Elrevia.Vcl.TCustomForm.vr b)
+			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
 			{
 				object instance = new TfrmMain(AOwner, Dummy, b);
 				return instance;

@@ -33,8 +33,8 @@ namespace Elrevia.Vcl
         object Result = new TCustomDockForm(AOwner);
         return Result;
       }
-      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.vr)
-         )] TCustomForm.vr ACreateMode)
+      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.TCreateMode)
+         )] TCustomForm.TCreateMode ACreateMode)
       {
         object Result = new TCustomDockForm(AOwner, Dummy, ACreateMode);
         return Result;
@@ -330,8 +330,8 @@ namespace Elrevia.Vcl
     }
 
     [TIdentifier("CreateNew")]
-    public TCustomDockForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.vr)
-       )] TCustomForm.vr ACreateMode)
+    public TCustomDockForm(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.TCreateMode)
+       )] TCustomForm.TCreateMode ACreateMode)
       : base(AOwner, Dummy, ACreateMode)
     {
     }

@@ -46,7 +46,7 @@ namespace Elrevia.Vcl
     /// The create mode CreateNew takes. Every mode builds the same bare form; the argument only
     /// tells that constructor from the others.
     /// </summary>
-    public enum vr
+    public enum TCreateMode
     {
       acDefault = 0,
       fmNormal = 0
@@ -63,7 +63,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TCustomForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomForm(AOwner); }
-      public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr ACreateMode)
+      public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode)
       {
         return new TCustomForm(AOwner, Dummy, ACreateMode);
       }
@@ -75,7 +75,7 @@ namespace Elrevia.Vcl
     /// Outside the designer a descendant of TForm reads the layouts stored for its classes; the
     /// Visible read from them takes effect only once the whole layout is in.
     /// </summary>
-    public TCustomForm(Component AOwner) : this(AOwner, 0, vr.acDefault)
+    public TCustomForm(Component AOwner) : this(AOwner, 0, TCreateMode.acDefault)
     {
       if (!object.Equals(TObjectHelper.ClassType(this), TForm.TFormClass.aql) && (ComponentState & TComponentState.csDesignInstance) == 0)
       {
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl
     }
 
     [TIdentifier("CreateNew")]
-    public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr ACreateMode) : base(AOwner)
+    public TCustomForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode) : base(AOwner)
     {
       FControlStyle = TControlStyle.csAcceptsControls | TControlStyle.csCaptureMouse | TControlStyle.csClickEvents | TControlStyle.csSetCaption | TControlStyle.csDoubleClicks;
       FWidth = 320;
@@ -584,7 +584,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
-      public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr ACreateMode)
+      public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode)
       {
         return new TForm(AOwner, Dummy, ACreateMode);
       }
@@ -595,7 +595,7 @@ namespace Elrevia.Vcl
     public TForm(Component AOwner) : base(AOwner) { }
 
     [TIdentifier("CreateNew")]
-    public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.vr.acDefault)] TCustomForm.vr ACreateMode) : base(AOwner, Dummy, ACreateMode) { }
+    public TForm(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode) : base(AOwner, Dummy, ACreateMode) { }
   }
 
   /// <summary>The frame class that frames designed in the program derive from.</summary>
