@@ -79,7 +79,7 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysConst).TypeHandle);
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Consts).TypeHandle);
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(RTLConsts).TypeHandle);
-bet();
+InitializeUnit();
 }
 [return: TFocusState]
 public static int SaveFocusState() {
@@ -633,7 +633,7 @@ if (Handle != 0) {
 SupportsLayeredWindowAttributes = Windows.GetProcAddress(Handle, "SetLayeredWindowAttributes") != global::System.IntPtr.Zero;
 }
 }
-public static void bet() {
+public static void InitializeUnit() {
 InitProcs();
 RM_TaskbarCreated = (int)Windows.RegisterWindowMessage("TaskbarCreated");
 Classes.RegisterFindGlobalComponentProc(new TFindGlobalComponent(FindGlobalComponent));

@@ -26,7 +26,7 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(WinUtils).TypeHandle);
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Consts).TypeHandle);
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
-beq();
+InitializeUnit();
 }
 /// <summary>
 /// Maps two special TColor values to the uint forms the image list uses: 536870911 becomes
@@ -65,7 +65,7 @@ break;
 }
 return Result;
 }
-public static void beq() {
+public static void InitializeUnit() {
 }
 }
 public sealed class ActnList {
@@ -83,9 +83,9 @@ global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeo
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Graphics).TypeHandle);
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Controls).TypeHandle);
 global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Consts).TypeHandle);
-ber();
+InitializeUnit();
 }
-public static void ber() {
+public static void InitializeUnit() {
 }
 }
 }

@@ -36,10 +36,10 @@ namespace Elrevia.Vcl.Units
             RuntimeHelpers.RunClassConstructor(typeof(Types).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysConst).TypeHandle);
-            bbs();
+            InitializeUnit();
         }
 
-        public static void bbs() {
+        public static void InitializeUnit() {
         }
     }
 }

@@ -121,12 +121,12 @@ namespace Elrevia.Vcl.Units
 		static RTLConsts()
 		{
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-			bce();
+			InitializeUnit();
 		}
 		#endregion
 		
 		#region Defined methods
-		public static  void  bce()
+		public static  void  InitializeUnit()
 		{
 		}
 		#endregion

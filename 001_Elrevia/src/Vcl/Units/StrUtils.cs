@@ -29,7 +29,7 @@ namespace Elrevia.Vcl.Units
         static StrUtils() {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.SysUtils).TypeHandle);
-            bbr();
+            InitializeUnit();
         }
 
         /// <summary>
@@ -174,7 +174,7 @@ namespace Elrevia.Vcl.Units
         }
 
 
-        public static void bbr() {
+        public static void InitializeUnit() {
 
         }
         private sealed class UnitTypes

@@ -78,10 +78,10 @@ namespace Elrevia.Vcl.Units
         /// </summary>
         static SysConst() {
             RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Delphi.Units.System).TypeHandle);
-            bbp();
+            InitializeUnit();
         }
 
-        public static void bbp() {
+        public static void InitializeUnit() {
         }
     }
 }

@@ -240,7 +240,7 @@ namespace Elrevia.Vcl.Units
 			global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(SysConst).TypeHandle);
 			// The unit initialization hook runs last in the constructor, once every table and
 			// dependency is ready.
-			bcd();
+			InitializeUnit();
 		}
 		#endregion
 		
@@ -286,7 +286,7 @@ namespace Elrevia.Vcl.Units
 			return b;
 		}
 		
-		public static  void  bcd()
+		public static  void  InitializeUnit()
 		{
 		}
 		#endregion
