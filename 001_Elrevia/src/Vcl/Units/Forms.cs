@@ -170,7 +170,7 @@ return Result;
 /// Dispatches any pending messages of id 10 before windows are disabled. PeekMessage with the last
 /// argument 1 removes each one, so the loop ends once none are left.
 /// </summary>
-internal static void bes() {
+internal static void DispatchEnableMessages() {
 tagMSG Msg;
 while ((int)Windows.PeekMessage(out Msg, 0, 10, 10, 1) != 0) {
 Windows.DispatchMessage(ref Msg);
@@ -188,7 +188,7 @@ TaskWindow SaveWindowList;
 TFNWndEnumProc EnumFunc;
 object exceptionMessage;
 Result = 0;
-bes();
+DispatchEnableMessages();
 // The previous active window and list are saved and restored in the finally block, so nested modal
 // calls do not overwrite each other's state.
 SaveActiveWindow = TaskActiveWindow;
