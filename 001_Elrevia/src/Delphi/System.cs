@@ -21,7 +21,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     try{
       // Out-of-range or non-finite input is reported as the currency range error instead of the
       // raw exception.
-      FValue = Elrevia.Delphi.Units.System.azo(Value * (Double)FScale);
+      FValue = Elrevia.Delphi.Units.System.Round(Value * (Double)FScale);
     }
     catch (Exception  Ex ){
         object e = ((Ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException) : Ex);
@@ -269,7 +269,7 @@ public struct Currency : System.IFormattable, System.IComparable, System.IConver
     try{
       // The decimal cast throws OverflowException for NaN, infinity or values beyond decimal
       // range. That exception is caught and reported as the currency range error.
-      Result.FValue = Elrevia.Delphi.Units.System.azo((Double)((decimal)Value*(decimal)(short)S10000));
+      Result.FValue = Elrevia.Delphi.Units.System.Round((Double)((decimal)Value*(decimal)(short)S10000));
     }
     catch (Exception  Ex ){
         object e = ((Ex is System.Runtime.CompilerServices.RuntimeWrappedException) ? (((System.Runtime.CompilerServices.RuntimeWrappedException)Ex).WrappedException) : Ex);

@@ -170,7 +170,7 @@ public sealed class System {
   /// Rounds to the nearest whole number with halves to even; NaN or a value outside the long range
   /// throws OverflowException.
   /// </summary>
-  public static long azo(double AValue) {
+  public static long Round(double AValue) {
     long Result = checked((long) Math.Round(AValue));
     return Result;
   }
