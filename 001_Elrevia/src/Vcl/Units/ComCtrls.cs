@@ -52,8 +52,8 @@ namespace Elrevia.Vcl.Units
         internal static TMenuItem LastMenuItem;
         internal static TPoint LastMousePos;
         internal static bool StillModal;
-        internal static readonly ushort[] bfb;
-        internal static readonly ushort[] bfc;
+        internal static readonly ushort[] LeftRightKeys;
+        internal static readonly ushort[] RightLeftKeys;
         internal static uint ToolMenuKeyHook;
         internal static TFNMsgHookProc ToolMenuKeyHookProc;
 
@@ -112,8 +112,8 @@ namespace Elrevia.Vcl.Units
             ButtonStyles = new ushort[] { 0x0000, 0x0002, 0x0008, 0x0001, 0x0001, 0x0040 };
             ToolMenuHookProc = ToolMenuGetMsgHook;
             InitDone = false;
-            bfb = new ushort[] { Windows.VK_LEFT, Windows.VK_RIGHT };
-            bfc = new ushort[] { Windows.VK_RIGHT, Windows.VK_LEFT };
+            LeftRightKeys = new ushort[] { Windows.VK_LEFT, Windows.VK_RIGHT };
+            RightLeftKeys = new ushort[] { Windows.VK_RIGHT, Windows.VK_LEFT };
             ToolMenuKeyHookProc = ToolMenuKeyMsgHook;
 
             ColorIndex = new int[] { 0, 1, 2, 3, 4, 5 };
