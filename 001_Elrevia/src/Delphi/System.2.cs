@@ -172,9 +172,9 @@ namespace Elrevia.Delphi
         }
         
         /// <summary>
-        /// Reads one whitespace-delimited token and converts it through azp. Leading blanks and
+        /// Reads one whitespace-delimited token and converts it through ValInt32. Leading blanks and
         /// line breaks are skipped first. On a conversion failure the result code is 106 and the
-        /// return value is whatever azp produced.
+        /// return value is whatever ValInt32 produced.
         /// </summary>
         public int ReadInteger()
         {
@@ -240,7 +240,7 @@ namespace Elrevia.Delphi
         }
         
         /// <summary>
-        /// Same token rules as ReadInteger, converted through azr.
+        /// Same token rules as ReadInteger, converted through ValInt64.
         /// </summary>
         public long ReadInt64()
         {
@@ -298,7 +298,7 @@ namespace Elrevia.Delphi
         }
         
         /// <summary>
-        /// Same token rules as ReadInteger, converted through azs.
+        /// Same token rules as ReadInteger, converted through ValUInt64.
         /// </summary>
         public ulong ReadUInt64()
         {

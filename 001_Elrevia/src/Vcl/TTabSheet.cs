@@ -401,7 +401,7 @@ namespace Elrevia.Vcl
         public TTabSheet(System.ComponentModel.Component AOwner) : base(AOwner)
         {
             Align = TAlign.alClient;
-            // Control style flags are adjusted through bae around a fixed mask. The values are
+            // Control style flags are adjusted through SetExtract around a fixed mask. The values are
             // kept as written.
             ControlStyle = (TControlStyle)(uint)Elrevia.Delphi.Units.System.SetExtract(Elrevia.Delphi.Units.System.SetExtract((uint)ControlStyle, 8, 0, 4, 0) | 787457UL, 4, 0, 8, 0);
             Visible = false;
