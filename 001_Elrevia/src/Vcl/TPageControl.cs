@@ -1051,7 +1051,7 @@ namespace Elrevia.Vcl {
 			Elrevia.Vcl.TTabSheet Page = this.GetPageFromDockClient( (Elrevia.Vcl.TControl)Message.Client );
 			if (Page != null) {
 				int ClientMsg = (int)Message.NotifyRec.ClientMsg;
-				if (ClientMsg == 12) {
+				if (ClientMsg == Elrevia.Vcl.Units.Messages.WM_SETTEXT) {
 					// The caption text is cut at the first line break, so a multi-line caption
 					// shows only its first line on the tab. For example, "Tools\r\nExtra" becomes
 					// "Tools". Text with no break is used whole. A null pointer gives a null
@@ -1075,7 +1075,7 @@ namespace Elrevia.Vcl {
 					}
 					Page.Caption = St;
 				}
-				else if (ClientMsg == 45067) {
+				else if (ClientMsg == Elrevia.Vcl.Units.Messages.CM_VISIBLECHANGED) {
 					Page.TabVisible = Message.NotifyRec.MsgWParam != 0;
 				}
 			}
