@@ -106,7 +106,7 @@ namespace Elrevia.Vcl.Units
                 Instances[Result] = mi as Object;
                 // -4 is GWL_WNDPROC, so this replaces the window procedure with the managed
                 // handler.
-                Windows.SetWindowLong(Result, -4, mi);
+                Windows.SetWindowLong(Result, Windows.GWL_WNDPROC, mi);
             }
 
             return Result;
