@@ -49,10 +49,10 @@ namespace ControlsForm
 		}
 
 		[CLSCompliant(false), ComVisible(false)]
-		public new class uk: TForm.TFormClass
+		public class TfrmControlsClass: TForm.TFormClass
 		{
-			public static new uk ayn;
-			public uk() : 
+			public static new TfrmControlsClass ayn;
+			public TfrmControlsClass() : 
 				base()
 			{
 				FInstanceTypeHandle = typeof(TfrmControls).TypeHandle;
@@ -80,9 +80,9 @@ namespace ControlsForm
 			/// <summary>
 			/// For internal use only, not intended to be used directly by applications.
 			/// </summary>
-			static uk()
+			static TfrmControlsClass()
 			{
-				ayn = new uk();
+				ayn = new TfrmControlsClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TfrmControls).TypeHandle);
 			}
 		}

@@ -113,13 +113,13 @@ namespace Elrevia.Vcl
 		/// class reference, and it builds instances from an owner.
 		/// </summary>
 		[CLSCompliant(false), ComVisible(false)]
-		public new class uj: TCustomLabel.TCustomLabelClass
+		public class TBoundLabelClass: TCustomLabel.TCustomLabelClass
 		{
-			public static new uj aym;
+			public static new TBoundLabelClass aym;
 			/// <summary>
 			/// For internal use only, not intended to be used directly by applications.
 			/// </summary>
-			public uj() : 
+			public TBoundLabelClass() : 
 				base()
 			{
 				FInstanceTypeHandle = typeof(TBoundLabel).TypeHandle;
@@ -143,11 +143,11 @@ namespace Elrevia.Vcl
 			/// <summary>
 			/// For internal use only, not intended to be used directly by applications.
 			/// </summary>
-			static uj()
+			static TBoundLabelClass()
 			{
 				// The single shared instance is assigned first, and only then is TBoundLabel's own
 				// static setup triggered.
-				aym = new uj();
+				aym = new TBoundLabelClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoundLabel).TypeHandle);
 			}
 		}

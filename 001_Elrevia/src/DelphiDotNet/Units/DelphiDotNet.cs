@@ -55,7 +55,7 @@ namespace DelphiDotNet.Units
       Elrevia.Vcl.Units.Forms.Application.CreateForm(AlignForm.TfrmAlign.AlignStyle.aya, ref frmAlignRef);
       AlignForm.Units.AlignForm.frmAlign = frmAlignRef as AlignForm.TfrmAlign;
       object frmControlsRef = ControlsForm.Units.ControlsForm.frmControls;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.uk.ayn, ref frmControlsRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.TfrmControlsClass.ayn, ref frmControlsRef);
       ControlsForm.Units.ControlsForm.frmControls = frmControlsRef as ControlsForm.TfrmControls;
       // Run blocks in the message loop, so every form must be created before this call.
       Elrevia.Vcl.Units.Forms.Application.Run();
