@@ -41,8 +41,8 @@ namespace Elrevia.Tests
 
             public class Meta : TForm.TFormClass
             {
-                public static readonly Meta Instance = new Meta();
-                public Meta() { FInstanceTypeHandle = typeof(TPanelForm).TypeHandle; FClassParent = TForm.TFormClass.aql; }
+                public static new readonly Meta Instance = new Meta();
+                public Meta() { FInstanceTypeHandle = typeof(TPanelForm).TypeHandle; FClassParent = TForm.TFormClass.Instance; }
                 public override object __n44d8890f883820620ec58307(Component AOwner) { return new TPanelForm(AOwner); }
             }
         }

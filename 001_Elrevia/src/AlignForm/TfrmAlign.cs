@@ -36,16 +36,16 @@ namespace AlignForm
 		[ComVisible(false), CLSCompliant(false)]
 		public class AlignStyle : TForm.TFormClass
 		{
-			public static TfrmAlign.AlignStyle aya;
+			public static new TfrmAlign.AlignStyle Instance;
 			public AlignStyle()
 			{
 				FInstanceTypeHandle = typeof(AlignForm.TfrmAlign).TypeHandle;
-				FClassParent = Elrevia.Vcl.TForm.TFormClass.aql;
+				FClassParent = Elrevia.Vcl.TForm.TFormClass.Instance;
 			}
 
 			static AlignStyle()
 			{
-				aya = new AlignForm.TfrmAlign.AlignStyle();
+				Instance = new AlignForm.TfrmAlign.AlignStyle();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AlignForm.TfrmAlign).TypeHandle);
 			}
 

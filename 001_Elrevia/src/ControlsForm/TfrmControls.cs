@@ -51,12 +51,12 @@ namespace ControlsForm
 		[CLSCompliant(false), ComVisible(false)]
 		public class TfrmControlsClass: TForm.TFormClass
 		{
-			public static new TfrmControlsClass ayn;
+			public static new TfrmControlsClass Instance;
 			public TfrmControlsClass() : 
 				base()
 			{
 				FInstanceTypeHandle = typeof(TfrmControls).TypeHandle;
-				FClassParent = TForm.TFormClass.aql;
+				FClassParent = TForm.TFormClass.Instance;
 			}
 
 			public override object __n44d8890f883820620ec58307(Component AOwner)
@@ -82,7 +82,7 @@ namespace ControlsForm
 			/// </summary>
 			static TfrmControlsClass()
 			{
-				ayn = new TfrmControlsClass();
+				Instance = new TfrmControlsClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TfrmControls).TypeHandle);
 			}
 		}

@@ -63,16 +63,16 @@ namespace LangDlg
 		[ComVisible(false), CLSCompliant(false)]
 		public class LangSelectionKind : TForm.TFormClass
 		{
-			public static TLangSelectionDlg.LangSelectionKind axs;
+			public static new TLangSelectionDlg.LangSelectionKind Instance;
 			public LangSelectionKind()
 			{
 				FInstanceTypeHandle = typeof(LangDlg.TLangSelectionDlg).TypeHandle;
-				FClassParent = Elrevia.Vcl.TForm.TFormClass.aql;
+				FClassParent = Elrevia.Vcl.TForm.TFormClass.Instance;
 			}
 
 			static LangSelectionKind()
 			{
-				axs = new LangDlg.TLangSelectionDlg.LangSelectionKind();
+				Instance = new LangDlg.TLangSelectionDlg.LangSelectionKind();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LangDlg.TLangSelectionDlg).TypeHandle);
 			}
 

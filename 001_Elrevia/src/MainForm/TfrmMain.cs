@@ -89,16 +89,16 @@ namespace MainForm
 		[ComVisible(false), CLSCompliant(false)]
 		public class TfrmMainClass : TForm.TFormClass
 		{
-			public static TfrmMain.TfrmMainClass awz;
+			public static new TfrmMain.TfrmMainClass Instance;
 			public TfrmMainClass()
 			{
 				FInstanceTypeHandle = typeof(MainForm.TfrmMain).TypeHandle;
-				FClassParent = Elrevia.Vcl.TForm.TFormClass.aql;
+				FClassParent = Elrevia.Vcl.TForm.TFormClass.Instance;
 			}
 
 			static TfrmMainClass()
 			{
-				awz = new MainForm.TfrmMain.TfrmMainClass();
+				Instance = new MainForm.TfrmMain.TfrmMainClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MainForm.TfrmMain).TypeHandle);
 			}
 

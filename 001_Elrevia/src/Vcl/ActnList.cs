@@ -19,7 +19,7 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false)]
 		public class MetaClass : TBasicAction.TBasicActionClass
 		{
-			public static MetaClass Instance;
+			public static new MetaClass Instance;
 			static MetaClass()
 			{
 				Instance = new MetaClass();
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 			public MetaClass()
 			{
 				FInstanceTypeHandle = typeof(TContainedAction).TypeHandle;
-				FClassParent = TBasicAction.TBasicActionClass.amj;
+				FClassParent = TBasicAction.TBasicActionClass.Instance;
 			}
 			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{

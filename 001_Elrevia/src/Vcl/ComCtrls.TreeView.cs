@@ -296,11 +296,11 @@ public class ETreeViewError : Exception
 	[CLSCompliant(false), ComVisible(false)]
 	public class ETreeViewErrorClass : ClassReference
 	{
-		public static ETreeViewErrorClass ayz;
+		public static ETreeViewErrorClass Instance;
 		public ETreeViewErrorClass() { FInstanceTypeHandle = typeof(ETreeViewError).TypeHandle; }
 		static ETreeViewErrorClass()
 		{
-			ayz = new ETreeViewErrorClass();
+			Instance = new ETreeViewErrorClass();
 			System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(ETreeViewError).TypeHandle);
 		}
 	}

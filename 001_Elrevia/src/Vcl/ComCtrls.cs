@@ -34,7 +34,7 @@ namespace Elrevia.Vcl
 		[ComVisible(false), CLSCompliant(false)]
 		public class TConversionClass : ClassReference
 			{
-			public static TConversionClass awo;
+			public static TConversionClass Instance;
 			public TConversionClass()
 				{
 				// Ties this metaclass instance to TConversion, which the class-level helpers below
@@ -43,9 +43,9 @@ namespace Elrevia.Vcl
 				}
 			static TConversionClass()
 				{
-				// The shared awo instance is created before forcing the TConversion static
-				// constructor, so the unit initializer it triggers can already see awo.
-				awo = new TConversionClass();
+				// The shared Instance instance is created before forcing the TConversion static
+				// constructor, so the unit initializer it triggers can already see Instance.
+				Instance = new TConversionClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConversion).TypeHandle);
 				}
 			public virtual object __n44d8890f883820620ec58307()

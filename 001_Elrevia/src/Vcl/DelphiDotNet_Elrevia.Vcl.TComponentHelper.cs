@@ -480,7 +480,7 @@ namespace Elrevia.Vcl
             {
                 // An empty name is always accepted. Any other name must be a valid identifier.
                 if (Elrevia.Delphi.Units.System.DynStringCmp(NewName, "") != 0 && !SysUtils.IsValidIdent(NewName, false))
-                    throw EComponentError.CreateFmt(EComponentError.EComponentErrorClass.aml, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
+                    throw EComponentError.CreateFmt(EComponentError.EComponentErrorClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SInvalidName"), new object[]{NewName});
                 // The rename is checked by the owner, so names stay unique among siblings. An
                 // unowned component checks itself with a null component, and the duplicate check
                 // skips a null component.
@@ -534,7 +534,7 @@ namespace Elrevia.Vcl
             // changes by more than letter case. Renaming "Button1" to "BUTTON1" is allowed. An
             // empty new name never matches, because FindComponent returns null for it.
             if ((AComponent != null) && (!SysUtils.SameText(CurName, NewName, TLocaleOptions.loInvariantLocale)) && (object.Equals(get_Owner(AComponent), Self)) && (FindComponent(Self, NewName) != null))
-                throw EComponentError.CreateFmt(EComponentError.EComponentErrorClass.aml, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
+                throw EComponentError.CreateFmt(EComponentError.EComponentErrorClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SDuplicateName"), new object[]{NewName});
             // At design time the check also goes up the owner chain, so a name must be unique at
             // every design level above.
             if ((get_ComponentState(Self) & TComponentState.csDesigning) != 0 && (get_Owner(Self) != null))

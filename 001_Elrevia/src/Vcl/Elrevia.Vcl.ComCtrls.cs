@@ -123,18 +123,18 @@ namespace Elrevia.Vcl
 		[ComVisible(false), CLSCompliant(false)]
 		public class TToolButtonActionLinkClass : TControlActionLink.TControlActionLinkClass
 		{
-			public static TToolButtonActionLink.TToolButtonActionLinkClass awx;
+			public static new TToolButtonActionLink.TToolButtonActionLinkClass Instance;
 			public TToolButtonActionLinkClass()
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TToolButtonActionLink).TypeHandle;
-				FClassParent = Elrevia.Vcl.TControlActionLink.TControlActionLinkClass.apx;
+				FClassParent = Elrevia.Vcl.TControlActionLink.TControlActionLinkClass.Instance;
 			}
 
 			static TToolButtonActionLinkClass()
 			{
 				// The single metaclass instance is created before the class's own static
-				// constructor is forced, so awx exists when that runs.
-				awx = new Elrevia.Vcl.TToolButtonActionLink.TToolButtonActionLinkClass();
+				// constructor is forced, so Instance exists when that runs.
+				Instance = new Elrevia.Vcl.TToolButtonActionLink.TToolButtonActionLinkClass();
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TToolButtonActionLink).TypeHandle);
 			}
 

@@ -232,18 +232,18 @@ namespace Elrevia.Vcl
 		[ComVisible(false), CLSCompliant(false)]
 		public class TControlActionClass : TCustomControlAction.TCustomControlActionClass
 		{
-			public static TControlAction.TControlActionClass awy;
+			public static new TControlAction.TControlActionClass Instance;
 			public TControlActionClass()
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.TControlAction).TypeHandle;
 				// The parent metaclass links this type into the class hierarchy used for creation
 				// by metaclass.
-				FClassParent = Elrevia.Vcl.TCustomControlAction.TCustomControlActionClass.avu;
+				FClassParent = Elrevia.Vcl.TCustomControlAction.TCustomControlActionClass.Instance;
 			}
 
 			static TControlActionClass()
 			{
-				awy = new Elrevia.Vcl.TControlAction.TControlActionClass();
+				Instance = new Elrevia.Vcl.TControlAction.TControlActionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.TControlAction).TypeHandle);
 			}
 

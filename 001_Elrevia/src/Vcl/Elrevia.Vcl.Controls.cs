@@ -94,7 +94,7 @@ namespace Elrevia.Vcl
             public PaddingFactory()
             {
                 FInstanceTypeHandle = typeof(Elrevia.Vcl.TPadding).TypeHandle;
-                FClassParent = Elrevia.Vcl.TMargins.TMarginsClass.aqs;
+                FClassParent = Elrevia.Vcl.TMargins.TMarginsClass.Instance;
             }
 
             /// <summary>

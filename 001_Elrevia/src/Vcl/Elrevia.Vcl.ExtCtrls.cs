@@ -115,7 +115,7 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false), ComVisible(false)]
 		public class TBoundLabelClass: TCustomLabel.TCustomLabelClass
 		{
-			public static new TBoundLabelClass aym;
+			public static new TBoundLabelClass Instance;
 			/// <summary>
 			/// For internal use only, not intended to be used directly by applications.
 			/// </summary>
@@ -125,7 +125,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof(TBoundLabel).TypeHandle;
 				// Links this class reference to the one for TCustomLabel, mirroring the
 				// inheritance chain.
-				FClassParent = TCustomLabel.TCustomLabelClass.axr;
+				FClassParent = TCustomLabel.TCustomLabelClass.Instance;
 			}
 
 			/// <summary>
@@ -147,7 +147,7 @@ namespace Elrevia.Vcl
 			{
 				// The single shared instance is assigned first, and only then is TBoundLabel's own
 				// static setup triggered.
-				aym = new TBoundLabelClass();
+				Instance = new TBoundLabelClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TBoundLabel).TypeHandle);
 			}
 		}

@@ -13,13 +13,13 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class DockFormClass : TCustomForm.CustomFormClass
     {
-      public static TCustomDockForm.DockFormClass Instance;
+      public static new TCustomDockForm.DockFormClass Instance;
       
 
       public DockFormClass()
       {
         FInstanceTypeHandle = typeof(TCustomDockForm).TypeHandle;
-        FClassParent = TCustomForm.CustomFormClass.aqm;
+        FClassParent = TCustomForm.CustomFormClass.Instance;
 
       }
       static DockFormClass()

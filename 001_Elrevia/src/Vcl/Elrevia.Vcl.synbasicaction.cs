@@ -12,7 +12,7 @@ namespace Elrevia.Vcl
         [CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
         public class TBasicActionClass : Elrevia.Delphi.ClassReference
         {
-            public static TBasicAction.TBasicActionClass amj;
+            public static TBasicAction.TBasicActionClass Instance;
 
             public TBasicActionClass()
             {
@@ -20,12 +20,12 @@ namespace Elrevia.Vcl
             }
 			
 			/// <summary>
-			/// Creates the single shared instance held in amj, then forces TBasicAction's own
+			/// Creates the single shared instance held in Instance, then forces TBasicAction's own
 			/// static initialisation to run.
 			/// </summary>
 			static TBasicActionClass()
 		    {
-		        amj = new TBasicAction.TBasicActionClass();
+		        Instance = new TBasicAction.TBasicActionClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBasicAction).TypeHandle);
 			}
 		
@@ -916,7 +916,7 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public class TBasicActionLinkClass : Elrevia.Delphi.ClassReference
 		{
-			public static TBasicActionLink.TBasicActionLinkClass amk;
+			public static TBasicActionLink.TBasicActionLinkClass Instance;
 
 			public TBasicActionLinkClass()
 			{
@@ -925,7 +925,7 @@ namespace Elrevia.Vcl
 			
 			static TBasicActionLinkClass()
 		    {
-		        amk = new TBasicActionLink.TBasicActionLinkClass();
+		        Instance = new TBasicActionLink.TBasicActionLinkClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBasicActionLink).TypeHandle);
 			}
 		
@@ -1183,7 +1183,7 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false), System.Runtime.InteropServices.ComVisible(false)]
 		public class EComponentErrorClass : Elrevia.Delphi.ClassReference
 		{
-			public static EComponentError.EComponentErrorClass aml;
+			public static EComponentError.EComponentErrorClass Instance;
 
 			public EComponentErrorClass()
 			{
@@ -1192,7 +1192,7 @@ namespace Elrevia.Vcl
 			
 			static EComponentErrorClass()
 		    {
-		        aml = new EComponentError.EComponentErrorClass();
+		        Instance = new EComponentError.EComponentErrorClass();
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EComponentError).TypeHandle);
 			}
 		

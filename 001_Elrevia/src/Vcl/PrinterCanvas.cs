@@ -53,7 +53,7 @@ namespace Elrevia.Vcl
 		[System.Runtime.InteropServices.ComVisible(false), CLSCompliant(false)]
 		public class PrinterCanvasFactory : TCanvas.TCanvasClass
 		{
-			public static Elrevia.Vcl.PrinterCanvas.PrinterCanvasFactory Instance;
+			public static new Elrevia.Vcl.PrinterCanvas.PrinterCanvasFactory Instance;
 			
 			static PrinterCanvasFactory()
 			{
@@ -64,7 +64,7 @@ namespace Elrevia.Vcl
 			public PrinterCanvasFactory() : base()
 			{
 				FInstanceTypeHandle = typeof(Elrevia.Vcl.PrinterCanvas).TypeHandle;
-				FClassParent = Elrevia.Vcl.TCanvas.TCanvasClass.aoo;
+				FClassParent = Elrevia.Vcl.TCanvas.TCanvasClass.Instance;
 			}
 			
 			public virtual object CreateInstance(TPrinter APrinter)

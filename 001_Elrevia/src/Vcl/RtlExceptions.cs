@@ -49,7 +49,7 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false), ComVisible(false)]
 		public class EResNotFoundClass : ClassReference
 		{
-			public static EResNotFoundClass aro;
+			public static EResNotFoundClass Instance;
 
 			public EResNotFoundClass()
 			{
@@ -58,7 +58,7 @@ namespace Elrevia.Vcl
 
 			static EResNotFoundClass()
 			{
-				aro = new EResNotFoundClass();
+				Instance = new EResNotFoundClass();
 				RuntimeHelpers.RunClassConstructor(typeof(EResNotFound).TypeHandle);
 			}
 		}
@@ -83,7 +83,7 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false), ComVisible(false)]
 		public class EInvalidOperationClass : ClassReference
 		{
-			public static EInvalidOperationClass apg;
+			public static EInvalidOperationClass Instance;
 
 			public EInvalidOperationClass()
 			{
@@ -92,7 +92,7 @@ namespace Elrevia.Vcl
 
 			static EInvalidOperationClass()
 			{
-				apg = new EInvalidOperationClass();
+				Instance = new EInvalidOperationClass();
 				RuntimeHelpers.RunClassConstructor(typeof(EInvalidOperation).TypeHandle);
 			}
 		}

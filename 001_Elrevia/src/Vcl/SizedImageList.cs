@@ -87,7 +87,7 @@ namespace Elrevia.Vcl {
 				public static SizedImageList.SizedImageListClass Instance;
 				public SizedImageListClass () {
 					this.FInstanceTypeHandle = typeof (SizedImageList).TypeHandle;
-					this.FClassParent = TImageList.TImageListClass.asj;
+					this.FClassParent = TImageList.TImageListClass.Instance;
 				}
 				static SizedImageListClass () {
 					SizedImageList.SizedImageListClass.Instance = new SizedImageList.SizedImageListClass (); 

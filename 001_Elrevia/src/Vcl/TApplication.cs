@@ -1904,7 +1904,7 @@ namespace Elrevia.Vcl
                 instance = (InstanceClass as TControl.ControlMetaclass).__n44d8890f883820620ec58307(this) as TControl;
             else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TDataModule.DataModuleMetaclass.DataModuleClassRef))
                 instance = (InstanceClass as TDataModule.DataModuleMetaclass).CreateInstance(this) as TDataModule;
-            else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TCustomFrame.TCustomFrameClass.aud))
+            else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TCustomFrame.TCustomFrameClass.Instance))
                 instance = (InstanceClass as TCustomFrame.TCustomFrameClass).__n44d8890f883820620ec58307(this) as TCustomFrame;
             Reference = instance;
             // The first TForm created becomes MainForm, and its window is created before it is

@@ -14,14 +14,14 @@ namespace Elrevia.Vcl
         {
 
 
-            public static TBitBtnActionLinkClass axl;
+            public static new TBitBtnActionLinkClass Instance;
 
             public
             TBitBtnActionLinkClass()
             {
 
                 FInstanceTypeHandle = typeof(TBitBtnActionLink).TypeHandle;
-                FClassParent = TControlActionLink.TControlActionLinkClass.apx;
+                FClassParent = TControlActionLink.TControlActionLinkClass.Instance;
             }
 
             static
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
             {
 
 
-                axl = new TBitBtnActionLink.TBitBtnActionLinkClass();
+                Instance = new TBitBtnActionLink.TBitBtnActionLinkClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBitBtnActionLink).TypeHandle);
             }
 

@@ -112,7 +112,7 @@ namespace Elrevia.Vcl
     [CLSCompliant(false)]
     public class TBitmapClass : TGraphic.GraphicClass
     {
-      public static TBitmapClass apa;
+      public static TBitmapClass Instance;
 
       public TBitmapClass()
       {
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl
 
       static TBitmapClass()
       {
-        apa = new TBitmapClass();
+        Instance = new TBitmapClass();
         RuntimeHelpers.RunClassConstructor(typeof(TBitmap).TypeHandle);
       }
 

@@ -20,7 +20,7 @@ namespace Elrevia.Vcl
     [CLSCompliant(false)]
     public class TCanvasClass : ClassReference
     {
-      public static TCanvasClass aoo;
+      public static TCanvasClass Instance;
 
       public TCanvasClass()
       {
@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 
       static TCanvasClass()
       {
-        aoo = new TCanvasClass();
+        Instance = new TCanvasClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCanvas).TypeHandle);
       }
 

@@ -25,7 +25,7 @@ namespace Elrevia.Vcl
 			// metafile.
 			this.Add(3, TMetafile.TMetafileClass.Instance);
 			this.Add(14, TMetafile.TMetafileClass.Instance);
-			this.Add(2, TBitmap.TBitmapClass.apa);
+			this.Add(2, TBitmap.TBitmapClass.Instance);
 		}
 		
 		public virtual void Dispose()

@@ -13,14 +13,14 @@ namespace Elrevia.Vcl
 		[System.CLSCompliantAttribute(false),System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class TComboChildrenClass : Elrevia.Delphi.ClassReference
 		{
-			public static TComboChildren.TComboChildrenClass ayr;
+			public static TComboChildren.TComboChildrenClass Instance;
 			public TComboChildrenClass()
 			{
 				FInstanceTypeHandle = typeof(TComboChildren).TypeHandle;
 			}
 			static TComboChildrenClass() 
 			{
-				TComboChildren.TComboChildrenClass.ayr = new TComboChildren.TComboChildrenClass();
+				TComboChildren.TComboChildrenClass.Instance = new TComboChildren.TComboChildrenClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComboChildren).TypeHandle);
 			}
 			public virtual object __n44d8890f883820620ec58307()

@@ -24,11 +24,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TCommonDialogClass : ClassReference
     {
-      public static TCommonDialog.TCommonDialogClass axn;
+      public static TCommonDialog.TCommonDialogClass Instance;
       public TCommonDialogClass() { FInstanceTypeHandle = typeof(TCommonDialog).TypeHandle; }
       static TCommonDialogClass()
       {
-        axn = new TCommonDialog.TCommonDialogClass();
+        Instance = new TCommonDialog.TCommonDialogClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCommonDialog).TypeHandle);
       }
       public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TCommonDialog(AOwner); }

@@ -238,11 +238,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TDockTreeClass : ClassReference
     {
-      public static TDockTree.TDockTreeClass aok;
+      public static TDockTree.TDockTreeClass Instance;
       public TDockTreeClass() { FInstanceTypeHandle = typeof(TDockTree).TypeHandle; }
       static TDockTreeClass()
       {
-        aok = new TDockTree.TDockTreeClass();
+        Instance = new TDockTree.TDockTreeClass();
         RuntimeHelpers.RunClassConstructor(typeof(TDockTree).TypeHandle);
       }
       public virtual object CreateInstance(TWinControl DockSite) { return new TDockTree(DockSite); }

@@ -846,11 +846,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TMarginsClass : ClassReference
     {
-      public static TMargins.TMarginsClass aqs;
+      public static TMargins.TMarginsClass Instance;
       public TMarginsClass() { FInstanceTypeHandle = typeof(TMargins).TypeHandle; }
       static TMarginsClass()
       {
-        aqs = new TMargins.TMarginsClass();
+        Instance = new TMargins.TMarginsClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMargins).TypeHandle);
       }
       protected internal virtual void InitDefaults(TMargins Margins)
@@ -866,7 +866,7 @@ namespace Elrevia.Vcl
     public TMargins(TControl Control)
     {
       FControl = Control;
-      if (GetType() == typeof(TMargins)) TMarginsClass.aqs.InitDefaults(this);
+      if (GetType() == typeof(TMargins)) TMarginsClass.Instance.InitDefaults(this);
     }
 
     private void SetMargin(ref TMarginSize Field, TMarginSize Value)

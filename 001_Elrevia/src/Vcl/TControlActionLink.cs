@@ -18,11 +18,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TControlActionLinkClass : TBasicActionLink.TBasicActionLinkClass
     {
-      public static TControlActionLink.TControlActionLinkClass apx;
-      public TControlActionLinkClass() { FInstanceTypeHandle = typeof(TControlActionLink).TypeHandle; FClassParent = TBasicActionLink.TBasicActionLinkClass.amk; }
+      public static new TControlActionLink.TControlActionLinkClass Instance;
+      public TControlActionLinkClass() { FInstanceTypeHandle = typeof(TControlActionLink).TypeHandle; FClassParent = TBasicActionLink.TBasicActionLinkClass.Instance; }
       static TControlActionLinkClass()
       {
-        apx = new TControlActionLink.TControlActionLinkClass();
+        Instance = new TControlActionLink.TControlActionLinkClass();
         RuntimeHelpers.RunClassConstructor(typeof(TControlActionLink).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(object AClient) { return new TControlActionLink(AClient); }

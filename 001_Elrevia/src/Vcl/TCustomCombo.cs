@@ -13,15 +13,15 @@ namespace Elrevia.Vcl
 		[System.CLSCompliantAttribute(false),System.Runtime.InteropServices.ComVisibleAttribute(false)]
 		public class TCustomComboClass : TCustomListControl.TCustomListControlClass
 		{
-			public static TCustomCombo.TCustomComboClass ayq;
+			public static new TCustomCombo.TCustomComboClass Instance;
 			public TCustomComboClass()
 			{
 				FInstanceTypeHandle = typeof(TCustomCombo).TypeHandle;
-				FClassParent = TCustomListControl.TCustomListControlClass.axw;
+				FClassParent = TCustomListControl.TCustomListControlClass.Instance;
 			}
 			static TCustomComboClass() 
 			{
-				TCustomCombo.TCustomComboClass.ayq = new TCustomCombo.TCustomComboClass();
+				TCustomCombo.TCustomComboClass.Instance = new TCustomCombo.TCustomComboClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomCombo).TypeHandle);
 			}
 			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)

@@ -37,7 +37,7 @@ public class TCustomComboBox : TCustomCombo {
   public class Meta : TCustomCombo.TCustomComboClass {
     #pragma warning restore 1591
 
-    public static TCustomComboBox.Meta Instance;
+    public static new TCustomComboBox.Meta Instance;
 
     static Meta() {
       Instance = new TCustomComboBox.Meta();
@@ -46,7 +46,7 @@ public class TCustomComboBox : TCustomCombo {
 
     public Meta() {
       FInstanceTypeHandle = typeof(TCustomComboBox).TypeHandle;
-      FClassParent = TCustomCombo.TCustomComboClass.ayq;
+      FClassParent = TCustomCombo.TCustomComboClass.Instance;
     }
 
     public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
@@ -341,7 +341,7 @@ public class TCustomComboBox : TCustomCombo {
 
   [return: Elrevia.Delphi.TAliasType( typeof(TCustomComboBoxStrings.TCustomComboBoxStringsClass) )]
   protected internal override TCustomComboBoxStrings.TCustomComboBoxStringsClass GetItemsClass() {
-    TCustomComboBoxStrings.TCustomComboBoxStringsClass b = StdCtrlsUnit.TCustomComboBoxStringsClass.ayu;
+    TCustomComboBoxStrings.TCustomComboBoxStringsClass b = StdCtrlsUnit.TCustomComboBoxStringsClass.Instance;
     return b;
   }
 

@@ -66,7 +66,7 @@ namespace Elrevia.Vcl
 		[ComVisible(false), CLSCompliant(false)]
 		public class TCustomControlActionClass : TContainedAction.MetaClass
 		{
-			public static TCustomControlAction.TCustomControlActionClass avu;
+			public static new TCustomControlAction.TCustomControlActionClass Instance;
 
 			public TCustomControlActionClass()
 			{
@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
 
 			static TCustomControlActionClass()
 			{
-				avu = new TCustomControlAction.TCustomControlActionClass();
+				Instance = new TCustomControlAction.TCustomControlActionClass();
 				RuntimeHelpers.RunClassConstructor(typeof(TCustomControlAction).TypeHandle);
 			}
 

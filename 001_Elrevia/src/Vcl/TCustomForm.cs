@@ -55,11 +55,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class CustomFormClass : TScrollingWinControl.TScrollingWinControlClass
     {
-      public static TCustomForm.CustomFormClass aqm;
-      public CustomFormClass() { FInstanceTypeHandle = typeof(TCustomForm).TypeHandle; FClassParent = TScrollingWinControl.TScrollingWinControlClass.aqn; }
+      public static new TCustomForm.CustomFormClass Instance;
+      public CustomFormClass() { FInstanceTypeHandle = typeof(TCustomForm).TypeHandle; FClassParent = TScrollingWinControl.TScrollingWinControlClass.Instance; }
       static CustomFormClass()
       {
-        aqm = new TCustomForm.CustomFormClass();
+        Instance = new TCustomForm.CustomFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomForm(AOwner); }
@@ -77,13 +77,13 @@ namespace Elrevia.Vcl
     /// </summary>
     public TCustomForm(Component AOwner) : this(AOwner, 0, TCreateMode.acDefault)
     {
-      if (!object.Equals(TObjectHelper.ClassType(this), TForm.TFormClass.aql) && (ComponentState & TComponentState.csDesignInstance) == 0)
+      if (!object.Equals(TObjectHelper.ClassType(this), TForm.TFormClass.Instance) && (ComponentState & TComponentState.csDesignInstance) == 0)
       {
         FFormState |= TFormState.fsCreating;
         try
         {
-          if (!Classes.InitInheritedComponent(this, TForm.TFormClass.aql))
-            throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
+          if (!Classes.InitInheritedComponent(this, TForm.TFormClass.Instance))
+            throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
         }
         finally { FFormState &= ~TFormState.fsCreating; }
       }
@@ -576,11 +576,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TFormClass : TCustomForm.CustomFormClass
     {
-      public static TForm.TFormClass aql;
-      public TFormClass() { FInstanceTypeHandle = typeof(TForm).TypeHandle; FClassParent = TCustomForm.CustomFormClass.aqm; }
+      public static new TForm.TFormClass Instance;
+      public TFormClass() { FInstanceTypeHandle = typeof(TForm).TypeHandle; FClassParent = TCustomForm.CustomFormClass.Instance; }
       static TFormClass()
       {
-        aql = new TForm.TFormClass();
+        Instance = new TForm.TFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
@@ -605,11 +605,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TFrameClass : TCustomFrame.TCustomFrameClass
     {
-      public static TFrame.TFrameClass aue;
-      public TFrameClass() { FInstanceTypeHandle = typeof(TFrame).TypeHandle; FClassParent = TCustomFrame.TCustomFrameClass.aud; }
+      public static new TFrame.TFrameClass Instance;
+      public TFrameClass() { FInstanceTypeHandle = typeof(TFrame).TypeHandle; FClassParent = TCustomFrame.TCustomFrameClass.Instance; }
       static TFrameClass()
       {
-        aue = new TFrame.TFrameClass();
+        Instance = new TFrame.TFrameClass();
         RuntimeHelpers.RunClassConstructor(typeof(TFrame).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TFrame(AOwner); }

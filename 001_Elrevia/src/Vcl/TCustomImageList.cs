@@ -240,7 +240,7 @@ namespace Elrevia.Vcl
     [CLSCompliant(false)]
     public class TImageListClass : TCustomImageList.TCustomImageListClass
     {
-      public static TImageListClass asj;
+      public static new TImageListClass Instance;
 
       public TImageListClass()
       {
@@ -250,7 +250,7 @@ namespace Elrevia.Vcl
 
       static TImageListClass()
       {
-        asj = new TImageListClass();
+        Instance = new TImageListClass();
         RuntimeHelpers.RunClassConstructor(typeof(TImageList).TypeHandle);
       }
 

@@ -22,11 +22,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TCustomLabelClass : TGraphicControl.GraphicControlFactory
     {
-      public static TCustomLabel.TCustomLabelClass axr;
+      public static new TCustomLabel.TCustomLabelClass Instance;
       public TCustomLabelClass() { FInstanceTypeHandle = typeof(TCustomLabel).TypeHandle; FClassParent = TGraphicControl.GraphicControlFactory.Instance; }
       static TCustomLabelClass()
       {
-        axr = new TCustomLabel.TCustomLabelClass();
+        Instance = new TCustomLabel.TCustomLabelClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomLabel).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomLabel(AOwner); }

@@ -39,11 +39,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TCustomListBoxClass : TCustomListControl.TCustomListControlClass
     {
-      public static TCustomListBox.TCustomListBoxClass axu;
-      public TCustomListBoxClass() { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle; FClassParent = TCustomListControl.TCustomListControlClass.axw; }
+      public static new TCustomListBox.TCustomListBoxClass Instance;
+      public TCustomListBoxClass() { FInstanceTypeHandle = typeof(TCustomListBox).TypeHandle; FClassParent = TCustomListControl.TCustomListControlClass.Instance; }
       static TCustomListBoxClass()
       {
-        axu = new TCustomListBox.TCustomListBoxClass();
+        Instance = new TCustomListBox.TCustomListBoxClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomListBox).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomListBox(AOwner); }

@@ -16,11 +16,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TCustomListControlClass : TWinControl.TWinControlClass
     {
-      public static TCustomListControl.TCustomListControlClass axw;
+      public static TCustomListControl.TCustomListControlClass Instance;
       public TCustomListControlClass() { FInstanceTypeHandle = typeof(TCustomListControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
       static TCustomListControlClass()
       {
-        axw = new TCustomListControl.TCustomListControlClass();
+        Instance = new TCustomListControl.TCustomListControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomListControl).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(typeof(TCustomListControl), AOwner); }

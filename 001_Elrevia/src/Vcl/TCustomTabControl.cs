@@ -17,11 +17,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TCustomTabControlClass : TWinControl.TWinControlClass
     {
-      public static TCustomTabControl.TCustomTabControlClass ayc;
+      public static TCustomTabControl.TCustomTabControlClass Instance;
       public TCustomTabControlClass() { FInstanceTypeHandle = typeof(TCustomTabControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
       static TCustomTabControlClass()
       {
-        ayc = new TCustomTabControl.TCustomTabControlClass();
+        Instance = new TCustomTabControl.TCustomTabControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomTabControl).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(typeof(TCustomTabControl), AOwner); }

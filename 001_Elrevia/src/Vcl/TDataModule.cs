@@ -35,7 +35,7 @@ namespace Elrevia.Vcl
 			if (GetType() != typeof(TDataModule) && (TComponentHelper.get_ComponentState(this) & TComponentState.csDesigning) == 0)
 			{
 				if (!Classes.InitInheritedComponent(this, DataModuleMetaclass.DataModuleClassRef))
-					throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
+					throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), RTLConsts.SResNotFound), new object[] { GetType().Name });
 			}
 		}
 

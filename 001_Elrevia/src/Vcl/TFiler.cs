@@ -25,7 +25,7 @@ namespace Elrevia.Vcl {
         #region Class Reference
         [CLSCompliant(false), ComVisible(false)]
         public class TFilerClass : ClassReference {
-            public static TFilerClass amm;
+            public static TFilerClass Instance;
 
             public TFilerClass() : base() {
                 FInstanceTypeHandle = typeof(TFiler).TypeHandle;
@@ -38,10 +38,10 @@ namespace Elrevia.Vcl {
                 return result;
             }
             /// <summary>
-            /// The single shared instance is kept in amm and built once per type load.
+            /// The single shared instance is kept in Instance and built once per type load.
             /// </summary>
             static TFilerClass() {
-                amm = new TFilerClass();
+                Instance = new TFilerClass();
                 // Forces TFiler's static constructor to run so the Classes unit is initialized
                 // before any filer is used through this reference.
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TFiler).TypeHandle);

@@ -23,14 +23,14 @@ namespace Elrevia.Vcl
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new THintWindow(AOwner); }
     }
 
-    /// <summary>The other name of HintWindowMetaclass; awl is the one instance.</summary>
+    /// <summary>The other name of HintWindowMetaclass; Instance is the one instance.</summary>
     [CLSCompliant(false), ComVisible(false)]
     public class THintWindowClass : HintWindowMetaclass
     {
-      public static THintWindow.THintWindowClass awl;
+      public static THintWindow.THintWindowClass Instance;
       static THintWindowClass()
       {
-        awl = new THintWindow.THintWindowClass();
+        Instance = new THintWindow.THintWindowClass();
         RuntimeHelpers.RunClassConstructor(typeof(THintWindow).TypeHandle);
       }
     }

@@ -1353,7 +1353,7 @@ namespace Elrevia.Vcl
 			/// Shared single class reference, set once in the static constructor. It stays null
 			/// until that constructor has run.
 			/// </summary>
-			public static TListBox.MetaTListBox Instance;
+			public static new TListBox.MetaTListBox Instance;
 			public MetaTListBox()
 			{
 				// The type handle ties this class reference to TListBox, so instances it describes
@@ -1361,7 +1361,7 @@ namespace Elrevia.Vcl
 				this.FInstanceTypeHandle = typeof(TListBox).TypeHandle;
 				// The parent class reference is taken from the base list box's class reference,
 				// which keeps the class chain matching the inheritance chain.
-				this.FClassParent = TCustomListBox.TCustomListBoxClass.axu;
+				this.FClassParent = TCustomListBox.TCustomListBoxClass.Instance;
 			}
 			static MetaTListBox()
 			{

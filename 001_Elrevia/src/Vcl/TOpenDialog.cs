@@ -18,14 +18,14 @@ namespace Elrevia.Vcl
         {
 
 
-            public static TOpenDialogClass axm;
+            public static new TOpenDialogClass Instance;
 
             public
             TOpenDialogClass()
             {
 
                 FInstanceTypeHandle = typeof(TOpenDialog).TypeHandle;
-                FClassParent = TCommonDialog.TCommonDialogClass.axn;
+                FClassParent = TCommonDialog.TCommonDialogClass.Instance;
             }
 
             static
@@ -33,7 +33,7 @@ namespace Elrevia.Vcl
             {
 
 
-                axm = new TOpenDialog.TOpenDialogClass();
+                Instance = new TOpenDialog.TOpenDialogClass();
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOpenDialog).TypeHandle);
             }
 

@@ -19,7 +19,7 @@ namespace Elrevia.Vcl {
 			/// </summary>
 			public MetaClass( ) {
 				this.FInstanceTypeHandle = typeof( Elrevia.Vcl.TPageControl ).TypeHandle;
-				this.FClassParent = Elrevia.Vcl.TCustomTabControl.TCustomTabControlClass.ayc;
+				this.FClassParent = Elrevia.Vcl.TCustomTabControl.TCustomTabControlClass.Instance;
 			}
 			
 			static MetaClass( ) {
@@ -27,7 +27,7 @@ namespace Elrevia.Vcl {
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor( typeof( Elrevia.Vcl.TPageControl ).TypeHandle );
 			}
 			
-			public static Elrevia.Vcl.TPageControl.MetaClass Instance;
+			public static new Elrevia.Vcl.TPageControl.MetaClass Instance;
 			
 			public override object __n44d8890f883820620ec58307( System.ComponentModel.Component AOwner ) {
 				return new Elrevia.Vcl.TPageControl( AOwner );

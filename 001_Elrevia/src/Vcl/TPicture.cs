@@ -17,7 +17,7 @@ namespace Elrevia.Vcl
     {
       TGraphic.GraphicClass IconClass = new TGraphic.GraphicClass();
       IconClass.SetInstanceType(typeof(TIcon).TypeHandle);
-      Add("bmp", TBitmap.TBitmapClass.apa);
+      Add("bmp", TBitmap.TBitmapClass.Instance);
       Add("ico", IconClass);
       Add("emf", TMetafile.TMetafileClass.Instance);
       Add("wmf", TMetafile.TMetafileClass.Instance);

@@ -22,11 +22,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TScrollingWinControlClass : TWinControl.TWinControlClass
     {
-      public static TScrollingWinControl.TScrollingWinControlClass aqn;
+      public static TScrollingWinControl.TScrollingWinControlClass Instance;
       public TScrollingWinControlClass() { FInstanceTypeHandle = typeof(TScrollingWinControl).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
       static TScrollingWinControlClass()
       {
-        aqn = new TScrollingWinControl.TScrollingWinControlClass();
+        Instance = new TScrollingWinControl.TScrollingWinControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TScrollingWinControl).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TScrollingWinControl(AOwner); }

@@ -15,12 +15,12 @@ namespace Elrevia.Vcl
 		[CLSCompliant(false)]
 		public class TToolBarMeta : TToolWindow.TToolWindowClass
 		{
-			public static TToolBar.TToolBarMeta Instance;
+			public static new TToolBar.TToolBarMeta Instance;
 
 			public TToolBarMeta()
 			{
 				FInstanceTypeHandle = typeof(TToolBar).TypeHandle;
-				FClassParent = TToolWindow.TToolWindowClass.aws;
+				FClassParent = TToolWindow.TToolWindowClass.Instance;
 			}
 
 			static TToolBarMeta()
@@ -2885,7 +2885,7 @@ namespace Elrevia.Vcl
 			FNullBitmap.Height = 1;
 			FNullBitmap.Canvas.Brush.Color = (TColor)(-16777201);
 			FNullBitmap.Canvas.FillRect(Elrevia.Vcl.Units.Types.Rect(0, 0, 1, 1));
-			FloatingDockSiteClass = TToolDockForm.TToolDockFormClass.awv;
+			FloatingDockSiteClass = TToolDockForm.TToolDockFormClass.Instance;
 			FTransparent = Elrevia.Vcl.Units.Themes.ThemeServices().ThemesEnabled;
 			FBitmap = new TBitmap();
 			GradientStartColor = (TColor)(-16777211);

@@ -14,11 +14,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TToolWindowClass : TWinControl.TWinControlClass
     {
-      public static TToolWindow.TToolWindowClass aws;
+      public static TToolWindow.TToolWindowClass Instance;
       public TToolWindowClass() { FInstanceTypeHandle = typeof(TToolWindow).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
       static TToolWindowClass()
       {
-        aws = new TToolWindow.TToolWindowClass();
+        Instance = new TToolWindow.TToolWindowClass();
         RuntimeHelpers.RunClassConstructor(typeof(TToolWindow).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TToolWindow(AOwner); }
@@ -65,11 +65,11 @@ namespace Elrevia.Vcl
     [CLSCompliant(false), ComVisible(false)]
     public class TToolDockFormClass : TCustomDockForm.DockFormClass
     {
-      public static TToolDockForm.TToolDockFormClass awv;
+      public static new TToolDockForm.TToolDockFormClass Instance;
       public TToolDockFormClass() { FInstanceTypeHandle = typeof(TToolDockForm).TypeHandle; FClassParent = TCustomDockForm.DockFormClass.Instance; }
       static TToolDockFormClass()
       {
-        awv = new TToolDockForm.TToolDockFormClass();
+        Instance = new TToolDockForm.TToolDockFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TToolDockForm).TypeHandle);
       }
       public override object __n44d8890f883820620ec58307(Component AOwner) { return new TToolDockForm(AOwner); }

@@ -1818,7 +1818,7 @@ namespace Elrevia.Vcl
     [CLSCompliant (false)]
     public class TTreeViewClass : TCustomTreeView.TCustomTreeViewClass
     {
-      public static new TTreeViewClass ayv;
+      public static new TTreeViewClass Instance;
 
       /// <summary>
       /// Each TTreeViewClass instance names TTreeView as the type it creates and links to the parent class
@@ -1834,15 +1834,15 @@ namespace Elrevia.Vcl
       }
 
       /// <summary>
-      /// The static constructor builds the single shared ayv instance and then runs the TTreeView
+      /// The static constructor builds the single shared Instance instance and then runs the TTreeView
       /// class constructor, so the class reference and the unit initialization it pulls in exist
       /// before any factory call.
       /// </summary>
       static TTreeViewClass ()
       {
-        // ayv has to be assigned before TTreeView's class constructor runs, so code reached from
-        // there that reads TTreeViewClass.ayv finds it already set.
-        ayv = new TTreeViewClass ();
+        // Instance has to be assigned before TTreeView's class constructor runs, so code reached from
+        // there that reads TTreeViewClass.Instance finds it already set.
+        Instance = new TTreeViewClass ();
         RuntimeHelpers.RunClassConstructor (typeof(TTreeView).TypeHandle);
       }
 

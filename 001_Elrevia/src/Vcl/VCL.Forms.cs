@@ -71,11 +71,11 @@ namespace Elrevia.Vcl
 			// Only a subclass created outside the designer loads its stored layout; the base frame
 			// class itself, or a design instance, skips loading and takes the default size
 			// instead.
-			if (!object.Equals((object) ClassType(), (object) TFrame.TFrameClass.aue) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0))
+			if (!object.Equals((object) ClassType(), (object) TFrame.TFrameClass.Instance) && ((TComponentHelper.get_ComponentState(this) & TComponentState.csDesignInstance) == 0))
 			{
 				// Attempt to load the resource, or raise an exception
-				if (!Classes.InitInheritedComponent(this, TFrame.TFrameClass.aue))
-					throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.aro, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.TCustomFrameClass)});
+				if (!Classes.InitInheritedComponent(this, TFrame.TFrameClass.Instance))
+					throw EResNotFound.CreateFmt(EResNotFound.EResNotFoundClass.Instance, Elrevia.Delphi.Units.System.LoadResString(typeof(RTLConsts), "Elrevia.Vcl.RTLConsts:SResNotFound"), new object[]{TControl.ClassName((object) Elrevia.Delphi.Units.System.ClassTypeInfo(this) as TCustomFrame.TCustomFrameClass)});
 			}
 			else
 			{
@@ -92,16 +92,16 @@ namespace Elrevia.Vcl
 			
 			static TCustomFrameClass()
 			{
-				aud = new TCustomFrame.TCustomFrameClass();
+				Instance = new TCustomFrame.TCustomFrameClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomFrame).TypeHandle);
 			}
 			
 			public TCustomFrameClass()
 			{
 				FInstanceTypeHandle = typeof(TCustomFrame).TypeHandle;
-				FClassParent = TScrollingWinControl.TScrollingWinControlClass.aqn;
+				FClassParent = TScrollingWinControl.TScrollingWinControlClass.Instance;
 			}
-			public static TCustomFrame.TCustomFrameClass aud;
+			public static new TCustomFrame.TCustomFrameClass Instance;
 			public override object __n44d8890f883820620ec58307(Component AOwner)
 			{
 				object frame = new TCustomFrame(AOwner); return frame;

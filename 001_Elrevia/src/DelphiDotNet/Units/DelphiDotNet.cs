@@ -46,16 +46,16 @@ namespace DelphiDotNet.Units
       object frmMainRef = MainForm.Units.MainForm.frmMain;
       // In VCL the first form passed to CreateForm becomes the main form, so frmMain must stay
       // first.
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.TfrmMainClass.awz, ref frmMainRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.TfrmMainClass.Instance, ref frmMainRef);
       MainForm.Units.MainForm.frmMain = frmMainRef as MainForm.TfrmMain;
       object langSelectionDlgRef = LangDlg.Units.LangDlg.LangSelectionDlg;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(LangDlg.TLangSelectionDlg.LangSelectionKind.axs, ref langSelectionDlgRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(LangDlg.TLangSelectionDlg.LangSelectionKind.Instance, ref langSelectionDlgRef);
       LangDlg.Units.LangDlg.LangSelectionDlg = langSelectionDlgRef as LangDlg.TLangSelectionDlg;
       object frmAlignRef = AlignForm.Units.AlignForm.frmAlign;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(AlignForm.TfrmAlign.AlignStyle.aya, ref frmAlignRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(AlignForm.TfrmAlign.AlignStyle.Instance, ref frmAlignRef);
       AlignForm.Units.AlignForm.frmAlign = frmAlignRef as AlignForm.TfrmAlign;
       object frmControlsRef = ControlsForm.Units.ControlsForm.frmControls;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.TfrmControlsClass.ayn, ref frmControlsRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.TfrmControlsClass.Instance, ref frmControlsRef);
       ControlsForm.Units.ControlsForm.frmControls = frmControlsRef as ControlsForm.TfrmControls;
       // Run blocks in the message loop, so every form must be created before this call.
       Elrevia.Vcl.Units.Forms.Application.Run();

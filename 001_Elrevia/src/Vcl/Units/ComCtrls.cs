@@ -81,12 +81,12 @@ namespace Elrevia.Vcl.Units
             TConversionFormat temp;
 
             temp = new TConversionFormat();
-            temp.ConversionClass = TConversion.TConversionClass.awo;
+            temp.ConversionClass = TConversion.TConversionClass.Instance;
             temp.Extension = "rtf";
             RTFConversionFormat = temp;
 
             temp = new TConversionFormat();
-            temp.ConversionClass = TConversion.TConversionClass.awo;
+            temp.ConversionClass = TConversion.TConversionClass.Instance;
             temp.Extension = "txt";
             TextConversionFormat = temp;
 
@@ -222,7 +222,7 @@ namespace Elrevia.Vcl.Units
 
         internal static void TreeViewErrorFmt([In] string Msg, [In] params object[] Format)
         {
-            throw ETreeViewError.CreateFmt(ETreeViewError.ETreeViewErrorClass.ayz, Msg, Format);
+            throw ETreeViewError.CreateFmt(ETreeViewError.ETreeViewErrorClass.Instance, Msg, Format);
         }
 
         /// <summary>

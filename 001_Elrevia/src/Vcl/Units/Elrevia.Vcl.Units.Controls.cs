@@ -91,7 +91,7 @@ namespace Elrevia.Vcl.Units
     {
       //Variable Initializers
       SupportsAnimateWindow = false;
-      DefaultDockTreeClass = TDockTree.TDockTreeClass.aok;
+      DefaultDockTreeClass = TDockTree.TDockTreeClass.Instance;
       InitProcDelegate = new TFNWndProc(InitWndProc);
       WindowProcDelegate = new TFNWndProc(Windows.DefWindowProc);
       AnchorAlign = new TAnchors[]{TAnchors.akLeft | TAnchors.akTop, TAnchors.akLeft | TAnchors.akTop | 

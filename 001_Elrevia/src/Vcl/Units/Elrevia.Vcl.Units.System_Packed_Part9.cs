@@ -62,8 +62,8 @@ namespace Elrevia.Vcl.Units
 		[CLSCompliant(false), ComVisible(false)]
 		public class TCustomComboBoxStringsClass : TCustomComboBoxStrings.TCustomComboBoxStringsClass
 		{
-			public static StdCtrls.TCustomComboBoxStringsClass ayu;
-			static TCustomComboBoxStringsClass() { ayu = new StdCtrls.TCustomComboBoxStringsClass(); }
+			public static StdCtrls.TCustomComboBoxStringsClass Instance;
+			static TCustomComboBoxStringsClass() { Instance = new StdCtrls.TCustomComboBoxStringsClass(); }
 			public override object __n44d8890f883820620ec58307() { return new TCustomComboBoxStrings(); }
 		}
 	}   // Class StdCtrls

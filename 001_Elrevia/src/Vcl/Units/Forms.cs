@@ -38,7 +38,7 @@ internal static extern int CallWindowProc(TFNWndProc lpPrevWndFunc, [HWND()]uint
 [global::System.Security.SuppressUnmanagedCodeSecurityAttribute()]
 internal static extern int CallWindowProc(global::System.IntPtr lpPrevWndFunc, [HWND()]uint hWnd, uint Msg, int wParam, int lParam);
 static Forms() {
-HintWindowClass = THintWindow.THintWindowClass.awl;
+HintWindowClass = THintWindow.THintWindowClass.Instance;
 SupportsLayeredWindowAttributes = false;
 FocusMessages = true;
 FocusCount = 0;
@@ -418,7 +418,7 @@ public static TCustomForm ValidParentForm(TControl Control, [global::System.Runt
 TCustomForm Result;
 Result = GetParentForm(Control, TopForm);
 if (Result == null) {
-throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationClass.apg, global::Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Control.Name });
+throw EInvalidOperation.CreateFmt(EInvalidOperation.EInvalidOperationClass.Instance, global::Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), "Elrevia.Vcl.Consts:SParentRequired"), new object[] { Control.Name });
 }
 return Result;
 }
