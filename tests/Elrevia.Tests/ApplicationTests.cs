@@ -43,7 +43,7 @@ namespace Elrevia.Tests
             {
                 public static new readonly Meta Instance = new Meta();
                 public Meta() { FInstanceTypeHandle = typeof(TPanelForm).TypeHandle; FClassParent = TForm.TFormClass.Instance; }
-                public override object __n44d8890f883820620ec58307(Component AOwner) { return new TPanelForm(AOwner); }
+                public override object Create(Component AOwner) { return new TPanelForm(AOwner); }
             }
         }
 

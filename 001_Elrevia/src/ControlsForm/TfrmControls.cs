@@ -59,7 +59,7 @@ namespace ControlsForm
 				FClassParent = TForm.TFormClass.Instance;
 			}
 
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				object result;
 				result = new TfrmControls(AOwner);
@@ -70,7 +70,7 @@ namespace ControlsForm
 			/// Builds the form through the CreateNew-style constructor. The extra arguments are
 			/// passed through unchanged.
 			/// </summary>
-			public override object __n031d950c2947446590b0e203(Component AOwner, int Dummy, TCustomForm.TCreateMode ACreateMode)
+			public override object CreateNew(Component AOwner, int Dummy, TCustomForm.TCreateMode ACreateMode)
 			{
 				object result;
 				result = new TfrmControls(AOwner, (int)Dummy, (TCustomForm.TCreateMode)ACreateMode);

@@ -47,7 +47,7 @@ namespace Elrevia.Delphi
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConstantParamAttribute).TypeHandle);
       }
       
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         object result = new TConstantParamAttribute();
         return result;

@@ -24,7 +24,7 @@ namespace Elrevia.Delphi
 			/// <summary>
 			/// Factory that builds the attribute through the metaclass with the given size.
 			/// </summary>
-			public virtual System.Object __n44d8890f883820620ec58307(byte Size)
+			public virtual System.Object Create(byte Size)
  				{
 				System.Object Result;
 				Result = (System.Object)new TShortStringAttribute(Size); 

@@ -76,12 +76,12 @@ namespace LangDlg
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LangDlg.TLangSelectionDlg).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				return new TLangSelectionDlg(AOwner);
 			}
 
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
 			{
 				return new TLangSelectionDlg(AOwner, Dummy, b);
 			}

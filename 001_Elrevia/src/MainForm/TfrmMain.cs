@@ -102,7 +102,7 @@ namespace MainForm
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(MainForm.TfrmMain).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				object instance = new TfrmMain(AOwner);
 				return instance;
@@ -111,7 +111,7 @@ namespace MainForm
 			/// <summary>
 			/// Metaclass factory for the CreateNew overload, passing through its arguments.
 			/// </summary>
-			public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
+			public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] Elrevia.Vcl.TCustomForm.TCreateMode b)
 			{
 				object instance = new TfrmMain(AOwner, Dummy, b);
 				return instance;

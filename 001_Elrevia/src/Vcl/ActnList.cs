@@ -31,7 +31,7 @@ namespace Elrevia.Vcl
 				FInstanceTypeHandle = typeof(TContainedAction).TypeHandle;
 				FClassParent = TBasicAction.TBasicActionClass.Instance;
 			}
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				object b = new TContainedAction(AOwner);
 				return b;
@@ -345,7 +345,7 @@ namespace Elrevia.Vcl
 			{
 				FInstanceTypeHandle = typeof(TCustomActionList).TypeHandle;
 			}
-			public virtual object __n44d8890f883820620ec58307(Component AOwner)
+			public virtual object Create(Component AOwner)
 			{
 				object b = new TCustomActionList(AOwner);
 				return b;

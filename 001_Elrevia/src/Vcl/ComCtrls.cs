@@ -48,7 +48,7 @@ namespace Elrevia.Vcl
 				Instance = new TConversionClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConversion).TypeHandle);
 				}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 				{
 				object __result=new TConversion();
 				return __result;

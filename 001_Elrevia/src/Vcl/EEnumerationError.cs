@@ -58,19 +58,19 @@ namespace Elrevia.Vcl
       /// Factory overloads mirror the three public constructors so the metaclass can create any of
       /// them.
       /// </summary>
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         object result = new EEnumerationError();
         return result;
       }
       
-      public virtual object __n44d8890f883820620ec58307(string message)
+      public virtual object Create(string message)
       {
         object result = new EEnumerationError(message);
         return result;
       }
       
-      public virtual object __n44d8890f883820620ec58307(string message, Exception innerException)
+      public virtual object Create(string message, Exception innerException)
       {
         object result = new EEnumerationError(message, innerException);
         return result;

@@ -35,19 +35,19 @@ namespace Elrevia.Vcl
 			}
 
 			// Redirected default constructor for EListError.
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				return new EListError();
 			}
 
 			// Redirected inherited constructor for EListError.
-			public virtual object __n44d8890f883820620ec58307(String message)
+			public virtual object Create(String message)
 			{
 				return new EListError(message);
 			}
 
 			// Redirected inherited constructor for EListError.
-			public virtual object __n44d8890f883820620ec58307(String message, Exception innerException)
+			public virtual object Create(String message, Exception innerException)
 			{
 				return new EListError(message, innerException);
 			}

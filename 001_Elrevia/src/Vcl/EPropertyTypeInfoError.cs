@@ -53,19 +53,19 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(EPropertyTypeInfoError).TypeHandle);
       }
       
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         object result = new EPropertyTypeInfoError();
         return result;
       }
       
-      public virtual object __n44d8890f883820620ec58307(string message)
+      public virtual object Create(string message)
       {
         object result = new EPropertyTypeInfoError(message);
         return result;
       }
       
-      public virtual object __n44d8890f883820620ec58307(string message, Exception innerException)
+      public virtual object Create(string message, Exception innerException)
       {
         object result = new EPropertyTypeInfoError(message, innerException);
         return result;

@@ -54,19 +54,19 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(EPropertyTypeInfoIndexError).TypeHandle);
       }
       
-      public virtual object __n44d8890f883820620ec58307()
+      public virtual object Create()
       {
         object result = new EPropertyTypeInfoIndexError();
         return result;
       }
       
-      public virtual object __n44d8890f883820620ec58307(string message)
+      public virtual object Create(string message)
       {
         object result = new EPropertyTypeInfoIndexError(message);
         return result;
       }
       
-      public virtual object __n44d8890f883820620ec58307(string message, Exception innerException)
+      public virtual object Create(string message, Exception innerException)
       {
         object result = new EPropertyTypeInfoIndexError(message, innerException);
         return result;

@@ -142,7 +142,7 @@ namespace Elrevia.Vcl
 			/// Factory used through the metaclass to build a link for a given client without naming
 			/// the concrete type.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(object AClient)
+			public override object Create(object AClient)
 			{
 				object instance = new Elrevia.Vcl.TToolButtonActionLink(AClient);
 				return instance;

@@ -250,7 +250,7 @@ namespace Elrevia.Vcl
 			/// <summary>
 			/// Creates the action through the metaclass for a given owner.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				object instance = new Elrevia.Vcl.TControlAction(AOwner);
 				return instance;

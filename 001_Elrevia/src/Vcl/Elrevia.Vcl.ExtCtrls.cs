@@ -131,7 +131,7 @@ namespace Elrevia.Vcl
 			/// <summary>
 			/// For internal use only, not intended to be used directly by applications.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				object result;
 				// Always goes through the single-owner constructor, so the fixed name and

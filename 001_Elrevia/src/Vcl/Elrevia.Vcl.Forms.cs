@@ -28,12 +28,12 @@ namespace Elrevia.Vcl
         System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomDockForm).TypeHandle);
       }
 
-      public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+      public override object Create(System.ComponentModel.Component AOwner)
       {
         object Result = new TCustomDockForm(AOwner);
         return Result;
       }
-      public override object __n031d950c2947446590b0e203(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.TCreateMode)
+      public override object CreateNew(System.ComponentModel.Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(default(TCustomForm.TCreateMode)
          )] TCustomForm.TCreateMode ACreateMode)
       {
         object Result = new TCustomDockForm(AOwner, Dummy, ACreateMode);

@@ -41,21 +41,21 @@ namespace Elrevia.Vcl
 			/// Virtual factories let callers holding only the class-reference create this access
 			/// error.
 			/// </summary>
-			public virtual object Create()
+			public new virtual object Create()
 			{
 				object result;
 				result = new EMethodPropertyAccessError();
 				return result;
 			}
 			
-			public virtual object Create(string message)
+			public new virtual object Create(string message)
 			{
 				object result;
 				result = new EMethodPropertyAccessError(message);
 				return result;
 			}
 			
-			public virtual object Create(string message, System.Exception innerException)
+			public new virtual object Create(string message, System.Exception innerException)
 			{
 				object result;
 				result = new EMethodPropertyAccessError(message, innerException);

@@ -46,21 +46,21 @@ namespace Elrevia.Vcl
 			/// Virtual factories let code holding only a class-reference build this exact error
 			/// type.
 			/// </summary>
-			public virtual object Create()
+			public new virtual object Create()
 			{
 				object result;
 				result = new EMethodPropertyDelegateError();
 				return result;
 			}
 			
-			public virtual object Create(string message)
+			public new virtual object Create(string message)
 			{
 				object result;
 				result = new EMethodPropertyDelegateError(message);
 				return result;
 			}
 			
-			public virtual object Create(string message, System.Exception innerException)
+			public new virtual object Create(string message, System.Exception innerException)
 			{
 				object result;
 				result = new EMethodPropertyDelegateError(message, innerException);

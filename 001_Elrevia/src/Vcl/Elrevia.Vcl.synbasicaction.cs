@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBasicAction).TypeHandle);
 			}
 		
-            public virtual object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            public virtual object Create(System.ComponentModel.Component AOwner)
             {
                 object __result = new TBasicAction(AOwner);
                 return __result;
@@ -929,7 +929,7 @@ namespace Elrevia.Vcl
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBasicActionLink).TypeHandle);
 			}
 		
-            public virtual object __n44d8890f883820620ec58307(object AClient)
+            public virtual object Create(object AClient)
             {
                 object __result = new TBasicActionLink(AClient);
                 return __result;
@@ -1196,19 +1196,19 @@ namespace Elrevia.Vcl
 				global::System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EComponentError).TypeHandle);
 			}
 		
-            public virtual object __n44d8890f883820620ec58307()
+            public virtual object Create()
             {
                 object __result = new EComponentError();
                 return __result;
 			}
 			
-            public virtual object __n44d8890f883820620ec58307(string message)
+            public virtual object Create(string message)
             {
                 object __result = new EComponentError(message);
                 return __result;
 			}
 			
-            public virtual object __n44d8890f883820620ec58307(string message, System.Exception innerException)
+            public virtual object Create(string message, System.Exception innerException)
             {
                 object __result = new EComponentError(message, innerException);
                 return __result;

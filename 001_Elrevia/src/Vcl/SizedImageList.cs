@@ -97,7 +97,7 @@ namespace Elrevia.Vcl {
 					object Result = new SizedImageList (AWidth, AHeight, Mode);
 					return Result;
 				}
-				public override object __n44d8890f883820620ec58307 (System.ComponentModel.Component AOwner) {
+				public override object Create (System.ComponentModel.Component AOwner) {
 					object Result = new SizedImageList (AOwner);
 					return Result;
 				}

@@ -1901,11 +1901,11 @@ namespace Elrevia.Vcl
             // Only control, data module and frame classes are created, and the application owns
             // the new instance. Any other class leaves Reference null.
             if (Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TControl.ControlMetaclass.ControlClassRef))
-                instance = (InstanceClass as TControl.ControlMetaclass).__n44d8890f883820620ec58307(this) as TControl;
+                instance = (InstanceClass as TControl.ControlMetaclass).Create(this) as TControl;
             else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TDataModule.DataModuleMetaclass.DataModuleClassRef))
                 instance = (InstanceClass as TDataModule.DataModuleMetaclass).CreateInstance(this) as TDataModule;
             else if (Elrevia.Delphi.TObjectHelper.InheritsFrom(InstanceClass, TCustomFrame.TCustomFrameClass.Instance))
-                instance = (InstanceClass as TCustomFrame.TCustomFrameClass).__n44d8890f883820620ec58307(this) as TCustomFrame;
+                instance = (InstanceClass as TCustomFrame.TCustomFrameClass).Create(this) as TCustomFrame;
             Reference = instance;
             // The first TForm created becomes MainForm, and its window is created before it is
             // assigned.

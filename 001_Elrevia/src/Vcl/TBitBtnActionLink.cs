@@ -33,7 +33,7 @@ namespace Elrevia.Vcl
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TBitBtnActionLink).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(object AClient)
+            public override object Create(object AClient)
             {
                 Object Result;
                 Result = new Elrevia.Vcl.TBitBtnActionLink(AClient);

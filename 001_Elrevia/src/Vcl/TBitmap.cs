@@ -126,7 +126,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TBitmap).TypeHandle);
       }
 
-      public override object __n44d8890f883820620ec58307()
+      public override object Create()
       {
         return new TBitmap();
       }

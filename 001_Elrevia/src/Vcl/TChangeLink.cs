@@ -188,7 +188,7 @@ namespace Elrevia.Vcl
                 RuntimeHelpers.RunClassConstructor(typeof(TChangeLink).TypeHandle);
             }
 
-            public virtual new object __n44d8890f883820620ec58307()
+            public virtual new object Create()
             {
                 object ret = new TChangeLink();
                 return ret;

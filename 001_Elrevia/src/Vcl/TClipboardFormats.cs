@@ -186,7 +186,7 @@ namespace Elrevia.Vcl
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TClipboardFormats).TypeHandle);
 			}
 			
-			public virtual System.Object __n44d8890f883820620ec58307()
+			public virtual System.Object Create()
 			{
 				System.Object _Result = new TClipboardFormats();
 				return _Result;

@@ -14,7 +14,7 @@ namespace Elrevia.Vcl
     public class TCustomComboBoxStringsClass : ClassReference
     {
       public TCustomComboBoxStringsClass() { FInstanceTypeHandle = typeof(TCustomComboBoxStrings).TypeHandle; }
-      public virtual object __n44d8890f883820620ec58307() { return new TCustomComboBoxStrings(); }
+      public virtual object Create() { return new TCustomComboBoxStrings(); }
     }
 
     static TCustomComboBoxStrings() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle); }

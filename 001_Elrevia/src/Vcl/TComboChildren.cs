@@ -23,7 +23,7 @@ namespace Elrevia.Vcl
 				TComboChildren.TComboChildrenClass.Instance = new TComboChildren.TComboChildrenClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TComboChildren).TypeHandle);
 			}
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				object result = new TComboChildren();
 				return result;

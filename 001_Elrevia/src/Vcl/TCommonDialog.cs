@@ -31,7 +31,7 @@ namespace Elrevia.Vcl
         Instance = new TCommonDialog.TCommonDialogClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCommonDialog).TypeHandle);
       }
-      public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TCommonDialog(AOwner); }
+      public virtual object Create(Component AOwner) { return new TCommonDialog(AOwner); }
     }
 
     static TCommonDialog() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Dialogs).TypeHandle); }

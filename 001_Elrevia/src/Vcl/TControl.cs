@@ -76,7 +76,7 @@ namespace Elrevia.Vcl
         ControlClassRef = new TControl.ControlMetaclass();
         RuntimeHelpers.RunClassConstructor(typeof(TControl).TypeHandle);
       }
-      public virtual object __n44d8890f883820620ec58307(Component AOwner) { return new TControl(AOwner); }
+      public virtual object Create(Component AOwner) { return new TControl(AOwner); }
     }
 
     static TControl() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle); }

@@ -25,7 +25,7 @@ namespace Elrevia.Vcl
         Instance = new TControlActionLink.TControlActionLinkClass();
         RuntimeHelpers.RunClassConstructor(typeof(TControlActionLink).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(object AClient) { return new TControlActionLink(AClient); }
+      public override object Create(object AClient) { return new TControlActionLink(AClient); }
     }
 
     static TControlActionLink() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle); }

@@ -24,7 +24,7 @@ namespace Elrevia.Vcl
 				TCustomCombo.TCustomComboClass.Instance = new TCustomCombo.TCustomComboClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomCombo).TypeHandle);
 			}
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				// Creates the control through reflection with the owner as the only constructor
 				// argument.

@@ -49,7 +49,7 @@ public class TCustomComboBox : TCustomCombo {
       FClassParent = TCustomCombo.TCustomComboClass.Instance;
     }
 
-    public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner) {
+    public override object Create(System.ComponentModel.Component AOwner) {
       object b = new TCustomComboBox(AOwner);
       return b;
     }
@@ -542,7 +542,7 @@ public class TCustomComboBox : TCustomCombo {
   /// between keys.
   /// </summary>
   public TCustomComboBox(System.ComponentModel.Component AOwner) : base(AOwner) {
-    FItems = GetItemsClass().__n44d8890f883820620ec58307() as TCustomComboBoxStrings;
+    FItems = GetItemsClass().Create() as TCustomComboBoxStrings;
     ((TCustomComboBoxStrings)FItems).ComboBox = this;
     FItemHeight = 16;
     FStyle = TComboBoxStyle.csDropDown;

@@ -80,7 +80,7 @@ namespace Elrevia.Vcl
 				RuntimeHelpers.RunClassConstructor(typeof(TCustomControlAction).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				return new TCustomControlAction(AOwner);
 			}

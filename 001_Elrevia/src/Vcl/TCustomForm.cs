@@ -62,8 +62,8 @@ namespace Elrevia.Vcl
         Instance = new TCustomForm.CustomFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomForm).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomForm(AOwner); }
-      public virtual object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode)
+      public override object Create(Component AOwner) { return new TCustomForm(AOwner); }
+      public virtual object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode)
       {
         return new TCustomForm(AOwner, Dummy, ACreateMode);
       }
@@ -583,8 +583,8 @@ namespace Elrevia.Vcl
         Instance = new TForm.TFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TForm).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TForm(AOwner); }
-      public override object __n031d950c2947446590b0e203(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode)
+      public override object Create(Component AOwner) { return new TForm(AOwner); }
+      public override object CreateNew(Component AOwner, [DefaultParameterValue(0)] int Dummy, [In, DefaultParameterValue(TCustomForm.TCreateMode.acDefault)] TCustomForm.TCreateMode ACreateMode)
       {
         return new TForm(AOwner, Dummy, ACreateMode);
       }
@@ -612,7 +612,7 @@ namespace Elrevia.Vcl
         Instance = new TFrame.TFrameClass();
         RuntimeHelpers.RunClassConstructor(typeof(TFrame).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TFrame(AOwner); }
+      public override object Create(Component AOwner) { return new TFrame(AOwner); }
     }
 
     static TFrame() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle); }

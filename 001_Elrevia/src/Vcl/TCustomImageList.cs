@@ -39,7 +39,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TCustomImageList).TypeHandle);
       }
 
-      public virtual object __n44d8890f883820620ec58307(Component AOwner)
+      public virtual object Create(Component AOwner)
       {
         return new TCustomImageList(AOwner);
       }
@@ -254,7 +254,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TImageList).TypeHandle);
       }
 
-      public override object __n44d8890f883820620ec58307(Component AOwner)
+      public override object Create(Component AOwner)
       {
         return new TImageList(AOwner);
       }

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
         Instance = new TCustomLabel.TCustomLabelClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomLabel).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomLabel(AOwner); }
+      public override object Create(Component AOwner) { return new TCustomLabel(AOwner); }
     }
 
     static TCustomLabel() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle); }

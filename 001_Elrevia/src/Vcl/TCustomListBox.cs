@@ -46,7 +46,7 @@ namespace Elrevia.Vcl
         Instance = new TCustomListBox.TCustomListBoxClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomListBox).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TCustomListBox(AOwner); }
+      public override object Create(Component AOwner) { return new TCustomListBox(AOwner); }
     }
 
     static TCustomListBox() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle); }

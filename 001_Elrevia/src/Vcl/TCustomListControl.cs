@@ -23,7 +23,7 @@ namespace Elrevia.Vcl
         Instance = new TCustomListControl.TCustomListControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomListControl).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(typeof(TCustomListControl), AOwner); }
+      public override object Create(Component AOwner) { return Activator.CreateInstance(typeof(TCustomListControl), AOwner); }
     }
 
     static TCustomListControl() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.StdCtrls).TypeHandle); }

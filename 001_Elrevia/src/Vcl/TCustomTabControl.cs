@@ -24,7 +24,7 @@ namespace Elrevia.Vcl
         Instance = new TCustomTabControl.TCustomTabControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TCustomTabControl).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return Activator.CreateInstance(typeof(TCustomTabControl), AOwner); }
+      public override object Create(Component AOwner) { return Activator.CreateInstance(typeof(TCustomTabControl), AOwner); }
     }
 
     internal TStrings FTabs;

@@ -31,7 +31,7 @@ namespace Elrevia.Vcl {
                 FInstanceTypeHandle = typeof(TFiler).TypeHandle;
             }
 
-            public virtual object __n44d8890f883820620ec58307(TStream Stream, int BufSize) {
+            public virtual object Create(TStream Stream, int BufSize) {
                 // Creating TFiler itself throws, because Activator cannot instantiate an abstract
                 // type; only a subclass type works here.
                 object result = Activator.CreateInstance(typeof(TFiler), new object[] { Stream, BufSize });

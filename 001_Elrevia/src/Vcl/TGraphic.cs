@@ -499,7 +499,7 @@ namespace Elrevia.Vcl
 			/// <summary>
 			/// The virtual constructor: a new graphic of the class this metaclass stands for.
 			/// </summary>
-			public virtual System.Object __n44d8890f883820620ec58307()
+			public virtual System.Object Create()
 			{
 				return System.Activator.CreateInstance(this.InstanceType(), true);
 			}

@@ -108,7 +108,7 @@ namespace Elrevia.Vcl
       }
       #endregion
       #region Overridden methods in TGraphicControl.GraphicControlFactory
-      public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+      public override object Create(System.ComponentModel.Component AOwner)
       {
         object b = new TGraphicControl(AOwner);
         return b;

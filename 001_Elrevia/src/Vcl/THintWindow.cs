@@ -19,8 +19,8 @@ namespace Elrevia.Vcl
     public class HintWindowMetaclass : TWinControl.TWinControlClass
     {
       public HintWindowMetaclass() { FInstanceTypeHandle = typeof(THintWindow).TypeHandle; FClassParent = TWinControl.TWinControlClass.ClassInstance; }
-      public virtual object CreateInstance(Component AOwner) { return __n44d8890f883820620ec58307(AOwner); }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new THintWindow(AOwner); }
+      public virtual object CreateInstance(Component AOwner) { return Create(AOwner); }
+      public override object Create(Component AOwner) { return new THintWindow(AOwner); }
     }
 
     /// <summary>The other name of HintWindowMetaclass; Instance is the one instance.</summary>

@@ -73,7 +73,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TIntIdentMapping).TypeHandle);
       }
       
-      public virtual object __n44d8890f883820620ec58307(Type AIntegerType, TIdentToInt AIdentToInt, TIntToIdent AIntToIdent)
+      public virtual object Create(Type AIntegerType, TIdentToInt AIdentToInt, TIntToIdent AIntToIdent)
       {
         object result = new TIntIdentMapping(AIntegerType, AIdentToInt, AIntToIdent);
         return result;

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl
 			}
 
 			// Redirected default constructor for TList.
-			public virtual object __n44d8890f883820620ec58307()
+			public virtual object Create()
 			{
 				return new TList();
 			}

@@ -1377,7 +1377,7 @@ namespace Elrevia.Vcl
 			/// Each call builds a new TListBox with the given owner and returns it typed as object.
 			/// AOwner goes unchanged to the TListBox constructor, with no check here.
 			/// </summary>
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				object result;
 				result = new TListBox(AOwner);

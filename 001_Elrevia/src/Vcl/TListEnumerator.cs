@@ -32,7 +32,7 @@ namespace Elrevia.Vcl
 			}
 
 			// Redirected default constructor for TListEnumerator.
-			public virtual object __n44d8890f883820620ec58307(TList AList)
+			public virtual object Create(TList AList)
 			{
 				return new TListEnumerator(AList);
 			}

@@ -31,7 +31,7 @@ namespace Elrevia.Vcl
 			}
 
 			// Redirected constructor for TListSortComparer.
-			public virtual object __n44d8890f883820620ec58307(TListSortCompare Compare)
+			public virtual object Create(TListSortCompare Compare)
 			{
 				return new TListSortComparer(Compare);
 			}

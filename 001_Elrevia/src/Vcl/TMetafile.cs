@@ -30,7 +30,7 @@ namespace Elrevia.Vcl
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TMetafile).TypeHandle);
 			}
 			
-			public override System.Object __n44d8890f883820620ec58307()
+			public override System.Object Create()
 			{
 				System.Object _Result = new TMetafile();
 				return _Result;

@@ -37,7 +37,7 @@ namespace Elrevia.Vcl
                 System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TOpenDialog).TypeHandle);
             }
 
-            public override object __n44d8890f883820620ec58307(Component AOwner)
+            public override object Create(Component AOwner)
             {
                 Object Result;
                 Result = new Elrevia.Vcl.TOpenDialog(AOwner);

@@ -29,7 +29,7 @@ namespace Elrevia.Vcl {
 			
 			public static new Elrevia.Vcl.TPageControl.MetaClass Instance;
 			
-			public override object __n44d8890f883820620ec58307( System.ComponentModel.Component AOwner ) {
+			public override object Create( System.ComponentModel.Component AOwner ) {
 				return new Elrevia.Vcl.TPageControl( AOwner );
 			}
 		}

@@ -100,7 +100,7 @@ namespace Elrevia.Vcl
       TGraphic.GraphicClass GraphicClass = Graphics.GetFileFormats().FindExt(Ext);
       if (GraphicClass == null)
         throw new EInvalidGraphic(SysUtils.Format(Elrevia.Delphi.Units.System.LoadResString(typeof(Consts), Consts.SUnknownExtension), new object[] { Ext }));
-      TGraphic NewGraphic = (TGraphic) GraphicClass.__n44d8890f883820620ec58307();
+      TGraphic NewGraphic = (TGraphic) GraphicClass.Create();
       try
       {
         NewGraphic.LoadFromFile(Filename);

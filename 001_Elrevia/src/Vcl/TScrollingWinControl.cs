@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
         Instance = new TScrollingWinControl.TScrollingWinControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TScrollingWinControl).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TScrollingWinControl(AOwner); }
+      public override object Create(Component AOwner) { return new TScrollingWinControl(AOwner); }
     }
 
     static TScrollingWinControl() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Forms).TypeHandle); }

@@ -35,7 +35,7 @@ namespace Elrevia.Vcl
             /// <summary>
             /// Creates a tab sheet owned by AOwner.
             /// </summary>
-            public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+            public override object Create(System.ComponentModel.Component AOwner)
             {
                 object result = new TTabSheet(AOwner);
                 return result;

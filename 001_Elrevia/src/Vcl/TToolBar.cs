@@ -29,7 +29,7 @@ namespace Elrevia.Vcl
 				RuntimeHelpers.RunClassConstructor(typeof(TToolBar).TypeHandle);
 			}
 
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				object Result;
 				Result = new TToolBar(AOwner);

@@ -21,7 +21,7 @@ namespace Elrevia.Vcl
         Instance = new TToolWindow.TToolWindowClass();
         RuntimeHelpers.RunClassConstructor(typeof(TToolWindow).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TToolWindow(AOwner); }
+      public override object Create(Component AOwner) { return new TToolWindow(AOwner); }
     }
 
     static TToolWindow() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ToolWin).TypeHandle); }
@@ -72,7 +72,7 @@ namespace Elrevia.Vcl
         Instance = new TToolDockForm.TToolDockFormClass();
         RuntimeHelpers.RunClassConstructor(typeof(TToolDockForm).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TToolDockForm(AOwner); }
+      public override object Create(Component AOwner) { return new TToolDockForm(AOwner); }
     }
 
     static TToolDockForm() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.ToolWin).TypeHandle); }

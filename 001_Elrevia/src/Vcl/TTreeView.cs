@@ -1851,7 +1851,7 @@ namespace Elrevia.Vcl
       /// framework can create instances through the class reference without knowing the concrete
       /// type.
       /// </summary>
-      public override object __n44d8890f883820620ec58307 (Component AOwner)
+      public override object Create (Component AOwner)
       {
         TTreeView result;
 

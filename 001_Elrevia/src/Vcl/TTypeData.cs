@@ -543,7 +543,7 @@ namespace Elrevia.Vcl
         RuntimeHelpers.RunClassConstructor(typeof(TTypeData).TypeHandle);
       }
       
-      public virtual object __n44d8890f883820620ec58307(Type ATypeInfo)
+      public virtual object Create(Type ATypeInfo)
       {
         object result = new TTypeData(ATypeInfo);
         return result;

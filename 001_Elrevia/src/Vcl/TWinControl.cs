@@ -56,7 +56,7 @@ namespace Elrevia.Vcl
         ClassInstance = new TWinControl.TWinControlClass();
         RuntimeHelpers.RunClassConstructor(typeof(TWinControl).TypeHandle);
       }
-      public override object __n44d8890f883820620ec58307(Component AOwner) { return new TWinControl(AOwner); }
+      public override object Create(Component AOwner) { return new TWinControl(AOwner); }
     }
 
     static TWinControl() { RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Units.Controls).TypeHandle); }

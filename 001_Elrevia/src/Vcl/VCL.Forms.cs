@@ -102,7 +102,7 @@ namespace Elrevia.Vcl
 				FClassParent = TScrollingWinControl.TScrollingWinControlClass.Instance;
 			}
 			public static new TCustomFrame.TCustomFrameClass Instance;
-			public override object __n44d8890f883820620ec58307(Component AOwner)
+			public override object Create(Component AOwner)
 			{
 				object frame = new TCustomFrame(AOwner); return frame;
 			}

@@ -38,7 +38,7 @@ namespace Elrevia.Vcl
 			/// Factory that builds a TClassFinder through the metaclass with the same defaults as
 			/// the constructor.
 			/// </summary>
-			public virtual System.Object __n44d8890f883820620ec58307([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass = null, bool AIncludeActiveGroups = false)
+			public virtual System.Object Create([Elrevia.Delphi.TAliasType(typeof(Elrevia.Delphi.ClassReference))] Elrevia.Delphi.ClassReference AClass = null, bool AIncludeActiveGroups = false)
  				{
 				System.Object Result;
 				Result = (System.Object)new TClassFinder(AClass,AIncludeActiveGroups); 
@@ -217,7 +217,7 @@ namespace Elrevia.Vcl
 			/// Factory that builds a fixup through the metaclass, passing every argument through
 			/// unchanged.
 			/// </summary>
-			public virtual System.Object __n44d8890f883820620ec58307(System.MarshalByRefObject Instance, System.ComponentModel.Component InstanceRoot, System.Reflection.MemberInfo PropInfo, [System.Runtime.InteropServices.In] System.String RootName, [System.Runtime.InteropServices.In] System.String Name)
+			public virtual System.Object Create(System.MarshalByRefObject Instance, System.ComponentModel.Component InstanceRoot, System.Reflection.MemberInfo PropInfo, [System.Runtime.InteropServices.In] System.String RootName, [System.Runtime.InteropServices.In] System.String Name)
  				{
 				System.Object Result;
 				Result = (System.Object)new TPropertyFixup(Instance,InstanceRoot,PropInfo,RootName,Name); 
@@ -457,19 +457,19 @@ namespace Elrevia.Vcl
 			/// <summary>
 			/// These overrides make the parent's factory methods build this type instead.
 			/// </summary>
-			public override System.Object __n44d8890f883820620ec58307()
+			public override System.Object Create()
  				{
 				System.Object Result;
 				Result = (System.Object)new EPropertyConvertError(); 
 				return Result;
 				}
-			public override System.Object __n44d8890f883820620ec58307(System.String message)
+			public override System.Object Create(System.String message)
  				{
 				System.Object Result;
 				Result = (System.Object)new EPropertyConvertError(message); 
 				return Result;
 				}
-			public override System.Object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+			public override System.Object Create(System.String message, System.Exception innerException)
  				{
 				System.Object Result;
 				Result = (System.Object)new EPropertyConvertError(message,innerException); 
@@ -508,19 +508,19 @@ namespace Elrevia.Vcl
 				{
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(EPropertyError).TypeHandle);
 				}
-			public virtual System.Object __n44d8890f883820620ec58307()
+			public virtual System.Object Create()
  				{
 				System.Object Result;
 				Result = (System.Object)new EPropertyError(); 
 				return Result;
 				}
-			public virtual System.Object __n44d8890f883820620ec58307(System.String message)
+			public virtual System.Object Create(System.String message)
  				{
 				System.Object Result;
 				Result = (System.Object)new EPropertyError(message); 
 				return Result;
 				}
-			public virtual System.Object __n44d8890f883820620ec58307(System.String message, System.Exception innerException)
+			public virtual System.Object Create(System.String message, System.Exception innerException)
  				{
 				System.Object Result;
 				Result = (System.Object)new EPropertyError(message,innerException); 

@@ -3883,7 +3883,7 @@ namespace Elrevia.Vcl
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TCustomTreeView).TypeHandle);
 			}
 			
-			public override object __n44d8890f883820620ec58307(System.ComponentModel.Component AOwner)
+			public override object Create(System.ComponentModel.Component AOwner)
 			{
 				object result = default(object);
 				result = new TCustomTreeView(AOwner);

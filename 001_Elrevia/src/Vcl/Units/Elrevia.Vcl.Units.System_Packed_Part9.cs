@@ -64,7 +64,7 @@ namespace Elrevia.Vcl.Units
 		{
 			public static StdCtrls.TCustomComboBoxStringsClass Instance;
 			static TCustomComboBoxStringsClass() { Instance = new StdCtrls.TCustomComboBoxStringsClass(); }
-			public override object __n44d8890f883820620ec58307() { return new TCustomComboBoxStrings(); }
+			public override object Create() { return new TCustomComboBoxStrings(); }
 		}
 	}   // Class StdCtrls
 }
