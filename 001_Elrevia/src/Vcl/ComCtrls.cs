@@ -43,7 +43,7 @@ namespace Elrevia.Vcl
 				}
 			static TConversionClass()
 				{
-				// The shared Instance instance is created before forcing the TConversion static
+				// The shared Instance is created before forcing the TConversion static
 				// constructor, so the unit initializer it triggers can already see Instance.
 				Instance = new TConversionClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(TConversion).TypeHandle);

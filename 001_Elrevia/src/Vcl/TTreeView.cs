@@ -1834,7 +1834,7 @@ namespace Elrevia.Vcl
       }
 
       /// <summary>
-      /// The static constructor builds the single shared Instance instance and then runs the TTreeView
+      /// The static constructor builds the single shared Instance and then runs the TTreeView
       /// class constructor, so the class reference and the unit initialization it pulls in exist
       /// before any factory call.
       /// </summary>

@@ -104,8 +104,7 @@ namespace Elrevia.Vcl.Units
                 // The table holds the delegate so the garbage collector cannot reclaim it while
                 // the window still calls through it.
                 Instances[Result] = mi as Object;
-                // -4 is GWL_WNDPROC, so this replaces the window procedure with the managed
-                // handler.
+                // This replaces the window procedure with the managed handler.
                 Windows.SetWindowLong(Result, Windows.GWL_WNDPROC, mi);
             }
 
