@@ -35,14 +35,13 @@ namespace Elrevia.Vcl.Units
 			{
 				// A non-CLS exception arrives wrapped, so it is unwrapped here to keep the stored
 				// value the same as the object that was originally thrown.
-				object _TMP3 = e is RuntimeWrappedException ? ((RuntimeWrappedException) e).WrappedException : e;
 				// The exception is published in the shared ExceptObject slot only while the
 				// failure value is built, then cleared. No exception ever leaves this method;
 				// callers see only a false result.
-				Elrevia.Delphi.Units.System.ExceptObject = _TMP3;
-				LongBool _TMP4 = (LongBool) 0;
+				Elrevia.Delphi.Units.System.ExceptObject = e is RuntimeWrappedException ? ((RuntimeWrappedException) e).WrappedException : e;
+				LongBool Result = (LongBool) 0;
 				Elrevia.Delphi.Units.System.ExceptObject = null;
-				return _TMP4;
+				return Result;
 			}
 		}
 		
@@ -370,8 +369,7 @@ namespace Elrevia.Vcl.Units
 		{
 			// An index of -1 makes the replace call append the icon instead of replacing one. The
 			// return value is the new image's index.
-			int _TMP5 = ImageList_ReplaceIcon(ImageList, - 1, Icon);
-			return _TMP5;
+			return ImageList_ReplaceIcon(ImageList, - 1, Icon);
 		}
 		
 		/// <summary>
@@ -381,8 +379,7 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static int IndexToOverlayMask(int Index)
 		{
-			int _TMP6 = Index << 8;
-			return _TMP6;
+			return Index << 8;
 		}
 		
 		/// <summary>
@@ -391,24 +388,23 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static int IndexToStateImageMask(int I)
 		{
-			int _TMP7 = I << 12;
-			return _TMP7;
+			return I << 12;
 		}
 		
 		internal static IntPtr TreeView_InsertItem([HWND] uint hwnd, [In] tagTVINSERTSTRUCT lpis)
 		{
-			IntPtr _TMP8;
+			IntPtr Result;
 			// The message number depends on whether the process uses one-byte or two-byte
 			// characters. The struct's text must match that width.
 			if (Marshal.SystemDefaultCharSize == 1)
 			{
-				_TMP8 = (IntPtr) Messages.SendStructMessage(hwnd, 4352, 0, lpis);
+				Result = (IntPtr) Messages.SendStructMessage(hwnd, 4352, 0, lpis);
 			}
 			else
 			{
-				_TMP8 = (IntPtr) Messages.SendStructMessage(hwnd, 4402, 0, lpis);
+				Result = (IntPtr) Messages.SendStructMessage(hwnd, 4402, 0, lpis);
 			}
-			return _TMP8;
+			return Result;
 		}
 		
 		internal static LongBool TreeView_DeleteItem([HWND] uint hwnd, IntPtr hitem)
@@ -416,22 +412,19 @@ namespace Elrevia.Vcl.Units
 			// A true LongBool is stored as -1, not 1. For example, a reply of 5 becomes -(1) = -1
 			// and a reply of 0 stays 0. The same pattern is used by every wrapper below that
 			// returns LongBool.
-			LongBool _TMP9 = (LongBool) (- (Windows.SendMessage(hwnd, 4353, 0, unchecked((int) (long) hitem)) != 0 ? 1 : 0));
-			return _TMP9;
+			return (LongBool) (- (Windows.SendMessage(hwnd, 4353, 0, unchecked((int) (long) hitem)) != 0 ? 1 : 0));
 		}
 		
 		internal static LongBool TreeView_DeleteAllItems([HWND] uint hwnd)
 		{
 			// Passes a fixed sentinel value in place of a real item handle so the control removes
 			// every item. Replacing it with an ordinary handle would delete only that item.
-			LongBool _TMP10 = (LongBool) (- (Windows.SendMessage(hwnd, 4353, 0, - 65536) != 0 ? 1 : 0));
-			return _TMP10;
+			return (LongBool) (- (Windows.SendMessage(hwnd, 4353, 0, - 65536) != 0 ? 1 : 0));
 		}
 		
 		internal static LongBool TreeView_Expand([HWND] uint hwnd, IntPtr hitem, int code)
 		{
-			LongBool _TMP11 = (LongBool) (- (Windows.SendMessage(hwnd, 4354, code, unchecked((int) (long) hitem)) != 0 ? 1 : 0));
-			return _TMP11;
+			return (LongBool) (- (Windows.SendMessage(hwnd, 4354, code, unchecked((int) (long) hitem)) != 0 ? 1 : 0));
 		}
 		
 		internal static LongBool TreeView_GetItemRect([HWND] uint hwnd, IntPtr hitem, ref TRect prc, LongBool code)
@@ -440,46 +433,36 @@ namespace Elrevia.Vcl.Units
 			// overwrites the whole rectangle on output. That is why a ref parameter is needed. The
 			// handle is cut to 32 bits, so it must fit in an int.
 			prc.Left = unchecked((int) (long) hitem);
-			uint __t60 = hwnd;
-			int __t61 = 4356;
 			// The LongBool code goes through unchanged as the wParam, so true arrives as -1 rather
 			// than 1.
-			LongBool __t62 = code;
-			int _TMP12;
-			LongBool _TMP13;
 			// The struct is boxed so the helper can write the reply into it, then unboxed back
 			// into prc. Without the copy back, the caller would never see the result.
-			object __t59 = prc;
-			_TMP12 = Messages.SendGetStructMessage(__t60, (uint) __t61, unchecked((int) __t62), ref __t59, true);
-			prc = (TRect) __t59;
-			_TMP13 = (LongBool) (- (_TMP12 != 0 ? 1 : 0));
-			return _TMP13;
+			object Box = prc;
+			int Reply = Messages.SendGetStructMessage(hwnd, 4356, unchecked((int) code), ref Box, true);
+			prc = (TRect) Box;
+			return (LongBool) (- (Reply != 0 ? 1 : 0));
 		}
 		
 		internal static uint TreeView_GetCount([HWND] uint hwnd)
 		{
-			uint _TMP14 = (uint) Windows.SendMessage(hwnd, 4357, 0, 0);
-			return _TMP14;
+			return (uint) Windows.SendMessage(hwnd, 4357, 0, 0);
 		}
 		
 		internal static uint TreeView_GetIndent([HWND] uint hwnd)
 		{
-			uint _TMP15 = (uint) Windows.SendMessage(hwnd, 4358, 0, 0);
-			return _TMP15;
+			return (uint) Windows.SendMessage(hwnd, 4358, 0, 0);
 		}
 		
 		internal static LongBool TreeView_SetIndent([HWND] uint hwnd, int indent)
 		{
-			LongBool _TMP16 = (LongBool) (- (Windows.SendMessage(hwnd, 4359, indent, 0) != 0 ? 1 : 0));
-			return _TMP16;
+			return (LongBool) (- (Windows.SendMessage(hwnd, 4359, indent, 0) != 0 ? 1 : 0));
 		}
 		
 		internal static int TreeView_SetImageList([HWND] uint hwnd, int himl, int iImage)
 		{
 			// The image list handle goes in lParam and the list kind goes in wParam. The return
 			// value is whatever the control sends back as the previous list.
-			int _TMP17 = Windows.SendMessage(hwnd, 4361, iImage, himl);
-			return _TMP17;
+			return Windows.SendMessage(hwnd, 4361, iImage, himl);
 		}
 		
 		/// <summary>
@@ -489,32 +472,27 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static IntPtr TreeView_GetNextItem([HWND] uint hwnd, IntPtr hitem, int code)
 		{
-			IntPtr _TMP18 = (IntPtr) Windows.SendMessage(hwnd, 4362, code, unchecked((int) (long) hitem));
-			return _TMP18;
+			return (IntPtr) Windows.SendMessage(hwnd, 4362, code, unchecked((int) (long) hitem));
 		}
 		
 		internal static IntPtr TreeView_GetChild([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP19 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 4);
-			return _TMP19;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 4);
 		}
 		
 		internal static IntPtr TreeView_GetNextSibling([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP20 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 1);
-			return _TMP20;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 1);
 		}
 		
 		internal static IntPtr TreeView_GetPrevSibling([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP21 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 2);
-			return _TMP21;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 2);
 		}
 		
 		internal static IntPtr TreeView_GetParent([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP22 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 3);
-			return _TMP22;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 3);
 		}
 		
 		/// <summary>
@@ -522,38 +500,32 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static IntPtr TreeView_GetFirstVisible([HWND] uint hwnd)
 		{
-			IntPtr _TMP23 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 5);
-			return _TMP23;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 5);
 		}
 		
 		internal static IntPtr TreeView_GetNextVisible([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP24 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 6);
-			return _TMP24;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 6);
 		}
 		
 		internal static IntPtr TreeView_GetPrevVisible([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP25 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 7);
-			return _TMP25;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, hitem, 7);
 		}
 		
 		internal static IntPtr TreeView_GetSelection([HWND] uint hwnd)
 		{
-			IntPtr _TMP26 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 9);
-			return _TMP26;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 9);
 		}
 		
 		internal static IntPtr TreeView_GetDropHilite([HWND] uint hwnd)
 		{
-			IntPtr _TMP27 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 8);
-			return _TMP27;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 8);
 		}
 		
 		internal static IntPtr TreeView_GetRoot([HWND] uint hwnd)
 		{
-			IntPtr _TMP28 = Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 0);
-			return _TMP28;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_GetNextItem(hwnd, IntPtr.Zero, 0);
 		}
 		
 		/// <summary>
@@ -562,125 +534,104 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static IntPtr TreeView_Select([HWND] uint hwnd, IntPtr hitem, int code)
 		{
-			IntPtr _TMP29 = (IntPtr) Windows.SendMessage(hwnd, 4363, code, unchecked((int) (long) hitem));
-			return _TMP29;
+			return (IntPtr) Windows.SendMessage(hwnd, 4363, code, unchecked((int) (long) hitem));
 		}
 		
 		internal static IntPtr TreeView_SelectItem([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP30 = Elrevia.Vcl.Units.CommCtrl.TreeView_Select(hwnd, hitem, 9);
-			return _TMP30;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_Select(hwnd, hitem, 9);
 		}
 		
 		internal static IntPtr TreeView_SelectDropTarget([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP31 = Elrevia.Vcl.Units.CommCtrl.TreeView_Select(hwnd, hitem, 8);
-			return _TMP31;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_Select(hwnd, hitem, 8);
 		}
 		
 		internal static IntPtr TreeView_SelectSetFirstVisible([HWND] uint hwnd, IntPtr hitem)
 		{
-			IntPtr _TMP32 = Elrevia.Vcl.Units.CommCtrl.TreeView_Select(hwnd, hitem, 5);
-			return _TMP32;
+			return Elrevia.Vcl.Units.CommCtrl.TreeView_Select(hwnd, hitem, 5);
 		}
 		
 		internal static LongBool TreeView_GetItem([HWND] uint hwnd, ref tagTVITEM pitem)
 		{
-			LongBool _TMP33;
-			int _TMP34;
-			int _TMP35;
+			LongBool Result;
 			// Picks the message that matches the runtime character size, as TreeView_InsertItem
 			// does. The item is copied in and back through a box so that fields filled in by the
 			// control reach the caller.
 			if (Marshal.SystemDefaultCharSize == 1)
 			{
-				uint __t63 = hwnd;
-				int __t64 = 4364;
-				int __t65 = 0;
-				object __t68 = pitem;
-				_TMP34 = Messages.SendGetStructMessage(__t63, (uint) __t64, __t65, ref __t68, true);
-				pitem = (tagTVITEM) __t68;
-				_TMP33 = (LongBool) (- (_TMP34 != 0 ? 1 : 0));
+				object Box = pitem;
+				int Reply = Messages.SendGetStructMessage(hwnd, 4364, 0, ref Box, true);
+				pitem = (tagTVITEM) Box;
+				Result = (LongBool) (- (Reply != 0 ? 1 : 0));
 			}
 			else
 			{
-				uint __t69 = hwnd;
-				int __t70 = 4414;
-				int __t71 = 0;
-				object __t74 = pitem;
-				_TMP35 = Messages.SendGetStructMessage(__t69, (uint) __t70, __t71, ref __t74, true);
-				pitem = (tagTVITEM) __t74;
-				_TMP33 = (LongBool) (- (_TMP35 != 0 ? 1 : 0));
+				object Box = pitem;
+				int Reply = Messages.SendGetStructMessage(hwnd, 4414, 0, ref Box, true);
+				pitem = (tagTVITEM) Box;
+				Result = (LongBool) (- (Reply != 0 ? 1 : 0));
 			}
-			return _TMP33;
+			return Result;
 		}
 		
 		internal static LongBool TreeView_SetItem([HWND] uint hwnd, [In] tagTVITEM pitem)
 		{
-			LongBool _TMP37;
+			LongBool Result;
 			// Chooses the message by character size in the same way as TreeView_GetItem, but sends
 			// the item one way only. Nothing the control changes comes back.
 			if (Marshal.SystemDefaultCharSize == 1)
 			{
-				_TMP37 = (LongBool) (- (Messages.SendStructMessage(hwnd, 4365, 0, pitem) != 0 ? 1 : 0));
+				Result = (LongBool) (- (Messages.SendStructMessage(hwnd, 4365, 0, pitem) != 0 ? 1 : 0));
 			}
 			else
 			{
-				_TMP37 = (LongBool) (- (Messages.SendStructMessage(hwnd, 4415, 0, pitem) != 0 ? 1 : 0));
+				Result = (LongBool) (- (Messages.SendStructMessage(hwnd, 4415, 0, pitem) != 0 ? 1 : 0));
 			}
-			return _TMP37;
+			return Result;
 		}
 		
 		[return: HWND]
 		internal static uint TreeView_EditLabel([HWND] uint hwnd, IntPtr hitem)
 		{
-			uint _TMP38;
+			uint Result;
 			// Chooses the message by character size. A zero result means no edit window handle was
 			// returned.
 			if (Marshal.SystemDefaultCharSize == 1)
 			{
-				_TMP38 = (uint) Windows.SendMessage(hwnd, 4366, 0, unchecked((int) (long) hitem));
+				Result = (uint) Windows.SendMessage(hwnd, 4366, 0, unchecked((int) (long) hitem));
 			}
 			else
 			{
-				_TMP38 = (uint) Windows.SendMessage(hwnd, 4417, 0, unchecked((int) (long) hitem));
+				Result = (uint) Windows.SendMessage(hwnd, 4417, 0, unchecked((int) (long) hitem));
 			}
-			return _TMP38;
+			return Result;
 		}
 		
 		[return: HWND]
 		internal static uint TreeView_GetEditControl([HWND] uint hwnd)
 		{
-			uint _TMP39 = (uint) Windows.SendMessage(hwnd, 4367, 0, 0);
-			return _TMP39;
+			return (uint) Windows.SendMessage(hwnd, 4367, 0, 0);
 		}
 		
 		internal static IntPtr TreeView_HitTest([HWND] uint hwnd, ref tagTVHITTESTINFO lpht)
 		{
-			uint __t75 = hwnd;
-			int __t76 = 4369;
-			int __t77 = 0;
-			int _TMP40;
-			IntPtr _TMP41;
 			// The hit-test struct is both input and output: the point goes in, and the control's
 			// flags come back in it. The reply itself is the item handle, widened into an IntPtr.
-			object __t79 = lpht;
-			_TMP40 = Messages.SendGetStructMessage(__t75, (uint) __t76, __t77, ref __t79, true);
-			lpht = (tagTVHITTESTINFO) __t79;
-			_TMP41 = (IntPtr) _TMP40;
-			return _TMP41;
+			object Box = lpht;
+			int Reply = Messages.SendGetStructMessage(hwnd, 4369, 0, ref Box, true);
+			lpht = (tagTVHITTESTINFO) Box;
+			return (IntPtr) Reply;
 		}
 		
 		internal static int TreeView_CreateDragImage([HWND] uint hwnd, IntPtr hitem)
 		{
-			int _TMP42 = Windows.SendMessage(hwnd, 4370, 0, unchecked((int) (long) hitem));
-			return _TMP42;
+			return Windows.SendMessage(hwnd, 4370, 0, unchecked((int) (long) hitem));
 		}
 		
 		internal static LongBool TreeView_EnsureVisible([HWND] uint hwnd, IntPtr hitem)
 		{
-			LongBool _TMP43 = (LongBool) (- (Windows.SendMessage(hwnd, 4372, 0, unchecked((int) (long) hitem)) != 0 ? 1 : 0));
-			return _TMP43;
+			return (LongBool) (- (Windows.SendMessage(hwnd, 4372, 0, unchecked((int) (long) hitem)) != 0 ? 1 : 0));
 		}
 		
 		/// <summary>
@@ -689,29 +640,25 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static LongBool TreeView_SortChildrenCB([HWND] uint hwnd, [In] tagTVSORTCB psort, int recurse)
 		{
-			LongBool _TMP44 = (LongBool) (- (Messages.SendStructMessage(hwnd, 4373, recurse, psort) != 0 ? 1 : 0));
-			return _TMP44;
+			return (LongBool) (- (Messages.SendStructMessage(hwnd, 4373, recurse, psort) != 0 ? 1 : 0));
 		}
 		
 		internal static LongBool TreeView_EndEditLabelNow([HWND] uint hwnd, LongBool fCancel)
 		{
 			// fCancel is passed as the raw LongBool bits, so true is sent as -1.
-			LongBool _TMP45 = (LongBool) (- (Windows.SendMessage(hwnd, 4374, unchecked((int) fCancel), 0) != 0 ? 1 : 0));
-			return _TMP45;
+			return (LongBool) (- (Windows.SendMessage(hwnd, 4374, unchecked((int) fCancel), 0) != 0 ? 1 : 0));
 		}
 		
 		internal static uint TreeView_SetBkColor([HWND] uint hwnd, uint clr)
 		{
 			// The colour is reinterpreted as an int without a range check, so values above
 			// int.MaxValue keep their bits. The reply is reinterpreted back to uint.
-			uint _TMP46 = (uint) Windows.SendMessage(hwnd, 4381, 0, unchecked((int) clr));
-			return _TMP46;
+			return (uint) Windows.SendMessage(hwnd, 4381, 0, unchecked((int) clr));
 		}
 		
 		internal static uint TreeView_SetTextColor([HWND] uint hwnd, uint clr)
 		{
-			uint _TMP47 = (uint) Windows.SendMessage(hwnd, 4382, 0, unchecked((int) clr));
-			return _TMP47;
+			return (uint) Windows.SendMessage(hwnd, 4382, 0, unchecked((int) clr));
 		}
 		
 		/// <summary>
@@ -720,30 +667,22 @@ namespace Elrevia.Vcl.Units
 		/// </summary>
 		internal static int TabCtrl_HitTest([HWND] uint hwndTC, [In] tagTCHITTESTINFO pinfo)
 		{
-			int _TMP48 = Messages.SendStructMessage(hwndTC, 4877, 0, pinfo);
-			return _TMP48;
+			return Messages.SendStructMessage(hwndTC, 4877, 0, pinfo);
 		}
 		
 		internal static int TabCtrl_GetRowCount([HWND] uint hwnd)
 		{
-			int _TMP49 = Windows.SendMessage(hwnd, 4908, 0, 0);
-			return _TMP49;
+			return Windows.SendMessage(hwnd, 4908, 0, 0);
 		}
 		
 		internal static LongBool TabCtrl_GetItemRect([HWND] uint hwnd, int i, ref TRect prc)
 		{
-			uint __t80 = hwnd;
-			int __t81 = 4874;
-			int __t82 = i;
-			int _TMP50;
-			LongBool _TMP51;
 			// The tab index goes in wParam. The rectangle is boxed, filled by the control, and
 			// copied back into prc.
-			object __t84 = prc;
-			_TMP50 = Messages.SendGetStructMessage(__t80, (uint) __t81, __t82, ref __t84, true);
-			prc = (TRect) __t84;
-			_TMP51 = (LongBool) (- (_TMP50 != 0 ? 1 : 0));
-			return _TMP51;
+			object Box = prc;
+			int Reply = Messages.SendGetStructMessage(hwnd, 4874, i, ref Box, true);
+			prc = (TRect) Box;
+			return (LongBool) (- (Reply != 0 ? 1 : 0));
 		}
 		
 		internal static void indebug()
