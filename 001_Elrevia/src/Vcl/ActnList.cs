@@ -667,16 +667,16 @@ namespace Elrevia.Vcl
 			}
 			{
 				// The loop body runs only when the list holds at least one action; with zero
-				// actions iend167 is -1 and the do-while is skipped.
-				int iend167 = FActions.Count - 1;
-				int i167 = 0;
-				if (i167 <= iend167)
+				// actions Last is -1 and the do-while is skipped.
+				int Last = FActions.Count - 1;
+				int i = 0;
+				if (i <= Last)
 				{
 					do
 					{
-						(FActions.List[i167] as TContainedAction).Change();
+						(FActions.List[i] as TContainedAction).Change();
 					}
-					while (++i167 != iend167 + 1);
+					while (++i != Last + 1);
 				}
 			}
 			// The cast to TForm yields null for any other owner, so the designer is notified only
@@ -1198,7 +1198,7 @@ namespace Elrevia.Vcl
 		/// </summary>
 		public bool IsShortCut(ref TWMKey Message)
 		{
-			int i229;
+			int i;
 			TCustomAction a;
 			TShortCut d;
 			TShiftState e;
@@ -1209,13 +1209,13 @@ namespace Elrevia.Vcl
 			if (d != TShortCut.scNone)
 			{
 				{
-					int iend228 = FActions.Count - 1;
-					i229 = 0;
-					if (i229 <= iend228)
+					int Last = FActions.Count - 1;
+					i = 0;
+					if (i <= Last)
 					{
 						do
 						{
-							a = FActions.List[i229] as TCustomAction;
+							a = FActions.List[i] as TCustomAction;
 							if (a is TCustomAction)
 							{
 								// FSecondaryShortCuts is checked on the field so that an action
@@ -1228,7 +1228,7 @@ namespace Elrevia.Vcl
 								}
 							}
 						}
-						while (++i229 != iend228 + 1);
+						while (++i != Last + 1);
 					}
 				}
 			}
@@ -1255,22 +1255,22 @@ namespace Elrevia.Vcl
 		/// </summary>
 		public virtual void GetChildren(TGetChildProc Proc, Component Root)
 		{
-			int i211;
+			int i;
 			TContainedAction a;
 			{
-				int iend210 = FActions.Count - 1;
-				i211 = 0;
-				if (i211 <= iend210)
+				int Last = FActions.Count - 1;
+				i = 0;
+				if (i <= Last)
 				{
 					do
 					{
-						a = FActions.List[i211] as TContainedAction;
+						a = FActions.List[i] as TContainedAction;
 						if (Object.Equals(TComponentHelper.get_Owner(a),Root))
 						{
 							Proc(a);
 						}
 					}
-					while (++i211 != iend210 + 1);
+					while (++i != Last + 1);
 				}
 			}
 		}

@@ -581,33 +581,33 @@ namespace Elrevia.Vcl
             {
                 if (Execute)
                 {
-                    int num;
+                    int Dispatched;
                     if (!form.ActionExecute(Action))
                     {
                         TForm main = this.MainForm;
                         if (object.Equals(main, form) || main == null || !main.ActionExecute(Action))
-                            num = 0;
+                            Dispatched = 0;
                         else
-                            num = 1;
+                            Dispatched = 1;
                     }
                     else
-                        num = 1;
-                    result = 0 < num;
+                        Dispatched = 1;
+                    result = 0 < Dispatched;
                 }
                 else
                 {
-                    int num2;
+                    int Dispatched;
                     if (!form.ActionUpdate(Action))
                     {
                         TForm main = this.MainForm;
                         if (object.Equals(main, form) || main == null || !main.ActionUpdate(Action))
-                            num2 = 0;
+                            Dispatched = 0;
                         else
-                            num2 = 1;
+                            Dispatched = 1;
                     }
                     else
-                        num2 = 1;
-                    result = 0 < num2;
+                        Dispatched = 1;
+                    result = 0 < Dispatched;
                 }
             }
             return result;
@@ -911,7 +911,7 @@ namespace Elrevia.Vcl
             TCustomForm f = null;
             bool result;
             uint Handle;
-            string num3;
+            string Keyword;
             bool CallHelp = true;
             // Commands 1, 5 and 8 carry a help context in Data. 257, 258 and 261 carry a pointer
             // to an ANSI string, which is read first, and a zero pointer is passed on as "". Any
@@ -928,8 +928,8 @@ namespace Elrevia.Vcl
                 case 261:
                     if (Data != 0)
                     {
-                        num3 = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(new System.IntPtr(Data));
-                        result = DoOnHelp(Command, num3, ref CallHelp);
+                        Keyword = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(new System.IntPtr(Data));
+                        result = DoOnHelp(Command, Keyword, ref CallHelp);
                         break;
                     }
                     else

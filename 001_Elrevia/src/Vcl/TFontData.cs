@@ -91,19 +91,19 @@ namespace Elrevia.Vcl
 		{
 			bool result = default(bool);
 			TFontData font = default(TFontData);
-			int t0;
+			int Same;
 			if (Value is TFontData)
 			{
 				font = (TFontData) Value;
 				if ((Height != font.Height || this.Pitch != font.Pitch || this.Style != font.Style || this.Charset != font.Charset || (this.Name ?? "") != (font.Name ?? "") || Orientation != font.Orientation))
 				{
-					t0 = 0;
+					Same = 0;
 				}
 				else
 				{
-					t0 = 1;
+					Same = 1;
 				}
-				result = t0 != 0;
+				result = Same != 0;
 			}
 			else
 			{

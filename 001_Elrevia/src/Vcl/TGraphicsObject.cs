@@ -85,16 +85,16 @@ namespace Elrevia.Vcl
 		public bool HandleAllocated()
 		{
 			bool result = false;
-			int t0;
+			int Allocated;
 			if ((FResource == null || FResource.Handle == 0))
 			{
-				t0 = 0;
+				Allocated = 0;
 			}
 			else
 			{
-				t0 = 1;
+				Allocated = 1;
 			}
-			result = t0 != 0;
+			result = Allocated != 0;
 			return result;
 		}
 		
