@@ -34,18 +34,18 @@ namespace AlignForm
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class AlignStyle : TForm.TFormClass
+		public class TfrmAlignClass : TForm.TFormClass
 		{
-			public static new TfrmAlign.AlignStyle Instance;
-			public AlignStyle()
+			public static new TfrmAlign.TfrmAlignClass Instance;
+			public TfrmAlignClass()
 			{
 				FInstanceTypeHandle = typeof(AlignForm.TfrmAlign).TypeHandle;
 				FClassParent = Elrevia.Vcl.TForm.TFormClass.Instance;
 			}
 
-			static AlignStyle()
+			static TfrmAlignClass()
 			{
-				Instance = new AlignForm.TfrmAlign.AlignStyle();
+				Instance = new AlignForm.TfrmAlign.TfrmAlignClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(AlignForm.TfrmAlign).TypeHandle);
 			}
 

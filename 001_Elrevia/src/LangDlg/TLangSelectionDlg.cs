@@ -61,18 +61,18 @@ namespace LangDlg
 		}
 
 		[ComVisible(false), CLSCompliant(false)]
-		public class LangSelectionKind : TForm.TFormClass
+		public class TLangSelectionDlgClass : TForm.TFormClass
 		{
-			public static new TLangSelectionDlg.LangSelectionKind Instance;
-			public LangSelectionKind()
+			public static new TLangSelectionDlg.TLangSelectionDlgClass Instance;
+			public TLangSelectionDlgClass()
 			{
 				FInstanceTypeHandle = typeof(LangDlg.TLangSelectionDlg).TypeHandle;
 				FClassParent = Elrevia.Vcl.TForm.TFormClass.Instance;
 			}
 
-			static LangSelectionKind()
+			static TLangSelectionDlgClass()
 			{
-				Instance = new LangDlg.TLangSelectionDlg.LangSelectionKind();
+				Instance = new LangDlg.TLangSelectionDlg.TLangSelectionDlgClass();
 				System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LangDlg.TLangSelectionDlg).TypeHandle);
 			}
 

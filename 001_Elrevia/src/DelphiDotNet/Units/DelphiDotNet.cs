@@ -49,10 +49,10 @@ namespace DelphiDotNet.Units
       Elrevia.Vcl.Units.Forms.Application.CreateForm(MainForm.TfrmMain.TfrmMainClass.Instance, ref frmMainRef);
       MainForm.Units.MainForm.frmMain = frmMainRef as MainForm.TfrmMain;
       object langSelectionDlgRef = LangDlg.Units.LangDlg.LangSelectionDlg;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(LangDlg.TLangSelectionDlg.LangSelectionKind.Instance, ref langSelectionDlgRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(LangDlg.TLangSelectionDlg.TLangSelectionDlgClass.Instance, ref langSelectionDlgRef);
       LangDlg.Units.LangDlg.LangSelectionDlg = langSelectionDlgRef as LangDlg.TLangSelectionDlg;
       object frmAlignRef = AlignForm.Units.AlignForm.frmAlign;
-      Elrevia.Vcl.Units.Forms.Application.CreateForm(AlignForm.TfrmAlign.AlignStyle.Instance, ref frmAlignRef);
+      Elrevia.Vcl.Units.Forms.Application.CreateForm(AlignForm.TfrmAlign.TfrmAlignClass.Instance, ref frmAlignRef);
       AlignForm.Units.AlignForm.frmAlign = frmAlignRef as AlignForm.TfrmAlign;
       object frmControlsRef = ControlsForm.Units.ControlsForm.frmControls;
       Elrevia.Vcl.Units.Forms.Application.CreateForm(ControlsForm.TfrmControls.TfrmControlsClass.Instance, ref frmControlsRef);
