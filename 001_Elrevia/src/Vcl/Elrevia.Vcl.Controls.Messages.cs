@@ -43,10 +43,10 @@ namespace Elrevia.Vcl
     }
     ~TCMObjectMsg() { FreeHandles(); }
     [ComVisible(false), CLSCompliant(false)]
-    public class TCMObjectMsgClass : TMessageCracker.M
+    public class TCMObjectMsgClass : TMessageCracker.TMessageCrackerClass
     {
       public static new TCMObjectMsg.TCMObjectMsgClass Instance;
-      public TCMObjectMsgClass() { FInstanceTypeHandle = typeof(TCMObjectMsg).TypeHandle; FClassParent = TMessageCracker.M.Instance; }
+      public TCMObjectMsgClass() { FInstanceTypeHandle = typeof(TCMObjectMsg).TypeHandle; FClassParent = TMessageCracker.TMessageCrackerClass.Instance; }
       static TCMObjectMsgClass()
       {
         Instance = new TCMObjectMsg.TCMObjectMsgClass();

@@ -37,10 +37,10 @@ namespace Elrevia.Vcl
     [Browsable(false)]
     public TSmallPoint Pos { get { return TSmallPoint.Create(XPos, YPos); } [param: In] set { XPos = value.X; YPos = value.Y; } }
     [ComVisible(false), CLSCompliant(false)]
-    public class TWMPositionClass : TMessageCracker.M
+    public class TWMPositionClass : TMessageCracker.TMessageCrackerClass
     {
       public static new TWMPosition.TWMPositionClass Instance;
-      public TWMPositionClass() { FInstanceTypeHandle = typeof(TWMPosition).TypeHandle; FClassParent = TMessageCracker.M.Instance; }
+      public TWMPositionClass() { FInstanceTypeHandle = typeof(TWMPosition).TypeHandle; FClassParent = TMessageCracker.TMessageCrackerClass.Instance; }
       static TWMPositionClass()
       {
         Instance = new TWMPosition.TWMPositionClass();

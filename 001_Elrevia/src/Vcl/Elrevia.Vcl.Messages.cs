@@ -12,21 +12,21 @@ namespace Elrevia.Vcl
   {
 
     [ComVisible(false), CLSCompliant(false)]
-    public class M : ClassReference
+    public class TMessageBaseClass : ClassReference
     {
-      public static TMessageBase.M Instance;
+      public static TMessageBase.TMessageBaseClass Instance;
 
       //! Constructors 
 
-      static M()
+      static TMessageBaseClass()
       {
         // Instance is assigned before the class constructor of TMessageBase is forced, so that
         // constructor can already see a populated metaclass.
-        Instance = new TMessageBase.M();
+        Instance = new TMessageBase.TMessageBaseClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMessageBase).TypeHandle);
       }
 
-      public M() { FInstanceTypeHandle = typeof(TMessageBase).TypeHandle; }
+      public TMessageBaseClass() { FInstanceTypeHandle = typeof(TMessageBase).TypeHandle; }
 
       public virtual object Create() { return new TMessageBase(); }
     }
@@ -137,20 +137,20 @@ namespace Elrevia.Vcl
     [return: TAliasType(typeof(ClassReference))]
     public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
     [TMethod(4u)]
-    public static String ClassName(M Self) { return TObjectHelper.ClassName(Self); }
+    public static String ClassName(TMessageBaseClass Self) { return TObjectHelper.ClassName(Self); }
     [TMethod(4u)]
-    public static bool ClassNameIs(M Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+    public static bool ClassNameIs(TMessageBaseClass Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
     [TMethod(4u)]
     [return: TAliasType(typeof(ClassReference))]
-    public static ClassReference ClassParent(M Self) { return TObjectHelper.ClassParent(Self); }
+    public static ClassReference ClassParent(TMessageBaseClass Self) { return TObjectHelper.ClassParent(Self); }
     [TMethod(4u)]
-    public static System.Type ClassInfo(M Self) { return TObjectHelper.ClassInfo(Self); }
+    public static System.Type ClassInfo(TMessageBaseClass Self) { return TObjectHelper.ClassInfo(Self); }
     [TMethod(4u)]
-    public static bool InheritsFrom(M Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+    public static bool InheritsFrom(TMessageBaseClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
     [TMethod(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(M Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }
+    public static System.Reflection.MemberInfo MethodAddress(TMessageBaseClass Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }
     [TMethod(4u)]
-    public static String MethodName(M Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+    public static String MethodName(TMessageBaseClass Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
     public object FieldAddress([In] String AName) { return TObjectHelper.FieldAddress(this, AName); }
     public void Dispatch(ref Object Message) { TObjectHelper.Dispatch(this, ref Message); }
   }
@@ -159,19 +159,19 @@ namespace Elrevia.Vcl
   {
 
     [ComVisible(false), CLSCompliant(false)]
-    public new class M : TMessageBase.M
+    public class TMessageClass : TMessageBase.TMessageBaseClass
     {
-      public static new TMessage.M Instance;
+      public static new TMessage.TMessageClass Instance;
 
       //! Constructors 
-      public M() { FInstanceTypeHandle = typeof(TMessage).TypeHandle; FClassParent = TMessageBase.M.Instance; }
+      public TMessageClass() { FInstanceTypeHandle = typeof(TMessage).TypeHandle; FClassParent = TMessageBase.TMessageBaseClass.Instance; }
       #region constructor
-      static M()
+      static TMessageClass()
       {
         // Fills the shared metaclass before running TMessage's class constructor. FClassParent in
-        // the instance constructor reads TMessageBase.M.Instance, which starts TMessageBase.M's
+        // the instance constructor reads TMessageBase.TMessageBaseClass.Instance, which starts TMessageBase.TMessageBaseClass's
         // static constructor if it has not run yet.
-        Instance = new TMessage.M();
+        Instance = new TMessage.TMessageClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMessage).TypeHandle);
       }
       #endregion
@@ -452,15 +452,15 @@ namespace Elrevia.Vcl
   public class TMessageCracker
   {
     [ComVisible(false), CLSCompliant(false)]
-    public class M : ClassReference
+    public class TMessageCrackerClass : ClassReference
     {
-      public static TMessageCracker.M Instance;
+      public static TMessageCracker.TMessageCrackerClass Instance;
 
       //! Constructors 
-      public M() { FInstanceTypeHandle = typeof(TMessageCracker).TypeHandle; }
-      static M()
+      public TMessageCrackerClass() { FInstanceTypeHandle = typeof(TMessageCracker).TypeHandle; }
+      static TMessageCrackerClass()
       {
-        Instance = new TMessageCracker.M();
+        Instance = new TMessageCracker.TMessageCrackerClass();
         RuntimeHelpers.RunClassConstructor(typeof(TMessageCracker).TypeHandle);
       }
 
@@ -777,20 +777,20 @@ namespace Elrevia.Vcl
     [return: TAliasType(typeof(ClassReference))]
     public ClassReference ClassType() { return TObjectHelper.ClassType(this); }
     [TMethod(4u)]
-    public static String ClassName(M Self) { return TObjectHelper.ClassName(Self); }
+    public static String ClassName(TMessageCrackerClass Self) { return TObjectHelper.ClassName(Self); }
     [TMethod(4u)]
-    public static bool ClassNameIs(M Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
+    public static bool ClassNameIs(TMessageCrackerClass Self, [In] String Name) { return TObjectHelper.ClassNameIs(Self, Name); }
     [TMethod(4u)]
     [return: TAliasType(typeof(ClassReference))]
-    public static ClassReference ClassParent(M Self) { return TObjectHelper.ClassParent(Self); }
+    public static ClassReference ClassParent(TMessageCrackerClass Self) { return TObjectHelper.ClassParent(Self); }
     [TMethod(4u)]
-    public static System.Type ClassInfo(M Self) { return TObjectHelper.ClassInfo(Self); }
+    public static System.Type ClassInfo(TMessageCrackerClass Self) { return TObjectHelper.ClassInfo(Self); }
     [TMethod(4u)]
-    public static bool InheritsFrom(M Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
+    public static bool InheritsFrom(TMessageCrackerClass Self, ClassReference AClass) { return TObjectHelper.InheritsFrom(Self, AClass); }
     [TMethod(4u)]
-    public static System.Reflection.MemberInfo MethodAddress(M Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }
+    public static System.Reflection.MemberInfo MethodAddress(TMessageCrackerClass Self, [In] String AName) { return TObjectHelper.MethodAddress(Self, AName); }
     [TMethod(4u)]
-    public static String MethodName(M Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
+    public static String MethodName(TMessageCrackerClass Self, System.Reflection.MemberInfo ACode) { return TObjectHelper.MethodName(Self, ACode); }
     public object FieldAddress([In] String AName) { return TObjectHelper.FieldAddress(this, AName); }
     public void Dispatch(ref Object Message) { TObjectHelper.Dispatch(this, ref Message); }
   }
