@@ -82,6 +82,7 @@ namespace Elrevia.Tests
             item2.Buddy = far;
             Classes.RegisterFindGlobalComponentProc(Name => Name == "Module2" ? module2 : null);
             TComponentHelper.set_DesignInfo(item2, (7 << 16) | 9);
+            TComponentHelper.set_DesignInfo(item1, 7 << 16); // Left only: Top is 0, as with no ancestor
             // TOtherItem is no field type of the module, so only the registry knows it.
             Classes.RegisterClass(SystemUnit.ClassTypeInfo(typeof(TOtherItem).TypeHandle));
 
@@ -95,6 +96,7 @@ namespace Elrevia.Tests
             TTestItem r1 = target.Item1, r2 = target.Item2;
             Assert.Equal(new object[] { 300, "Text", TSeekOrigin.soEnd, TFilerFlags.ffInherited | TFilerFlags.ffInline, 2.5, 1L << 40 },
                 new object[] { r1.Count, r1.Caption, r1.Origin, r1.Flags, r1.Ratio, r1.Big });
+            Assert.Equal(7 << 16, TComponentHelper.get_DesignInfo(r1));
             Assert.Equal(new object[] { "Zw\u00f6lf", -5, (7 << 16) | 9 }, new object[] { r2.Caption, r2.Count, TComponentHelper.get_DesignInfo(r2) });
             Assert.Equal("one\r\n\r\nthree\r\n", r1.Items.Text);
             Assert.Same(r2, r1.Buddy);

@@ -291,8 +291,8 @@ namespace Elrevia.Vcl
                 LDesignInfoToCompareTo = GetSiteObject(LCompareComponent).FDesignInfo;
             // Each position property is written only when its flag is true, that is, when the
             // compared half of DesignInfo differs from the ancestor's.
-            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).ReadLeft), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).WriteLeft), (LDesignInfo & 65535) != (LDesignInfoToCompareTo & 65535));
-            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).ReadTop), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).WriteTop), ((uint)LDesignInfo >> 16) != ((uint)LDesignInfoToCompareTo >> 16));
+            Filer.DefineProperty("Left", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).ReadLeft), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).WriteLeft), ((uint)LDesignInfo >> 16) != ((uint)LDesignInfoToCompareTo >> 16));
+            Filer.DefineProperty("Top", new TReaderProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).ReadTop), new TWriterProc(((TComponentHelper)Elrevia.Delphi.Units.System.TypedConversionHelper(Self, typeof(TComponentHelper))).WriteTop), (LDesignInfo & 65535) != (LDesignInfoToCompareTo & 65535));
         }
 
         [TMethodAttribute(33u)]
