@@ -396,9 +396,9 @@ namespace Elrevia.Vcl
                {
                   if (AValueVarType == 16)
                   {
-                     // Casting back to byte keeps the complement within 8 bits: ~5 gives 250, not
-                     // the int -6.
-                     Result = op_Implicit((byte)~ToByte(AValue));
+                     // Casting back to sbyte keeps the complement within 8 bits: ~5 gives -6 as a
+                     // shortint.
+                     Result = op_Implicit((sbyte)~ToSByte(AValue));
                   }
                   else
                   {
@@ -452,8 +452,8 @@ namespace Elrevia.Vcl
             switch (AValueVarType)
             {
                case 17:  {
-                  // The cast brings the promoted int result back to 8 bits: ~5 is -6 as an sbyte.
-                  Result = op_Implicit((sbyte)~ToSByte(AValue));
+                  // The cast brings the promoted int result back to 8 bits: ~5 is 250 as a byte.
+                  Result = op_Implicit((byte)~ToByte(AValue));
                   break;
                }
                case 18:  {
